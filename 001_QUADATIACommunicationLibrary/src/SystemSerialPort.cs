@@ -1,0 +1,215 @@
+using System;
+
+namespace QUADATIA.CommunicationLibrary
+{
+    //串行端口通信
+    public class SystemSerialPort : ICommunication
+    {
+        private System.IO.Ports.SerialPort _innerComm = new System.IO.Ports.SerialPort();
+
+        private DataReceiveEventHandler dataReceived;
+        public event DataReceiveEventHandler DataReceived
+        {
+            add { dataReceived += value; }
+            remove { dataReceived -= value; }
+        }
+
+        private string comConfigPath;
+        public SystemSerialPort()
+        {
+            // A ReceivedBytesThreshold of 1 raises DataReceived as soon as any byte arrives, so
+            // listeners can get part of a message and must buffer it.
+            _innerComm.RtsEnable = true;
+            _innerComm.ReceivedBytesThreshold = 1;
+        }
+
+        public string DeviceSetting
+        {
+            get
+            {
+                return _innerComm.PortName + ":" + _innerComm.BaudRate.ToString();
+            }
+            set
+            {
+                // The expected format is "PortName:BaudRate", for example "COM1:9600". A value
+                // without a colon, or with a rate that is not a number, throws.
+                string[] strs = value.Split(':');
+                _innerComm.PortName = strs[0];
+                _innerComm.BaudRate = int.Parse(strs[1]);
+            }
+        }
+
+        public int SetBufferSize
+        {
+            get
+            {
+                return _innerComm.ReadBufferSize;
+            }
+            set
+            {
+                _innerComm.ReadBufferSize = value;
+            }
+        }
+
+        public string NewLine
+        {
+            get
+            {
+                return _innerComm.NewLine;
+            }
+            set
+            {
+                _innerComm.NewLine = value;
+            }
+        }
+
+        public int WriteTimeout
+        {
+            get
+            {
+                return _innerComm.WriteTimeout;
+            }
+            set
+            {
+                _innerComm.WriteTimeout = value;
+            }
+        }
+
+        public int ReadTimeout
+        {
+            get
+            {
+                return _innerComm.ReadTimeout;
+            }
+            set
+            {
+                _innerComm.ReadTimeout = value;
+            }
+        }
+
+        public bool IsOpen
+        {
+            get { return _innerComm.IsOpen; }
+        }
+
+        public string ConfigPath
+        {
+            set
+            {
+                this.comConfigPath = value;
+            }
+            get
+            {
+                return this.comConfigPath;
+            }
+        }
+        public bool Open()
+        {
+            // The setting is captured first because a failed open replaces the port object. The
+            // new object gets back only its name and baud rate; timeouts, NewLine and buffer size
+            // return to their defaults.
+            string st = this.DeviceSetting;
+            try
+            {
+                _innerComm.Open();
+                // The receive handler is attached only after a successful open.
+                _innerComm.DataReceived += new System.IO.Ports.SerialDataReceivedEventHandler(_innerComm_DataReceived);
+            }
+            catch
+            {
+                _innerComm = new System.IO.Ports.SerialPort();
+                this.DeviceSetting = st;
+            }
+            return _innerComm.IsOpen;
+        }
+
+        void _innerComm_DataReceived(object sender, System.IO.Ports.SerialDataReceivedEventArgs e)
+        {
+            // SerialPort raises this on its own thread, so handlers that touch the UI must marshal
+            // to it themselves.
+            if (dataReceived == null)
+            {
+                return;
+            }
+            dataReceived(this, this.BytesToRead);
+        }
+
+        public bool Close()
+        {
+            _innerComm.Close();
+            return !_innerComm.IsOpen;
+        }
+
+        public int BytesToRead
+        {
+            get
+            {
+                // A closed port reports 0 here instead of letting SerialPort throw.
+                if (_innerComm.IsOpen)
+                {
+                    return _innerComm.BytesToRead;
+                }
+                return 0;
+            }
+        }
+
+        public string ReadExisting()
+        {
+            return _innerComm.ReadExisting();
+        }
+
+        public int Read(byte[] buffer, int startPos, int count)
+        {
+            return _innerComm.Read(buffer, startPos, count);
+        }
+        public void Write(byte[] buffer, int startPos, int count)
+        {
+            _innerComm.Write(buffer, startPos, count);
+        }
+
+        /// <summary>
+        /// Returns the number of characters read, which is 0 when nothing was buffered.
+        /// </summary>
+        public int Read(ref string strRead)
+        {
+            strRead = _innerComm.ReadExisting();
+            return strRead.Length;
+        }
+
+        public void Write(string strSend)
+        {
+            _innerComm.Write(strSend);
+        }
+
+        public void WriteLine(string strSend)
+        {
+            _innerComm.WriteLine(strSend);
+        }
+
+        public void Clear()
+        {
+            _innerComm.DiscardInBuffer();
+            _innerComm.DiscardOutBuffer();
+        }
+
+
+        public void SaveConfig(string path)
+        {
+            _innerComm.Serial(path);
+        }
+
+
+        public void LoadConfig(string path)
+        {
+            // This replaces the inner port. Open is what attaches the receive handler, so Open
+            // must run after this for DataReceived to be raised.
+            _innerComm = path.Deserial<System.IO.Ports.SerialPort>();
+        }
+
+
+        public void DiscardInBuffer()
+        {
+
+        }
+    }
+}

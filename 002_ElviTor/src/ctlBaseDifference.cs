@@ -1,0 +1,198 @@
+using System;
+using System.Windows.Forms;
+
+using ICSharpCode.SharpZipLib.Zip;
+
+using QUADATIA.Global;
+using QUADATIA.UI;
+using QUADATIA.UI.Dialog;
+using QUADATIA.UI.Facade;
+using QUADATIA.Wrapper;
+using QUADATIA.Pattern.Workflow;
+using QUADATIA.Pattern.Workflow.Command;
+using QUADATIA.Pattern.Command;
+using QUADATIA.Drawing;
+using QUADATIA.Coordinates;
+using QUADATIA.Common;
+using QUADATIA.Domain;
+
+using QUADATIA.Cad;
+using QUADATIA.Out.Common;
+using QUADATIA.Out.Domain;
+using QUADATIA.Utility.IO;
+using QUADATIA.NetWork;
+using QUADATIA.Facade;
+using QUADATIA.UI.Controls;
+using QUADATIA.CommunicationLibrary;
+using QUADATIA.NetWork.SkyNet;
+using QUADATIA.PositionCells;
+
+using ElviTor.中海达GPS坐标库;
+using ElviTor.测量位置;
+using ElviTor.leica;
+using ElviTor.OtherData;
+using ElviTor.Handlers;
+using ElviTor.Construction;
+using ElviTor.MapControl;
+using ElviTor.PipeLine;
+using ElviTor.CAD管线;
+using ElviTor.Project;
+
+namespace ElviTor
+{
+    /// <summary>
+    /// 基准站格式
+    /// </summary>
+    public partial class ctlBaseDifference : QUADATIA.UI.Controls.UserControlEx, IGetViewData
+    {
+        public ctlBaseDifference()
+        {
+            InitializeComponent();
+        }
+
+        /// <summary>
+        /// 控件初始化
+        /// </summary>
+        protected override void Initialize()
+        {
+            base.Initialize();
+
+            this.cbIsUsingGlonassRef.Checked = this.Document.EnvironmentSet.OemBaseSet.IsUsingGlonassRef;
+
+            this.cbRefType.Items.Clear();
+
+            foreach (QUADATIA.CommunicationLibrary.RefType outType in this.Document.Analyzer.SupportRefType)
+            {
+                this.cbRefType.Items.Add(ProtocolGps.RefType2Str(outType));
+            }
+
+            // The enum value is used as the list index, so the item order must match the 0, 1, 2
+            // mapping in GetViewData.
+            cbBaseType.SelectedIndex = (int)Document.EnvironmentSet.OemBaseSet.BaseType;
+
+            {
+                if (Document.GpsMsg is MagellanData)
+                {
+                    string str = ProtocolGps.RefType2Str(QUADATIA.CommunicationLibrary.RefType.RefType_MGD);
+
+                    this.cbRefType.SelectedIndex = this.cbRefType.Items.IndexOf(str);
+
+                    this.cbGPScutoff.Text = "无灌";
+
+                }
+                else
+                {
+                    string str = ProtocolGps.RefType2Str(this.Document.EnvironmentSet.OemBaseSet.RefType_Out);
+
+                    this.cbRefType.SelectedIndex = this.cbRefType.Items.IndexOf(str);
+
+                    // The saved format is not in the receiver's supported list, so the first
+                    // supported one is used instead.
+                    if (this.cbRefType.SelectedIndex == -1)
+                    {
+                        //装置中不支持发射基准站的格式．
+
+                        this.cbRefType.SelectedIndex = 0;
+                    }
+
+                    this.cbGPScutoff.Text = this.Document.EnvironmentSet.OemBaseSet.ecutoff.ToString();
+                }
+
+                // Overrides the value set at the start: the box stays checked only when the saved
+                // setting and the receiver's current data both have GLONASS on.
+                cbIsUsingGlonassRef.Checked = Document.EnvironmentSet.OemBaseSet.IsUsingGlonassRef && Document.GpsMsg.GpsInformation.Data.Glonass;
+            }
+        }
+
+        protected override void Release()
+        {
+            // Closing the panel commits its values to the project and the receiver command
+            // settings.
+            GetViewData();
+
+            base.Release();
+        }
+
+        #region 事件处理
+
+        private void cbIsUsingGlonassRef_Click(object sender, EventArgs e)
+        {
+            cbIsUsingGlonassRef.Checked = !cbIsUsingGlonassRef.Checked;
+        }
+
+        protected override void RegistAccelerator()
+        {
+            this.AddKey(cbIsUsingGlonassRef, Keys.G, new EventHandler(cbIsUsingGlonassRef_Click));
+        }
+
+        #endregion
+
+        #region IGetViewData 成员
+
+        public bool GetViewData()
+        {
+            #region 基站输出格式验证
+
+            // Any other index, such as -1, leaves the saved base type unchanged.
+            switch (cbBaseType.SelectedIndex)
+            {
+                case 0:
+                    {
+                        Document.EnvironmentSet.OemBaseSet.BaseType = BaseType.StationToRover;
+                        break;
+                    }
+                case 1:
+                    {
+                        Document.EnvironmentSet.OemBaseSet.BaseType = BaseType.NetSatelliteType;
+                        break;
+                    }
+                case 2:
+                    {
+                        Document.EnvironmentSet.OemBaseSet.BaseType = BaseType.TriStationType;
+                        break;
+                    }
+            }
+
+            this.Document.EnvironmentSet.OemBaseSet.RefType_Out = ProtocolGps.Str2RefType(this.cbRefType.Text);
+
+            // Non-numeric text makes int.Parse throw. Empty text falls back to 10.
+            if (cbGPScutoff.Text.Length > 0)
+            {
+                this.Document.EnvironmentSet.OemBaseSet.ecutoff = int.Parse(cbGPScutoff.Text);
+            }
+            else
+            {
+                this.Document.EnvironmentSet.OemBaseSet.ecutoff = 10;
+            }
+
+            this.Document.EnvironmentSet.OemBaseSet.IsUsingGlonassRef = this.cbIsUsingGlonassRef.Checked && this.cbIsUsingGlonassRef.Enabled;
+
+            Document.Gps.QuadatiaCmd.Setting.GpsProperty.IsBase = true;
+
+            Document.Gps.QuadatiaCmd.Setting.GpsProperty.RTKType = Document.EnvironmentSet.OemBaseSet.BaseType;
+
+            // Each chained assignment writes the same value to both the command settings and the
+            // live receiver data.
+            Document.Gps.QuadatiaCmd.Setting.GpsProperty.GpsDataType = Document.GpsMsg.GpsInformation.Data.OutType = this.Document.EnvironmentSet.OemBaseSet.RefType_Out;
+
+            Document.Gps.QuadatiaCmd.Setting.GpsProperty.EcutOff = Document.GpsMsg.GpsInformation.Data.Ecutoff = this.Document.EnvironmentSet.OemBaseSet.ecutoff;
+
+            Document.Gps.QuadatiaCmd.Setting.GpsProperty.IsUseGLONASS = Document.GpsMsg.GpsInformation.Data.Glonass = this.Document.EnvironmentSet.OemBaseSet.IsUsingGlonassRef;
+
+            // The designer limits of tbH allow any int, so this check is the only range rule: the
+            // ID is saved only for 0 to 31. Empty or out-of-range input keeps the previous ID.
+            if (this.tbH.Text.Length > 0 && this.tbH.data > -1 && this.tbH.data < 32)
+            {
+                this.Document.EnvironmentSet.OemBaseSet.ID = this.tbH.Text;
+            }
+
+            #endregion
+
+            // Always reports success.
+            return true;
+        }
+
+        #endregion
+
+    }
+}
