@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Text;
 using System.Data;
 using QUADATIA.Data;
-using QUADATIA.Common;
 using BrabeRo.Communication;
 
 namespace BrabeRo.Data

@@ -2,7 +2,6 @@ using System.IO;
 using System.Windows.Forms;
 using System.Text.RegularExpressions;
 using QUADATIA.Data;
-using QUADATIA.Data.Hammer;
 
 
 namespace BrabeRo.Data

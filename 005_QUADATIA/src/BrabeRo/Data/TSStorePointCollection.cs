@@ -5,7 +5,6 @@ using System.Text.RegularExpressions;
 using System.IO;
 using System.Collections;
 using QUADATIA.Data;
-using QUADATIA.Data.Hammer;
 using QUADATIA.Properties;
 namespace BrabeRo.Data
 {

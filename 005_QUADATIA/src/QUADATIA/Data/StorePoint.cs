@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Text;
-using QUADATIA.Tools;
 using QUADATIA.Properties;
 using System.Windows.Forms;
 
