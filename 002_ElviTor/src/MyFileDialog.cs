@@ -1,6 +1,6 @@
 using System;
 using System.Collections.Generic;
-using Document;
+using static ElviTor.Document;
 using System.IO;
 using System.Windows.Forms;
 using System.Runtime.InteropServices;

@@ -184,17 +184,17 @@ namespace ElviTor
 
             // Cleared first so the list holds no duplicates if Initialize runs again.
             cbRefType.Items.Clear();
-            foreach(QUADATIA.CommunicationLibrary.RefType type in this.Document.Analyzer.SupportRefType)
+            foreach(QUADATIA.CommunicationLibrary.RefType type in Document.Analyzer.SupportRefType)
             {
                 cbRefType.Items.Add(QUADATIA.CommunicationLibrary.ProtocolGps.RefType2Str(type));   
             }
             // Enabled follows the receiver's GLONASS support. Checked is replaced by the saved
             // setting further down.
-            cbIsUsingGlonassRef.Enabled = cbIsUsingGlonassRef.Checked = this.Document.GpsMsg.GpsInformation.Data.Glonass;
+            cbIsUsingGlonassRef.Enabled = cbIsUsingGlonassRef.Checked = Document.GpsMsg.GpsInformation.Data.Glonass;
 
             // For this data type, CMR and a cutoff of 0 are forced. If CMR is not supported,
             // IndexOf gives -1 and nothing is selected.
-            if (this.Document.GpsMsg is QUADATIA.CommunicationLibrary.MagellanData)
+            if (Document.GpsMsg is QUADATIA.CommunicationLibrary.MagellanData)
             {
                 string reftype = QUADATIA.CommunicationLibrary.ProtocolGps.RefType2Str(QUADATIA.CommunicationLibrary.RefType.CMR);
                 cbRefType.SelectedIndex = cbRefType.Items.IndexOf(reftype);
@@ -211,11 +211,11 @@ namespace ElviTor
                 {
                     cbRefType.SelectedIndex = 0;
                 }
-                cbGPScutoff.Text = this.Document.EnvironmentSet.OemRoverSet.ecutoff.ToString();
+                cbGPScutoff.Text = Document.EnvironmentSet.OemRoverSet.ecutoff.ToString();
             }           
-            cbIsUsingGlonassRef.Checked = this.Document.EnvironmentSet.OemRoverSet.IsUsingGlonass;
-            cbIsLogGGA.Checked = this.Document.EnvironmentSet.OemRoverSet.GgaNeed;
-            cbGGAfrequency.Text = this.Document.EnvironmentSet.OemRoverSet.GgaInterval.ToString();           
+            cbIsUsingGlonassRef.Checked = Document.EnvironmentSet.OemRoverSet.IsUsingGlonass;
+            cbIsLogGGA.Checked = Document.EnvironmentSet.OemRoverSet.GgaNeed;
+            cbGGAfrequency.Text = Document.EnvironmentSet.OemRoverSet.GgaInterval.ToString();           
         }
 
         /// <summary>
@@ -250,12 +250,12 @@ namespace ElviTor
         public bool GetViewData()
         {
             //rover
-            this.Document.EnvironmentSet.OemRoverSet.RefType_Out = QUADATIA.CommunicationLibrary.ProtocolGps.Str2RefType(cbRefType.Text);
+            Document.EnvironmentSet.OemRoverSet.RefType_Out = QUADATIA.CommunicationLibrary.ProtocolGps.Str2RefType(cbRefType.Text);
             // int.Parse throws a FormatException if the combo text is not a plain integer.
-            this.Document.EnvironmentSet.OemRoverSet.ecutoff = int.Parse(cbGPScutoff.Text);
-            this.Document.EnvironmentSet.OemRoverSet.IsUsingGlonass = cbIsUsingGlonassRef.Checked;
-            this.Document.EnvironmentSet.OemRoverSet.GgaNeed = cbIsLogGGA.Checked;
-            this.Document.EnvironmentSet.OemRoverSet.GgaInterval = int.Parse(cbGGAfrequency.Text);
+            Document.EnvironmentSet.OemRoverSet.ecutoff = int.Parse(cbGPScutoff.Text);
+            Document.EnvironmentSet.OemRoverSet.IsUsingGlonass = cbIsUsingGlonassRef.Checked;
+            Document.EnvironmentSet.OemRoverSet.GgaNeed = cbIsLogGGA.Checked;
+            Document.EnvironmentSet.OemRoverSet.GgaInterval = int.Parse(cbGGAfrequency.Text);
 
             // Every save puts the receiver in rover mode with the normal RTK type.
             Document.Gps.QuadatiaCmd.Setting.GpsProperty.IsBase = false;

@@ -434,7 +434,7 @@ namespace ElviTor
             System.Windows.Forms.Cursor.Current = System.Windows.Forms.Cursors.WaitCursor;
 
             FileDialogResult fr = new FileDialogResult();
-            System.Windows.Forms.DialogResult res = Document.SelectFile(this, true, Resources.Txt_FileFilter_ALLThis, Resources.Txt_SelectPointFile, out fr);
+            System.Windows.Forms.DialogResult res = Document.SelectFile(this, true, Resources.Txt_FileFilter_ALLThis, Resources.Txt_SelectPointFile, ref fr);
 
             if (res == DialogResult.OK)
             {

@@ -57,11 +57,11 @@ namespace ElviTor
         {
             base.Initialize();
 
-            this.cbIsUsingGlonassRef.Checked = this.Document.EnvironmentSet.OemBaseSet.IsUsingGlonassRef;
+            this.cbIsUsingGlonassRef.Checked = Document.EnvironmentSet.OemBaseSet.IsUsingGlonassRef;
 
             this.cbRefType.Items.Clear();
 
-            foreach (QUADATIA.CommunicationLibrary.RefType outType in this.Document.Analyzer.SupportRefType)
+            foreach (QUADATIA.CommunicationLibrary.RefType outType in Document.Analyzer.SupportRefType)
             {
                 this.cbRefType.Items.Add(ProtocolGps.RefType2Str(outType));
             }
@@ -82,7 +82,7 @@ namespace ElviTor
                 }
                 else
                 {
-                    string str = ProtocolGps.RefType2Str(this.Document.EnvironmentSet.OemBaseSet.RefType_Out);
+                    string str = ProtocolGps.RefType2Str(Document.EnvironmentSet.OemBaseSet.RefType_Out);
 
                     this.cbRefType.SelectedIndex = this.cbRefType.Items.IndexOf(str);
 
@@ -95,7 +95,7 @@ namespace ElviTor
                         this.cbRefType.SelectedIndex = 0;
                     }
 
-                    this.cbGPScutoff.Text = this.Document.EnvironmentSet.OemBaseSet.ecutoff.ToString();
+                    this.cbGPScutoff.Text = Document.EnvironmentSet.OemBaseSet.ecutoff.ToString();
                 }
 
                 // Overrides the value set at the start: the box stays checked only when the saved
@@ -153,19 +153,19 @@ namespace ElviTor
                     }
             }
 
-            this.Document.EnvironmentSet.OemBaseSet.RefType_Out = ProtocolGps.Str2RefType(this.cbRefType.Text);
+            Document.EnvironmentSet.OemBaseSet.RefType_Out = ProtocolGps.Str2RefType(this.cbRefType.Text);
 
             // Non-numeric text makes int.Parse throw. Empty text falls back to 10.
             if (cbGPScutoff.Text.Length > 0)
             {
-                this.Document.EnvironmentSet.OemBaseSet.ecutoff = int.Parse(cbGPScutoff.Text);
+                Document.EnvironmentSet.OemBaseSet.ecutoff = int.Parse(cbGPScutoff.Text);
             }
             else
             {
-                this.Document.EnvironmentSet.OemBaseSet.ecutoff = 10;
+                Document.EnvironmentSet.OemBaseSet.ecutoff = 10;
             }
 
-            this.Document.EnvironmentSet.OemBaseSet.IsUsingGlonassRef = this.cbIsUsingGlonassRef.Checked && this.cbIsUsingGlonassRef.Enabled;
+            Document.EnvironmentSet.OemBaseSet.IsUsingGlonassRef = this.cbIsUsingGlonassRef.Checked && this.cbIsUsingGlonassRef.Enabled;
 
             Document.Gps.QuadatiaCmd.Setting.GpsProperty.IsBase = true;
 
@@ -173,17 +173,17 @@ namespace ElviTor
 
             // Each chained assignment writes the same value to both the command settings and the
             // live receiver data.
-            Document.Gps.QuadatiaCmd.Setting.GpsProperty.GpsDataType = Document.GpsMsg.GpsInformation.Data.OutType = this.Document.EnvironmentSet.OemBaseSet.RefType_Out;
+            Document.Gps.QuadatiaCmd.Setting.GpsProperty.GpsDataType = Document.GpsMsg.GpsInformation.Data.OutType = Document.EnvironmentSet.OemBaseSet.RefType_Out;
 
-            Document.Gps.QuadatiaCmd.Setting.GpsProperty.EcutOff = Document.GpsMsg.GpsInformation.Data.Ecutoff = this.Document.EnvironmentSet.OemBaseSet.ecutoff;
+            Document.Gps.QuadatiaCmd.Setting.GpsProperty.EcutOff = Document.GpsMsg.GpsInformation.Data.Ecutoff = Document.EnvironmentSet.OemBaseSet.ecutoff;
 
-            Document.Gps.QuadatiaCmd.Setting.GpsProperty.IsUseGLONASS = Document.GpsMsg.GpsInformation.Data.Glonass = this.Document.EnvironmentSet.OemBaseSet.IsUsingGlonassRef;
+            Document.Gps.QuadatiaCmd.Setting.GpsProperty.IsUseGLONASS = Document.GpsMsg.GpsInformation.Data.Glonass = Document.EnvironmentSet.OemBaseSet.IsUsingGlonassRef;
 
             // The designer limits of tbH allow any int, so this check is the only range rule: the
             // ID is saved only for 0 to 31. Empty or out-of-range input keeps the previous ID.
             if (this.tbH.Text.Length > 0 && this.tbH.data > -1 && this.tbH.data < 32)
             {
-                this.Document.EnvironmentSet.OemBaseSet.ID = this.tbH.Text;
+                Document.EnvironmentSet.OemBaseSet.ID = this.tbH.Text;
             }
 
             #endregion

@@ -4,8 +4,7 @@ using System.Windows.Forms;
 using System.IO;
 using QUADATIA.UI.Controls;
 using QUADATIA.CoordLib;
-using Document;
-using Document.ProjectData;
+using static ElviTor.Document;
 using System.Text;
 
 namespace ElviTor
@@ -191,7 +190,7 @@ namespace ElviTor
                 double H = B.H;
                 // Only the plane x and y from the conversion are used. The height box is filled
                 // from the point's own height, not from the ref H.
-                PosConvert.Btox(B.B, B.L, ref H, ref x, ref y);
+                Document.ProjectData.PosConvert.Btox(B.B, B.L, ref H, ref x, ref y);
                 //通过输入的坐标 高斯坐标 高程  赋值
                 this.textBoxName.Text = frmPointFromList.Instance.ReturnPt.PointName;
                 this.textBoxx.data = x;
@@ -228,7 +227,7 @@ namespace ElviTor
                 double H = B.H;
                 // The conversion is the same as for a list pick, but here the point's height goes
                 // into textBoxH.
-                PosConvert.Btox(B.B, B.L, ref H, ref x, ref y);
+                Document.ProjectData.PosConvert.Btox(B.B, B.L, ref H, ref x, ref y);
                 this.textBoxx.data = x;
                 this.textBoxy.data = y;
                 this.textBoxH.data = B.H;
@@ -261,7 +260,7 @@ namespace ElviTor
                 // The combo index plus one is the fit-type value, so index 0 gives 1. Only checked
                 // rows are fitted. HPs is passed by ref, so on success the project datum
                 // parameters are changed in place even if the result dialog is later cancelled.
-                if (QUADATIA.CoordLib.Coord.GetHFixPar(pList.ToArray(), pList.Count, (Coord.HFixEnum)this.HeightFixType.SelectedIndex + 1, ref PosConvert.PanDatumPar.HPs))
+                if (QUADATIA.CoordLib.Coord.GetHFixPar(pList.ToArray(), pList.Count, (Coord.HFixEnum)this.HeightFixType.SelectedIndex + 1, ref Document.ProjectData.PosConvert.PanDatumPar.HPs))
                 {              
                     _isComputed = true;
                     List<double> v = new List<double>();
@@ -272,7 +271,7 @@ namespace ElviTor
                         // Residual is known height minus the corrected satellite height. For
                         // example, H = 100.000, Z = 102.500 and a correction of 2.480 give 100.000
                         // − 100.020 = −0.020.
-                        double h = calus.H - (this._calHList[i].Z - QUADATIA.CoordLib.Coord.HFixCalus((QUADATIA.CoordLib.Coord.HFixEnum)this.HeightFixType.SelectedIndex + 1, PosConvert.PanDatumPar.HPs, this._calHList[i].X, this._calHList[i].Y));
+                        double h = calus.H - (this._calHList[i].Z - QUADATIA.CoordLib.Coord.HFixCalus((QUADATIA.CoordLib.Coord.HFixEnum)this.HeightFixType.SelectedIndex + 1, Document.ProjectData.PosConvert.PanDatumPar.HPs, this._calHList[i].X, this._calHList[i].Y));
 
                         // Each row is rebuilt with a sixth column holding the residual, and its
                         // position and check state are kept. The save below and the edit handler
@@ -296,16 +295,16 @@ namespace ElviTor
                         }
 
                     }
-                    frmCalHResult frmCalHResult = new frmCalHResult(PosConvert.PanDatumPar.HPs, v, this.HeightFixType.SelectedIndex + 1);
+                    frmCalHResult frmCalHResult = new frmCalHResult(Document.ProjectData.PosConvert.PanDatumPar.HPs, v, this.HeightFixType.SelectedIndex + 1);
                     frmCalHResult.Boss = this;
                     if (frmCalHResult.ShowDialog() == DialogResult.OK)
                     {
                         // The project takes the fitted model only after the user accepts the
                         // result. Set is called after the model fields are assigned, so it sees
                         // the new values.
-                        PosConvert.PanDatumPar.HeightModel = 1;
-                        PosConvert.PanDatumPar.HFixModel = this.HeightFixType.SelectedIndex + 1;
-                        PosConvert.Set(this);
+                        Document.ProjectData.PosConvert.PanDatumPar.HeightModel = 1;
+                        Document.ProjectData.PosConvert.PanDatumPar.HFixModel = this.HeightFixType.SelectedIndex + 1;
+                        Document.ProjectData.PosConvert.Set(this);
                         // This file's fields are name, X, Y, Z, H, residual, and only checked rows
                         // are written. This order is not the same as the session file.
                         StreamWriter sw = File.CreateText(Document.EnvironmentSet.PointLibraryPath + "HeigthFitPoints.txt1");

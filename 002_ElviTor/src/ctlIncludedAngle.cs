@@ -49,32 +49,32 @@ namespace ElviTor
 
         private void btnGpsA_Click(object sender, EventArgs e)
         {
-            BLH position = base.Document.GpsMsg.Position.Data.Blh84;
+            BLH position = Document.GpsMsg.Position.Data.Blh84;
             // Takes the antenna height off the WGS84 ellipsoidal height before projecting. Only x
             // and y are kept afterwards.
-            position.H -= base.Document.EnvironmentSet.AntCurrent.AntH;
+            position.H -= Document.EnvironmentSet.AntCurrent.AntH;
             XYH xyh = new XYH();
-            base.Document.BLH2XYh(position, ref xyh);
+            Document.BLH2XYh(position, ref xyh);
             this.TextBoxAX.data = xyh.x;
             this.TextBoxAY.data = xyh.y;
         }
 
         private void btnGpsB_Click(object sender, EventArgs e)
         {
-            BLH position = base.Document.GpsMsg.Position.Data.Blh84;
-            position.H -= base.Document.EnvironmentSet.AntCurrent.AntH;
+            BLH position = Document.GpsMsg.Position.Data.Blh84;
+            position.H -= Document.EnvironmentSet.AntCurrent.AntH;
             XYH xyh = new XYH();
-            base.Document.BLH2XYh(position, ref xyh);
+            Document.BLH2XYh(position, ref xyh);
             this.TextBoxBX.data = xyh.x;
             this.TextBoxBY.data = xyh.y;
         }
 
         private void btnGpsC_Click(object sender, EventArgs e)
         {
-            BLH position = base.Document.GpsMsg.Position.Data.Blh84;
-            position.H -= base.Document.EnvironmentSet.AntCurrent.AntH;
+            BLH position = Document.GpsMsg.Position.Data.Blh84;
+            position.H -= Document.EnvironmentSet.AntCurrent.AntH;
             XYH xyh = new XYH();
-            base.Document.BLH2XYh(position, ref xyh);
+            Document.BLH2XYh(position, ref xyh);
             this.TextBoxCX.data = xyh.x;
             this.TextBoxCY.data = xyh.y;
         }
@@ -186,8 +186,8 @@ namespace ElviTor
         {
             // The labels follow the project's X/Y versus E/N display setting, so the same boxes
             // show either naming.
-            this.label10.Text = this.label12.Text = this.label5.Text = NEZcoordinate.YtoE(base.Document.SurveySet.IsShowXYH);
-            if (base.Document.SurveySet.IsShowXYH)
+            this.label10.Text = this.label12.Text = this.label5.Text = NEZcoordinate.YtoE(Document.SurveySet.IsShowXYH);
+            if (Document.SurveySet.IsShowXYH)
             {
                 this.label4.Text = "测量X";
                 this.label14.Text = "测量Y";
@@ -485,10 +485,10 @@ namespace ElviTor
             base.Initialize();
             // The position buttons work only with a connected receiver or in demo mode. Otherwise
             // the GPS message holds no current fix.
-            this.btnGpsA.Enabled = this.btnGpsB.Enabled = this.btnGpsC.Enabled = base.Document.Gps.IsConnected || base.Document.Gps.IsDemo;
+            this.btnGpsA.Enabled = this.btnGpsB.Enabled = this.btnGpsC.Enabled = Document.Gps.IsConnected || Document.Gps.IsDemo;
             // The list and map pickers are enabled only when at least one of the control, stake or
             // store lists has points.
-            this.btnListA.Enabled = this.btnListB.Enabled = this.btnListC.Enabled = this.btnGraphA.Enabled = this.btnGraphB.Enabled = this.btnGraphC.Enabled = (((base.Document.ProjectData.ListControl.Count > 0) || (base.Document.ProjectData.ListStake.Count > 0)) || (base.Document.ProjectData.ListStore.Count > 0));
+            this.btnListA.Enabled = this.btnListB.Enabled = this.btnListC.Enabled = this.btnGraphA.Enabled = this.btnGraphB.Enabled = this.btnGraphC.Enabled = (((Document.ProjectData.ListControl.Count > 0) || (Document.ProjectData.ListStake.Count > 0)) || (Document.ProjectData.ListStore.Count > 0));
             this.InitiaNEZ();
         }
 

@@ -38,7 +38,7 @@ namespace ElviTor
             base.Initialize();
             int timeMode = 0;
             int elvMask = 0;
-            base.Document.Gps.QuadatiaCmd.Static_GetStatic(ref timeMode, ref elvMask);
+            Document.Gps.QuadatiaCmd.Static_GetStatic(ref timeMode, ref elvMask);
             this.tbInterval.data = timeMode;
             this.tbCutOff.data = elvMask;
             DateTime dateTime = new DateTime();
@@ -46,7 +46,7 @@ namespace ElviTor
             uint fileSize = 0;
             uint durationS = 0;
             bool isRecording = false;
-            base.Document.Gps.QuadatiaCmd.Static_RecordingState(ref fileName, ref dateTime, ref fileSize, ref durationS, ref isRecording);
+            Document.Gps.QuadatiaCmd.Static_RecordingState(ref fileName, ref dateTime, ref fileSize, ref durationS, ref isRecording);
             this.tbFileName.Text = fileName;
             this.btnSetStatic.Checked = isRecording;
             if (isRecording)
@@ -78,7 +78,7 @@ namespace ElviTor
                 {
                     // The settings go first, and recording starts only if the receiver accepts
                     // them.
-                    if (!base.Document.Gps.QuadatiaCmd.Static_SetStatic((int) this.tbInterval.data, (int) this.tbCutOff.data))
+                    if (!Document.Gps.QuadatiaCmd.Static_SetStatic((int) this.tbInterval.data, (int) this.tbCutOff.data))
                     {
                         MessageBox.Show(Properties.Resources.Msg_Static_OperFail);
                     }
@@ -87,7 +87,7 @@ namespace ElviTor
                         int returnCode = 0;
                         // Height is sent in thousandths and truncated by the cast: 1.5 becomes
                         // 1500 and 1.2345 becomes 1234.
-                        if (base.Document.Gps.QuadatiaCmd.Static_Start((int) (this.tbAntH.data * 1000.0), this.tbFileName.Text, out returnCode))
+                        if (Document.Gps.QuadatiaCmd.Static_Start((int) (this.tbAntH.data * 1000.0), this.tbFileName.Text, out returnCode))
                         {
                             switch (returnCode)
                             {
@@ -124,7 +124,7 @@ namespace ElviTor
             {
                 // If stopping fails, the button stays checked with the stop caption and no message
                 // is shown.
-                if (base.Document.Gps.QuadatiaCmd.Static_Stop())
+                if (Document.Gps.QuadatiaCmd.Static_Stop())
                 {
                     this.btnSetStatic.Checked = false;
                     this.btnSetStatic.Text = Properties.Resources.Txt_Static_Start;

@@ -574,10 +574,10 @@ namespace ElviTor
 
 			// The view is saved to SurveySet so the next Initialize and the DXF dialog can restore
 			// it.
-			this.Document.SurveySet.CurrentX = this.mapCE1.PosConvertor.CenterX;
-			this.Document.SurveySet.CurrentY = this.mapCE1.PosConvertor.CenterY;
-			this.Document.SurveySet.CurrentScaleFactor = this.mapCE1.PosConvertor.Scale;
-			this.Document.SurveySet.CurrentScaleIndex = this.mapCE1.ScaleIndex;
+			Document.SurveySet.CurrentX = this.mapCE1.PosConvertor.CenterX;
+			Document.SurveySet.CurrentY = this.mapCE1.PosConvertor.CenterY;
+			Document.SurveySet.CurrentScaleFactor = this.mapCE1.PosConvertor.Scale;
+			Document.SurveySet.CurrentScaleIndex = this.mapCE1.ScaleIndex;
 		}
 
 		protected override void RegistAccelerator()
@@ -1459,7 +1459,7 @@ namespace ElviTor
 			btnBLH.Checked = !btnXYH.Checked;
 			Document.SurveySet.BLHorXYH = btnBLH.Checked ? BLHorXYHSelect.BLH : BLHorXYHSelect.XYH;
 			// Corrections are applied to tmp, which is the Data object as returned.
-			GpsPoint tmp = this.Document.GpsMsg.Position.Data;
+			GpsPoint tmp = Document.GpsMsg.Position.Data;
 			tmp.Blh84.B = tmp.Blh84.B - Document.ProjectData.Regulate.Db;
 			tmp.Blh84.L = tmp.Blh84.L - Document.ProjectData.Regulate.Dl;
 			tmp.Blh84.H = tmp.Blh84.H - Document.ProjectData.Regulate.Dh;

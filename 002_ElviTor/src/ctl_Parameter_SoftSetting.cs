@@ -77,9 +77,9 @@ namespace ElviTor
             // Both receiver groups start hidden. They are shown only for the zh-CN culture with a
             // connected receiver whose analyzer is ProtocolNovatel.
             this.gbElec.Visible = this.groupBox5.Visible = false;
-            if (CultureInfo.CurrentCulture.Name == "zh-CN" && this.Document.Gps.IsConnected)
+            if (CultureInfo.CurrentCulture.Name == "zh-CN" && Document.Gps.IsConnected)
             {
-                ProtocolNovatel protocol = this.Document.Analyzer as ProtocolNovatel;
+                ProtocolNovatel protocol = Document.Analyzer as ProtocolNovatel;
                 if (protocol != null)
                 {
                     this.gbElec.Visible = this.groupBox5.Visible = true;
@@ -102,19 +102,19 @@ namespace ElviTor
             }
             // Each radio pair is set from one flag, so exactly one of the two is checked. For
             // example, IsVerified false checks rb95.
-            this.rb95.Checked = !this.Document.GpsMsg.IsVerified;
-            this.rb99.Checked = this.Document.GpsMsg.IsVerified;
-            this.checkBoxUseVirtualKeyboard.Checked = this.Document.EnvironmentSet.IsUsingVirtualKeyBoard;
-            this.rbShow.Checked = this.Document.EnvironmentSet.IsShowHpcConfig;
-            this.rbNoShow.Checked = !this.Document.EnvironmentSet.IsShowHpcConfig;
+            this.rb95.Checked = !Document.GpsMsg.IsVerified;
+            this.rb99.Checked = Document.GpsMsg.IsVerified;
+            this.checkBoxUseVirtualKeyboard.Checked = Document.EnvironmentSet.IsUsingVirtualKeyBoard;
+            this.rbShow.Checked = Document.EnvironmentSet.IsShowHpcConfig;
+            this.rbNoShow.Checked = !Document.EnvironmentSet.IsShowHpcConfig;
             this.checkBoxUseAccelerator.Checked = AcceleratorManager.Enabled;
-            this.rbStart.Checked = this.Document.EnvironmentSet.SpeedForStart;
-            this.rbRun.Checked = !this.Document.EnvironmentSet.SpeedForStart;
-            this.radio_Normal.Checked = !this.Document.EnvironmentSet.MessageMode;
-            this.radio_Message.Checked = this.Document.EnvironmentSet.MessageMode;
-            this.checkBoxPtControlLib.Checked = this.Document.EnvironmentSet.IsUpdataControlPtLib;
-            this.checkBoxPtStakeLib.Checked = this.Document.EnvironmentSet.IsUpdataStakePtLib;
-            this.checkBoxKeepLightUp.Checked = this.Document.EnvironmentSet.IsKeepBackLightOn;
+            this.rbStart.Checked = Document.EnvironmentSet.SpeedForStart;
+            this.rbRun.Checked = !Document.EnvironmentSet.SpeedForStart;
+            this.radio_Normal.Checked = !Document.EnvironmentSet.MessageMode;
+            this.radio_Message.Checked = Document.EnvironmentSet.MessageMode;
+            this.checkBoxPtControlLib.Checked = Document.EnvironmentSet.IsUpdataControlPtLib;
+            this.checkBoxPtStakeLib.Checked = Document.EnvironmentSet.IsUpdataStakePtLib;
+            this.checkBoxKeepLightUp.Checked = Document.EnvironmentSet.IsKeepBackLightOn;
         }
 
         #endregion
@@ -129,35 +129,35 @@ namespace ElviTor
             // The group's visibility stands in for the receiver check made in Initialize.
             // Requiring a live connection too means nothing is written to a closed link, and an
             // unchanged choice sends nothing.
-            if (this.Document.Gps.IsConnected && this.gbElec.Visible)
+            if (Document.Gps.IsConnected && this.gbElec.Visible)
             {
                 if (this.rbNorth.Checked && this.rbCheckedIndex != 0)
                 {
-                    this.Document.Comm.WriteLine("setzenith 0");
+                    Document.Comm.WriteLine("setzenith 0");
                 }
                 else if (this.rbSouth.Checked && this.rbCheckedIndex != 1)
                 {
-                    this.Document.Comm.WriteLine("setzenith ");
+                    Document.Comm.WriteLine("setzenith ");
                 }
                 else if (this.rbTaiwan.Checked && this.rbCheckedIndex != 2)
                 {
-                    this.Document.Comm.WriteLine("setzenith 4");
+                    Document.Comm.WriteLine("setzenith 4");
                 }
             }
 
             // Every setting is written back on each Release, changed or not. Hidden groups still
             // write back the values loaded in Initialize.
-            this.Document.GpsMsg.IsVerified = this.rb99.Checked;
-            this.Document.EnvironmentSet.IsUsingVirtualKeyBoard = this.checkBoxUseVirtualKeyboard.Checked;
-            this.Document.EnvironmentSet.IsShowHpcConfig = this.rbShow.Checked;
+            Document.GpsMsg.IsVerified = this.rb99.Checked;
+            Document.EnvironmentSet.IsUsingVirtualKeyBoard = this.checkBoxUseVirtualKeyboard.Checked;
+            Document.EnvironmentSet.IsShowHpcConfig = this.rbShow.Checked;
             AcceleratorManager.Enabled = this.checkBoxUseAccelerator.Checked;
-            this.Document.EnvironmentSet.SpeedForStart = this.rbStart.Checked;
-            this.Document.EnvironmentSet.MessageMode = this.radio_Message.Checked;
-            this.Document.EnvironmentSet.IsUpdataControlPtLib = this.checkBoxPtControlLib.Checked;
-            this.Document.EnvironmentSet.IsUpdataStakePtLib = this.checkBoxPtStakeLib.Checked;
-            this.Document.EnvironmentSet.IsKeepBackLightOn = this.checkBoxKeepLightUp.Checked;
+            Document.EnvironmentSet.SpeedForStart = this.rbStart.Checked;
+            Document.EnvironmentSet.MessageMode = this.radio_Message.Checked;
+            Document.EnvironmentSet.IsUpdataControlPtLib = this.checkBoxPtControlLib.Checked;
+            Document.EnvironmentSet.IsUpdataStakePtLib = this.checkBoxPtStakeLib.Checked;
+            Document.EnvironmentSet.IsKeepBackLightOn = this.checkBoxKeepLightUp.Checked;
             // The backlight choice is applied to the device immediately, not only stored.
-            if (this.Document.EnvironmentSet.IsKeepBackLightOn == true)
+            if (Document.EnvironmentSet.IsKeepBackLightOn == true)
             {
                 StaticMethods.DisableBacklightOff();
             }

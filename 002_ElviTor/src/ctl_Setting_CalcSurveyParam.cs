@@ -89,19 +89,19 @@ namespace ElviTor
         /// </summary>
         private void buttonGPS_Click(object sender, EventArgs e)
         {
-            if (this.Document.EnvironmentSet.Gps.IsConnected || Document.EnvironmentSet.Gps.IsDemo)
+            if (Document.EnvironmentSet.Gps.IsConnected || Document.EnvironmentSet.Gps.IsDemo)
             {
                 if (_isBLH)
                 {
-                    _tempBLH = this.Document.GpsMsg.Position.Data.Blh84;
+                    _tempBLH = Document.GpsMsg.Position.Data.Blh84;
                     // The current antenna height is taken off the received height in both modes
                     // before the value is used.
-                    _tempBLH.H -= this.Document.EnvironmentSet.AntCurrent.AntH;
+                    _tempBLH.H -= Document.EnvironmentSet.AntCurrent.AntH;
                 }
                 else
                 {
-                    _tempBLH = this.Document.GpsMsg.Position.Data.Blh84;
-                    _tempBLH.H -= this.Document.EnvironmentSet.AntCurrent.AntH;
+                    _tempBLH = Document.GpsMsg.Position.Data.Blh84;
+                    _tempBLH.H -= Document.EnvironmentSet.AntCurrent.AntH;
                     XYH tempXYH = new XYH();
                     // In grid mode the position is converted with the document's current settings.
                     // The B, L and H slots then hold x, y and h.
@@ -113,7 +113,7 @@ namespace ElviTor
                 // This only suggests a name; PointID is not advanced here. With family name P and
                 // PointID 12, the field shows P13.
                 int pointID = Document.SurveySet.PointID + 1;
-                textBoxName.Text = this.Document.SurveySet.PointFamilyName+pointID.ToString();
+                textBoxName.Text = Document.SurveySet.PointFamilyName+pointID.ToString();
                 textBoxSB.data = _tempBLH.B;
                 textBoxSL.data = _tempBLH.L;
                 textBoxSH.data = _tempBLH.H;
@@ -1048,7 +1048,7 @@ namespace ElviTor
         private void buttonFileSave_Click(object sender, EventArgs e)
         {
             FileDialogResult sff = new FileDialogResult();
-            System.Windows.Forms.DialogResult result = this.Document.SelectFile(this, false, @"七参数", Properties.Resources.Txt_SaveCalFile, ref sff);
+            System.Windows.Forms.DialogResult result = Document.SelectFile(this, false, @"七参数", Properties.Resources.Txt_SaveCalFile, ref sff);
             if (result == System.Windows.Forms.DialogResult.OK)
             {
                 using (StreamWriter writer = File.CreateText(sff.SelectedFileFullPath))
@@ -1071,7 +1071,7 @@ namespace ElviTor
         {
             
             FileDialogResult saf = new FileDialogResult();
-            var result = this.Document.SelectFile(this, true, @"七参数", Properties.Resources.Txt_OpenCalFile, ref saf); if (result == System.Windows.Forms.DialogResult.OK)
+            var result = Document.SelectFile(this, true, @"七参数", Properties.Resources.Txt_OpenCalFile, ref saf); if (result == System.Windows.Forms.DialogResult.OK)
             {
                 if (!File.Exists(saf.SelectedFileFullPath))
                 {

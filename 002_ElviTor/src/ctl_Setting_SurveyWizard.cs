@@ -12,7 +12,7 @@ using QUADATIA.CoordSetCE;
 using QUADATIA.CoordLib;
 using QUADATIA.Core;
 using ElviTor.Properties;
-using ElviTor.Document;
+using static ElviTor.Document;
 
 namespace ElviTor
 {

@@ -393,7 +393,7 @@ namespace ElviTor
         private void buttonFileSave_Click(object sender, EventArgs e)
         {
             FileDialogResult Result = new FileDialogResult();
-            DialogResult dialogResult = Document.SelectFile(this, false, "*.cfg", ElviTor.Properties.Resources.Msg_Save + ElviTor.Properties.Resources.Txt_SourceNodeFile, out Result);
+            DialogResult dialogResult = Document.SelectFile(this, false, "*.cfg", ElviTor.Properties.Resources.Msg_Save + ElviTor.Properties.Resources.Txt_SourceNodeFile, ref Result);
             if (dialogResult != DialogResult.OK) return;
             // One line per node, "Name,RefType,Description". A comma inside a field shifts the
             // fields when read back; for example, description "A,B" comes back as "A".
@@ -410,7 +410,7 @@ namespace ElviTor
         private void buttonFileOpen_Click(object sender, EventArgs e)
         {
             FileDialogResult Result = new FileDialogResult();
-            DialogResult dialogResult = Document.SelectFile(this, true, "*.cfg", ElviTor.Properties.Resources.TXT_OPEN + ElviTor.Properties.Resources.Txt_SourceNodeFile, out Result);
+            DialogResult dialogResult = Document.SelectFile(this, true, "*.cfg", ElviTor.Properties.Resources.TXT_OPEN + ElviTor.Properties.Resources.Txt_SourceNodeFile, ref Result);
             if (dialogResult != DialogResult.OK) return;
             if (!File.Exists(Result.SelectedFileFullPath))
             {

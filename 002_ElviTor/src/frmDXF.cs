@@ -88,9 +88,9 @@ namespace ElviTor
 
 		protected override void Initialize()
 		{
-			mapCE1.UpdateConvert(base.Document.SurveySet.CurrentX, base.Document.SurveySet.CurrentY, base.Document.SurveySet.CurrentScaleFactor);
-			mapCE1.ScaleIndex = base.Document.SurveySet.CurrentScaleIndex;
-			cbIsEnableDXFbg.Checked = base.Document.SurveySet.IsEnableDXFbg;
+			mapCE1.UpdateConvert(Document.SurveySet.CurrentX, Document.SurveySet.CurrentY, Document.SurveySet.CurrentScaleFactor);
+			mapCE1.ScaleIndex = Document.SurveySet.CurrentScaleIndex;
+			cbIsEnableDXFbg.Checked = Document.SurveySet.IsEnableDXFbg;
 			// The scroll bar runs opposite to the scale index, so value = 53 - index. The designer
 			// default index 28 puts the bar at 25. Setting it here raises ValueChanged, which sets
 			// the same index back.
@@ -103,10 +103,10 @@ namespace ElviTor
 		{
 			// Stores the view center and scale so the next Initialize of this kept instance
 			// reopens the same view.
-			base.Document.SurveySet.CurrentX = mapCE1.PosConvertor.CenterX;
-			base.Document.SurveySet.CurrentY = mapCE1.PosConvertor.CenterY;
-			base.Document.SurveySet.CurrentScaleFactor = mapCE1.PosConvertor.Scale;
-			base.Document.SurveySet.CurrentScaleIndex = mapCE1.ScaleIndex;
+			Document.SurveySet.CurrentX = mapCE1.PosConvertor.CenterX;
+			Document.SurveySet.CurrentY = mapCE1.PosConvertor.CenterY;
+			Document.SurveySet.CurrentScaleFactor = mapCE1.PosConvertor.Scale;
+			Document.SurveySet.CurrentScaleIndex = mapCE1.ScaleIndex;
 			base.Release();
 		}
 
@@ -115,18 +115,18 @@ namespace ElviTor
 			// Blocks lvLayers_ItemCheck while items are filled from the layers' saved visibility,
 			// so loading the list does not flip layer colors.
 			IsItemChecked = false;
-			if (base.Document.SurveySet.dxf != null && base.Document.SurveySet.dxf.fPath != null)
+			if (Document.SurveySet.dxf != null && Document.SurveySet.dxf.fPath != null)
 			{
 				lvLayers.Items.Clear();
-				List<Layer> list = base.Document.SurveySet.dxf.ListLayer();
+				List<Layer> list = Document.SurveySet.dxf.ListLayer();
 				if (list == null)
 				{
 					return;
 				}
 				for (int i = 0; i < list.Count; i++)
 				{
-					ListViewItem listViewItem = new ListViewItem(base.Document.SurveySet.dxf.ListLayer()[i].name);
-					listViewItem.Checked = base.Document.SurveySet.dxf.ListLayer()[i].IsLayerVisible;
+					ListViewItem listViewItem = new ListViewItem(Document.SurveySet.dxf.ListLayer()[i].name);
+					listViewItem.Checked = Document.SurveySet.dxf.ListLayer()[i].IsLayerVisible;
 					lvLayers.Items.Add(listViewItem);
 				}
 			}
@@ -140,49 +140,49 @@ namespace ElviTor
 
 		private void btnAutoSize_Click(object sender, EventArgs e)
 		{
-			mapCE1.AutoAdjustView(base.Document.SurveySet.dxf.Boundbox.Xmin, base.Document.SurveySet.dxf.Boundbox.Xmax, base.Document.SurveySet.dxf.Boundbox.Ymin, base.Document.SurveySet.dxf.Boundbox.Ymax);
+			mapCE1.AutoAdjustView(Document.SurveySet.dxf.Boundbox.Xmin, Document.SurveySet.dxf.Boundbox.Xmax, Document.SurveySet.dxf.Boundbox.Ymin, Document.SurveySet.dxf.Boundbox.Ymax);
 			vScrollBar1.Value = 53 - mapCE1.ScaleIndex;
 		}
 
 		private void btLoadDxf_Click(object sender, EventArgs e)
 		{
 			FileDialogResult result = new FileDialogResult();
-			if (base.Document.SelectFile(this, true, "DXF files(*.dxf)|*.dxf|SHP files(*.shp)|*.shp", "DXF文件(*.dxf)|*.dxf|SHP文件(*.shp)|*.shp", ref result) != DialogResult.OK)
+			if (Document.SelectFile(this, true, "DXF files(*.dxf)|*.dxf|SHP files(*.shp)|*.shp", "DXF文件(*.dxf)|*.dxf|SHP文件(*.shp)|*.shp", ref result) != DialogResult.OK)
 			{
 				return;
 			}
 			string selectedFileFullPath = result.SelectedFileFullPath;
-			base.Document.SurveySet.dxf = null;
+			Document.SurveySet.dxf = null;
 			if (Path.GetExtension(selectedFileFullPath).ToLower() == ".shp")
 			{
-				base.Document.SurveySet.dxf = new SHP();
+				Document.SurveySet.dxf = new SHP();
 			}
 			else
 			{
-				base.Document.SurveySet.dxf = new DXF();
+				Document.SurveySet.dxf = new DXF();
 			}
 			Cursor.Current = Cursors.WaitCursor;
 			try
 			{
 				try
 				{
-					base.Document.SurveySet.dxf.Read(selectedFileFullPath);
+					Document.SurveySet.dxf.Read(selectedFileFullPath);
 					Showlayers();
 					// Removing before adding keeps Draw2 attached exactly once, however many files
 					// are loaded.
 					mapCE1.PaintMapCE -= new DrawObjectHandler(Draw2);
 					mapCE1.PaintMapCE += new DrawObjectHandler(Draw2);
 					mapCE1.BeginDraw();
-					lbPath.Text = ShortString(base.Document.SurveySet.dxf.fPath, 30);
-					mapCE1.AutoAdjustView(base.Document.SurveySet.dxf.Boundbox.Xmin, base.Document.SurveySet.dxf.Boundbox.Xmax, base.Document.SurveySet.dxf.Boundbox.Ymin, base.Document.SurveySet.dxf.Boundbox.Ymax);
+					lbPath.Text = ShortString(Document.SurveySet.dxf.fPath, 30);
+					mapCE1.AutoAdjustView(Document.SurveySet.dxf.Boundbox.Xmin, Document.SurveySet.dxf.Boundbox.Xmax, Document.SurveySet.dxf.Boundbox.Ymin, Document.SurveySet.dxf.Boundbox.Ymax);
 					CheckEnabledStatus();
 				}
 				catch (NotSupportedException ex)
 				{
-					base.Document.SurveySet.dxf = null;
+					Document.SurveySet.dxf = null;
 					// An empty DXF stays in place of the failed reader, so Draw2 and the map click
 					// still find a non-null object.
-					base.Document.SurveySet.dxf = new DXF();
+					Document.SurveySet.dxf = new DXF();
 					MessageBox.Show(ex.Message);
 				}
 			}
@@ -194,25 +194,25 @@ namespace ElviTor
 
 		public void Draw2(Graphics g, ScreenPointConvertor convertor)
 		{
-			base.Document.SurveySet.dxf.Draw(g, blackPen, blackBrush, font, convertor);
+			Document.SurveySet.dxf.Draw(g, blackPen, blackBrush, font, convertor);
 		}
 
 		private void mapCE1_Click(object sender, EventArgs e)
 		{
-			if (base.Document.SurveySet.dxf.fPath == null)
+			if (Document.SurveySet.dxf.fPath == null)
 			{
 				return;
 			}
 			System.Drawing.Point point = mapCE1.PointToClient(Control.MousePosition);
 			mapCE1.PosConvertor.ToSurveyPoint(point.X, point.Y, ref CurrentX, ref CurrentY);
-			base.Document.SurveySet.dxf.PickWindowLen = 7;
+			Document.SurveySet.dxf.PickWindowLen = 7;
 			// Drops the previous pick before the four pick calls below run on the tapped survey
 			// point.
-			base.Document.SurveySet.dxf.ClearPick();
-			SelectedPoint = base.Document.SurveySet.dxf.PickPoint(CurrentX, CurrentY, mapCE1.PosConvertor);
-			SelectedLine = base.Document.SurveySet.dxf.PickLine(CurrentX, CurrentY, mapCE1.PosConvertor);
-			SelectedPolyline = base.Document.SurveySet.dxf.PickPolyLine(CurrentX, CurrentY, mapCE1.PosConvertor);
-			SelectedLwPolyline = base.Document.SurveySet.dxf.PickLwPolyline(CurrentX, CurrentY, mapCE1.PosConvertor);
+			Document.SurveySet.dxf.ClearPick();
+			SelectedPoint = Document.SurveySet.dxf.PickPoint(CurrentX, CurrentY, mapCE1.PosConvertor);
+			SelectedLine = Document.SurveySet.dxf.PickLine(CurrentX, CurrentY, mapCE1.PosConvertor);
+			SelectedPolyline = Document.SurveySet.dxf.PickPolyLine(CurrentX, CurrentY, mapCE1.PosConvertor);
+			SelectedLwPolyline = Document.SurveySet.dxf.PickLwPolyline(CurrentX, CurrentY, mapCE1.PosConvertor);
 			mapCE1.BeginDraw();
 		}
 
@@ -230,11 +230,11 @@ namespace ElviTor
 					// ItemCheck fires before Checked changes, so this reads the old state.
 					// Unchecking makes the layer color negative and checking makes it positive, so
 					// the sign carries the visibility.
-					base.Document.SurveySet.dxf.ListLayer()[index].color = 0 - Math.Abs(base.Document.SurveySet.dxf.ListLayer()[index].color);
+					Document.SurveySet.dxf.ListLayer()[index].color = 0 - Math.Abs(Document.SurveySet.dxf.ListLayer()[index].color);
 				}
 				else
 				{
-					base.Document.SurveySet.dxf.ListLayer()[index].color = Math.Abs(base.Document.SurveySet.dxf.ListLayer()[index].color);
+					Document.SurveySet.dxf.ListLayer()[index].color = Math.Abs(Document.SurveySet.dxf.ListLayer()[index].color);
 				}
 				mapCE1.BeginDraw();
 			}
@@ -271,7 +271,7 @@ namespace ElviTor
 
 		private void IsEnableDXFbg_CheckStateChanged(object sender, EventArgs e)
 		{
-			base.Document.SurveySet.IsEnableDXFbg = cbIsEnableDXFbg.Checked;
+			Document.SurveySet.IsEnableDXFbg = cbIsEnableDXFbg.Checked;
 		}
 
 		private void lvLayers_SelectedIndexChanged_1(object sender, EventArgs e)
@@ -281,11 +281,11 @@ namespace ElviTor
 		private void CheckEnabledStatus()
 		{
 			bool flag = true;
-			if (base.Document.SurveySet.dxf == null)
+			if (Document.SurveySet.dxf == null)
 			{
 				flag = false;
 			}
-			else if (base.Document.SurveySet.dxf.Boundbox.IsEmpty())
+			else if (Document.SurveySet.dxf.Boundbox.IsEmpty())
 			{
 				flag = false;
 			}

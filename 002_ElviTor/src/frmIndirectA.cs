@@ -182,24 +182,24 @@ namespace ElviTor
 		private void buttonGPS_Click(object sender, EventArgs e)
 		{
 			// Demo mode counts as connected, so the current demo position fills the point.
-			if (this.Document.EnvironmentSet.Gps.IsConnected || this.Document.EnvironmentSet.Gps.IsDemo)
+			if (Document.EnvironmentSet.Gps.IsConnected || Document.EnvironmentSet.Gps.IsDemo)
 			{
 				switch (this.comboBoxID.SelectedIndex)
 				{
                     case 0:
-                        this._stpA.Blh84 = this.Document.GpsMsg.Position.Data.Blh84;
+                        this._stpA.Blh84 = Document.GpsMsg.Position.Data.Blh84;
                         // Antenna height and the project's B, L and H corrections are removed in
                         // geodetic form first. The truckpt offsets are removed only after
                         // conversion to plane coordinates, because they are plane and height
                         // shifts.
-                        this._stpA.Blh84.H -= this.Document.EnvironmentSet.AntCurrent.AntH;
-                        this._stpA.Blh84.B -= this.Document.ProjectData.Regulate.Db;
-                        this._stpA.Blh84.L -= this.Document.ProjectData.Regulate.Dl;
-                        this._stpA.Blh84.H -= this.Document.ProjectData.Regulate.Dh;
-                        this.Document.BLH2XYh(this._stpA.Blh84, ref this._stpA.Xyh);
-                        this._stpA.Xyh.x -= this.Document.ProjectData.truckpt.Dx;
-                        this._stpA.Xyh.y -= this.Document.ProjectData.truckpt.Dy;
-                        this._stpA.Xyh.h -= this.Document.ProjectData.truckpt.Dh;
+                        this._stpA.Blh84.H -= Document.EnvironmentSet.AntCurrent.AntH;
+                        this._stpA.Blh84.B -= Document.ProjectData.Regulate.Db;
+                        this._stpA.Blh84.L -= Document.ProjectData.Regulate.Dl;
+                        this._stpA.Blh84.H -= Document.ProjectData.Regulate.Dh;
+                        Document.BLH2XYh(this._stpA.Blh84, ref this._stpA.Xyh);
+                        this._stpA.Xyh.x -= Document.ProjectData.truckpt.Dx;
+                        this._stpA.Xyh.y -= Document.ProjectData.truckpt.Dy;
+                        this._stpA.Xyh.h -= Document.ProjectData.truckpt.Dh;
                         this._stpA.PointName = "检A";
                         this.textBoxX.Text = this._stpA.Xyh.x.ToString("0.000");
                         this.textBoxY.Text = this._stpA.Xyh.y.ToString("0.000");
@@ -207,45 +207,45 @@ namespace ElviTor
                     break;
 
                     case 1:
-                        this._stpB.Blh84 = this.Document.GpsMsg.Position.Data.Blh84;
-                        this._stpB.Blh84.H -= this.Document.EnvironmentSet.AntCurrent.AntH;
-                        this._stpB.Blh84.B -= this.Document.ProjectData.Regulate.Db;
-                        this._stpB.Blh84.L -= this.Document.ProjectData.Regulate.Dl;
-                        this._stpB.Blh84.H -= this.Document.ProjectData.Regulate.Dh;
-                        this.Document.BLH2XYh(this._stpB.Blh84, ref this._stpB.Xyh);
-                        this._stpB.Xyh.x -= this.Document.ProjectData.truckpt.Dx;
-                        this._stpB.Xyh.y -= this.Document.ProjectData.truckpt.Dy;
-                        this._stpB.Xyh.h -= this.Document.ProjectData.truckpt.Dh;
+                        this._stpB.Blh84 = Document.GpsMsg.Position.Data.Blh84;
+                        this._stpB.Blh84.H -= Document.EnvironmentSet.AntCurrent.AntH;
+                        this._stpB.Blh84.B -= Document.ProjectData.Regulate.Db;
+                        this._stpB.Blh84.L -= Document.ProjectData.Regulate.Dl;
+                        this._stpB.Blh84.H -= Document.ProjectData.Regulate.Dh;
+                        Document.BLH2XYh(this._stpB.Blh84, ref this._stpB.Xyh);
+                        this._stpB.Xyh.x -= Document.ProjectData.truckpt.Dx;
+                        this._stpB.Xyh.y -= Document.ProjectData.truckpt.Dy;
+                        this._stpB.Xyh.h -= Document.ProjectData.truckpt.Dh;
                         this._stpB.PointName = "检B";
                         this.textBoxX.Text = this._stpB.Xyh.x.ToString("0.000");
                         this.textBoxY.Text = this._stpB.Xyh.y.ToString("0.000");
                         this.textBoxH.Text = this._stpB.Xyh.h.ToString("0.000");
                     break;
                     case 2:
-                        this._stpC.Blh84 = this.Document.GpsMsg.Position.Data.Blh84;
-                        this._stpC.Blh84.H -= this.Document.EnvironmentSet.AntCurrent.AntH;
-                        this._stpC.Blh84.B -= this.Document.ProjectData.Regulate.Db;
-                        this._stpC.Blh84.L -= this.Document.ProjectData.Regulate.Dl;
-                        this._stpC.Blh84.H -= this.Document.ProjectData.Regulate.Dh;
-                        this.Document.BLH2XYh(this._stpC.Blh84, ref this._stpC.Xyh);
-                        this._stpC.Xyh.x -= this.Document.ProjectData.truckpt.Dx;
-                        this._stpC.Xyh.y -= this.Document.ProjectData.truckpt.Dy;
-                        this._stpC.Xyh.h -= this.Document.ProjectData.truckpt.Dh;
+                        this._stpC.Blh84 = Document.GpsMsg.Position.Data.Blh84;
+                        this._stpC.Blh84.H -= Document.EnvironmentSet.AntCurrent.AntH;
+                        this._stpC.Blh84.B -= Document.ProjectData.Regulate.Db;
+                        this._stpC.Blh84.L -= Document.ProjectData.Regulate.Dl;
+                        this._stpC.Blh84.H -= Document.ProjectData.Regulate.Dh;
+                        Document.BLH2XYh(this._stpC.Blh84, ref this._stpC.Xyh);
+                        this._stpC.Xyh.x -= Document.ProjectData.truckpt.Dx;
+                        this._stpC.Xyh.y -= Document.ProjectData.truckpt.Dy;
+                        this._stpC.Xyh.h -= Document.ProjectData.truckpt.Dh;
                         this._stpC.PointName = "检C";
                         this.textBoxX.Text = this._stpC.Xyh.x.ToString("0.000");
                         this.textBoxY.Text = this._stpC.Xyh.y.ToString("0.000");
                         this.textBoxH.Text = this._stpC.Xyh.h.ToString("0.000");
                     break;
                     case 3:
-                        this._stpD.Blh84 = this.Document.GpsMsg.Position.Data.Blh84;
-                        this._stpD.Blh84.H -= this.Document.EnvironmentSet.AntCurrent.AntH;
-                        this._stpD.Blh84.B -= this.Document.ProjectData.Regulate.Db;
-                        this._stpD.Blh84.L -= this.Document.ProjectData.Regulate.Dl;
-                        this._stpD.Blh84.H -= this.Document.ProjectData.Regulate.Dh;
-                        this.Document.BLH2XYh(this._stpD.Blh84, ref this._stpD.Xyh);
-                        this._stpD.Xyh.x -= this.Document.ProjectData.truckpt.Dx;
-                        this._stpD.Xyh.y -= this.Document.ProjectData.truckpt.Dy;
-                        this._stpD.Xyh.h -= this.Document.ProjectData.truckpt.Dh;
+                        this._stpD.Blh84 = Document.GpsMsg.Position.Data.Blh84;
+                        this._stpD.Blh84.H -= Document.EnvironmentSet.AntCurrent.AntH;
+                        this._stpD.Blh84.B -= Document.ProjectData.Regulate.Db;
+                        this._stpD.Blh84.L -= Document.ProjectData.Regulate.Dl;
+                        this._stpD.Blh84.H -= Document.ProjectData.Regulate.Dh;
+                        Document.BLH2XYh(this._stpD.Blh84, ref this._stpD.Xyh);
+                        this._stpD.Xyh.x -= Document.ProjectData.truckpt.Dx;
+                        this._stpD.Xyh.y -= Document.ProjectData.truckpt.Dy;
+                        this._stpD.Xyh.h -= Document.ProjectData.truckpt.Dh;
                         this._stpD.PointName = "检D";
                         this.textBoxX.Text = this._stpD.Xyh.x.ToString("0.000");
                         this.textBoxY.Text = this._stpD.Xyh.y.ToString("0.000");
@@ -428,7 +428,7 @@ namespace ElviTor
 					this._stpP.Xyh.h = (this._stpB.Xyh.h + xA + this._stpD.Xyh.h + xB) / 2.0;
 					// Geodetic coordinates are derived from the result so the stored point carries
 					// both forms.
-					this.Document.xyh2BLH(this._stpP.Xyh, ref this._stpP.Blh84);
+					Document.xyh2BLH(this._stpP.Xyh, ref this._stpP.Blh84);
 					// Storing is allowed only after a successful computation.
 					this.buttonStore.Enabled = true;
 					this.textBoxPointX.Text = this._stpP.Xyh.x.ToString("0.000");
@@ -455,11 +455,11 @@ namespace ElviTor
 			{
 				// Both time entries get the receiver's current time, formatted as "yyyy-MM-dd
 				// HH:mm:ss".
-				this._stpP.StoreTime[0] = (this._stpP.StoreTime[1] = this.Document.GpsMsg.Time.Data.ToString("yyyy-MM-dd HH:mm:ss"));
+				this._stpP.StoreTime[0] = (this._stpP.StoreTime[1] = Document.GpsMsg.Time.Data.ToString("yyyy-MM-dd HH:mm:ss"));
 				// Added to the in-memory list and appended to the project file. Both are needed
 				// for the point to appear now and to persist.
-				this.Document.ProjectData.ListStore.Add(this._stpP);
-				this.Document.ProjectData.ListStore.AppendFile(this._stpP);
+				Document.ProjectData.ListStore.Add(this._stpP);
+				Document.ProjectData.ListStore.AppendFile(this._stpP);
 				// Prevents the same result from being appended twice. A new computation is needed
 				// before storing again.
 				this.buttonStore.Enabled = false;
@@ -470,9 +470,9 @@ namespace ElviTor
 		{
 			// Each caption is set on two labels, the input side and the result side. Both follow
 			// the display setting (X/Y/H or N/E/Z).
-			this.label4.Text = (this.label16.Text = NEZcoordinate.XtoN(this.Document.SurveySet.IsShowXYH));
-			this.label6.Text = (this.label15.Text = NEZcoordinate.YtoE(this.Document.SurveySet.IsShowXYH));
-			this.label5.Text = (this.label14.Text = NEZcoordinate.HtoZ(this.Document.SurveySet.IsShowXYH));
+			this.label4.Text = (this.label16.Text = NEZcoordinate.XtoN(Document.SurveySet.IsShowXYH));
+			this.label6.Text = (this.label15.Text = NEZcoordinate.YtoE(Document.SurveySet.IsShowXYH));
+			this.label5.Text = (this.label14.Text = NEZcoordinate.HtoZ(Document.SurveySet.IsShowXYH));
 		}
 
 		protected override void RegistAccelerator()

@@ -355,10 +355,10 @@ namespace ElviTor
             {
                 // Both store time entries get the receiver's current time.
                 StpP.StoreTime[ 0 ] = StpP.StoreTime[ 1 ] = Document.GpsMsg.Time.Data.ToString( "yyyy-MM-dd hh:mm:ss" );
-                this.Document.ProjectData.ListStore.Add( StpP );
+                Document.ProjectData.ListStore.Add( StpP );
 
                 //实时保存
-                this.Document.ProjectData.ListStore.AppendFile( StpP );
+                Document.ProjectData.ListStore.AppendFile( StpP );
 
                 buttonStore.Enabled = false;
             }
