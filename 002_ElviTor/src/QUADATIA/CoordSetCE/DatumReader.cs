@@ -124,6 +124,17 @@ namespace QUADATIA.CoordSetCE
         {
             if (string.IsNullOrEmpty(name) || d == null)
                 return false;
+            string file = DatumFile(projPath, name);
+            string dir = Path.GetDirectoryName(file);
+            if (!string.IsNullOrEmpty(dir))
+                Directory.CreateDirectory(dir);
+            File.WriteAllText(file, Format(d), Encoding.UTF8);
+            return true;
+        }
+
+        /// <summary>基准文件的文本。</summary>
+        public static string Format(QUADATIADatumPar d)
+        {
             StringBuilder sb = new StringBuilder();
             sb.AppendLine("SouceEllips=" + d.SouceEllips);
             sb.AppendLine("LocalEllips=" + d.LocalEllips);
@@ -141,12 +152,7 @@ namespace QUADATIA.CoordSetCE
             sb.AppendLine("HPs=" + Join(d.HPs.A, d.HPs.B, d.HPs.C, d.HPs.D, d.HPs.E, d.HPs.F, d.HPs.X0, d.HPs.Y0));
             sb.AppendLine("TFPs=" + Join(d.TFPs.X0, d.TFPs.Y0, d.TFPs.DX, d.TFPs.DY, d.TFPs.K, d.TFPs.T));
             sb.AppendLine("FFPs=" + Join(d.FFPs.X0, d.FFPs.Y0, d.FFPs.DX, d.FFPs.DY, d.FFPs.K, d.FFPs.T));
-            string file = DatumFile(projPath, name);
-            string dir = Path.GetDirectoryName(file);
-            if (!string.IsNullOrEmpty(dir))
-                Directory.CreateDirectory(dir);
-            File.WriteAllText(file, sb.ToString(), Encoding.UTF8);
-            return true;
+            return sb.ToString();
         }
 
         /// <summary>
