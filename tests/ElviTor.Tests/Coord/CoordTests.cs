@@ -158,6 +158,24 @@ namespace ElviTor.Tests.Coords
         }
 
         [Fact]
+        public void HeightFitRecoversQuadraticSurfaceOver10km()
+        {
+            Func<double, double, double> zeta = (x, y) => 12 + 2e-4 * x - 1e-4 * y + 3e-9 * x * x - 2e-9 * y * y + 1e-9 * x * y;
+            QUADATIACalusH[] pts = new QUADATIACalusH[8];
+            for (int i = 0; i < 8; i++)
+            {
+                double dx = 10000 * ((i * 37) % 11) / 10.0, dy = 10000 * ((i * 53) % 7) / 6.0;
+                pts[i].X = 3480000 + dx;
+                pts[i].Y = 500000 + dy;
+                pts[i].Z = 80;
+                pts[i].H = 80 - zeta(dx, dy);
+            }
+            ZHDHFixPar p = new ZHDHFixPar();
+            Assert.True(Coord.GetHFixPar(pts, 8, Coord.HFixEnum.曲面, ref p));
+            Assert.InRange(Coord.HFixCalus(Coord.HFixEnum.曲面, p, 3485000, 503000) - zeta(5000, 3000), -1e-6, 1e-6);
+        }
+
+        [Fact]
         public void BLHtoxyhFitsHeightAtPlaneBeforeFourParameters()
         {
             // As the solvers assume: projection first, the height anomaly at those projected
