@@ -33,9 +33,12 @@ namespace GISExport
         {
             double z = setting.HeightRequired ? p.z : 0;
             writer.Geometry = new NetTopologySuite.Geometries.Point(new CoordinateZ(p.y, p.x, z));
-            for (int i = 0; i < writer.Fields.Count; i++)
+            if (setting.PropertyRequired)
             {
-                ((DbfCharacterField)writer.Fields[i]).StringValue = values[i];
+                for (int i = 0; i < setting.Fields.Count; i++)
+                {
+                    ((DbfCharacterField)writer.Fields[i]).StringValue = values[i];
+                }
             }
             writer.Write();
         }

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Drawing;
 using System.IO;
 using AutoDXF;
 using QUADATIA.Data;
@@ -83,6 +84,24 @@ namespace ElviTor.Tests.Maps
             Assert.Equal(1100, lw.vertices[0].x);
             Assert.Equal(480, lw.vertices[0].y);
             Assert.Equal(7.5, lw.vertices[1].z);
+        }
+
+        [Fact]
+        public void DrawPaintsVisibleLayersWhereTheViewPutsThem()
+        {
+            DXF dxf = ReadSample();
+            using (Bitmap bitmap = new Bitmap(240, 320))
+            using (Graphics g = Graphics.FromImage(bitmap))
+            using (Pen pen = new Pen(Color.Black, 3))
+            using (Brush brush = new SolidBrush(Color.Black))
+            using (Font font = new Font(FontFamily.GenericSansSerif, 10f))
+            {
+                g.Clear(Color.White);
+                // The ROAD line (x 1000) lies on screen row 160; the hidden OFF line (x 1004) on row 156.
+                dxf.Draw(g, pen, brush, font, View());
+                Assert.True(bitmap.GetPixel(120, 160).R < 128);
+                Assert.True(bitmap.GetPixel(120, 156).R > 128);
+            }
         }
 
         [Fact]
