@@ -30,7 +30,7 @@ namespace AutoDXF
         private Pen pickPen = new Pen(Color.Red, 3);
         private Brush pickBrush = new SolidBrush(Color.Red);
 
-        // 缓冲图：视图（中心、比例、旋转、大小）和画笔颜色不变时直接贴上次画好的图。
+        // 缓冲图：视图（中心、比例、旋转、大小、轴向）和画笔颜色不变时直接贴上次画好的图。
         private bool isDrawBuffer = true;
         private Bitmap buffer;
         private ScreenPointConvertor bufferView;
@@ -128,7 +128,8 @@ namespace AutoDXF
             int h = Math.Max(1, (int)convertor.ParentHeight);
             if (bufferView == null || buffer.Width != w || buffer.Height != h || bufferColor != pen.Color
                 || bufferView.CenterX != convertor.CenterX || bufferView.CenterY != convertor.CenterY
-                || bufferView.Scale != convertor.Scale || bufferView.Rotate != convertor.Rotate)
+                || bufferView.Scale != convertor.Scale || bufferView.Rotate != convertor.Rotate
+                || bufferView.IsNorthX != convertor.IsNorthX || bufferView.IsEastY != convertor.IsEastY)
             {
                 if (buffer != null)
                 {
