@@ -67,7 +67,7 @@ namespace QUADATIA.Data
             int ver;
             if (matcher.Success)
             {
-                ver = int.Parse(matcher.Value);
+                ver = int.Parse(matcher.Groups["ver"].Value);
             }
             else
             {

@@ -1,0 +1,117 @@
+using System;
+using System.IO;
+using QUADATIA.Data;
+using Xunit;
+
+namespace ElviTor.Tests.Data
+{
+    /// <summary>
+    /// The libraries take Windows paths (FileFullPath splits at '\'); MONO_IOMAP maps them.
+    /// </summary>
+    public class PointLibraryTests : IDisposable
+    {
+        private readonly string dir = Path.Combine(Path.GetTempPath(), "elvitor-data-" + Guid.NewGuid().ToString("N"));
+
+        public PointLibraryTests()
+        {
+            Directory.CreateDirectory(dir);
+        }
+
+        public void Dispose()
+        {
+            Directory.Delete(dir, true);
+        }
+
+        private string WinPath(string name)
+        {
+            return dir + "\\" + name;
+        }
+
+        [Fact]
+        public void StoredPointsComeBackFromTheLibrary()
+        {
+            StorePointCollection list = new StorePointCollection();
+            list.CreateFile(WinPath("a.zdz"));
+            StorePoint p = new StorePoint();
+            p.PointName = "P1";
+            p.Xyh.x = 100.0;
+            p.Description = "第一点";
+            list.Add(p);
+            list.AppendFile(p);
+            StorePoint q = (StorePoint)p.Clone();
+            q.PointName = "P2";
+            q.Solution = 1;
+            list.AppendFile(q);
+
+            StorePointCollection read = new StorePointCollection();
+            read.FileFullPath = WinPath("a.zdz");
+            Assert.True(read.LoadFile());
+            Assert.Equal(2, read.Count);
+            Assert.Equal("第一点", read[0].Description);
+            Assert.Equal("P2", read[1].PointName);
+            Assert.Equal(1, read[1].Solution);
+        }
+
+        [Fact]
+        public void AStoreRecordWithABadChecksumIsSkipped()
+        {
+            StorePointCollection list = new StorePointCollection();
+            list.CreateFile(WinPath("b.zdz"));
+            StorePoint p = new StorePoint();
+            p.PointName = "P1";
+            list.AppendFile(p);
+            p.PointName = "P2";
+            list.AppendFile(p);
+            string path = Path.Combine(dir, "b.zdz");
+            byte[] bs = File.ReadAllBytes(path);
+            bs[bs.Length - 1] ^= 0xFF;
+            File.WriteAllBytes(path, bs);
+
+            StorePointCollection read = new StorePointCollection();
+            read.FileFullPath = WinPath("b.zdz");
+            Assert.True(read.LoadFile());
+            Assert.Single(read.InnerList);
+            Assert.Equal("P1", read[0].PointName);
+        }
+
+        [Fact]
+        public void StakePointsComeBackFromTheLibrary()
+        {
+            StakePointCollection list = new StakePointCollection();
+            list.CreateFile(WinPath("s.stk"));
+            StakePoint p = new StakePoint();
+            p.PointName = "K0+100";
+            p.Xyh.y = 20.5;
+            p.Milestone = 100.0;
+            p.IsStaked = true;
+            list.Add(p);
+            list.SaveFile();
+
+            StakePointCollection read = new StakePointCollection();
+            read.FileFullPath = WinPath("s.stk");
+            Assert.True(read.LoadFile());
+            Assert.Equal("K0+100", read[0].PointName);
+            Assert.Equal(20.5, read[0].Xyh.y);
+            Assert.Equal(100.0, read[0].Milestone);
+            Assert.True(read[0].IsStaked);
+        }
+
+        [Fact]
+        public void ControlPointsComeBackFromTheLibrary()
+        {
+            ControlPointCollection list = new ControlPointCollection();
+            list.CreateFile(WinPath("c.cp"));
+            ControlPoint p = new ControlPoint();
+            p.PointName = "K1";
+            p.Blh.B = 0.5;
+            list.Add(p);
+            list.SaveFile();
+
+            ControlPointCollection read = new ControlPointCollection();
+            read.FileFullPath = WinPath("c.cp");
+            Assert.True(read.LoadFile());
+            Assert.Equal("K1", read[0].PointName);
+            Assert.Equal(0.5, read[0].Blh.B, 9);
+        }
+    }
+}
