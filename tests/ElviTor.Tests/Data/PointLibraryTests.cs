@@ -99,8 +99,10 @@ namespace ElviTor.Tests.Data
         [Fact]
         public void ControlPointsComeBackFromTheLibrary()
         {
+            // The control library is created from a folder without a drive letter and a bare name.
+            Directory.CreateDirectory(Path.Combine(dir, "lib"));
             ControlPointCollection list = new ControlPointCollection();
-            list.CreateFile(WinPath("c.cp"));
+            list.CreateFile(WinPath("lib\\"), "c");
             ControlPoint p = new ControlPoint();
             p.PointName = "K1";
             p.Blh.B = 0.5;
@@ -108,7 +110,7 @@ namespace ElviTor.Tests.Data
             list.SaveFile();
 
             ControlPointCollection read = new ControlPointCollection();
-            read.FileFullPath = WinPath("c.cp");
+            read.FileFullPath = WinPath("lib\\c.cp");
             Assert.True(read.LoadFile());
             Assert.Equal("K1", read[0].PointName);
             Assert.Equal(0.5, read[0].Blh.B, 9);

@@ -90,9 +90,10 @@ namespace QUADATIA.Data
                 // concatenation in FileFullPath see it.
                 if (!value.EndsWith(@"\"))
                     value += @"\";
-                // Only drive-letter paths with at least one folder level pass, e.g. "D:\proj\". A
-                // bare root such as "D:\" or a path without a drive letter leaves FilePath empty.
-                Match matcher = Regex.Match(value, @"[a-zA-Z]:\\.+\\");
+                // Paths with at least one folder level pass, with or without a drive letter, e.g.
+                // "D:\proj\" or "\My Documents\proj\". A bare root such as "D:\" leaves
+                // FilePath empty.
+                Match matcher = Regex.Match(value, @"([a-zA-Z]:)?\\.+\\");
                 if (matcher.Success)
                     filePath = value;
                 else filePath = string.Empty;
