@@ -15,7 +15,7 @@ namespace QUADATIA.UI.Controls
 	{
 		private bool flatAppearance = false;
 
-		[Localization.LocalizableAttribute(false)]
+		[Localizable(false)]
 		public Rectangle WorkArea
 		{
 			get
@@ -30,7 +30,7 @@ namespace QUADATIA.UI.Controls
 			}
 		}
 
-		[Localization.LocalizableAttribute(false)]
+		[Localizable(false)]
 		[Category("Appearance"), DefaultValue(false), Description("")]
 		public bool FlatAppearance
 		{

@@ -2,7 +2,6 @@ using System.Drawing;
 using System.ComponentModel;
 using System.Windows.Forms;
 using QUADATIA.UI.Drawing;
-using QUADATIA.UI.Resources;
 
 namespace QUADATIA.UI.Controls
 {

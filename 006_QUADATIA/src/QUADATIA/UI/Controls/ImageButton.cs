@@ -71,7 +71,9 @@ namespace QUADATIA.UI.Controls
             Text,
             ImageAndText,
             ImageAndText2,
-            None
+            None,
+            // 图片与文字按钮的常用名称
+            Normal = ImageAndText
         }
 
         #endregion

@@ -6,8 +6,8 @@ using System.Drawing.Drawing2D;
 using System.Windows.Forms;
 using QUADATIA.UI.Drawing;
 using QUADATIA.UI.Properties;
-using QUADATIA.UI.Resources;
 using QUADATIA.Data;
+using CustomBorderStyle1 = QUADATIA.UI.Controls.ImageButton.BorderStyleType;
 
 namespace QUADATIA.UI.Controls
 {

@@ -4,7 +4,6 @@ using System.Drawing.Drawing2D;
 using System.Windows.Forms;
 using QUADATIA.UI.Drawing;
 using QUADATIA.UI.Properties;
-using QUADATIA.UI.Resources;
 using QUADATIA.Data;
 
 namespace QUADATIA.UI.Controls

@@ -156,5 +156,180 @@ namespace QUADATIA.UI.Properties {
                 return ResourceManager.GetString("txtKey_Up", resourceCulture);
             }
         }
+        
+        internal static string txtKey_Alt {
+            get {
+                return ResourceManager.GetString("txtKey_Alt", resourceCulture);
+            }
+        }
+        
+        internal static string txtKey_Ctrl {
+            get {
+                return ResourceManager.GetString("txtKey_Ctrl", resourceCulture);
+            }
+        }
+        
+        internal static string txtKey_Esc {
+            get {
+                return ResourceManager.GetString("txtKey_Esc", resourceCulture);
+            }
+        }
+        
+        internal static string txtKey_PrtScn {
+            get {
+                return ResourceManager.GetString("txtKey_PrtScn", resourceCulture);
+            }
+        }
+        
+        internal static string txtKey_Shift {
+            get {
+                return ResourceManager.GetString("txtKey_Shift", resourceCulture);
+            }
+        }
+        
+        internal static string Txt_Solution_exp_Fix {
+            get {
+                return ResourceManager.GetString("Txt_Solution_exp_Fix", resourceCulture);
+            }
+        }
+        
+        internal static string Txt_Solution_exp_Int {
+            get {
+                return ResourceManager.GetString("Txt_Solution_exp_Int", resourceCulture);
+            }
+        }
+        
+        internal static string Txt_Solution_exp_Float {
+            get {
+                return ResourceManager.GetString("Txt_Solution_exp_Float", resourceCulture);
+            }
+        }
+        
+        internal static string Txt_Solution_exp_RTD {
+            get {
+                return ResourceManager.GetString("Txt_Solution_exp_RTD", resourceCulture);
+            }
+        }
+        
+        internal static string Txt_Solution_exp_WAAS {
+            get {
+                return ResourceManager.GetString("Txt_Solution_exp_WAAS", resourceCulture);
+            }
+        }
+        
+        internal static string Txt_Solution_exp_Unkown {
+            get {
+                return ResourceManager.GetString("Txt_Solution_exp_Unkown", resourceCulture);
+            }
+        }
+        
+        internal static string Txt_Solution_exp_Single {
+            get {
+                return ResourceManager.GetString("Txt_Solution_exp_Single", resourceCulture);
+            }
+        }
+        
+        internal static string Txt_Solution_exp_None {
+            get {
+                return ResourceManager.GetString("Txt_Solution_exp_None", resourceCulture);
+            }
+        }
+        
+        internal static string TXT_HISTOGRAM_X {
+            get {
+                return ResourceManager.GetString("TXT_HISTOGRAM_X", resourceCulture);
+            }
+        }
+        
+        internal static string TXT_HISTOGRAM_Y {
+            get {
+                return ResourceManager.GetString("TXT_HISTOGRAM_Y", resourceCulture);
+            }
+        }
+        
+        internal static string TXT_HISTOGRAM_H {
+            get {
+                return ResourceManager.GetString("TXT_HISTOGRAM_H", resourceCulture);
+            }
+        }
+        
+        internal static string TXT_HISTOGRAM_N {
+            get {
+                return ResourceManager.GetString("TXT_HISTOGRAM_N", resourceCulture);
+            }
+        }
+        
+        internal static string TXT_HISTOGRAM_E {
+            get {
+                return ResourceManager.GetString("TXT_HISTOGRAM_E", resourceCulture);
+            }
+        }
+        
+        internal static string TXT_HISTOGRAM_Z {
+            get {
+                return ResourceManager.GetString("TXT_HISTOGRAM_Z", resourceCulture);
+            }
+        }
+        
+        internal static string TXT_PLANE {
+            get {
+                return ResourceManager.GetString("TXT_PLANE", resourceCulture);
+            }
+        }
+        
+        internal static string TXT_LESS {
+            get {
+                return ResourceManager.GetString("TXT_LESS", resourceCulture);
+            }
+        }
+        
+        internal static global::System.Drawing.Bitmap ColorWheel {
+            get {
+                object obj = ResourceManager.GetObject("ColorWheel", resourceCulture);
+                return ((global::System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        internal static global::System.Drawing.Bitmap Move16 {
+            get {
+                object obj = ResourceManager.GetObject("Move16", resourceCulture);
+                return ((global::System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        internal static global::System.Drawing.Bitmap Move16Gray {
+            get {
+                object obj = ResourceManager.GetObject("Move16Gray", resourceCulture);
+                return ((global::System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        internal static global::System.Drawing.Bitmap up {
+            get {
+                object obj = ResourceManager.GetObject("up", resourceCulture);
+                return ((global::System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        internal static global::System.Drawing.Bitmap down {
+            get {
+                object obj = ResourceManager.GetObject("down", resourceCulture);
+                return ((global::System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        internal static global::System.Drawing.Bitmap left {
+            get {
+                object obj = ResourceManager.GetObject("left", resourceCulture);
+                return ((global::System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        internal static global::System.Drawing.Bitmap right {
+            get {
+                object obj = ResourceManager.GetObject("right", resourceCulture);
+                return ((global::System.Drawing.Bitmap)(obj));
+            }
+        }
     }
 }
