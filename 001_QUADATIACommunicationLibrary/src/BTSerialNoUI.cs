@@ -4,7 +4,6 @@ using System.Text;
 using System.Threading;
 using System.Windows.Forms;
 using QUADATIA.CommunicationLibrary.Properties;
-using QUADATIA.MathLibrary;
 using Microsoft.WindowsCE.Forms;
 namespace QUADATIA.CommunicationLibrary
 {

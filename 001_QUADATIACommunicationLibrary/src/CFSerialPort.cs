@@ -1,7 +1,6 @@
 using System;
 using System.Text;
 using OpenNETCF.IO.Serial;
-using QUADATIA.Common;
 
 namespace QUADATIA.CommunicationLibrary
 {

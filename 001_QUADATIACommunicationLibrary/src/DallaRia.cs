@@ -90,7 +90,7 @@ namespace QUADATIA.CommunicationLibrary
         #region 演示变量
         private static byte[] _demoCommdata = new byte[] { 100, 101, 109, 111, 32, 100, 97, 116, 97 };
         private BLH _demoPos = new BLH();
-        private Dictionary<int, QUADATIA.Data.satellite> _demoEphemeris = new Dictionary<int, QUADATIA.Data.satellite>();
+        private Dictionary<int, satellite> _demoEphemeris = new Dictionary<int, satellite>();
         private static Random _rand = new Random(Environment.TickCount);
         private System.Threading.Timer _demoTimer;
         private int _demoRunTime;
@@ -149,7 +149,7 @@ namespace QUADATIA.CommunicationLibrary
 
             for (int i = 0; i < 10; i++)
             {
-                QUADATIA.Data.satellite si = new QUADATIA.Data.satellite();
+                satellite si = new satellite();
                 // Random.Next excludes its upper bound, so GPS PRNs here are 1..31, the second
                 // group 33..63 and the third 65..95. The retry loop keeps keys unique because
                 // Dictionary.Add throws on a duplicate.
@@ -169,7 +169,7 @@ namespace QUADATIA.CommunicationLibrary
 
             for (int i = 0; i < 2; i++)
             {
-                QUADATIA.Data.satellite si = new QUADATIA.Data.satellite();
+                satellite si = new satellite();
                 si.Prn = _rand.Next(33, 64);
                 while (_demoEphemeris.ContainsKey(si.Prn))
                 {
@@ -184,7 +184,7 @@ namespace QUADATIA.CommunicationLibrary
 
             for (int i = 0; i < 5; i++)
             {
-                QUADATIA.Data.satellite si = new QUADATIA.Data.satellite();
+                satellite si = new satellite();
                 si.Prn = _rand.Next(65, 96);
                 while (_demoEphemeris.ContainsKey(si.Prn))
                 {
@@ -383,7 +383,7 @@ namespace QUADATIA.CommunicationLibrary
             throw new NotSupportedException("");
         }
 
-        private void RefreshSnr(QUADATIA.Data.satellite s)
+        private void RefreshSnr(satellite s)
         {
             // SNR is rebuilt from elevation each tick with the same per-range slopes as RunDemo,
             // so lowering elevation lowers SNR.

@@ -2,10 +2,8 @@ using System;
 using System.Collections.Generic;
 using System.Text;
 using System.IO.Ports;
-using QUADATIA.Domain;
 using System.Windows.Forms;
 using System.Threading;
-using QUADATIA.Navigate;
 using System.Text.RegularExpressions;
 using System.Runtime.CompilerServices;
 

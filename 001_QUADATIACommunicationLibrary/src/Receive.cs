@@ -3,8 +3,6 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using System.IO;
 using System.Runtime.CompilerServices;
-using QUADATIA.Navigate;
-using QUADATIA.Domain;
 
 namespace QUADATIA.CommunicationLibrary
 {

@@ -7,7 +7,6 @@ namespace QUADATIA.CommunicationLibrary
     using System.Threading;
     using System.Windows.Forms;
     using System.Collections.Generic;
-    using QUADATIA.Common;
     using QUADATIA.CommunicationLibrary.Properties;
     using QUADATIA.Win32;
 

@@ -518,7 +518,7 @@ namespace QUADATIA.CommunicationLibrary
             // the status back to Idle.
             if (CTS.Status == CommTransStatus.RunStatus.Reading)
                 return;
-            if (CTS.Mode != CommTransStatus.RunMode.Normal)
+            if (CTS.Mode != CommTransStatus.RunMode.Data)
                 return;
 
             try

@@ -1,7 +1,6 @@
 using System;
 using System.Drawing;
 using QUADATIA.UI.Drawing;
-using QUADATIA.UI.UIForm;
 using System.IO;
 using System.ComponentModel;
 

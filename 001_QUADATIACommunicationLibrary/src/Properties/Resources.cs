@@ -1227,5 +1227,87 @@ namespace QUADATIA.CommunicationLibrary.Properties {
                 return ResourceManager.GetString(SuE2vCbawhOowkovDA.B4eSPuE92vRcdUdF5N.E9VEmTJ6Q(31366), resourceCulture);
             }
         }
+        
+        /// <summary>
+        ///   Looks up a localized resource of type System.Drawing.Bitmap.
+        /// </summary>
+        internal static global::System.Drawing.Bitmap HPC_VELRAVO {
+            get {
+                object obj = ResourceManager.GetObject("HPC_VELRAVO", resourceCulture);
+                return ((global::System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string.
+        /// </summary>
+        internal static string Str_HPC_CR2 {
+            get {
+                return ResourceManager.GetString("Str_HPC_CR2", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string.
+        /// </summary>
+        internal static string Str_HPC_cr3 {
+            get {
+                return ResourceManager.GetString("Str_HPC_cr3", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string.
+        /// </summary>
+        internal static string Str_HPC_General {
+            get {
+                return ResourceManager.GetString("Str_HPC_General", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string.
+        /// </summary>
+        internal static string Str_HPC_Q5 {
+            get {
+                return ResourceManager.GetString("Str_HPC_Q5", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string.
+        /// </summary>
+        internal static string Str_HPC_Psion2 {
+            get {
+                return ResourceManager.GetString("Str_HPC_Psion2", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string.
+        /// </summary>
+        internal static string Txt_HPC_CR2 {
+            get {
+                return ResourceManager.GetString("Txt_HPC_CR2", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string.
+        /// </summary>
+        internal static string Txt_HPC_cr3 {
+            get {
+                return ResourceManager.GetString("Txt_HPC_cr3", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string.
+        /// </summary>
+        internal static string Txt_HPC_1 {
+            get {
+                return ResourceManager.GetString("Txt_HPC_1", resourceCulture);
+            }
+        }
     }
 }
