@@ -116,7 +116,7 @@ namespace QUADATIA.CommunicationLibrary
                             // of week is rejected.
                             if (TT > 604800)
                             {
-                                buf.RemoveRange(0, 28);
+                                buf.RemoveRange(igs, 28);
                                 i--;
                                 continue;
                             }

@@ -38,13 +38,13 @@ namespace QUADATIA.CommunicationLibrary
         {
             get
             {
-                return _innerComm.PortName + ":" + ((int)_innerComm.Settings.BaudRate).ToString();
+                return _innerComm.PortName + "," + ((int)_innerComm.Settings.BaudRate).ToString();
             }
-            // Expects "name:baud"; only the baud rate carries over, and every other setting comes
+            // Expects "name,baud"; only the baud rate carries over, and every other setting comes
             // from a new BasicPortSettings.
             set
             {
-                string[] str = value.Split(':');
+                string[] str = value.Split(',');
                 _innerComm.PortName = str[0];
                 BasicPortSettings basicSettings = new BasicPortSettings();
                 basicSettings.BaudRate = (BaudRates)int.Parse(str[1]);

@@ -61,6 +61,7 @@ namespace QUADATIA.CommunicationLibrary
             switch (SerialPortType)
             {
                 case SerialPortType.System:
+                case SerialPortType.COMPlus:
                     return new QUADATIA.CommunicationLibrary.SystemSerialPort();
                 case SerialPortType.SDK:
                     return new QUADATIA.CommunicationLibrary.SdkSerialPort();

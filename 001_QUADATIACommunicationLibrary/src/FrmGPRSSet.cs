@@ -46,7 +46,8 @@ namespace QUADATIA.CommunicationLibrary
 
             #region 取预设的IP地址和端口
 
-            string[] strArr = deviceString.Split(',');
+            // SocketStream.DeviceSetting is "ip:port&user|password".
+            string[] strArr = deviceString.Split(':', '&', '|');
             IPString = strArr[0];
             PortString = strArr[1];
             UserIDString = strArr[2];

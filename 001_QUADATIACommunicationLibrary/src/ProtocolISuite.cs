@@ -118,13 +118,13 @@ namespace QUADATIA.CommunicationLibrary
             // The port is closed before each baud rate change and reopened afterwards.
             Comm.Close();
             // The receiver is first addressed at 9600 baud and sent H followed by an empty line.
-            Comm.DeviceSetting = ((Comm.DeviceSetting).Split("|".ToCharArray()))[0] + ",9600";
+            Comm.DeviceSetting = ((Comm.DeviceSetting).Split(",".ToCharArray()))[0] + ",9600";
             Comm.Open();
             Comm.WriteLine("H");
             Comm.WriteLine("");
             Comm.Close();
             // The method ends with the port open at 115200.
-            Comm.DeviceSetting = ((Comm.DeviceSetting).Split("|".ToCharArray()))[0] + ",115200";
+            Comm.DeviceSetting = ((Comm.DeviceSetting).Split(",".ToCharArray()))[0] + ",115200";
             Comm.Open();
         }
         /// <summary>

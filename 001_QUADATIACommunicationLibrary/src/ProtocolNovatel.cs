@@ -156,7 +156,7 @@ namespace QUADATIA.CommunicationLibrary
                                 // valid header.
                                 if (gpsSecond > 604800)   // 无效数据
                                 {
-                                    buf.RemoveRange(0, 28);
+                                    buf.RemoveRange(tempIdx, 28);
                                     continue;
                                 }
                                 // The checksum covers header and payload. The stored value is the

@@ -17,10 +17,10 @@ namespace QUADATIA.CommunicationLibrary
             }
             set
             {
-                // The value is split on '|': the first field becomes the port name and the second
+                // The value is split on ',': the first field becomes the port name and the second
                 // is parsed as the baud rate, so a value without a second field or with a
                 // non-numeric rate throws.
-                string[] setting = value.Split("|".ToCharArray());
+                string[] setting = value.Split(",".ToCharArray());
                 _innerComm.PortName = setting[0];
                 _innerComm.BaudRate = int.Parse(setting[1]);
             }

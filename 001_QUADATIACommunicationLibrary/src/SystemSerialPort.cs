@@ -27,14 +27,16 @@ namespace QUADATIA.CommunicationLibrary
         {
             get
             {
-                return _innerComm.PortName + ":" + _innerComm.BaudRate.ToString();
+                return _innerComm.PortName + "," + _innerComm.BaudRate.ToString();
             }
             set
             {
-                // The expected format is "PortName:BaudRate", for example "COM1:9600". A value
-                // without a colon, or with a rate that is not a number, throws.
-                string[] strs = value.Split(':');
-                _innerComm.PortName = strs[0];
+                // The format is "PortName,BaudRate", for example "COM1,9600" or "/dev/pts/3,115200",
+                // as Receive.CommPort and Baudrate edit it. A bare port number n means COMn. A value
+                // without a comma, or with a rate that is not a number, throws.
+                string[] strs = value.Split(',');
+                int n;
+                _innerComm.PortName = int.TryParse(strs[0], out n) ? "COM" + n : strs[0];
                 _innerComm.BaudRate = int.Parse(strs[1]);
             }
         }
@@ -112,8 +114,12 @@ namespace QUADATIA.CommunicationLibrary
             try
             {
                 _innerComm.Open();
-                // The receive handler is attached only after a successful open.
-                _innerComm.DataReceived += new System.IO.Ports.SerialDataReceivedEventHandler(_innerComm_DataReceived);
+                // The receive handler is attached only after a successful open. Mono never raises
+                // SerialPort.DataReceived, so there a reader thread polls the port instead.
+                if (Type.GetType("Mono.Runtime") == null)
+                    _innerComm.DataReceived += new System.IO.Ports.SerialDataReceivedEventHandler(_innerComm_DataReceived);
+                else
+                    new System.Threading.Thread(PollLoop) { IsBackground = true }.Start(_innerComm);
             }
             catch
             {
@@ -132,6 +138,26 @@ namespace QUADATIA.CommunicationLibrary
                 return;
             }
             dataReceived(this, this.BytesToRead);
+        }
+
+        /// <summary>
+        /// Raises DataReceived every 20 ms while bytes wait, until this port object is closed.
+        /// </summary>
+        private void PollLoop(object port)
+        {
+            System.IO.Ports.SerialPort sp = (System.IO.Ports.SerialPort)port;
+            while (sp.IsOpen)
+            {
+                try
+                {
+                    if (sp.BytesToRead > 0)
+                        _innerComm_DataReceived(sp, null);
+                }
+                catch
+                {
+                }
+                System.Threading.Thread.Sleep(20);
+            }
         }
 
         public bool Close()
@@ -209,7 +235,8 @@ namespace QUADATIA.CommunicationLibrary
 
         public void DiscardInBuffer()
         {
-
+            if (_innerComm.IsOpen)
+                _innerComm.DiscardInBuffer();
         }
     }
 }
