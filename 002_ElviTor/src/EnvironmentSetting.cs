@@ -134,6 +134,10 @@ namespace ElviTor
                 }
             }
         }
+        /// <summary>
+        /// Extension of the project file Project.prj.
+        /// </summary>
+        public string Suffix_ProjectName = "prj";
         private bool _isDatumNameReadOnly=true;
         public bool isDatumNameReadOnly
         {
@@ -261,7 +265,7 @@ namespace ElviTor
             // The greedy pattern matches from the start of the path through the last "\ElviTor
             // Road". For "\Storage Card\ElviTor Road\Bin" the match is "\Storage Card\ElviTor
             // Road".
-            Match match = Regex.Match(ApplicationPath, @"^[\s\S]+(\\ElviTor Road){1,1}");
+            Match match = Regex.Match(ApplicationPath, @"^[\s\S]+([\\/]ElviTor Road){1,1}");
             if (match.Success == true)
             {
                 // Only "MobileStation" uses the backup folder itself. Every other program name
@@ -278,20 +282,21 @@ namespace ElviTor
             else
             {
                 // This fixed folder is used when the application path contains no "\ElviTor
-                // Road".
+                // Road"; off Windows CE it is the application folder.
+                string documents = Environment.OSVersion.Platform == PlatformID.WinCE ? @"\My Documents\ElviTor Road" : ApplicationPath;
                 if (ProgramName == "MobileStation")
                 {
-                    this.ProjectRoot = @"\My Documents\ElviTor Road\Projects\System Backup";
+                    this.ProjectRoot = documents + @"\Projects\System Backup";
                 }
                 else
                 {
-                    this.ProjectRoot = @"\My Documents\ElviTor Road\Projects\System Backup\" + ProgramName;
+                    this.ProjectRoot = documents + @"\Projects\System Backup\" + ProgramName;
                 }
             }
 
             // This replaces the instance created by the field initializer with one that uses a PC
-            // link.
-            Gps = DallaRiaFactory.CreateDallaRia(GpsCfg.QUADATIA_Type.OEM, GpsCfg.CommType.PC, GpsCfg.OEM_Type.Oem_SOUTH);
+            // link, on the board that goes with the receiver model.
+            Gps = DallaRiaFactory.FromGpsType(GpsCfg.QUADATIA_Type.OEM, GpsCfg.CommType.PC);
 
             //项目文件夹不存在时创建
             if (!Directory.Exists(this.ProjectRoot))
@@ -701,9 +706,9 @@ namespace ElviTor
                 }
             }
 
-            sb.Append(string.Format("[WINCE.NET RFS]VIRTUAL KEYBOARD={0}\n", this.IsUsingVirtualKeyBoard));
-            sb.Append(string.Format("[SETTING]SPEED IS FOR START={0}\n", this.SpeedForStart));
-            sb.Append(string.Format("[SETTING]ACCELERATOR KEY={0}\n", AcceleratorManager.Enabled));
+            sb.Append(string.Format("[WINCE.NET RFS]VIRTUAL KEYBOARD={0}\n", this.IsUsingVirtualKeyBoard ? "ON" : "OFF"));
+            sb.Append(string.Format("[SETTING]SPEED IS FOR START={0}\n", this.SpeedForStart ? "ON" : "OFF"));
+            sb.Append(string.Format("[SETTING]ACCELERATOR KEY={0}\n", AcceleratorManager.Enabled ? "ON" : "OFF"));
 
             //ColorScheme
             sb.Append("[COLOR SCHEME INFO]\n");
@@ -737,15 +742,15 @@ namespace ElviTor
             sb.Append(string.Format("[SETTING]MINIMUM POSITION TYPE={0}\n", (int)Document.SurveySet.SolutionTolerance));
             sb.Append(string.Format("[SETTING] END RECORD DISTANCE={0}\n", Document.SurveySet.CrossSectionSurveyTolerance));
             sb.Append(string.Format("[SETTING]DATA REGION={0}\n", Document.SurveySet.BLHorXYH));
-            sb.Append(string.Format("[SETTING]PRINT NAME={0}\n", Document.SurveySet.IsPrintName));
-            sb.Append(string.Format("[SETTING]PRINT DESCRIPTION={0}\n", Document.SurveySet.IsPringDescription));
-            sb.Append(string.Format("[SETTING]ROAD PROJECTION={0}\n", Document.SurveySet.IsRoadProjection));
-            sb.Append(string.Format("[SETTING]SOUND={0}\n", Document.SurveySet.IsSoundon));
-            sb.Append(string.Format("[SETTING]AUTO FOCUS CURRENT={0}\n", Document.SurveySet.IsAutoFocusCurrent));
-            sb.Append(string.Format("[SETTING]KEEP FOCUS ON CURRENT={0}\n", Document.SurveySet.IsKeepFocusCurrent));
-            sb.Append(string.Format("[SETTING]ROBUST AZIMUTH={0}\n", Document.SurveySet.IsRobustAzimuth));
-            sb.Append(string.Format("[SETTING]WALKING DIRECTION={0}\n", Document.SurveySet.IsWalkingDirection));
-            sb.Append(string.Format("[SETTING]STAKE STRING BY NORTH EAST={0}\n", Document.SurveySet.IsStakeStringByNorthEast));
+            sb.Append(string.Format("[SETTING]PRINT NAME={0}\n", Document.SurveySet.IsPrintName ? "ON" : "OFF"));
+            sb.Append(string.Format("[SETTING]PRINT DESCRIPTION={0}\n", Document.SurveySet.IsPringDescription ? "ON" : "OFF"));
+            sb.Append(string.Format("[SETTING]ROAD PROJECTION={0}\n", Document.SurveySet.IsRoadProjection ? "ON" : "OFF"));
+            sb.Append(string.Format("[SETTING]SOUND={0}\n", Document.SurveySet.IsSoundon ? "ON" : "OFF"));
+            sb.Append(string.Format("[SETTING]AUTO FOCUS CURRENT={0}\n", Document.SurveySet.IsAutoFocusCurrent ? "ON" : "OFF"));
+            sb.Append(string.Format("[SETTING]KEEP FOCUS ON CURRENT={0}\n", Document.SurveySet.IsKeepFocusCurrent ? "ON" : "OFF"));
+            sb.Append(string.Format("[SETTING]ROBUST AZIMUTH={0}\n", Document.SurveySet.IsRobustAzimuth ? "ON" : "OFF"));
+            sb.Append(string.Format("[SETTING]WALKING DIRECTION={0}\n", Document.SurveySet.IsWalkingDirection ? "ON" : "OFF"));
+            sb.Append(string.Format("[SETTING]STAKE STRING BY NORTH EAST={0}\n", Document.SurveySet.IsStakeStringByNorthEast ? "ON" : "OFF"));
             string storeIndex = string.Empty;
             foreach (int index in QUADATIA.Data.StorePoint.StoreIndex)
             {
@@ -789,36 +794,36 @@ namespace ElviTor
                 sb.Append(string.Format("[Encrypt]Quadatia_UsingType={0}\n", ec.Quadatia_UsingType));
                 sb.Append(string.Format("[Encrypt]quadatia_L0={0}\n", ec.quadatia_L0));
             }
-            sb.Append(string.Format("[Setting]MessageMode={0}\n", MessageMode));
-            sb.Append(string.Format("[Setting]IsReachTime={0}\n", Document.SurveySet.AverageLimit.IsReachTime));
+            sb.Append(string.Format("[Setting]MessageMode={0}\n", MessageMode ? "ON" : "OFF"));
+            sb.Append(string.Format("[Setting]IsReachTime={0}\n", Document.SurveySet.AverageLimit.IsReachTime ? "ON" : "OFF"));
             sb.Append(string.Format("[Setting]TimeCount={0}\n", Document.SurveySet.AverageLimit.TimeCount));
-            sb.Append(string.Format("[Setting]IsEachPosType={0}\n", Document.SurveySet.AverageLimit.IsEachPosType));
+            sb.Append(string.Format("[Setting]IsEachPosType={0}\n", Document.SurveySet.AverageLimit.IsEachPosType ? "ON" : "OFF"));
             sb.Append(string.Format("[Setting]LowType={0}\n", (int)Document.SurveySet.AverageLimit.LowType));
-            sb.Append(string.Format("[Setting]IsReachRMS={0}\n", Document.SurveySet.AverageLimit.IsReachRMS));
+            sb.Append(string.Format("[Setting]IsReachRMS={0}\n", Document.SurveySet.AverageLimit.IsReachRMS ? "ON" : "OFF"));
             sb.Append(string.Format("[Setting]DeltaX={0}\n", Document.SurveySet.AverageLimit.DeltaX));
             sb.Append(string.Format("[Setting]DeltaY={0}\n", Document.SurveySet.AverageLimit.DeltaY));
             sb.Append(string.Format("[Setting]DeltaH={0}\n", Document.SurveySet.AverageLimit.DeltaH));
-            sb.Append(string.Format("[Setting]IsUpdataControlPtLib={0}\n", this.IsUpdataControlPtLib));
-            sb.Append(string.Format("[Setting]IsUpdataStakePtLib={0}\n", this.IsUpdataStakePtLib));
-            sb.Append(string.Format("[Setting]IsAllPtInline={0}\n", Document.EnvironmentSet.IsAllPtInline));
+            sb.Append(string.Format("[Setting]IsUpdataControlPtLib={0}\n", this.IsUpdataControlPtLib ? "ON" : "OFF"));
+            sb.Append(string.Format("[Setting]IsUpdataStakePtLib={0}\n", this.IsUpdataStakePtLib ? "ON" : "OFF"));
+            sb.Append(string.Format("[Setting]IsAllPtInline={0}\n", Document.EnvironmentSet.IsAllPtInline ? "ON" : "OFF"));
 
-            sb.Append(string.Format("[Setting]IsStakeNearestPoint={0}\n", Document.SurveySet.IsStakeNearestPoint));
-            sb.Append(string.Format("[Setting]IsStationOFstakepointName={0}\n", Document.SurveySet.IsStationOFstakepointName));
+            sb.Append(string.Format("[Setting]IsStakeNearestPoint={0}\n", Document.SurveySet.IsStakeNearestPoint ? "ON" : "OFF"));
+            sb.Append(string.Format("[Setting]IsStationOFstakepointName={0}\n", Document.SurveySet.IsStationOFstakepointName ? "ON" : "OFF"));
             
             sb.Append(string.Format("[Format]BLFormat={0}\n", BLFormatIndex.ToString()));
             sb.Append(string.Format("[Format]Precision={0}\n",  PrecisionIndex.ToString()));
             sb.Append(string.Format("[Format]Splitter={0}\n", SplitterIndex.ToString()));
 
-            sb.Append(string.Format("[Hpc]ShowConfig={0}\n", this.IsShowHpcConfig));
+            sb.Append(string.Format("[Hpc]ShowConfig={0}\n", this.IsShowHpcConfig ? "ON" : "OFF"));
             // This format must stay readable by Document.ParseDateTime in LoadConfig.
             sb.Append(string.Format("[Setting]CoordTime={0}\n", CoordTime.ToString("yyyy-MM-dd HH:mm:ss")));
-            sb.Append(string.Format("[Setting]IsReCountCrossPtByStation={0}\n", Document.SurveySet.IsReCountCrossPtByStation));
+            sb.Append(string.Format("[Setting]IsReCountCrossPtByStation={0}\n", Document.SurveySet.IsReCountCrossPtByStation ? "ON" : "OFF"));
             sb.Append(string.Format("[Setting]CrossPtSideValue={0}\n", Document.SurveySet.CrossPtSideValue));
             sb.Append(string.Format("[Setting]PathRecordPace={0}\n", Document.SurveySet.PathRecordPace));
             sb.Append(string.Format("[Setting]InitialSpeed={0}\n", Document.SurveySet.InitialSpeed));
-            sb.Append(string.Format("[Setting]IsKeepBackLightOn={0}\n", Document.EnvironmentSet.IsKeepBackLightOn));
-            sb.Append(string.Format("[Setting]IsShowXYH={0}\n", Document.SurveySet.IsShowXYH));
-            sb.Append(string.Format("[Setting]IsReStakePt={0}\n", Document.SurveySet.IsReStakePt));
+            sb.Append(string.Format("[Setting]IsKeepBackLightOn={0}\n", Document.EnvironmentSet.IsKeepBackLightOn ? "ON" : "OFF"));
+            sb.Append(string.Format("[Setting]IsShowXYH={0}\n", Document.SurveySet.IsShowXYH ? "ON" : "OFF"));
+            sb.Append(string.Format("[Setting]IsReStakePt={0}\n", Document.SurveySet.IsReStakePt ? "ON" : "OFF"));
             sb.Append(string.Format("[Setting]DefaultAngle={0}\n", Document.EnvironmentSet.StrDefaultAngle));
             
             TextWriter writer = File.CreateText(configFullPath);

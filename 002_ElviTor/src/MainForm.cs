@@ -14,6 +14,9 @@ namespace ElviTor
     /// <summary>ÈÄöÁî®Ê±ÇË∑ØÁ®ãÁ≥ªÁªüÁöÑ‰∏ªÁïåÈù¢Á±ª</summary>
     public class MainForm : FormEx
     {
+        /// <summary>Extension of the project file in each project folder.</summary>
+        public const string PROJECT_EXTENSION = ".prj";
+
         /// <summary>ÊòØÂê¶Ë¢´ÂÖ≥Èó≠ÁöÑÊ†áËÆ∞</summary>
         private bool checkclosed;
 

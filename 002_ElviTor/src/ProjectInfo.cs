@@ -243,7 +243,7 @@ namespace ElviTor
             // Default name is the year plus a zero-padded month and day, always eight digits. For
             // example, month 3 and day 7 become "03" and "07".
             string DefaultPrjName = currentTime.Year.ToString() + currentTime.Month.ToString().PadLeft(2, '0') + currentTime.Day.ToString().PadLeft(2, '0');
-            string PrjFilename = Document.EnvironmentSet.ProjectRoot + "\\" + DefaultPrjName + ".cnfg";
+            string PrjFilename = Document.EnvironmentSet.ProjectRoot + "\\" + DefaultPrjName + "\\Project.prj";
             // If a project file with that default already exists, one "_" is appended. The suffix
             // is added only once, so that name may also be taken.
             if (System.IO.File.Exists(PrjFilename))
@@ -269,7 +269,7 @@ namespace ElviTor
                     MessageBox.Show(Properties.Resources.MSG_PROJECT_INFO_ERRINPUTNAME);//系统不支持该项目名！
                     return;
                 }
-                if (System.IO.File.Exists(Document.EnvironmentSet.ProjectRoot + "\\" + MyInputBox.InputText + ".cnfg"))//说明文件异常
+                if (System.IO.File.Exists(Document.EnvironmentSet.ProjectRoot + "\\" + MyInputBox.InputText + "\\Project.prj"))//说明文件异常
                 {
                     MessageBox.Show(string.Format(Properties.Resources.Msg_ProjectNameExist, MyInputBox.InputText));
                     return;
@@ -309,7 +309,7 @@ namespace ElviTor
             AcceleratorManager.Enabled = false;
             DateTime currentTime = DateTime.Now;
             string DefaultPrjName = currentTime.Year.ToString() + currentTime.Month.ToString().PadLeft(2, '0') + currentTime.Day.ToString().PadLeft(2, '0');
-            string PrjFilename = Document.EnvironmentSet.ProjectRoot + "\\" + DefaultPrjName + ".cnfg";
+            string PrjFilename = Document.EnvironmentSet.ProjectRoot + "\\" + DefaultPrjName + "\\Project.prj";
             if (System.IO.File.Exists(PrjFilename))
                 DefaultPrjName += "_";
             MyInputBox.InputText = DefaultPrjName;
@@ -336,7 +336,7 @@ namespace ElviTor
                 // While the name is taken, the first two digits of a random number are appended
                 // and the user is asked again. For example, a name ending in "_" plus a random
                 // 1234567 gives "_12". Cancelling the dialog leaves without creating anything.
-                while (System.IO.File.Exists(Document.EnvironmentSet.ProjectRoot + "\\" + MyInputBox.InputText + ".cnfg"))//说明文件异常
+                while (System.IO.File.Exists(Document.EnvironmentSet.ProjectRoot + "\\" + MyInputBox.InputText + "\\Project.prj"))//说明文件异常
                 {
                     MessageBox.Show(string.Format(Properties.Resources.Msg_ProjectNameExist, MyInputBox.InputText));
 
