@@ -3,11 +3,9 @@ using System.Runtime.InteropServices;
 using QUADATIA.Win32;
 using System.Windows.Forms;
 using QUADATIA.Data;
-using QUADATIA.Math;
 using QUADATIA.CoordLib;
 using System.IO;
 using System.Collections.Generic;
-using HiCETLib;
 
 namespace ElviTor
 {
