@@ -78,7 +78,7 @@ namespace ElviTor.Tests.Data
         public void StakePointsComeBackFromTheLibrary()
         {
             StakePointCollection list = new StakePointCollection();
-            list.CreateFile(WinPath("s.stk"));
+            list.CreateFile(WinPath("s.stp"));
             StakePoint p = new StakePoint();
             p.PointName = "K0+100";
             p.Xyh.y = 20.5;
@@ -88,7 +88,7 @@ namespace ElviTor.Tests.Data
             list.SaveFile();
 
             StakePointCollection read = new StakePointCollection();
-            read.FileFullPath = WinPath("s.stk");
+            read.FileFullPath = WinPath("s.stp");
             Assert.True(read.LoadFile());
             Assert.Equal("K0+100", read[0].PointName);
             Assert.Equal(20.5, read[0].Xyh.y);

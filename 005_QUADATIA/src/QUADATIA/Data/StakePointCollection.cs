@@ -18,7 +18,7 @@ namespace QUADATIA.Data
 
         public override string ExtName
         {
-            get { return "stk"; }
+            get { return "stp"; }
         }
 
         public override string DefaultFileName
