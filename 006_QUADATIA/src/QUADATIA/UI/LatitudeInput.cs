@@ -39,7 +39,7 @@ namespace QUADATIA.UI
         /// <summary>
         /// Display format is degrees:minutes:seconds followed by one hemisphere letter.
         /// </summary>
-        string _text = "00:00:00.0N"; // 控件显示文本
+        string _text = "00:00:00.00000N"; // 控件显示文本
         TextBox _host;
 
         #region 属性访问器
@@ -76,11 +76,11 @@ namespace QUADATIA.UI
                 int m = (int)((Lat - d) * 60);
                 double s = (Lat - d - (m / 60.0))* 3600.0;
                 
-                // Fields are not zero padded, so 5°3′ shows as "5:3:...".
+                // The text takes the box layout DD:MM:SS.fffffH, so 5°3′ shows as "05:03:...".
                 if (value < 0)
-                    _text = d.ToString() + ":" + m.ToString() + ":" + s.ToString() + "S";
+                    _text = d.ToString("00") + ":" + m.ToString("00") + ":" + s.ToString("00.00000") + "S";
                 else
-                    _text = d.ToString() + ":" + m.ToString() + ":" + s.ToString() + "N";
+                    _text = d.ToString("00") + ":" + m.ToString("00") + ":" + s.ToString("00.00000") + "N";
 
                 // With no registered box, only the fields change.
                 if (_host != null)
@@ -116,9 +116,9 @@ namespace QUADATIA.UI
                 double s = (Lat - d - (m / 60.0)) * 3600.0;
 
                 if (value < 0)
-                    _text = d.ToString() + ":" + m.ToString() + ":" + s.ToString() + "S";
+                    _text = d.ToString("00") + ":" + m.ToString("00") + ":" + s.ToString("00.00000") + "S";
                 else
-                    _text = d.ToString() + ":" + m.ToString() + ":" + s.ToString() + "N";
+                    _text = d.ToString("00") + ":" + m.ToString("00") + ":" + s.ToString("00.00000") + "N";
 
                 if (_host != null)
                 {
@@ -140,7 +140,7 @@ namespace QUADATIA.UI
                 // 从主机文本框内获取初始数值
                 if (value == null || value.Length == 0)
                 {
-                    _text = "00:00:00.0N";
+                    _text = "00:00:00.00000N";
                     _latAng = 0.0;
                     _latRad = 0.0;
                 }
@@ -149,6 +149,9 @@ namespace QUADATIA.UI
                     // Normalising rules: the string is cut to the box length, a leading 1, 2 or 3
                     // is dropped, and a missing letter is added (E after a leading 3, otherwise
                     // N).
+                    // Text already in the box layout DD:MM:SS.fffffH is taken as it is.
+                    Regex r = new Regex("^[0-9][0-9]:[0-5][0-9]:[0-5][0-9][.][0-9]{5}[NSEW]$");
+                    if (!r.IsMatch(value))
                     if (value.Length >= _host.MaxLength)
                     {
                         if (value.Substring(value.Length-1).Equals("N") ||
@@ -202,10 +205,8 @@ namespace QUADATIA.UI
                                     value = value + "N";
                     }
 
-                    // Accepted text is three-digit degrees, minutes and seconds 00–59, one decimal
-                    // of seconds and one letter, e.g. "045:30:45.0N". Anything else resets to zero
-                    // north.
-                    Regex r = new Regex("^(1|2|3|4|5|6|7|8|9|0)[0-9][0-9]:[0-5][0-9]:[0-5][0-9][.][0-9][NSEW]$");
+                    // Accepted text is the box layout, e.g. "45:30:45.00000N". Anything else resets to
+                    // zero north.
                     // Trim removes only colons at either end, so inner colons still split the
                     // fields.
                     string temp = value.Substring(0, value.Length - 1).Trim(new char[] { ':' });
@@ -239,9 +240,7 @@ namespace QUADATIA.UI
                                 break;
                         }
         
-                        // The rebuilt text loses its padding. For example, "045:30:45.0N" becomes
-                        // "45:30:45N".
-                        _text = Dd.ToString() + ":" + Mm.ToString() + ":" + Ss.ToString() + value.Substring(value.Length - 1);
+                        _text = Dd.ToString("00") + ":" + Mm.ToString("00") + ":" + Ss.ToString("00.00000") + value.Substring(value.Length - 1);
         
                         // Example: 45 + 30/60 + 45/3600 = 45.5125 degrees.
                         _latAng = Dd + (Mm / 60) + (Ss / 3600);
@@ -256,7 +255,7 @@ namespace QUADATIA.UI
                     }
                     else
                     {
-                        _text = "00:00:00.0N";
+                        _text = "00:00:00.00000N";
                         _latAng = 0;
                         _latRad = 0;
                     }
@@ -362,7 +361,7 @@ namespace QUADATIA.UI
                             Location++;
 
                         string xx = Temp.Substring(0, Location) + e.KeyChar.ToString() + Temp.Substring(Location + 1);
-                        Regex r = new Regex("^(1|2|3)(0|1|2|3|4|5|6|7|8|9)(0|1|2|3|4|5|6|7|8|9):(0|1|2|3|4|5|6|7|8|9)(0|1|2|3|4|5|6|7|8|9):(0|1|2|3|4|5|6|7|8|9)(0|1|2|3|4|5|6|7|8|9)[.](0|1|2|3|4|5|6|7|8|9)(N|S|E|W)$");
+                        Regex r = new Regex("^[0-9][0-9]:[0-5][0-9]:[0-5][0-9][.][0-9]{5}(N|S|E|W)$");
                         if (r.IsMatch(xx) != true)
                         {
                             // A candidate starting with 4 to 9 is written back with a leading 0.
@@ -464,7 +463,7 @@ namespace QUADATIA.UI
             else
             {
                 Ss = Mm = Dd = 0.0;
-                _text = "00:00:00.0N"; 
+                _text = "00:00:00.00000N"; 
             }
 
             // Example: "45:30:45.0N" gives 45.5125 degrees.
