@@ -65,12 +65,8 @@ namespace QUADATIA.CommunicationLibrary {
             parentForm = pForm;
 
             //执行程序目录
-            appPath = configPath = Regex.Match(Assembly.GetExecutingAssembly().GetName().CodeBase, @"file:///?([^\\/]*(\\|/))\w*\.exe").Groups[1].Value.Replace("/", "\\");
-            //当前分区
-            while (Path.GetPathRoot(configPath) != Path.GetDirectoryName(configPath)) configPath = Path.GetDirectoryName(configPath);
-            // The loop above stops once the parent of configPath is the path root, and the file
-            // name is appended directly to what remains, so the settings file sits near the volume
-            // root rather than in the program folder.
+            // The settings file sits in the program folder.
+            appPath = configPath = QUADATIA_IO.CurrentPath;
             configPath += "HPCC.cfg";
             FileInfo fi = new FileInfo(appPath);
             appPath = fi.Directory.FullName;

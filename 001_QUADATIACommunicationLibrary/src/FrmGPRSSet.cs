@@ -67,11 +67,7 @@ namespace QUADATIA.CommunicationLibrary
             catch { }
 
             //设置配置文件的路径
-            configPath = System.Text.RegularExpressions.Regex.Match(System.Reflection.Assembly.GetExecutingAssembly().GetName().CodeBase, @".*(?=\\.*.exe)").Groups[0].Value.Replace("file:///", "");
-            while (Path.GetPathRoot(configPath) != Path.GetDirectoryName(configPath))
-                configPath = Path.GetDirectoryName(configPath);
-
-            configPath += "//gprsset.cfg";
+            configPath = QUADATIA_IO.CurrentPath + "gprsset.cfg";
             LoadConfig();
             //注册热键
             CHotKey HotKey = new CHotKey(this, true);

@@ -1,3 +1,4 @@
+using System;
 using System.Collections;
 using QUADATIA.CommunicationLibrary.Properties;
 
@@ -67,9 +68,11 @@ namespace QUADATIA.CommunicationLibrary
         {
             get
             {
-                return new string[] { Resources.CommType_SerialPort, Resources.CommType_SerialPort_Q, Resources.Txt_BT,
+                string[] names = new string[] { Resources.CommType_SerialPort, Resources.CommType_SerialPort_Q, Resources.Txt_BT,
                     Resources.CommType_BluetoothCF, Resources.CommType_BluetoothIC, Resources.CommType_BluetoothQ5,
                     Resources.Txt_BT, Resources.Txt_NetMode };
+                // A text missing from the resources reads as empty, so the names can fill a list.
+                return Array.ConvertAll(names, delegate(string s) { return s ?? string.Empty; });
             }
         }
 

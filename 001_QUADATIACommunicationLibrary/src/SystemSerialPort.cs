@@ -15,12 +15,17 @@ namespace QUADATIA.CommunicationLibrary
         }
 
         private string comConfigPath;
+        /// <summary>
+        /// Mono neither raises SerialPort.DataReceived nor implements ReceivedBytesThreshold.
+        /// </summary>
+        private static readonly bool IsMono = Type.GetType("Mono.Runtime") != null;
         public SystemSerialPort()
         {
             // A ReceivedBytesThreshold of 1 raises DataReceived as soon as any byte arrives, so
             // listeners can get part of a message and must buffer it.
             _innerComm.RtsEnable = true;
-            _innerComm.ReceivedBytesThreshold = 1;
+            if (!IsMono)
+                _innerComm.ReceivedBytesThreshold = 1;
         }
 
         public string DeviceSetting
@@ -116,7 +121,7 @@ namespace QUADATIA.CommunicationLibrary
                 _innerComm.Open();
                 // The receive handler is attached only after a successful open. Mono never raises
                 // SerialPort.DataReceived, so there a reader thread polls the port instead.
-                if (Type.GetType("Mono.Runtime") == null)
+                if (!IsMono)
                     _innerComm.DataReceived += new System.IO.Ports.SerialDataReceivedEventHandler(_innerComm_DataReceived);
                 else
                     new System.Threading.Thread(PollLoop) { IsBackground = true }.Start(_innerComm);

@@ -22,12 +22,9 @@ namespace QUADATIA.CommunicationLibrary
             InitializeComponent();
 
             //获取程序路径          
-            this.configPath = this.appPath = Regex.Match(Assembly.GetExecutingAssembly().GetName().CodeBase, "file:///(.*)").Groups[1].Value.Replace("/", "\\");
-            // This walks up to the top-level folder that holds the assembly. For example, \Program
-            // Files\App\x.dll gives \Program Files\QUADATIA.GPS.Config\connectionset.ini.
-            while (Path.GetPathRoot(this.configPath) != Path.GetDirectoryName(this.configPath))
-                this.configPath = Path.GetDirectoryName(this.configPath);
-            this.configPath += @"\QUADATIA.GPS.Config\connectionset.ini";
+            // The settings file sits in the program folder.
+            this.appPath = QUADATIA_IO.CurrentPath;
+            this.configPath = this.appPath + "connectionset.ini";
 
             FileInfo fi = new FileInfo(this.appPath);
             this.appPath = fi.Directory.FullName;
