@@ -168,10 +168,9 @@ namespace RoadAlgorithm
                     if (jd.R > 0 && jd.A > 1e-12)
                     {
                         double R = jd.R, A = jd.A;
-                        double p1 = jd.L1 * jd.L1 / (24 * R) - Math.Pow(jd.L1, 4) / (2688 * R * R * R);
-                        double p2 = jd.L2 * jd.L2 / (24 * R) - Math.Pow(jd.L2, 4) / (2688 * R * R * R);
-                        double q1 = jd.L1 / 2 - Math.Pow(jd.L1, 3) / (240 * R * R);
-                        double q2 = jd.L2 / 2 - Math.Pow(jd.L2, 3) / (240 * R * R);
+                        double p1 = 0, q1 = 0, p2 = 0, q2 = 0;
+                        SpiralShift(jd.L1, R, ref p1, ref q1);
+                        SpiralShift(jd.L2, R, ref p2, ref q2);
                         jd.T1 = (R + p1) * Math.Tan(A / 2) + q1 + (p2 - p1) / Math.Sin(A);
                         jd.T2 = (R + p2) * Math.Tan(A / 2) + q2 - (p2 - p1) / Math.Sin(A);
                         jd.L3 = R * (A - jd.L1 / (2 * R) - jd.L2 / (2 * R));
@@ -204,6 +203,19 @@ namespace RoadAlgorithm
                 JDdata[i].HZ_S = JDdata[i].YH_S + (JDdata[i].L > 0 ? JDdata[i].L2 : 0);
             }
             return true;
+        }
+
+        /// <summary>
+        /// Shift p of the circle and q of its tangent point for a spiral of length l into radius
+        /// R, from the spiral's end (the series L²/24R - L⁴/2688R³ and L/2 - L³/240R² taken
+        /// to the end).
+        /// </summary>
+        private static void SpiralShift(double l, double R, ref double p, ref double q)
+        {
+            double x = 0, y = 0, beta = l / (2 * R);
+            NewSection(0, 0, 0, l, 0, 0, 1.0 / R, 1).GetPosAtL(l, ref x, ref y);
+            p = y - R * (1 - Math.Cos(beta));
+            q = x - R * Math.Sin(beta);
         }
 
         /// <summary>

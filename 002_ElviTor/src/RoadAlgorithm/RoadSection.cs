@@ -42,8 +42,7 @@ namespace RoadAlgorithm
 
         public double GetAziAtL(double l)
         {
-            double azimuth = Math.IEEERemainder(Heading(l), 2 * Math.PI);
-            return azimuth < 0 ? azimuth + 2 * Math.PI : azimuth;
+            return Normalize(Heading(l));
         }
 
         public void GetPosAtL(double l, ref double x, ref double y)
@@ -105,8 +104,20 @@ namespace RoadAlgorithm
         public static double CalAzi(double xA, double yA, double xB, double yB, double K, int f)
         {
             double d = Geometry.Distance(xA, yA, xB, yB);
-            double azimuth = Geometry.GetAzimuth(xA, yA, xB, yB) - f * Math.Asin(Math.Min(1.0, d * K / 2));
-            return azimuth < 0 ? azimuth + 2 * Math.PI : azimuth;
+            return Normalize(Geometry.GetAzimuth(xA, yA, xB, yB) - f * Math.Asin(Math.Min(1.0, d * K / 2)));
+        }
+
+        /// <summary>
+        /// The angle brought into [0, 2π).
+        /// </summary>
+        private static double Normalize(double azimuth)
+        {
+            azimuth = Math.IEEERemainder(azimuth, 2 * Math.PI);
+            if (azimuth < 0)
+            {
+                azimuth += 2 * Math.PI;
+            }
+            return azimuth >= 2 * Math.PI ? azimuth - 2 * Math.PI : azimuth;
         }
     }
 }
