@@ -434,7 +434,7 @@ namespace ElviTor
             System.Windows.Forms.Cursor.Current = System.Windows.Forms.Cursors.WaitCursor;
 
             FileDialogResult fr = new FileDialogResult();
-            System.Windows.Forms.DialogResult res = Document.SelectFile(this, true, Resources.Txt_FileFilter_ALLThis, Resources.Txt_SelectPointFile, out fr);
+            System.Windows.Forms.DialogResult res = Document.SelectFile(this, true, Resources.Txt_FileFilter_ALLThis, Resources.Txt_SelectPointFile, ref fr);
 
             if (res == DialogResult.OK)
             {
@@ -510,7 +510,7 @@ namespace ElviTor
 			Position pos = new Position();
 			pos.X = 0;
 			pos.Y = 0;
-			mapCE.PosConvertor.ToSurveyPoint(pt.X, pt.Y, out pos.X, out pos.Y);
+			mapCE.PosConvertor.ToSurveyPoint(pt.X, pt.Y, ref pos.X, ref pos.Y);
 			// The 15 pixel tap tolerance is turned into survey units through the current scale. At
 			// scale 3, every point within 5 units of the tap counts as a hit, so the catch area on
 			// the ground shrinks as the map zooms in.

@@ -689,9 +689,8 @@ private void btViewB_Click(object sender, EventArgs e)
                     sections[i].KB = 1.0 / double.Parse(item.SubItems[2].Text);
                 }
                 sections[i].Length = double.Parse(item.SubItems[3].Text);
-                // Only whether the direction column is empty matters. Empty gives -1, and any text
-                // gives 1.
-                if (item.SubItems[4].Text == "")
+                // The editors' left texts ("Left", "左转") give -1, any other text 1.
+                if (item.SubItems[4].Text == "Left" || item.SubItems[4].Text.StartsWith("左"))
                 {
                     sections[i].Direction = -1.0;
                 }
@@ -957,7 +956,7 @@ private void buttonAddC_Click(object sender, EventArgs e)
         section.KA = editor.K1;
         section.KB = editor.K2;
         section.aA = editor.A;
-        if (editor.Direct == "")
+        if (editor.Direct == "Left" || editor.Direct.StartsWith("左"))
         {
             section.Direction = -1.0;
         }
@@ -1012,7 +1011,7 @@ private void buttonInsertC_Click(object sender, EventArgs e)
             section.KA = editor.K1;
             section.KB = editor.K2;
             section.aA = editor.A;
-            if (editor.Direct == "")
+            if (editor.Direct == "Left" || editor.Direct.StartsWith("左"))
             {
                 section.Direction = -1.0;
             }
@@ -1063,7 +1062,7 @@ private void buttonEditC_Click(object sender, EventArgs e)
             section.KA = editor.K1;
             section.KB = editor.K2;
             section.aA = editor.A;
-            if (editor.Direct == "")
+            if (editor.Direct == "Left" || editor.Direct.StartsWith("左"))
             {
                 section.Direction = -1.0;
             }
@@ -1156,7 +1155,7 @@ private void btViewC_Click(object sender, EventArgs e)
                     sections[i].KB = 1.0 / double.Parse(item.SubItems[2].Text);
                 }
                 sections[i].Length = double.Parse(item.SubItems[3].Text);
-                if (item.SubItems[4].Text == "")
+                if (item.SubItems[4].Text == "Left" || item.SubItems[4].Text.StartsWith("左"))
                 {
                     sections[i].Direction = -1.0;
                 }

@@ -142,7 +142,7 @@ namespace ElviTor
             if (lvProfile.Items.Count > 0)
             {
                 FileDialogResult a = new FileDialogResult();
-                DialogResult myResult = Document.SelectFile(this, false, Properties.Resources.Txt_FileFilter_PVI, Properties.Resources.Txt_Profile, out a);
+                DialogResult myResult = Document.SelectFile(this, false, Properties.Resources.Txt_FileFilter_PVI, Properties.Resources.Txt_Profile, ref a);
                 if (myResult == DialogResult.OK)
                 {
                     // The StreamWriter replaces any existing file at this path. FileFullPath is
@@ -201,7 +201,7 @@ namespace ElviTor
                     if (DialogResult.OK == MessageBox.Show(Properties.Resources.Msg_FileNoSave_FirstSave, Properties.Resources.Msg_Title_Warning, MessageBoxButtons.OK, MessageBoxIcon.Warning, MessageBoxDefaultButton.Button1))
                     {
                         FileDialogResult a1 = new FileDialogResult();
-                        DialogResult myResult1 = Document.SelectFile(this, false, Properties.Resources.Txt_FileFilter_PVI, Properties.Resources.Txt_Profile, out a1);
+                        DialogResult myResult1 = Document.SelectFile(this, false, Properties.Resources.Txt_FileFilter_PVI, Properties.Resources.Txt_Profile, ref a1);
                         if (myResult1 == DialogResult.OK)
                         {
                             System.IO.StreamWriter srt1 = new System.IO.StreamWriter(a1.SelectedFileFullPath);
@@ -240,7 +240,7 @@ namespace ElviTor
                     // Runs only after LoadFile succeeds, so the staking point's elevation at the
                     // sampling station comes from the newly loaded profile before the road is
                     // marked as defined.
-                    Document.SurveySet.RoadProfile.GetHeightAtL(Document.SurveySet.RoadStakePtSamplingStation, out Document.SurveySet.StakingPointRoad.Xyh.h);
+                    Document.SurveySet.RoadProfile.GetHeightAtL(Document.SurveySet.RoadStakePtSamplingStation, ref Document.SurveySet.StakingPointRoad.Xyh.h);
                     Document.SurveySet.IsStakeRoadDefined = true;
                     MessageBox.Show(Properties.Resources.TxT_Loadsuccess);
                 }
@@ -299,7 +299,7 @@ namespace ElviTor
                 int n = 0;
                 string strT;
                 FileDialogResult a = new FileDialogResult();
-                DialogResult myResult = Document.SelectFile(this, true, Properties.Resources.Txt_FileFilter_PVI, Properties.Resources.Txt_Profile, out a);
+                DialogResult myResult = Document.SelectFile(this, true, Properties.Resources.Txt_FileFilter_PVI, Properties.Resources.Txt_Profile, ref a);
                 if (myResult == DialogResult.OK)
                 {
                     //计算文件行数

@@ -1237,7 +1237,7 @@ namespace ElviTor
                 Document.SurveySet.IsStakeLineDefined = true;
                 Document.SurveySet.RoadStakePtSamplingStation = Document.SurveySet.StakingSection.Sections[0].L0;
                 // The stake point starts at station 0 of the new section.
-                Document.SurveySet.StakingSection.GetPosAtL(road.L0, out Document.SurveySet.StakingPointLine.Xyh.x, out Document.SurveySet.StakingPointLine.Xyh.y);
+                Document.SurveySet.StakingSection.GetPosAtL(road.L0, ref Document.SurveySet.StakingPointLine.Xyh.x, ref Document.SurveySet.StakingPointLine.Xyh.y);
             }
             else if (frmDXF.Instance.SelectedPolyline != null)
             {
@@ -1254,7 +1254,7 @@ namespace ElviTor
                 Document.SurveySet.StakingSection.Sections[0] = road;
                 Document.SurveySet.StakingSection.InitSectionBoundBox();
                 Document.SurveySet.RoadStakePtSamplingStation = Document.SurveySet.StakingSection.Sections[0].L0;
-                Document.SurveySet.StakingSection.GetPosAtL(road.L0, out Document.SurveySet.StakingPointLine.Xyh.x, out Document.SurveySet.StakingPointLine.Xyh.y);
+                Document.SurveySet.StakingSection.GetPosAtL(road.L0, ref Document.SurveySet.StakingPointLine.Xyh.x, ref Document.SurveySet.StakingPointLine.Xyh.y);
             }
             else if (frmDXF.Instance.SelectedLwPolyline != null)
             {
@@ -1271,7 +1271,7 @@ namespace ElviTor
                 Document.SurveySet.StakingSection.Sections[0] = road;
                 Document.SurveySet.StakingSection.InitSectionBoundBox();
                 Document.SurveySet.RoadStakePtSamplingStation = Document.SurveySet.StakingSection.Sections[0].L0;
-                Document.SurveySet.StakingSection.GetPosAtL(road.L0, out Document.SurveySet.StakingPointLine.Xyh.x, out Document.SurveySet.StakingPointLine.Xyh.y);
+                Document.SurveySet.StakingSection.GetPosAtL(road.L0, ref Document.SurveySet.StakingPointLine.Xyh.x, ref Document.SurveySet.StakingPointLine.Xyh.y);
             }
 
             Document.SurveySet.dxf.IsDrawBuffer = true;

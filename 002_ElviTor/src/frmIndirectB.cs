@@ -140,7 +140,7 @@ namespace ElviTor
                         _stpA.Blh84.B -= Document.ProjectData.Regulate.Db;
                         _stpA.Blh84.L -= Document.ProjectData.Regulate.Dl;
                         _stpA.Blh84.H -= Document.ProjectData.Regulate.Dh;
-                        Document.BLH2XYh(_stpA.Blh84, out _stpA.Xyh);
+                        Document.BLH2XYh(_stpA.Blh84, ref _stpA.Xyh);
                         _stpA.Xyh.x -= Document.ProjectData.truckpt.Dx;
                         _stpA.Xyh.y -= Document.ProjectData.truckpt.Dy;
                         _stpA.Xyh.h -= Document.ProjectData.truckpt.Dh;
@@ -156,7 +156,7 @@ namespace ElviTor
                         _stpB.Blh84.B -= Document.ProjectData.Regulate.Db;
                         _stpB.Blh84.L -= Document.ProjectData.Regulate.Dl;
                         _stpB.Blh84.H -= Document.ProjectData.Regulate.Dh;
-                        Document.BLH2XYh(_stpB.Blh84, out _stpB.Xyh);
+                        Document.BLH2XYh(_stpB.Blh84, ref _stpB.Xyh);
                         _stpB.Xyh.x -= Document.ProjectData.truckpt.Dx;
                         _stpB.Xyh.y -= Document.ProjectData.truckpt.Dy;
                         _stpB.Xyh.h -= Document.ProjectData.truckpt.Dh;
@@ -300,7 +300,7 @@ namespace ElviTor
                 _stpP.Xyh.h = (_stpA.Xyh.h * _L1 + _stpB.Xyh.h * _L2) / (_L1 + _L2);
                 // This also fills the geodetic coordinates, so the stored point carries both
                 // forms.
-                Document.xyh2BLH(_stpP.Xyh, out _stpP.Blh84);
+                Document.xyh2BLH(_stpP.Xyh, ref _stpP.Blh84);
                 // Store is enabled only after a successful result and is disabled again once that
                 // result is saved.
                 buttonStore.Enabled = true;

@@ -160,7 +160,7 @@ namespace ElviTor
                     this._stpA.Blh84.B -= Document.ProjectData.Regulate.Db;
                     this._stpA.Blh84.L -= Document.ProjectData.Regulate.Dl;
                     this._stpA.Blh84.H -= Document.ProjectData.Regulate.Dh;
-                    Document.BLH2XYh(this._stpA.Blh84, out this._stpA.Xyh);
+                    Document.BLH2XYh(this._stpA.Blh84, ref this._stpA.Xyh);
                     this._stpA.Xyh.x -= Document.ProjectData.truckpt.Dx;
                     this._stpA.Xyh.y -= Document.ProjectData.truckpt.Dy;
                     this._stpA.Xyh.h -= Document.ProjectData.truckpt.Dh;
@@ -177,7 +177,7 @@ namespace ElviTor
                     this._stpB.Blh84.B -= Document.ProjectData.Regulate.Db;
                     this._stpB.Blh84.L -= Document.ProjectData.Regulate.Dl;
                     this._stpB.Blh84.H -= Document.ProjectData.Regulate.Dh;
-                    Document.BLH2XYh(this._stpB.Blh84, out this._stpB.Xyh);
+                    Document.BLH2XYh(this._stpB.Blh84, ref this._stpB.Xyh);
                     this._stpB.Xyh.x -= Document.ProjectData.truckpt.Dx;
                     this._stpB.Xyh.y -= Document.ProjectData.truckpt.Dy;
                     this._stpB.Xyh.h -= Document.ProjectData.truckpt.Dh;
@@ -313,7 +313,7 @@ namespace ElviTor
 
                 // P also receives geodetic coordinates from its plane position, so the stored
                 // point carries both.
-                Document.xyh2BLH(this._stpP.Xyh, out _stpP.Blh84);
+                Document.xyh2BLH(this._stpP.Xyh, ref _stpP.Blh84);
 
                 // Store becomes available only after a successful solve. It is disabled again once
                 // P has been saved.

@@ -73,6 +73,7 @@ namespace ElviTor
 				// X and Y are assigned without parsing. The other values are text read with
 				// double.Parse, which throws on empty or non-numeric text and uses the current
 				// culture's decimal separator.
+				// The direction text gives -1 when it starts with 左 (left) and 1 otherwise.
 				section.XA = frmSectionLineEditor.Instance.X;
 				section.YA = frmSectionLineEditor.Instance.Y;
 				section.L0 = double.Parse(frmSectionLineEditor.Instance.S);
@@ -80,7 +81,7 @@ namespace ElviTor
 				section.KA = double.Parse(frmSectionLineEditor.Instance.K1);
 				section.KB = double.Parse(frmSectionLineEditor.Instance.K2);
 				section.aA = double.Parse(frmSectionLineEditor.Instance.A);
-				section.Direction = double.Parse(frmSectionLineEditor.Instance.Direct);
+				section.Direction = frmSectionLineEditor.Instance.Direct.StartsWith("左") ? -1.0 : 1.0;
 
                 // Replaces the whole array, so any earlier sections are dropped and this element
                 // becomes the only alignment section.
@@ -116,7 +117,7 @@ namespace ElviTor
                     section.KA = double.Parse(frmSectionCurveEditor.Instance.K1);
                     section.KB = double.Parse(frmSectionCurveEditor.Instance.K2);
                     section.aA = double.Parse(frmSectionCurveEditor.Instance.A);
-                    section.Direction = double.Parse(frmSectionCurveEditor.Instance.Direct);
+                    section.Direction = frmSectionCurveEditor.Instance.Direct.StartsWith("左") ? -1.0 : 1.0;
                 }
                 else
                 {
@@ -128,7 +129,7 @@ namespace ElviTor
                     section.L0 = double.Parse(frmSectionCurveEditor.Instance.S);
                     section.KA = double.Parse(frmSectionCurveEditor.Instance.K1);
                     section.KB = double.Parse(frmSectionCurveEditor.Instance.K2);                    
-                    section.Direction = double.Parse(frmSectionCurveEditor.Instance.Direct);
+                    section.Direction = frmSectionCurveEditor.Instance.Direct.StartsWith("左") ? -1.0 : 1.0;
                     // The direction is cast to int, which truncates toward zero: 1.9 becomes 1 and
                     // -0.7 becomes 0.
                     section.Set1PtTo2Pt((int)section.Direction);
@@ -156,7 +157,7 @@ namespace ElviTor
 				section.KA = double.Parse(frmSectionSpiralEditor.Instance.K1);
 				section.KB = double.Parse(frmSectionSpiralEditor.Instance.K2);
 				section.aA = double.Parse(frmSectionSpiralEditor.Instance.A);
-				section.Direction = double.Parse(frmSectionSpiralEditor.Instance.Direct);
+				section.Direction = frmSectionSpiralEditor.Instance.Direct.StartsWith("左") ? -1.0 : 1.0;
 
                 Document.SurveySet.StakingSection.Sections = new RoadAlgorithm.RoadSection[1];
                 Document.SurveySet.StakingSection.Sections[0] = section;

@@ -318,7 +318,7 @@ namespace ElviTor
                         roadAlignment.Sections[i].GetPosAtL(roadAlignment.Sections[i].Length / 2, ref tagTagX, ref tagTagY);
                         middleItem.SubItems.Add(tagTagX.ToString("f4"));
                         middleItem.SubItems.Add(tagTagY.ToString("f4"));
-                        middleItem.SubItems.Add(Radian2DMS(7, roadAlignment.Sections[i].GetAziAtL(tagKLen), false, false));
+                        middleItem.SubItems.Add(Radian2DMS(7, roadAlignment.Sections[i].GetAziAtL(roadAlignment.Sections[i].Length / 2), false, false));
 
                         middleItem.SubItems.Add(strR);
                         middleItem.SubItems.Add(endR);
