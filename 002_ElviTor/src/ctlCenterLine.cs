@@ -1138,7 +1138,7 @@ private void btViewC_Click(object sender, EventArgs e)
                 sections[i].YA = startY;
                 sections[i].L0 = startStation;
                 sections[i].aA = azimuth;
-                if (item.SubItems[1].Text == "")
+                if (item.SubItems[1].Text == "" || item.SubItems[1].Text == "×")
                 {
                     sections[i].KA = 0.0;
                 }
@@ -1146,7 +1146,7 @@ private void btViewC_Click(object sender, EventArgs e)
                 {
                     sections[i].KA = 1.0 / double.Parse(item.SubItems[1].Text);
                 }
-                if (item.SubItems[2].Text == "")
+                if (item.SubItems[2].Text == "" || item.SubItems[2].Text == "×")
                 {
                     sections[i].KB = 0.0;
                 }
