@@ -1,7 +1,6 @@
 using System;
 using System.Windows.Forms;
 using System.IO.Ports;
-using HiCETLib;
 using QUADATIA;
 using QUADATIA.Win32;
 using ElviTor.Properties;

@@ -3,7 +3,6 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Text;
 using System.Windows.Forms;
-using QUADATIA.Common;
 using QUADATIA.UI;
 using QUADATIA.UI.Controls;
 using ElviTor.Properties;

@@ -9,7 +9,6 @@ namespace ElviTor
     using System.Windows.Forms;
     using QUADATIA.UI.Controls;
     using QUADATIA.Win32;
-    using QUADATIA.Win32.Struct;
 
     /// <summary>ÈÄöÁî®Ê±ÇË∑ØÁ®ãÁ≥ªÁªüÁöÑ‰∏ªÁïåÈù¢Á±ª</summary>
     public class MainForm : FormEx

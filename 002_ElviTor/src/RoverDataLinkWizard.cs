@@ -6,21 +6,10 @@ using System.Text;
 using System.Windows.Forms;
 using System.Net;
 
-using QUADATIA.Common;
 using QUADATIA.Data;
-using QUADATIA.DataType;
-using QUADATIA.Device;
-using QUADATIA.Globals;
-using QUADATIA.Math;
-using QUADATIA.Math.Matrix;
-using QUADATIA.MPointFileLib;
-using QUADATIA.COMM;
 using QUADATIA.UI;
 using QUADATIA.UI.Controls;
 
-using Geodesy;
-using CoordSysTransform;
-using CSTLib;
 using QUADATIA.CommunicationLibrary;
 
 using CoordSetCE;

@@ -1,6 +1,5 @@
 using System;
 using QUADATIA.UI.Controls;
-using QUADATIA.Control;
 
 namespace ElviTor
 {

@@ -2,11 +2,9 @@ using System;
 using System.Collections.Generic;
 using System.Text;
 using System.Windows.Forms;
-using QUADATIA.Singularity;
-using QUADATIA.Singularity.Controls;
-using QUADATIA.Singularity.RTClib;
 using ElviTor.Properties;
 using QUADATIA.UI.Controls;
+using QUADATIA.Data;
 namespace ElviTor
 {
     #region 天线配置管理

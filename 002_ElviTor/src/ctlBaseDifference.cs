@@ -3,40 +3,11 @@ using System.Windows.Forms;
 
 using ICSharpCode.SharpZipLib.Zip;
 
-using QUADATIA.Global;
 using QUADATIA.UI;
-using QUADATIA.UI.Dialog;
-using QUADATIA.UI.Facade;
-using QUADATIA.Wrapper;
-using QUADATIA.Pattern.Workflow;
-using QUADATIA.Pattern.Workflow.Command;
-using QUADATIA.Pattern.Command;
-using QUADATIA.Drawing;
-using QUADATIA.Coordinates;
-using QUADATIA.Common;
-using QUADATIA.Domain;
 
-using QUADATIA.Cad;
-using QUADATIA.Out.Common;
-using QUADATIA.Out.Domain;
-using QUADATIA.Utility.IO;
-using QUADATIA.NetWork;
-using QUADATIA.Facade;
 using QUADATIA.UI.Controls;
 using QUADATIA.CommunicationLibrary;
-using QUADATIA.NetWork.SkyNet;
-using QUADATIA.PositionCells;
 
-using ElviTor.中海达GPS坐标库;
-using ElviTor.测量位置;
-using ElviTor.leica;
-using ElviTor.OtherData;
-using ElviTor.Handlers;
-using ElviTor.Construction;
-using ElviTor.MapControl;
-using ElviTor.PipeLine;
-using ElviTor.CAD管线;
-using ElviTor.Project;
 
 namespace ElviTor
 {

@@ -1,7 +1,6 @@
 using System;
 using System.Windows.Forms;
 using System.Drawing;
-using QUADATIA.Measure;
 using QUADATIA.UI;
 using QUADATIA.UI.Controls;
 using QUADATIA.Data;

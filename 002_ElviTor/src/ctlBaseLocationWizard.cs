@@ -2,7 +2,6 @@ using System;
 using QUADATIA.UI;
 using QUADATIA.Data;
 using QUADATIA.UI.Controls;
-using QUADATIA.Tools;
 using System.Windows.Forms;
 using QUADATIA.CoordLib;
 using System.Xml.Serialization;

@@ -5,9 +5,7 @@ using System.Drawing;
 using System.IO;
 using System.Windows.Forms;
 using ElviTor.Properties;
-using QUADATIA.Coordinates;
 using QUADATIA.Data;
-using QUADATIA.Function;
 using QUADATIA.UI;
 using QUADATIA.UI.Controls;
 namespace ElviTor

@@ -2,8 +2,6 @@
 
 using System;
 using System.Windows.Forms;
-using QUADATIA.Common;
-using QUADATIA.Control.Common;
 using QUADATIA.UI.Controls;
 
 #endregion

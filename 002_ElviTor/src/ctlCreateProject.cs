@@ -4,11 +4,6 @@ using System.Windows.Forms;
 using System.IO;
 using QUADATIA.UI.Controls;
 using QUADATIA.CommunicationLibrary;
-using QUADATIA.Geospatial.Coordinates;
-using QUADATIA.Geospatial.Coordinates.Converter;
-using QUADATIA.Geospatial.Coordinates.Converter.Conformal;
-using QUADATIA.Geospatial.Coordinates.DataType;
-using QUADATIA.Geospatial.Coordinates.Transform;
 
 namespace ElviTor
 {

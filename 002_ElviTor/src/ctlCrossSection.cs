@@ -2,11 +2,9 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 using System.ComponentModel;
-using QUADATIA.Math;
 using QUADATIA.Data;
 using QUADATIA.CommunicationLibrary;
 using QUADATIA.UI.Controls;
-using QUADATIA.Win32IO;
 using CoordinateGeometry;
 
 namespace ElviTor

@@ -4,11 +4,8 @@ using System.Windows.Forms;
 using System.Drawing;
 
 using QUADATIA.UI.Controls;
-using QUADATIA.Common;
-using QUADATIA.Geodetic;
 
 using ElviTor.Properties ;
-using QUADATIA.Controls;
 
 namespace ElviTor
 {

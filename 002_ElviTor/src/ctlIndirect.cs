@@ -3,9 +3,7 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using QUADATIA.Data;
-using QUADATIA.Planning;
 using QUADATIA.UI.Controls;
-using QUADATIA.Writers;
 
 namespace ElviTor
 {

@@ -4,8 +4,6 @@ using System.ComponentModel;
 
 using QUADATIA.Data;
 using QUADATIA.UI.Controls;
-using QUADATIA.Server;
-using QUADATIA.Server.DataBase; 
 namespace ElviTor
 {
 	/// <summary>

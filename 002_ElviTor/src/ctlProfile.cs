@@ -1,8 +1,6 @@
 using System;
 using System.Windows.Forms;
 using QUADATIA.UI.Controls;
-using QUADATIA.Stakeout;
-using QUADATIA.Points;
 
 namespace ElviTor
 {

@@ -5,7 +5,6 @@ using QUADATIA.UI;
 using QUADATIA.Data;
 using QUADATIA.UI.Controls;
 using QUADATIA.CommunicationLibrary;
-using QUADATIA.UI.Resources;
 using ElviTor;
 namespace ElviTor
 {

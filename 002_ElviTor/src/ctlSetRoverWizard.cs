@@ -5,7 +5,6 @@ namespace ElviTor
     using System.Drawing;
     using System.Windows.Forms;
     using QUADATIA.CommunicationLibrary;
-    using QUADATIA.Main;
     using QUADATIA.UI;
     using QUADATIA.UI.Controls;
     using ElviTor.Properties;

@@ -7,9 +7,7 @@ using QUADATIA;
 using QUADATIA.UI.Controls;
 using QUADATIA.Win32;
 using QUADATIA.Data;
-using QUADATIA.Data.Dxf;
 using QUADATIA.CommunicationLibrary;
-using QUADATIA.DataAlgorithm;
 
 using CoordinateGeometry;
 using RoadAlgorithm;

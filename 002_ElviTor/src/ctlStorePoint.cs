@@ -3,9 +3,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using QUADATIA.UI.Controls;
 using QUADATIA.Data;
-using QUADATIA.Math;
-using QUADATIA.CoordinateSystem;
-using QUADATIA.Common;
 using QUADATIA.CommunicationLibrary;
 using QUADATIA.UI;
 

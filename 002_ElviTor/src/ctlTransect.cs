@@ -1,14 +1,8 @@
-using Common;
-using Geodesy;
-using Point;
 using RoadAlgorithm;
 using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Windows.Forms;
-using QUADATIA.Coord;
-using QUADATIA.DB;
-using QUADATIA.Element;
 using QUADATIA.UI;
 using QUADATIA.UI.Controls;
 using QUADATIA.UI.Properties;

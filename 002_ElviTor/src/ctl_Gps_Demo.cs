@@ -6,9 +6,6 @@ using QUADATIA.Data;
 using ElviTor.Properties;
 using QUADATIA.UI;
 using QUADATIA.UI.Controls;
-using QUADATIA.UI.Dialogs;
-using QUADATIA.UI.Graph;
-using QUADATIA.UI.Vector;
 
 
 namespace ElviTor

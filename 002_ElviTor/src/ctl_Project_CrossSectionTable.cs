@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using QUADATIA.UI.Controls;
 using QUADATIA.Data;
-using QUADATIA.Math;
 using System.IO;
 using CoordinateGeometry;
 namespace ElviTor {

@@ -5,7 +5,6 @@ using System.IO;
 using System.Windows.Forms;
 using QUADATIA.CoordLib;
 using QUADATIA.Data;
-using QUADATIA.EventArgsType;
 using QUADATIA.UI;
 using QUADATIA.UI.Controls;
 

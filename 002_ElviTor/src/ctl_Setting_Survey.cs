@@ -4,7 +4,6 @@ using QUADATIA.UI.Controls;
 using QUADATIA.CoordLib;
 using QUADATIA.CoordSetCE;
 using QUADATIA.Data;
-using QUADATIA.Windows;
 using ElviTor.Properties;
 
 namespace ElviTor

@@ -4,13 +4,8 @@ using QUADATIA.UI.Controls;
 using QUADATIA.CommunicationLibrary;
 using System.IO;
 using QUADATIA.Win32;
-using QUADATIA.Win32.UI.MDIClil;
-using QUADATIA.TSCE;
-using QUADATIA.CoordCore;
-using QUADATIA.Math;
 using QUADATIA.CoordSetCE;
 using QUADATIA.CoordLib;
-using QUADATIA.Core;
 using ElviTor.Properties;
 using static ElviTor.Document;
 

@@ -4,7 +4,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using QUADATIA.UI.Controls;
 using System.IO;
-using QUADATIA.Win32.ScanDev;
 using QUADATIA.CommunicationLibrary;
 
 namespace ElviTor

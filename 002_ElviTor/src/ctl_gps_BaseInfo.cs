@@ -5,12 +5,10 @@ namespace ElviTor
     using System.Drawing;
     using System.Windows.Forms;
     using CoordinateGeometry;
-    using QUADATIA.Controls;
     using QUADATIA.CoordLib;
     using QUADATIA.Data;
     using ElviTor.Properties;
     using QUADATIA.UI.Controls;
-    using QUADATIA.Win32.PInvoke;
     using QUADATIA.CommunicationLibrary;
 
     /// <summary>

@@ -7,13 +7,10 @@ using QUADATIA.UI;
 using QUADATIA.UI.Controls;
 using QUADATIA.Win32;
 
-using QUADATIA.Registry;
 
 using QUADATIA.Data;
-using QUADATIA.Data.Format;
 using Dms = QUADATIA.Data.Dms;
 
-using QUADATIA.Operate;
 
 #endregion
 

@@ -5,12 +5,8 @@ using System.Windows.Forms;
 using QUADATIA;
 using QUADATIA.CommunicationLibrary;
 using QUADATIA.Data;
-using QUADATIACore.Data;
-using QUADATIA.Coordinates;
 using QUADATIA.UI.Controls;
 using QUADATIA.UI;
-using QUADATIA.Globalization;
-using QUADATIA.Data.Monitor;
 
 namespace ElviTor
 {

@@ -4,10 +4,8 @@ using System.Windows.Forms;
 using QUADATIA;
 using QUADATIA.CommunicationLibrary;
 using QUADATIA.Data;
-using QUADATIA.Data.DataProcess;
 using QUADATIA.UI.Controls;
 using QUADATIA.UI;
-using QUADATIA.Log;
 
 namespace ElviTor
 {

@@ -4,7 +4,6 @@ using System.IO;
 using System.Drawing.Drawing2D;
 using System.Collections.Generic;
 using QUADATIA.UI;
-using QUADATIA.Math;
 using QUADATIA.Win32;
 using QUADATIA.CommunicationLibrary;
 

@@ -7,9 +7,6 @@ namespace ElviTor
     using System.Resources;
     using System.Windows.Forms;
     using QUADATIA.CoordLib;
-    using QUADATIA.Resources.Language.Message;
-    using QUADATIA.Resources.Language.Property;
-    using QUADATIA.Resources.Language.UI;
     using QUADATIA.UI;
     using QUADATIA.UI.Controls;
 

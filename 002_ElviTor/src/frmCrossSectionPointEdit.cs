@@ -2,13 +2,7 @@ using System;
 using System.Windows.Forms;
 using QUADATIA.UI;
 using QUADATIA.UI.Controls;
-using QUADATIA.UI.Messages;
 using QUADATIA.Data;
-using QUADATIA.Calculator;
-using QUADATIA.IO.Methods;
-using QUADATIA.IO;
-using QUADATIA.Math.Maths;
-using QUADATIA.MapObjects;
 namespace ElviTor
 {
     /// <summary>

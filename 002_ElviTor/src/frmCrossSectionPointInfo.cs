@@ -1,19 +1,12 @@
 using System;
 using System.Windows.Forms;
 using QUADATIA.Data;
-using QUADATIA.Math.Numerics;
-using QUADATIA.Coordinates;
-using QUADATIA.Coordinates.EditControls;
 using QUADATIA.UI.Controls;
-using QUADATIA.Data.SpatialDatabase;
 using ElviTor;
 using ElviTor.Properties;
 using System.Drawing;
-using QUADATIA.Math;
 
-using QUADATIA.Drawing.Shape;
 
-using QUADATIA.Drawing;
 
 namespace ElviTor
 {

@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using System.Drawing;
 using System.IO;
 
-using QUADATIA.Algorithms;
 using QUADATIA.UI.Controls;
 using QUADATIA.Data;
 

@@ -2,23 +2,9 @@ using System;
 using System.Resources;
 using System.Windows.Forms;
 using QUADATIA.UI;
-using QUADATIA.Reflection;
-using QUADATIA.Readers;
-using QUADATIA.Readers.Tps;
 using QUADATIA.Data;
-using QUADATIA.Exceptions;
 using QUADATIA.UI.Controls;
-using QUADATIA.Statistic;
-using QUADATIA.Satellite.Clock;
-using QUADATIA.Satellite.Orbit;
-using QUADATIA.GNSS;
-using QUADATIA.GNSS.Receiver;
-using QUADATIA.Common;
-using QUADATIA.Writers;
 using CoordinateGeometry;
-using QUADATIA.Controls;
-using QUADATIA.CommLib;
-using QUADATIA.Win32Api;
 
 namespace ElviTor
 {

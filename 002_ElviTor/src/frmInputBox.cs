@@ -2,7 +2,6 @@ using System;
 using System.Drawing;
 using System.ComponentModel;
 using System.Windows.Forms;
-using QUADATIA.Resources.Language.UI;
 using QUADATIA.UI.Controls;
 using QUADATIA.UI;
 using QUADATIA.UI.Drawing;

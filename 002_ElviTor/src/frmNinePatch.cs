@@ -5,7 +5,6 @@ namespace ElviTor
 {
     using System.Drawing;
     using System.Windows.Forms;
-    using QUADATIAMath.PSHDrawing;
 
     /// <summary>
     /// 应用程序的九宫格基类

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
 using QUADATIA.Data;
-using QUADATIA.Controls;
 using QUADATIA.UI.Controls;
 using QUADATIA.UI;
 

@@ -10,8 +10,6 @@ namespace ElviTor
 	using QUADATIA.UI;
 	using QUADATIA.UI.Controls;
 	using QUADATIA.Win32;
-	using ctl;
-	using ctl_Project;
 
 	/// <summary>
 	/// “工程”窗体

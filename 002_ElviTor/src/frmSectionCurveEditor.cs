@@ -2,13 +2,8 @@ using System;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
-using QUADATIA.Survey.HiSurvey;
-using QUADATIA.Survey;
-using QUADATIA.Coord;
 using QUADATIA.UI;
 using QUADATIA.UI.Controls;
-using QUADATIA.Math;
-using QUADATIA.Coord.Class;
 namespace ElviTor
 {
 	public class frmSectionCurveEditor : FormEx

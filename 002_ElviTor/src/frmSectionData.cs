@@ -3,8 +3,6 @@ using System.Drawing;
 using System.ComponentModel;
 using System.Windows.Forms;
 using QUADATIA.UI.Controls;
-using UiAdmin;
-using QUADATIA.CAD.Windows;
 
 namespace ElviTor
 {

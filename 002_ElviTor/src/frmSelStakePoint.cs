@@ -2,14 +2,8 @@ using System;
 using System.Windows.Forms;
 
 using QUADATIA.UI.Controls;
-using QUADATIA.Controls;
 
-using QUADATIA.Common;
-using QUADATIA.Coord;
 using QUADATIA.Data;
-using QUADATIA.SurveyData;
-using QUADATIA.Utility;
-using QUADATIA.Geometry;
 
 namespace ElviTor
 {

@@ -6,12 +6,8 @@ using System.Windows.Forms;
 using System.Text;
 using System.Globalization;
 
-using QUADATIA.Math;
-using QUADATIA.Features;
 using QUADATIA.UI;
 using QUADATIA.UI.Controls;
-using QUADATIA.NewRover;
-using QUADATIA.CoordinateSystem;
 using ElviTor.Properties;
 namespace ElviTor
 {

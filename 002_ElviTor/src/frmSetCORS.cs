@@ -4,10 +4,8 @@ using System.ComponentModel;
 using System.Threading;
 using System.Windows.Forms;
 using System.IO;
-using QUADATIA.Marvin.Language;
 using QUADATIA.CommunicationLibrary;
 using QUADATIA.UI.Controls;
-using QUADATIA.CoordinateFrameworkCE;
 
 namespace ElviTor
 {

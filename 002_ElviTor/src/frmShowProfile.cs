@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using QUADATIA.UI.Controls;
 using QUADATIA.UI;
 using ElviTor.Properties;
-using QUADATIA.CoordSysTrans.CoordSys;
 using RoadAlgorithm;
 namespace ElviTor
 {

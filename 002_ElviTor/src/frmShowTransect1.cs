@@ -1,5 +1,4 @@
 using System;
-using QUADATIA.Data.GPSRTK;
 using System.Windows.Forms;
 using CoordLib;
 using System.Drawing;

@@ -1,12 +1,6 @@
 using System;
 using System.Windows.Forms;
-using QUADATIA.Wpf.Surfaces;
-using QUADATIA.Drawing;
-using QUADATIA.UI.UI;
 using RoadAlgorithm;
-using QUADATIA.UI.UI.Docking;
-using ElviTor.UI;
-using QUADATIA.Painter.GraphicsLayers;
 
 namespace ElviTor
 {

@@ -1,15 +1,12 @@
 using System;
 using System.Drawing;
-using CoordModel;
 using System.ComponentModel;
 using System.Windows.Forms;
 using QUADATIA.CommunicationLibrary;
 using ElviTor.Properties;
-using QUADATIA.MacroLibrary;
 using QUADATIA.MyCoordLib;
 using QUADATIA.StaticMethod;
 using QUADATIA.UI.Controls;
-using QUADATIA.UI.StaticMethod;
 
 namespace ElviTor
 {

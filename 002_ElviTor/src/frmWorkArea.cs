@@ -5,13 +5,8 @@ using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using QUADATIA.Data;
-using QUADATIA.Data.Graphics;
-using QUADATIA.Geodyes.Projections;
 using QUADATIA.UI.Controls;
-using ElviTor.Utils.MapEngine;
 using QUADATIA.UI;
-using QUADATIA.Common.SimpleJson;
-using QUADATIA.Utils;
 using QUADATIA.QuadatiaMath;
 namespace ElviTor
 {

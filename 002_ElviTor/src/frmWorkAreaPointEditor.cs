@@ -5,9 +5,6 @@ using System.Windows.Forms;
 using QUADATIA.UI;
 using QUADATIA.UI.Controls;
 using QUADATIA.Data;
-using QUADATIA.Road;
-using QUADATIA.Road.Data;
-using QUADATIA.UI.Util;
 using QUADATIA.CommunicationLibrary;
 namespace ElviTor
 {
