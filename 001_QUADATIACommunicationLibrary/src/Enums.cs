@@ -12,41 +12,6 @@ namespace QUADATIA.CommunicationLibrary
         NovAtel
     }
 
-    /// <summary>
-    /// 解类型。前8个值即解状态指示器的级别(越小越好):0已知点(基准站固定坐标),1固定解,2浮点解,
-    /// 3差分,4WAAS,5未知,6单点,7无解
-    /// </summary>
-    public enum GpsPositionType
-    {
-        Manual,
-        RTKFix,
-        RTKFloat,
-        Diff,
-        WAAS,
-        Unknown,
-        Simple,
-        None,
-        INS,
-        Fixed,
-        INVALID,
-        SINGLE,
-        RTK_FIXED,
-        RTK_FLOAT,
-        PSRDIFF,
-        PPP,
-        Autonomous,
-        NarrowFloat,
-        NoSolution,
-        RTKFixed,
-        UserPositionType,
-        no_position,
-        pseudorange_single,
-        pseudorange_difference,
-        fixed_rtk,
-        float_rtk,
-        backward_processing,
-        unknown
-    }
 
     /// <summary>
     /// 数据输出方式
