@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
-using QUADATIA.UI.Win32;
 
 namespace QUADATIA.UI.Controls
 {
