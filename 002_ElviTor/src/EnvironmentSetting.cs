@@ -6,6 +6,7 @@ namespace ElviTor
     using System.Text;
     using System.Text.RegularExpressions;
     using QUADATIA;
+    using QUADATIA.Data;
     using QUADATIA.UI.Controls;
     using System.Windows.Forms;
     using QUADATIA.CommunicationLibrary;

@@ -12,7 +12,7 @@ using QUADATIA.UI.Controls;
 
 using QUADATIA.CommunicationLibrary;
 
-using CoordSetCE;
+using QUADATIA.CoordSetCE;
 
 namespace ElviTor
 {

@@ -1,7 +1,7 @@
 using System;
 using System.Windows.Forms;
 using QUADATIA.CommunicationLibrary;
-using QUADATIA.CommunicationLibrary.V30Module;
+using static QUADATIA.CommunicationLibrary.V30Module;
 using QUADATIA.UI;
 using QUADATIA.UI.Controls;
 

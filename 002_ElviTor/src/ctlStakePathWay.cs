@@ -11,7 +11,7 @@ using QUADATIA.CommunicationLibrary;
 
 using CoordinateGeometry;
 using RoadAlgorithm;
-using CoordLib;
+using QUADATIA.CoordLib;
 
 using ElviTor.Properties;
 

@@ -2,7 +2,7 @@ using System;
 using System.Windows.Forms;
 using System.Drawing;
 using CoordinateGeometry;
-using CoordLib;
+using QUADATIA.CoordLib;
 using QUADATIA;
 using QUADATIA.Win32;
 using QUADATIA.Data;

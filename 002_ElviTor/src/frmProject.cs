@@ -37,7 +37,7 @@ namespace ElviTor
 		private MenuItem menuItemCrossSectionLib;
 		private MenuItem menuItem4;
 		private QUADATIAButton btnKeyboard;
-		private ctl_Project.ProjectInfo _ctlProjectInfo;
+		private ProjectInfo _ctlProjectInfo;
 
 		private ctl_Project_ControlLib _ctlControlLib;
 		private ctl_Project_StakeLib _ctlStakeLib;
@@ -148,7 +148,7 @@ namespace ElviTor
 			// to project info.
 			foreach (Control control in this.Controls)
 			{
-				if (control is ctl_Project.ProjectInfo)
+				if (control is ProjectInfo)
 				{
 					flag = true;
 				}
@@ -183,7 +183,7 @@ namespace ElviTor
 			{
 				if (_ctlProjectInfo == null)
 				{
-					_ctlProjectInfo = new ctl_Project.ProjectInfo();
+					_ctlProjectInfo = new ProjectInfo();
 				}
 				control = _ctlProjectInfo;
 			}

@@ -1,6 +1,6 @@
 using System;
 using System.Windows.Forms;
-using CoordLib;
+using QUADATIA.CoordLib;
 using System.Drawing;
 using QUADATIA.UI;
 using System.Drawing.Drawing2D;

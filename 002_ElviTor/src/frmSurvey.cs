@@ -4,7 +4,7 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using QUADATIA.CommunicationLibrary;
 using ElviTor.Properties;
-using QUADATIA.MyCoordLib;
+
 using QUADATIA.StaticMethod;
 using QUADATIA.UI.Controls;
 
