@@ -32,7 +32,7 @@ namespace QUADATIA.CommunicationLibrary
         /// </summary>
         public string ISP = string.Empty;
         public string IPString = string.Empty;
-        public string Port = string.Empty;
+        public int Port;
         /// <summary>
         /// CORS源节点
         /// </summary>

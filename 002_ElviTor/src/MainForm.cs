@@ -698,7 +698,7 @@ namespace ElviTor
             this.ButtonExit.ButtonBorder = true;
             this.ButtonExit.ButtonBorderColor = System.Drawing.Color.Gray;
             this.ButtonExit.ButtonBorderPressedColor = System.Drawing.Color.Black;
-            this.ButtonExit.ButtonBorderWidth = 1F;
+            this.ButtonExit.ButtonBorderWidth = 1;
             this.ButtonExit.ButtonPressedColor = System.Drawing.Color.LightBlue;
             this.ButtonExit.ButtonTransparanceBackground = true;
             this.ButtonExit.Checked = false;
@@ -716,7 +716,7 @@ namespace ElviTor
             this.ButtonTools.ButtonBorder = true;
             this.ButtonTools.ButtonBorderColor = System.Drawing.Color.Gray;
             this.ButtonTools.ButtonBorderPressedColor = System.Drawing.Color.Black;
-            this.ButtonTools.ButtonBorderWidth = 1F;
+            this.ButtonTools.ButtonBorderWidth = 1;
             this.ButtonTools.ButtonPressedColor = System.Drawing.Color.LightBlue;
             this.ButtonTools.ButtonTransparanceBackground = true;
             this.ButtonTools.Checked = false;
@@ -734,7 +734,7 @@ namespace ElviTor
             this.ButtonRoad.ButtonBorder = true;
             this.ButtonRoad.ButtonBorderColor = System.Drawing.Color.Gray;
             this.ButtonRoad.ButtonBorderPressedColor = System.Drawing.Color.Black;
-            this.ButtonRoad.ButtonBorderWidth = 1F;
+            this.ButtonRoad.ButtonBorderWidth = 1;
             this.ButtonRoad.ButtonPressedColor = System.Drawing.Color.LightBlue;
             this.ButtonRoad.ButtonTransparanceBackground = true;
             this.ButtonRoad.Checked = false;
@@ -752,7 +752,7 @@ namespace ElviTor
             this.ButtonSurvey.ButtonBorder = true;
             this.ButtonSurvey.ButtonBorderColor = System.Drawing.Color.Gray;
             this.ButtonSurvey.ButtonBorderPressedColor = System.Drawing.Color.Black;
-            this.ButtonSurvey.ButtonBorderWidth = 1F;
+            this.ButtonSurvey.ButtonBorderWidth = 1;
             this.ButtonSurvey.ButtonPressedColor = System.Drawing.Color.LightBlue;
             this.ButtonSurvey.ButtonTransparanceBackground = true;
             this.ButtonSurvey.Checked = false;
@@ -770,7 +770,7 @@ namespace ElviTor
             this.ButtonSetting.ButtonBorder = true;
             this.ButtonSetting.ButtonBorderColor = System.Drawing.Color.Gray;
             this.ButtonSetting.ButtonBorderPressedColor = System.Drawing.Color.Black;
-            this.ButtonSetting.ButtonBorderWidth = 1F;
+            this.ButtonSetting.ButtonBorderWidth = 1;
             this.ButtonSetting.ButtonPressedColor = System.Drawing.Color.LightBlue;
             this.ButtonSetting.ButtonTransparanceBackground = true;
             this.ButtonSetting.Checked = false;
@@ -788,7 +788,7 @@ namespace ElviTor
             this.ButtonGpsSetup.ButtonBorder = true;
             this.ButtonGpsSetup.ButtonBorderColor = System.Drawing.Color.Gray;
             this.ButtonGpsSetup.ButtonBorderPressedColor = System.Drawing.Color.Black;
-            this.ButtonGpsSetup.ButtonBorderWidth = 1F;
+            this.ButtonGpsSetup.ButtonBorderWidth = 1;
             this.ButtonGpsSetup.ButtonPressedColor = System.Drawing.Color.LightBlue;
             this.ButtonGpsSetup.ButtonTransparanceBackground = true;
             this.ButtonGpsSetup.Checked = false;
@@ -806,7 +806,7 @@ namespace ElviTor
             this.ButtonProject.ButtonBorder = true;
             this.ButtonProject.ButtonBorderColor = System.Drawing.Color.Gray;
             this.ButtonProject.ButtonBorderPressedColor = System.Drawing.Color.Black;
-            this.ButtonProject.ButtonBorderWidth = 1F;
+            this.ButtonProject.ButtonBorderWidth = 1;
             this.ButtonProject.ButtonPressedColor = System.Drawing.Color.LightBlue;
             this.ButtonProject.ButtonTransparanceBackground = true;
             this.ButtonProject.Checked = false;
@@ -824,7 +824,7 @@ namespace ElviTor
             this.ButtonParameter.ButtonBorder = true;
             this.ButtonParameter.ButtonBorderColor = System.Drawing.Color.Gray;
             this.ButtonParameter.ButtonBorderPressedColor = System.Drawing.Color.Black;
-            this.ButtonParameter.ButtonBorderWidth = 1F;
+            this.ButtonParameter.ButtonBorderWidth = 1;
             this.ButtonParameter.ButtonPressedColor = System.Drawing.Color.LightBlue;
             this.ButtonParameter.ButtonTransparanceBackground = true;
             this.ButtonParameter.Checked = false;
@@ -847,7 +847,7 @@ namespace ElviTor
             this.ButtonGuide.ButtonBorder = true;
             this.ButtonGuide.ButtonBorderColor = System.Drawing.Color.Gray;
             this.ButtonGuide.ButtonBorderPressedColor = System.Drawing.Color.Black;
-            this.ButtonGuide.ButtonBorderWidth = 1F;
+            this.ButtonGuide.ButtonBorderWidth = 1;
             this.ButtonGuide.ButtonPressedColor = System.Drawing.Color.LightBlue;
             this.ButtonGuide.ButtonTransparanceBackground = true;
             this.ButtonGuide.Checked = false;

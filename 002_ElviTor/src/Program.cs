@@ -451,7 +451,7 @@ namespace ElviTor
 
             // The handler unsubscribes only after a usable time, so a disconnected receiver or a
             // year before 2009 leaves it subscribed to try again on the next reading.
-            Document.GpsMsg.Time.GetNewData -= new CommunicationLibrary.RealTimeData<DateTime>.GetNewDataHandler(GetTime);
+            Document.GpsMsg.Time.GetNewData -= new RealTimeData<DateTime>.GetNewDataHandler(GetTime);
         }
 
         static XYH xyh = new XYH();

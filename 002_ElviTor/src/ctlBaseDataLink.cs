@@ -317,7 +317,7 @@ namespace ElviTor
                         }
                     }
                 }
-                else if(Document.EnvironmentSet.QuadatiaBaseSet.WirelessSetting.Wireless == QUADATIA.CommunicationLibrary.WirelessSetting.WirelessType.Gprson)
+                else if(Document.EnvironmentSet.QuadatiaBaseSet.WirelessSetting.Wireless == QUADATIA.CommunicationLibrary.WirelessSetting.WirelessType.GSM)
                 {
                     Document.EnvironmentSet.QuadatiaBaseSet.WirelessSetting.CallNumberString = this.tbCallNumber.Text;
                 }

@@ -4,6 +4,7 @@ using QUADATIA.Data;
 using QUADATIA.UI.Controls;
 using System.Windows.Forms;
 using QUADATIA.CoordLib;
+using QUADATIA.CommunicationLibrary;
 using System.Xml.Serialization;
 
 namespace ElviTor

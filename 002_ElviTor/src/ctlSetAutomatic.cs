@@ -65,7 +65,7 @@ namespace ElviTor
             Cursor.Current = Cursors.WaitCursor;
 
             ctlAntennaManager ctl = new ctlAntennaManager();
-            ctl.Ant = (QUADATIA.CommunicationLibrary.Antenna)Document.EnvironmentSet.AntBase;
+            ctl.Ant = Document.EnvironmentSet.AntBase;
 
             frmFrame frm = new frmFrame(ctl);
             frm.btOK.Click += new EventHandler(btOK_Click);

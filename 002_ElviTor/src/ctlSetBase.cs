@@ -342,13 +342,13 @@ namespace ElviTor
 
             // Only these solution types copy the undulation into both the base setting and the
             // receiver command setting.
-            if (m.PositionType == QUADATIA.CommunicationLibrary.PositionType.FIX ||
-                    m.PositionType == QUADATIA.CommunicationLibrary.PositionType.FLOAT ||
-                    m.PositionType == QUADATIA.CommunicationLibrary.PositionType.PSRDIFF ||
-                    m.PositionType == QUADATIA.CommunicationLibrary.PositionType.SINGLE ||
-                    m.PositionType == QUADATIA.CommunicationLibrary.PositionType.NARROW_INT ||
-                    m.PositionType == QUADATIA.CommunicationLibrary.PositionType.WAAS ||
-                    m.PositionType == QUADATIA.CommunicationLibrary.PositionType.WIDE_INT)
+            if (m.PositionType == QUADATIA.GpsPositionType.RTKFix ||
+                    m.PositionType == QUADATIA.GpsPositionType.RTKFloat ||
+                    m.PositionType == QUADATIA.GpsPositionType.PSRDIFF ||
+                    m.PositionType == QUADATIA.GpsPositionType.SINGLE ||
+                    m.PositionType == QUADATIA.GpsPositionType.NARROW_INT ||
+                    m.PositionType == QUADATIA.GpsPositionType.WAAS ||
+                    m.PositionType == QUADATIA.GpsPositionType.RTKFloat)
             {
                 Document.EnvironmentSet.OemBaseSet.UndulationHeight = m.undulation;
 

@@ -296,7 +296,7 @@ namespace ElviTor
                     point.Blh.H -= Document.EnvironmentSet.AntBase.AntH;
                     Document.BLH2XYh(point.Blh, ref point.Xyh);
                     point.PointName = Document.ProjectData.baseName;
-                    point.TrueType = ControlPoint.ControlPointType.BasePoint;
+                    point.TrueType = 0;
                     Document.ProjectData.ListControl.Add(point);
                     // A new point is added and appended to the file. An existing point is changed
                     // only in memory before SaveProject.
@@ -308,7 +308,7 @@ namespace ElviTor
                     point.Blh.H -= Document.EnvironmentSet.AntBase.AntH;
                     Document.BLH2XYh(point.Blh, ref point.Xyh);
                     point.PointName = Document.ProjectData.baseName;
-                    point.TrueType = ControlPoint.ControlPointType.BasePoint;
+                    point.TrueType = 0;
                 }
                 Document.ProjectData.SaveProject();
             }

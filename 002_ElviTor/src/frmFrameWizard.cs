@@ -351,7 +351,7 @@ namespace ElviTor
                     Document.EnvironmentSet.Gps.IsMessageMode = Document.EnvironmentSet.MessageMode;
                     Document.EnvironmentSet.Gps.nMessageHandle = Program.MainFrame.Handle.ToInt32();
                     Document.Gps.Open(this, new EventHandler(Document.ApplyColor));
-                    Document.Gps.TestDallaRia(this, new EventHandler(Document.ApplyColor));
+                    Document.Gps.TestDallaRia(this, new EventHandler(Document.ApplyColor), true);
 
                     Document.GpsMsg.Time.GetNewData += new RealTimeData<DateTime>.GetNewDataHandler(Program.GetTime);
 

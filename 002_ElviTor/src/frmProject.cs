@@ -6,6 +6,7 @@ namespace ElviTor
 	using System.IO;
 	using System.Windows.Forms;
 	using QUADATIA.Data;
+	using QUADATIA.CoordLib;
 	using QUADATIA.StaticMethod;
 	using QUADATIA.UI;
 	using QUADATIA.UI.Controls;

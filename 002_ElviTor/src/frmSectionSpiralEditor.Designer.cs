@@ -154,7 +154,6 @@ namespace ElviTor
             this.textBoxR1.InputType = QUADATIA.UI.InputType.None;
             this.textBoxR1.Name = "textBoxR1";
             this.textBoxR1.Tag = "0";
-            this.textBoxR1.TextChanged += new System.EventHandler(this.textBoxR1_TextChanged);
             // 
             // textBoxR2
             // 
@@ -165,7 +164,6 @@ namespace ElviTor
             this.textBoxR2.InputType = QUADATIA.UI.InputType.None;
             this.textBoxR2.Name = "textBoxR2";
             this.textBoxR2.Tag = "0";
-            this.textBoxR2.TextChanged += new System.EventHandler(this.textBoxR2_TextChanged);
             // 
             // tbL0
             // 

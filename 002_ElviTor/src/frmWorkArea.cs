@@ -121,7 +121,7 @@ namespace ElviTor
             ElviTor.Document.SurveySet.WorkingArea[index].Name = edtr.PointName;
             ElviTor.Document.SurveySet.WorkingArea[index].Item.X = edtr.xyh.x;
             ElviTor.Document.SurveySet.WorkingArea[index].Item.Y = edtr.xyh.y;
-            ElviTor.Document.SurveySet.WorkingArea[index].Item.H = edtr.xyh.h;
+            ElviTor.Document.SurveySet.WorkingArea[index].Item.H = (float)edtr.xyh.h;
             //更新列表
             pointlist.Items[index].Text = edtr.PointName;
             // SubItems[0] is the row text (the name), so X, Y and H are at 1 to 3, in column
