@@ -462,14 +462,10 @@ namespace QUADATIA.CommunicationLibrary
                     // 40 becomes 67.
                     trackSts.Prn = GetStandardPrn(trackSts.Prn);
                     idx += 40;
-                    if (idx + 2 >= novatelData[3].Length)
-                    {
-                        break;
-                    }
-                    int prn = GetStandardPrn(BitConverter.ToUInt16(novatelData[3], idx));
                     // A following record with the same renumbered PRN is taken as the second
-                    // frequency of this satellite and consumed along with it.
-                    if (prn == trackSts.Prn && idx + 36 <= novatelData[3].Length)
+                    // frequency of this satellite and consumed along with it. The last record has
+                    // no follower and is kept as well.
+                    if (idx + 36 <= novatelData[3].Length && GetStandardPrn(BitConverter.ToUInt16(novatelData[3], idx)) == trackSts.Prn)
                     {
                         trackSts.L2Snr = BitConverter.ToSingle(novatelData[3], idx + 20);
                         trackSts.L2LockStatus = (TrackLockStatus)BitConverter.ToInt32(novatelData[3], idx + 32);

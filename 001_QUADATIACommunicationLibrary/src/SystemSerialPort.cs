@@ -15,6 +15,7 @@ namespace QUADATIA.CommunicationLibrary
         }
 
         private string comConfigPath;
+        private PtyPort _pty;
         /// <summary>
         /// Mono neither raises SerialPort.DataReceived nor implements ReceivedBytesThreshold.
         /// </summary>
@@ -96,7 +97,7 @@ namespace QUADATIA.CommunicationLibrary
 
         public bool IsOpen
         {
-            get { return _innerComm.IsOpen; }
+            get { return _pty != null || _innerComm.IsOpen; }
         }
 
         public string ConfigPath
@@ -126,12 +127,21 @@ namespace QUADATIA.CommunicationLibrary
                 else
                     new System.Threading.Thread(PollLoop) { IsBackground = true }.Start(_innerComm);
             }
+            catch (System.IO.IOException)
+            {
+                _innerComm = new System.IO.Ports.SerialPort();
+                this.DeviceSetting = st;
+                // Mono's SerialPort cannot open a pseudo-terminal (it sets DTR, which a PTY
+                // refuses), so on Mono such a device, the receiver stand-in's link, is used as a file.
+                if (IsMono && System.IO.File.Exists(_innerComm.PortName))
+                    _pty = new PtyPort(_innerComm.PortName, this);
+            }
             catch
             {
                 _innerComm = new System.IO.Ports.SerialPort();
                 this.DeviceSetting = st;
             }
-            return _innerComm.IsOpen;
+            return IsOpen;
         }
 
         void _innerComm_DataReceived(object sender, System.IO.Ports.SerialDataReceivedEventArgs e)
@@ -167,6 +177,11 @@ namespace QUADATIA.CommunicationLibrary
 
         public bool Close()
         {
+            if (_pty != null)
+            {
+                _pty.Close();
+                _pty = null;
+            }
             _innerComm.Close();
             return !_innerComm.IsOpen;
         }
@@ -175,6 +190,8 @@ namespace QUADATIA.CommunicationLibrary
         {
             get
             {
+                if (_pty != null)
+                    return _pty.BytesToRead;
                 // A closed port reports 0 here instead of letting SerialPort throw.
                 if (_innerComm.IsOpen)
                 {
@@ -186,16 +203,26 @@ namespace QUADATIA.CommunicationLibrary
 
         public string ReadExisting()
         {
+            if (_pty != null)
+            {
+                byte[] data = new byte[_pty.BytesToRead];
+                return _innerComm.Encoding.GetString(data, 0, _pty.Read(data, 0, data.Length));
+            }
             return _innerComm.ReadExisting();
         }
 
         public int Read(byte[] buffer, int startPos, int count)
         {
+            if (_pty != null)
+                return _pty.Read(buffer, startPos, count);
             return _innerComm.Read(buffer, startPos, count);
         }
         public void Write(byte[] buffer, int startPos, int count)
         {
-            _innerComm.Write(buffer, startPos, count);
+            if (_pty != null)
+                _pty.Write(buffer, startPos, count);
+            else
+                _innerComm.Write(buffer, startPos, count);
         }
 
         /// <summary>
@@ -203,22 +230,36 @@ namespace QUADATIA.CommunicationLibrary
         /// </summary>
         public int Read(ref string strRead)
         {
-            strRead = _innerComm.ReadExisting();
+            strRead = ReadExisting();
             return strRead.Length;
         }
 
         public void Write(string strSend)
         {
-            _innerComm.Write(strSend);
+            if (_pty != null)
+            {
+                byte[] data = _innerComm.Encoding.GetBytes(strSend);
+                _pty.Write(data, 0, data.Length);
+            }
+            else
+                _innerComm.Write(strSend);
         }
 
         public void WriteLine(string strSend)
         {
-            _innerComm.WriteLine(strSend);
+            if (_pty != null)
+                Write(strSend + NewLine);
+            else
+                _innerComm.WriteLine(strSend);
         }
 
         public void Clear()
         {
+            if (_pty != null)
+            {
+                _pty.Discard();
+                return;
+            }
             _innerComm.DiscardInBuffer();
             _innerComm.DiscardOutBuffer();
         }
@@ -240,8 +281,76 @@ namespace QUADATIA.CommunicationLibrary
 
         public void DiscardInBuffer()
         {
-            if (_innerComm.IsOpen)
+            if (_pty != null)
+                _pty.Discard();
+            else if (_innerComm.IsOpen)
                 _innerComm.DiscardInBuffer();
+        }
+
+        /// <summary>
+        /// A pseudo-terminal used as a file: a reader thread gathers what arrives and raises
+        /// DataReceived, as the poll loop does for a serial port.
+        /// </summary>
+        private class PtyPort
+        {
+            private readonly System.IO.FileStream _stream;
+            private readonly System.Collections.Generic.List<byte> _in = new System.Collections.Generic.List<byte>();
+
+            public PtyPort(string path, SystemSerialPort owner)
+            {
+                _stream = new System.IO.FileStream(path, System.IO.FileMode.Open, System.IO.FileAccess.ReadWrite, System.IO.FileShare.ReadWrite, 1);
+                new System.Threading.Thread(delegate()
+                {
+                    byte[] buf = new byte[4096];
+                    try
+                    {
+                        int n;
+                        while ((n = _stream.Read(buf, 0, buf.Length)) > 0)
+                        {
+                            lock (_in)
+                                _in.AddRange(new System.ArraySegment<byte>(buf, 0, n));
+                            if (owner.dataReceived != null)
+                                owner.dataReceived(owner, BytesToRead);
+                        }
+                    }
+                    catch
+                    {
+                    }
+                }) { IsBackground = true }.Start();
+            }
+
+            public int BytesToRead
+            {
+                get { lock (_in) return _in.Count; }
+            }
+
+            public int Read(byte[] buffer, int offset, int count)
+            {
+                lock (_in)
+                {
+                    int n = System.Math.Min(count, _in.Count);
+                    _in.CopyTo(0, buffer, offset, n);
+                    _in.RemoveRange(0, n);
+                    return n;
+                }
+            }
+
+            public void Write(byte[] buffer, int offset, int count)
+            {
+                _stream.Write(buffer, offset, count);
+                _stream.Flush();
+            }
+
+            public void Discard()
+            {
+                lock (_in)
+                    _in.Clear();
+            }
+
+            public void Close()
+            {
+                _stream.Dispose();
+            }
         }
     }
 }
