@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
 using System.Threading;
@@ -13,13 +14,16 @@ namespace ElviTor.Tests.Communication
         public void DemoRaisesPositions()
         {
             DallaRia gps = DallaRiaFactory.CreateDallaRia(GpsCfg.QUADATIA_Type.V8, GpsCfg.CommType.Serial, GpsCfg.OEM_Type.NovAtel);
-            ManualResetEvent got = new ManualResetEvent(false);
+            ManualResetEvent gotPos = new ManualResetEvent(false), gotSats = new ManualResetEvent(false);
             GpsPoint last = null;
-            gps.DataAnalyzer.Msg.Position.GetNewData += delegate(GpsPoint m) { last = m; got.Set(); };
+            int sats = 0;
+            gps.DataAnalyzer.Msg.Position.GetNewData += delegate(GpsPoint m) { last = m; gotPos.Set(); };
+            gps.DataAnalyzer.Msg.Ephemeris.GetNewData += delegate(Dictionary<int, satellite> m) { sats = m.Count; gotSats.Set(); };
             try
             {
                 gps.RunDemo(null, 0.5, 2.1, 30.0);
-                Assert.True(got.WaitOne(3000));
+                Assert.True(gotPos.WaitOne(3000));
+                Assert.True(gotSats.WaitOne(3000));
             }
             finally
             {
@@ -27,7 +31,7 @@ namespace ElviTor.Tests.Communication
             }
             Assert.Equal(GpsPositionType.RTKFix, last.PositionType);
             Assert.InRange(last.Blh84.B, 0.5, 0.5001);
-            Assert.True(gps.DataAnalyzer.Msg.Ephemeris.Data.Count > 0);
+            Assert.True(sats > 0);
         }
 
         /// <summary>
