@@ -9,7 +9,7 @@ namespace QUADATIA.CommunicationLibrary
 {
     /// <summary>
     /// GPS板卡协议基类。SearchOne/Analyze实现NMEA-0183层(GGA、GSA、GSV、ZDA,带校验),
-    /// 各板卡先取走自己的数据帧,再调用基类处理剩下的NMEA语句。
+    /// 各板卡先取走自己的数据帧,再调用基类处理剩下的NMEA语句。GST给出中误差(Rms),供TrimbleData使用。
     /// </summary>
     public abstract class ProtocolGps : Protocol<GpsData>
     {
@@ -17,6 +17,7 @@ namespace QUADATIA.CommunicationLibrary
         protected byte[] nmeaGSA = null;
         protected byte[] nmeaZDA = null;
         protected List<byte[]> nmeaGsvList = new List<byte[]>();
+        private byte[] nmeaGST = null;
 
         public ProtocolGps(GpsData msg, ICommunication comm)
             : base(msg, comm)
@@ -116,7 +117,7 @@ namespace QUADATIA.CommunicationLibrary
         #region NMEA-0183
         public override void Initialize()
         {
-            nmeaGGA = nmeaGSA = nmeaZDA = null;
+            nmeaGGA = nmeaGSA = nmeaZDA = nmeaGST = null;
             nmeaGsvList.Clear();
         }
 
@@ -152,6 +153,9 @@ namespace QUADATIA.CommunicationLibrary
                             break;
                         case "ZDA":
                             nmeaZDA = data;
+                            break;
+                        case "GST":
+                            nmeaGST = data;
                             break;
                         case "GSV":
                             // Sentence number 1 starts a new set.
@@ -221,6 +225,17 @@ namespace QUADATIA.CommunicationLibrary
                     Msg.Time.GetNew = true;
                 }
                 nmeaZDA = null;
+            }
+            if (nmeaGST != null)
+            {
+                // Fields 6 to 8 are the 1-sigma errors of latitude, longitude and height.
+                string[] gst = NmeaFields(nmeaGST);
+                if (gst.Length >= 9)
+                {
+                    Msg.Rms.Data = new GST(Num(gst[1]), Num(gst[6]), Num(gst[7]), Num(gst[8]));
+                    Msg.Rms.GetNew = true;
+                }
+                nmeaGST = null;
             }
             AnalyzeGSV();
         }

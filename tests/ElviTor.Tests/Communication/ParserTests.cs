@@ -149,5 +149,18 @@ namespace ElviTor.Tests.Communication
             Assert.Equal(308, p.Msg.Ephemeris.Data[2].Azimuth);
             Assert.Equal(46, p.Msg.Ephemeris.Data[1].SignalToNoiseL1);
         }
+
+        [Fact]
+        public void TrimbleRoverTakesRmsFromGst()
+        {
+            ProtocolTrimble p = new ProtocolTrimble(new SystemSerialPort());
+            p.SearchOne(Frames.Join(
+                Frames.Nmea("GPGGA,123519,4807.038,N,01131.000,E,4,08,0.9,545.4,M,46.9,M,1.0,0001"),
+                Frames.Nmea("GPGST,123519,0.006,0.023,0.020,273.6,0.011,0.012,0.027")));
+            p.Analyze();
+            Assert.Equal(0.011, p.Msg.Position.Data.XRms);
+            Assert.Equal(0.012, p.Msg.Position.Data.YRms);
+            Assert.Equal(0.027, p.Msg.Position.Data.HRms);
+        }
     }
 }
