@@ -29,6 +29,22 @@ namespace QUADATIA.CommunicationLibrary
         {
         }
 
+        /// <summary>
+        /// 差分格式的显示名
+        /// </summary>
+        public static string RefType2Str(RefType type)
+        {
+            return type.ToString();
+        }
+
+        /// <summary>
+        /// 由显示名得到差分格式
+        /// </summary>
+        public static RefType Str2RefType(string text)
+        {
+            return (RefType)Enum.Parse(typeof(RefType), text);
+        }
+
         #region 板卡命令(默认不发送任何指令)
         /// <summary>
         /// 板卡支持的差分格式
