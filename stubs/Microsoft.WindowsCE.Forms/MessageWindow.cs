@@ -22,7 +22,9 @@ namespace Microsoft.WindowsCE.Forms
             public Window(MessageWindow owner)
             {
                 this.owner = owner;
-                CreateHandle(new System.Windows.Forms.CreateParams());
+                System.Windows.Forms.CreateParams cp = new System.Windows.Forms.CreateParams();
+                cp.Caption = string.Empty;
+                CreateHandle(cp);
             }
 
             protected override void WndProc(ref System.Windows.Forms.Message m)
