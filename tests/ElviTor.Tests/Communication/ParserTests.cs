@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using QUADATIA;
 using QUADATIA.CommunicationLibrary;
 using Xunit;
 
