@@ -302,7 +302,7 @@ namespace QUADATIA.CommunicationLibrary
             w.Server = (WirelessSetting.ServerType)ToInt(f[1]);
             w.ISP = f[2];
             w.IPString = f[3];
-            w.Port = f[4];
+            w.Port = ToInt(f[4]);
             w.CorsNodeString = f[5];
             w.UserAndPassword = f[6];
             w.UserName = f[7];
