@@ -1,0 +1,206 @@
+using System;
+using System.ComponentModel;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using QUADATIA.CommunicationLibrary;
+using QUADATIA.Data;
+using QUADATIA.UI.Controls;
+using Xunit;
+
+namespace ElviTor.Tests.Screens
+{
+    /// <summary>
+    /// The screens of issue 17, each through the code that opens it or reads what it set.
+    /// </summary>
+    public class ScreensTests
+    {
+        const BindingFlags Any = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic;
+
+        static T Get<T>(object o, string field)
+        {
+            return (T)o.GetType().GetField(field, Any).GetValue(o);
+        }
+
+        static void Call(object o, string method, params object[] args)
+        {
+            Type t = o.GetType();
+            while (t.GetMethod(method, Any | BindingFlags.DeclaredOnly) == null)
+            {
+                t = t.BaseType;
+            }
+            t.GetMethod(method, Any | BindingFlags.DeclaredOnly).Invoke(o, args);
+        }
+
+        static void Click(object o, string handler)
+        {
+            Call(o, handler, null, EventArgs.Empty);
+        }
+
+        static void Box(object o, string field, double value)
+        {
+            Get<QUADATIATextBox>(o, field).data = value;
+        }
+
+        /// <summary>
+        /// Answers the next modal dialog of type T from inside its own message loop.
+        /// </summary>
+        static void Answer<T>(Action<T> act) where T : Form
+        {
+            EventHandler idle = null;
+            idle = delegate
+            {
+                T dialog = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible);
+                if (dialog != null)
+                {
+                    Application.Idle -= idle;
+                    act(dialog);
+                }
+            };
+            Application.Idle += idle;
+        }
+
+        [Fact]
+        public void ClosingAsksAndPassesTheHandheldChoiceOn()
+        {
+            MainForm main = new MainForm();
+            Program.ShutDown = false;
+            Answer<frmCloseConfirm>(dialog =>
+            {
+                Get<CheckBox>(dialog, "cbShutHPC").Checked = true;
+                Click(dialog, "buttonOK_Click");
+            });
+            CancelEventArgs closing = new CancelEventArgs();
+            Call(main, "MainForm_Closing", main, closing);
+            Assert.False(closing.Cancel);
+            Assert.True(Program.ShutDown);
+
+            // Cancel keeps the program running and leaves the choice alone.
+            Program.ShutDown = false;
+            Answer<frmCloseConfirm>(dialog =>
+            {
+                Get<CheckBox>(dialog, "cbShutHPC").Checked = true;
+                Click(dialog, "buttonCancel_Click");
+            });
+            closing = new CancelEventArgs();
+            Call(main, "MainForm_Closing", main, closing);
+            Assert.True(closing.Cancel);
+            Assert.False(Program.ShutDown);
+        }
+
+        [Fact]
+        public void CheckPointPageSetsTheCorrectionEveryRecordTakesOff()
+        {
+            ctl_Setting_CheckPointParameter page = new ctl_Setting_CheckPointParameter();
+            Call(page, "Initialize");
+            Get<CheckBox>(page, "cbIsUsing").Checked = true;
+            Box(page, "tbSB", 0.52);
+            Box(page, "tbSL", 2.03);
+            Box(page, "tbSH", 50.5);
+            Box(page, "tbTB", 0.5199);
+            Box(page, "tbTL", 2.0302);
+            Box(page, "tbTH", 50.38);
+            Click(page, "btApply_Click");
+
+            RegulatePoint regulate = Document.ProjectData.Regulate;
+            Assert.True(regulate.IsUsing);
+            Assert.Equal(0.0001, regulate.Db, 9);
+            Assert.Equal(-0.0002, regulate.Dl, 9);
+            Assert.Equal(0.12, regulate.Dh, 9);
+
+            // Unticked, the same point corrects nothing.
+            Get<CheckBox>(page, "cbIsUsing").Checked = false;
+            Click(page, "btApply_Click");
+            Assert.Equal(0.0, Document.ProjectData.Regulate.Dh);
+        }
+
+        [Fact]
+        public void CollectedPointPageShiftsWhatAPointReads()
+        {
+            ctl_Setting_TruckPointParameter page = new ctl_Setting_TruckPointParameter();
+            Call(page, "Initialize");
+            Get<CheckBox>(page, "cbIsUsing").Checked = true;
+            Box(page, "tbSx", 1000.0);
+            Box(page, "tbSy", 2000.0);
+            Box(page, "tbSh", 30.0);
+            Box(page, "tbTx", 998.0);
+            Box(page, "tbTy", 2001.5);
+            Box(page, "tbTh", 29.9);
+            Click(page, "btApply_Click");
+
+            // The COGO coordinate display takes the current position the way a record does; the
+            // program's own demo holds the receiver at one place.
+            DallaRia gps = Document.EnvironmentSet.Gps;
+            gps.RunDemo(delegate { }, 0.52, 2.03, 60.0);
+            try
+            {
+                DateTime until = DateTime.Now.AddSeconds(5);
+                while (Document.GpsMsg.Position.Data.Blh84.B == 0 && DateTime.Now < until)
+                {
+                    System.Threading.Thread.Sleep(50);
+                }
+                BLH blh = Document.GpsMsg.Position.Data.Blh84;
+                blh.B -= Document.ProjectData.Regulate.Db;
+                blh.L -= Document.ProjectData.Regulate.Dl;
+                blh.H -= Document.ProjectData.Regulate.Dh + Document.EnvironmentSet.AntCurrent.AntH;
+                XYH plain = new XYH();
+                Document.BLH2XYh(blh, ref plain);
+                ctlCoordShow show = new ctlCoordShow();
+                Click(show, "buttonGps_Click");
+                Assert.Equal((plain.x - 2.0).ToString("F3"), Get<Label>(show, "lbX").Text);
+                Assert.Equal((plain.y + 1.5).ToString("F3"), Get<Label>(show, "lbY").Text);
+                Assert.Equal((plain.h - 0.1).ToString("F3"), Get<Label>(show, "lbH").Text);
+            }
+            finally
+            {
+                gps.StopDemo();
+            }
+        }
+
+        [Fact]
+        public void TolerancesDecideWhetherAPointPassesTheCheck()
+        {
+            frmTolerances tolerances = frmTolerances.Instance;
+            Call(tolerances, "Initialize");
+            Box(tolerances, "tbHRMS", 0.02);
+            Box(tolerances, "tbVRMS", 0.03);
+            Get<ComboBox>(tolerances, "cbSolution").SelectedIndex = (int)QUADATIA.GpsPositionType.RTKFix;
+            Click(tolerances, "buttonOK_Click");
+
+            GpsPoint fix = Document.GpsMsg.Position.Data;
+            fix.XRms = fix.YRms = 0.015;
+            fix.HRms = 0.025;
+            fix.PositionType = QUADATIA.GpsPositionType.RTKFix;
+            ctlStorePoint store = new ctlStorePoint();
+            Assert.True(store.IsToleranceChecked());
+            fix.XRms = 0.021;
+            Assert.False(store.IsToleranceChecked());
+            fix.XRms = 0.015;
+            fix.PositionType = QUADATIA.GpsPositionType.RTKFloat;
+            Assert.False(store.IsToleranceChecked());
+        }
+
+        [Fact]
+        public void IndirectEGivesTheFootOfThePerpendicular()
+        {
+            frmIndirectE form = new frmIndirectE();
+            ComboBox slot = Get<ComboBox>(form, "comboBoxID");
+            double[][] points = { new[] { 0.0, 0.0, 10.0 }, new[] { 0.0, 100.0, 20.0 }, new[] { 10.0, 30.0, 0.0 } };
+            for (int i = 0; i < 3; i++)
+            {
+                slot.SelectedIndex = i;
+                Box(form, "textBoxX", points[i][0]);
+                Box(form, "textBoxY", points[i][1]);
+                Box(form, "textBoxH", points[i][2]);
+            }
+            Click(form, "buttonCompute_Click");
+
+            // What ctlIndirect takes on OK.
+            Assert.Equal(0.0, form.StpP.Xyh.x, 9);
+            Assert.Equal(30.0, form.StpP.Xyh.y, 9);
+            Assert.Equal(13.0, form.StpP.Xyh.h, 9);
+            Assert.Equal("30.000", Get<Label>(form, "lbStation").Text);
+            Assert.Equal("-10.000", Get<Label>(form, "lbOffset").Text);
+        }
+    }
+}
