@@ -1,5 +1,9 @@
 using System;
 using System.ComponentModel;
+using System.Diagnostics;
+using System.IO;
+using System.Text;
+using System.Threading;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
@@ -86,6 +90,49 @@ namespace ElviTor.Tests.Screens
             Call(main, "MainForm_Closing", main, closing);
             Assert.True(closing.Cancel);
             Assert.False(Program.ShutDown);
+        }
+
+        /// <summary>
+        /// A pseudo-terminal pair stands for the cable, as in ReceiverTests: the receiver's
+        /// shutdown command arrives at the far end.
+        /// </summary>
+        [Fact]
+        public void ClosingCanShutTheReceiverDown()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "elvitor-pty-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(dir);
+            string host = Path.Combine(dir, "host"), device = Path.Combine(dir, "device");
+            Process socat = Process.Start(new ProcessStartInfo("socat",
+                string.Format("pty,raw,echo=0,link={0} pty,raw,echo=0,link={1}", host, device)) { UseShellExecute = false });
+            DallaRia old = Document.EnvironmentSet.Gps;
+            DallaRia gps = DallaRiaFactory.CreateDallaRia(GpsCfg.QUADATIA_Type.V8, GpsCfg.CommType.Serial, GpsCfg.OEM_Type.NovAtel);
+            try
+            {
+                for (int i = 0; i < 50 && !(File.Exists(host) && File.Exists(device)); i++) Thread.Sleep(100);
+                gps.IsMessageMode = false;
+                Assert.True(gps.Open(null, null, host + ",115200", GpsCfg.CommType.Serial));
+                Document.EnvironmentSet.Gps = gps;
+                using (FileStream dev = new FileStream(device, FileMode.Open, FileAccess.ReadWrite))
+                {
+                    Answer<frmCloseConfirm>(dialog =>
+                    {
+                        Get<CheckBox>(dialog, "cbShutGps").Checked = true;
+                        Click(dialog, "buttonOK_Click");
+                    });
+                    Call(new MainForm(), "MainForm_Closing", null, new CancelEventArgs());
+                    byte[] sent = new byte[4096];
+                    int n = dev.Read(sent, 0, sent.Length);
+                    Assert.Contains("##SS", Encoding.ASCII.GetString(sent, 0, n));
+                }
+            }
+            finally
+            {
+                Document.EnvironmentSet.Gps = old;
+                gps.Comm.Close();
+                socat.Kill();
+                socat.WaitForExit();
+                Directory.Delete(dir, true);
+            }
         }
 
         [Fact]
