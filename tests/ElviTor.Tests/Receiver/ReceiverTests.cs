@@ -1,0 +1,145 @@
+using System;
+using System.Collections.Generic;
+using QUADATIA.CommunicationLibrary;
+using QUADATIA.Data;
+using Xunit;
+
+namespace ElviTor.Tests.Receiver
+{
+    [CollectionDefinition("Receiver", DisableParallelization = true)]
+    public class ReceiverCollection
+    {
+    }
+
+    [Collection("Receiver")]
+    public class ReceiverTests : IClassFixture<StandIn>
+    {
+        private readonly StandIn receiver;
+
+        public ReceiverTests(StandIn receiver)
+        {
+            this.receiver = receiver;
+        }
+
+        [Fact]
+        public void ConnectsOverTheNetworkAndReadsTheExpiredRegistration()
+        {
+            DallaRia gps = receiver.Connect(true);
+            try
+            {
+                Assert.Equal("QD0001", gps.QuadatiaCmd.Setting.Id);
+                Assert.Equal(6.0, gps.QuadatiaCmd.Setting.HardwareVersion);
+                Assert.Equal(new DateTime(2015, 6, 30), gps.QuadatiaCmd.Setting.RegistedDate);
+                Assert.True(gps.QuadatiaCmd.Setting.RegistedDate < DateTime.Today);
+                Assert.Equal(GPSBordType.NovAtel, gps.QuadatiaCmd.Setting.GpsBordType);
+                Assert.Equal("3.900", gps.DataAnalyzer.Msg.GpsInformation.Data.Firmware);
+                Assert.Equal("2101", gps.QuadatiaCmd.Msg.Wireless.Port);
+            }
+            finally
+            {
+                gps.Close();
+            }
+        }
+
+        [Fact]
+        public void ConnectsOverASerialPortAndItsPositionsReachGpsData()
+        {
+            DallaRia gps = receiver.Connect(false);
+            try
+            {
+                Assert.Equal(6.0, gps.QuadatiaCmd.Setting.HardwareVersion);
+                gps.DataAnalyzer.LogPos(LogType.interval, 1);
+                GpsPoint p = gps.DataAnalyzer.Msg.Position.Data;
+                Assert.True(StandIn.Within(() => p.Blh84.B != 0), "no BESTPOS");
+                Assert.Equal(StandIn.Lat, p.Blh84.B * 180 / Math.PI, 9);
+                Assert.Equal(StandIn.Lon, p.Blh84.L * 180 / Math.PI, 9);
+                Assert.Equal(StandIn.Height, p.Blh84.H, 3);
+                Assert.NotEqual(0, p.SolutionUsedNum[0]);
+            }
+            finally
+            {
+                gps.Close();
+            }
+        }
+
+        [Fact]
+        public void RecordsStaticDataAndListsTheFile()
+        {
+            DallaRia gps = receiver.Connect(true);
+            try
+            {
+                ProtocolDallaRia cmd = gps.QuadatiaCmd;
+                Assert.True(cmd.Static_SetStatic(5, 15));
+                int interval = 0, cutoff = 0, code;
+                Assert.True(cmd.Static_GetStatic(ref interval, ref cutoff));
+                Assert.Equal(5, interval);
+                Assert.Equal(15, cutoff);
+
+                Assert.True(cmd.Static_Start(1500, "T001", out code));
+                // A second start while recording is refused with the receiver's code.
+                Assert.False(cmd.Static_Start(1500, "T002", out code));
+                Assert.Equal(1, code);
+                string name = string.Empty;
+                DateTime start = DateTime.MinValue;
+                uint size = 0, seconds = 0;
+                bool recording = false;
+                Assert.True(cmd.Static_RecordingState(ref name, ref start, ref size, ref seconds, ref recording));
+                Assert.True(recording);
+                Assert.Equal("T001", name);
+
+                Assert.True(cmd.Static_Stop());
+                List<string> names = new List<string>();
+                List<DateTime> times = new List<DateTime>();
+                List<int> sizes = new List<int>();
+                uint total = 0;
+                Assert.True(cmd.Static_GetFileList(0, 8, ref names, ref times, ref sizes, ref total));
+                Assert.Contains("T001", names);
+                Assert.True(cmd.Static_RecordingState(ref name, ref start, ref size, ref seconds, ref recording));
+                Assert.False(recording);
+            }
+            finally
+            {
+                gps.Close();
+            }
+        }
+    }
+
+    [Collection("Receiver")]
+    public class ReceiverBaseTests : IClassFixture<StandIn>
+    {
+        private readonly StandIn receiver;
+
+        public ReceiverBaseTests(StandIn receiver)
+        {
+            this.receiver = receiver;
+        }
+
+        [Fact]
+        public void SetsABaseAndReadsItsPositionBack()
+        {
+            DallaRia gps = receiver.Connect(false);
+            try
+            {
+                BaseProperty bp = new BaseProperty();
+                bp.BLH84 = new BLH { B = 31.25 * Math.PI / 180, L = 121.45 * Math.PI / 180, H = 30 };
+                bp.UndulationHeight = 9.5;
+                string error = string.Empty;
+                Assert.True(gps.SetBase(bp, new QuadatiaBaseProperty { Channel = 3 }, ref error), error);
+
+                Assert.True(gps.QuadatiaCmd.GetSetting());
+                Assert.Equal(WorkMode.BaseStation, gps.QuadatiaCmd.Setting.WorkMode);
+                Assert.Equal(3, gps.QuadatiaCmd.Setting.RadioChannel);
+                gps.DataAnalyzer.LogPos(LogType.interval, 1);
+                GpsPoint p = gps.DataAnalyzer.Msg.Position.Data;
+                Assert.True(StandIn.Within(() => p.PositionType == GpsPositionType.Manual), "no fixed position");
+                Assert.Equal(31.25, p.Blh84.B * 180 / Math.PI, 9);
+                Assert.Equal(121.45, p.Blh84.L * 180 / Math.PI, 9);
+                Assert.Equal(30, p.Blh84.H, 3);
+            }
+            finally
+            {
+                gps.Close();
+            }
+        }
+    }
+}
