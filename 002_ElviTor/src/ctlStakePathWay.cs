@@ -7,13 +7,11 @@ using QUADATIA;
 using QUADATIA.UI.Controls;
 using QUADATIA.Win32;
 using QUADATIA.Data;
-using QUADATIA.Data.Dxf;
 using QUADATIA.CommunicationLibrary;
-using QUADATIA.DataAlgorithm;
 
 using CoordinateGeometry;
 using RoadAlgorithm;
-using CoordLib;
+using QUADATIA.CoordLib;
 
 using ElviTor.Properties;
 
