@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using QUADATIA.CommunicationLibrary;
+using QUADATIA;
 using QUADATIA.Data;
 using Xunit;
 
