@@ -42,8 +42,13 @@ namespace QUADATIA.CommunicationLibrary
             /// <summary>
             /// 关闭状态,进行善后工作
             /// </summary>
-            Closing
+            Closing,
 
+            /// <summary>
+            /// 界面自己读写端口时(GPRS测试、探测等)同命令模式;Send232回到数据模式
+            /// </summary>
+            GPRS = Command, BM = Command, Probing = Command, ZCom = Command,
+            Send232 = Data
         }
 
         /// <summary>

@@ -27,7 +27,9 @@ namespace QUADATIA.CommunicationLibrary
         {
             OffLine,
             OnLine,
-            Demo
+            Demo,
+            Connected = OnLine, Connect = OnLine,
+            Disconnected = OffLine, DisConnect = OffLine, UnConnect = OffLine, NoConnection = OffLine, NONE = OffLine
         }
         public delegate void GetNextPointHandler(ref double B, ref double L, ref double H);
         public delegate void GpsConnectedEventhandler(DallaRia gps, bool connected);

@@ -9,7 +9,12 @@ namespace QUADATIA.CommunicationLibrary
         RTCA,
         RTCM23,
         RTCM30,
-        NovAtel
+        NovAtel,
+        // 界面按列表下标取值的别名(下标0-4;流动站向导的列表顺序即NovAtel的SupportRefType)
+        None = RTCA, RTCM = RTCM23, RD = RTCM30, QUADATIA = CMR, RTD = NovAtel,
+        BJZhong = CMR, CGCS2000 = RTCA, GPS84 = RTCM23, WGS84 = RTCM30, OSGB36 = NovAtel,
+        // Magellan板卡的缺省格式
+        MgnCMR = CMR, RefType_MGD = CMR
     }
 
 
@@ -21,7 +26,15 @@ namespace QUADATIA.CommunicationLibrary
         once,
         onchanged,
         interval,
-        cancel
+        cancel,
+        // 界面使用的别名:只输出一次、变化时输出、按间隔输出、停止输出
+        Once = once, OneTime = once,
+        OnChanged = onchanged, Onchanged = onchanged, OnChange = onchanged, OnNew = onchanged, UnRegular = onchanged,
+        OnTime = interval, ONTIME = interval, eOntime = interval, eOntimeAperiod = interval, RELATIVE_TIME = interval,
+        ASYNC_TIME = interval, RunTime = interval, Auto = interval, Hold = interval, Mix = interval, Static = interval,
+        ForeAndAftPosition = interval, ForeReference = interval, AddList = interval, TransAndReceiver = interval,
+        OnTerminateByMessage = interval, OnTerminateByTime = interval,
+        RemoveList = cancel
     }
 
     /// <summary>
@@ -33,7 +46,22 @@ namespace QUADATIA.CommunicationLibrary
         Time,
         Dop,
         Ephemeris,
-        BaseLocation
+        BaseLocation,
+        // 板卡协议不输出的数据:MixLog不处理
+        None, Battery, MemorySpace, Version, Setting, Parameters, Mangnetic, Imt, Heading, Speed,
+        // 界面使用的别名
+        Position = Location, PositionData = Location, PositionLog = Location, GpsPosition = Location,
+        RtkPosition = Location, HighPrecisePosition = Location, BESTPOS = Location, BESTPOSB = Location,
+        GGA = Location, Gga = Location, GPGGA = Location, PVT = Location, BestNav = Location, Navigation = Location,
+        Navi = Location, Rover = Location, Status = Location, StatusLog = Location, RTKSTATUS = Location,
+        RTKSTATUSB = Location, RTCM32 = Location,
+        TimeLog = Time, TIMEB = Time, Epoch = Time,
+        Pdop = Dop, PdopLog = Dop, SatUsed = Dop,
+        EphemerisLog = Ephemeris, Satellite = Ephemeris, SatVis = Ephemeris, SatsVis = Ephemeris,
+        SatsInView = Ephemeris, GPGSV = Ephemeris, NAVSAT = Ephemeris, TrackSat = Ephemeris, TrackInfo = Ephemeris,
+        Range = Ephemeris, Observation = Ephemeris, MeasurementData = Ephemeris,
+        BasePos = BaseLocation, BASEPOSB = BaseLocation, Base = BaseLocation, Reference = BaseLocation,
+        ReferenceData = BaseLocation, BackupStation = BaseLocation, RTCM1033 = BaseLocation
     }
 
     /// <summary>
@@ -57,7 +85,12 @@ namespace QUADATIA.CommunicationLibrary
     {
         RTK,
         RTD,
-        RT20
+        RT20,
+        // 界面按列表下标(0-2)取值的别名;流动站的"普通"类型
+        StationToRover = RTK, NetSatelliteType = RTD, TriStationType = RT20,
+        Point = RTK, Line = RTD, Temp = RT20,
+        RemoteStaion = RTK, Staion = RTD, MovingStation = RT20,
+        Normal = RTK, None = RTK
     }
 
     /// <summary>
@@ -153,7 +186,11 @@ namespace QUADATIA.CommunicationLibrary
     public enum WorkMode
     {
         BaseStation,
-        RoverStation
+        RoverStation,
+        Static,
+        Base = BaseStation, BASE = BaseStation,
+        Rover = RoverStation, Move = RoverStation, Normal = RoverStation, RTK = RoverStation,
+        STATIC = Static
     }
 
     /// <summary>
@@ -162,7 +199,15 @@ namespace QUADATIA.CommunicationLibrary
     public enum DataLinKMode
     {
         InnerUHF,
-        OuterDataLink
+        OuterDataLink,
+        Net,
+        RadioStationRelay,
+        // 数据链界面以下标(0-3)存取:0电台,1 GSM/GPRS网络,2静态网络,3对讲机中继/3G/数字电台
+        Radio = InnerUHF, RadioSatuion = InnerUHF, Cooperation_1 = InnerUHF,
+        Wireless = OuterDataLink, Gprs = OuterDataLink, GSM_GPRS_CDMA_WCDMA = OuterDataLink,
+        FourGnetwork = OuterDataLink, OEM = OuterDataLink,
+        Self_Defined_Net = Net, Reg = Net,
+        GPRS_3G = RadioStationRelay, GSMRadio = RadioStationRelay, Base = RadioStationRelay, ZUPT = RadioStationRelay
     }
 
     /// <summary>

@@ -30,11 +30,12 @@ namespace QUADATIA.CommunicationLibrary
         }
 
         /// <summary>
-        /// 差分格式的显示名
+        /// 差分格式的显示名(RefType有界面用的别名,ToString取哪个名不定,故按值取名)
         /// </summary>
+        private static readonly string[] refTypeNames = new string[] { "CMR", "RTCA", "RTCM23", "RTCM30", "NovAtel" };
         public static string RefType2Str(RefType type)
         {
-            return type.ToString();
+            return refTypeNames[(int)type];
         }
 
         /// <summary>

@@ -468,7 +468,7 @@ namespace QUADATIA.CommunicationLibrary
         /// <param name="lt">请求类型</param>
         /// <param name="n">间隔时间</param>
         /// <param name="hold">时间矢记标志</param>
-        public RequestLog(LogData rt, LogType lt, int n, bool hold)
+        public RequestLog(LogData rt, LogType lt, int n = 1, bool hold = false)
         {
             this.RT = rt;
             this.LT = lt;

@@ -16,7 +16,32 @@ namespace QUADATIA.CommunicationLibrary
             Radio_Shenzhen,
             Radio_Xian,
             Radio_ADL,
+            GL330,
+            GL330E,
+            GL330H,
+            GL330NHR,
+            TGLidirect,
+            Sat,
             Unknown = 255
+        }
+
+        /// <summary>
+        /// 可设功率的电台型号范围(Microhard系列)与卫星电台
+        /// </summary>
+        public static class RadioType
+        {
+            public const ModuleAllType Microhard = ModuleAllType.Radio_Shenzhen;
+            public const ModuleAllType Microhard_500 = ModuleAllType.Radio_ADL;
+            public const ModuleAllType Sat = ModuleAllType.Sat;
+        }
+
+        /// <summary>
+        /// 可设功率的电台型号范围
+        /// </summary>
+        public static class ModuleType
+        {
+            public const ModuleAllType type_A = RadioType.Microhard;
+            public const ModuleAllType type_C = RadioType.Microhard_500;
         }
 
         /// <summary>
@@ -27,7 +52,13 @@ namespace QUADATIA.CommunicationLibrary
             Normal,
             Unknown,
             Baudrate_abnormal,
-            None = 255
+            None = 255,
+            Baudrate = Baudrate_abnormal
+        }
+
+        public static class ModuleMark
+        {
+            public const ErrorMark mark_NoneModule = ErrorMark.None;
         }
 
         /// <summary>
@@ -38,7 +69,18 @@ namespace QUADATIA.CommunicationLibrary
             Low = 128,
             Middle = 129,
             High = 130,
-            Unknown = 255
+            Unknown = 255,
+            power_1W = Low, MinPower = Low,
+            power_2W = Middle, MidPower = Middle,
+            power_5W = High, MaxPower = High,
+            power_None = Unknown, Undefine = Unknown
+        }
+
+        public static class PowerLevel
+        {
+            public const RadioPower Low = RadioPower.Low;
+            public const RadioPower Middle = RadioPower.Middle;
+            public const RadioPower High = RadioPower.High;
         }
 
         public string ID = string.Empty;

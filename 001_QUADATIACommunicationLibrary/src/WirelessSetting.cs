@@ -13,7 +13,8 @@ namespace QUADATIA.CommunicationLibrary
         public enum WirelessType
         {
             GSM,
-            GPRS
+            GPRS,
+            Gprson = GPRS
         }
 
         /// <summary>
@@ -22,7 +23,9 @@ namespace QUADATIA.CommunicationLibrary
         public enum ServerType
         {
             CORS,
-            N
+            N,
+            Cors = CORS, server_Cors = CORS,
+            Dun = N, server_Address = N
         }
 
         public WirelessType Wireless;

@@ -232,6 +232,7 @@ namespace QUADATIA.CommunicationLibrary
             QM1H,
             QM3H,
             QMPH,
+            New,
         }
 
         private enum SystemParametersInfoActions : uint
