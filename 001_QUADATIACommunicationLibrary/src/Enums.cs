@@ -211,6 +211,41 @@ namespace QUADATIA.CommunicationLibrary
     }
 
     /// <summary>
+    /// iRTK配置文件中的接收机工作模式(按字节存储)
+    /// </summary>
+    public enum RTKReceverMode
+    {
+        Base,
+        Rover,
+        Static,
+        CORS
+    }
+
+    /// <summary>
+    /// NovAtel常用指令(控制台的指令表按此顺序)
+    /// </summary>
+    public enum NovatelEnum
+    {
+        Unlogall,
+        LogGGA,
+        LogVTG,
+        LogZDA,
+        LogRMC
+    }
+
+    /// <summary>
+    /// Trimble常用指令(控制台的指令表按此顺序)
+    /// </summary>
+    public enum TrimbleEnum
+    {
+        Unlogall,
+        LogGGA,
+        LogVTG,
+        LogZDA,
+        LogRMC
+    }
+
+    /// <summary>
     /// 语音类型
     /// </summary>
     public enum IRTKVoiceType

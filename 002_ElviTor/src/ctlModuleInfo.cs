@@ -47,67 +47,67 @@ namespace ElviTor
             // 
             // lab_ChannelTitle
             // 
-            resources.ApplyResources(this.lab_ChannelTitle, LangTextDefines.UpgradeLang);
-            this.lab_ChannelTitle.Name = LangTextDefines.UpgradeLang;
+            resources.ApplyResources(this.lab_ChannelTitle, "lab_ChannelTitle");
+            this.lab_ChannelTitle.Name = "lab_ChannelTitle";
             // 
             // lab_Channel
             // 
-            resources.ApplyResources(this.lab_Channel, LangTextDefines.UpgradeLang);
-            this.lab_Channel.Name = LangTextDefines.UpgradeLang;
+            resources.ApplyResources(this.lab_Channel, "lab_Channel");
+            this.lab_Channel.Name = "lab_Channel";
             // 
             // lab_FWtitle
             // 
-            resources.ApplyResources(this.lab_FWtitle, LangTextDefines.UpgradeLang);
-            this.lab_FWtitle.Name = LangTextDefines.UpgradeLang;
+            resources.ApplyResources(this.lab_FWtitle, "lab_FWtitle");
+            this.lab_FWtitle.Name = "lab_FWtitle";
             // 
             // lab_FW
             // 
-            resources.ApplyResources(this.lab_FW, LangTextDefines.UpgradeLang);
-            this.lab_FW.Name = LangTextDefines.UpgradeLang;
+            resources.ApplyResources(this.lab_FW, "lab_FW");
+            this.lab_FW.Name = "lab_FW";
             // 
             // lab_HWtitle
             // 
-            resources.ApplyResources(this.lab_HWtitle, LangTextDefines.UpgradeLang);
-            this.lab_HWtitle.Name = LangTextDefines.UpgradeLang;
+            resources.ApplyResources(this.lab_HWtitle, "lab_HWtitle");
+            this.lab_HWtitle.Name = "lab_HWtitle";
             // 
             // lab_HW
             // 
-            resources.ApplyResources(this.lab_HW, LangTextDefines.UpgradeLang);
-            this.lab_HW.Name = LangTextDefines.UpgradeLang;
+            resources.ApplyResources(this.lab_HW, "lab_HW");
+            this.lab_HW.Name = "lab_HW";
             // 
             // lab_Typetitle
             // 
-            resources.ApplyResources(this.lab_Typetitle, LangTextDefines.UpgradeLang);
-            this.lab_Typetitle.Name = LangTextDefines.UpgradeLang;
+            resources.ApplyResources(this.lab_Typetitle, "lab_Typetitle");
+            this.lab_Typetitle.Name = "lab_Typetitle";
             // 
             // lab_Type
             // 
-            resources.ApplyResources(this.lab_Type, LangTextDefines.UpgradeLang);
-            this.lab_Type.Name = LangTextDefines.UpgradeLang;
+            resources.ApplyResources(this.lab_Type, "lab_Type");
+            this.lab_Type.Name = "lab_Type";
             // 
             // lab_Powertitle
             // 
-            resources.ApplyResources(this.lab_Powertitle, LangTextDefines.UpgradeLang);
-            this.lab_Powertitle.Name = LangTextDefines.UpgradeLang;
+            resources.ApplyResources(this.lab_Powertitle, "lab_Powertitle");
+            this.lab_Powertitle.Name = "lab_Powertitle";
             // 
             // lab_Power
             // 
-            resources.ApplyResources(this.lab_Power, LangTextDefines.UpgradeLang);
-            this.lab_Power.Name = LangTextDefines.UpgradeLang;
+            resources.ApplyResources(this.lab_Power, "lab_Power");
+            this.lab_Power.Name = "lab_Power";
             // 
             // lab_ErrMarktitle
             // 
-            resources.ApplyResources(this.lab_ErrMarktitle, LangTextDefines.UpgradeLang);
-            this.lab_ErrMarktitle.Name = LangTextDefines.UpgradeLang;
+            resources.ApplyResources(this.lab_ErrMarktitle, "lab_ErrMarktitle");
+            this.lab_ErrMarktitle.Name = "lab_ErrMarktitle";
             // 
             // lab_ErrMark
             // 
-            resources.ApplyResources(this.lab_ErrMark, LangTextDefines.UpgradeLang);
-            this.lab_ErrMark.Name = LangTextDefines.UpgradeLang;
+            resources.ApplyResources(this.lab_ErrMark, "lab_ErrMark");
+            this.lab_ErrMark.Name = "lab_ErrMark";
             // 
             // btn_logo
             // 
-            resources.ApplyResources(this.btn_logo, LangTextDefines.UpgradeLang);
+            resources.ApplyResources(this.btn_logo, "btn_logo");
             this.btn_logo.BorderColor = System.Drawing.Color.Black;
             this.btn_logo.BorderStyle = QUADATIA.UI.Controls.ImageButton.BorderStyleType.SingleBorder;
             this.btn_logo.ButtonStyle = QUADATIA.UI.Controls.ImageButton.ButtonStyleType.Normal;
@@ -115,22 +115,22 @@ namespace ElviTor
             this.btn_logo.Checked = false;
             this.btn_logo.DrawFocusLine = false;
             this.btn_logo.ImageAlign = QUADATIA.UI.Controls.ImageButton.Align.Center;
-            this.btn_logo.ImageDisabled = ((System.Drawing.Bitmap)(resources.GetObject(LangTextDefines.UpgradeLang)));
-            this.btn_logo.ImageEnabled = ((System.Drawing.Bitmap)(resources.GetObject(LangTextDefines.UpgradeLang)));
+            this.btn_logo.ImageDisabled = ((System.Drawing.Bitmap)(resources.GetObject("btn_logo.ImageDisabled")));
+            this.btn_logo.ImageEnabled = ((System.Drawing.Bitmap)(resources.GetObject("btn_logo.ImageEnabled")));
             this.btn_logo.ImageSize = new System.Drawing.Size(162, 106);
             this.btn_logo.IsCheckButton = false;
             this.btn_logo.MoveText = false;
-            this.btn_logo.Name = LangTextDefines.UpgradeLang;
+            this.btn_logo.Name = "btn_logo";
             this.btn_logo.PressedColorForSingleBorder = System.Drawing.Color.LightCyan;
             this.btn_logo.Space = 2;
-            this.btn_logo.Tag = LangTextDefines.UpgradeLang;
+            this.btn_logo.Tag = "";
             this.btn_logo.TransparenceImage = true;
             // 
             // ctlModuleInfo
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(96F, 96F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Dpi;
-            resources.ApplyResources(this, LangTextDefines.UpgradeLang);
+            resources.ApplyResources(this, "$this");
             this.Controls.Add(this.btn_logo);
             this.Controls.Add(this.lab_ChannelTitle);
             this.Controls.Add(this.lab_Channel);
@@ -144,7 +144,7 @@ namespace ElviTor
             this.Controls.Add(this.lab_HWtitle);
             this.Controls.Add(this.lab_FW);
             this.Controls.Add(this.lab_FWtitle);
-            this.Name = LangTextDefines.UpgradeLang;
+            this.Name = "ctlModuleInfo";
             this.ResumeLayout(false);
 
         }
