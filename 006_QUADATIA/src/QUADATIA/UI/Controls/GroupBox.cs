@@ -25,7 +25,8 @@ namespace QUADATIA.UI.Controls
             /// <summary>
             /// 高对比度
             /// </summary>
-            Contrast
+            Contrast,
+            None = Standard
         }
 
         /// <summary>

@@ -49,7 +49,12 @@ namespace QUADATIA.UI.Controls
             Bottom,
             Left,
             Right,
-            Center
+            Center,
+            // 设计器中的同义名
+            Up = Top, TopCenter = Top, topCenter = Top,
+            BottomLeft = Bottom, BottomRight = Bottom,
+            HORIZONTAL = Left, ImageBeforeText = Left,
+            CENTER = Center, Middle = Center, MiddleCenter = Center, CenterWithText = Center
         }
 
         public enum BorderStyleType
@@ -58,7 +63,13 @@ namespace QUADATIA.UI.Controls
             Standard,
             Thin,
             Single,
-            None
+            None,
+            // 设计器中的同义名:单线边框、三维阴影、三维细边、无边框
+            SingleBorder = Single, Single_Border = Single, SingleLine = Single, RECTANGULAR = Single, BORDER = Single,
+            BorderVerySimple = Single, FirstAndLastHaveBorder = Single, SingleBackgroudLine = Single, Press = Single,
+            Static = Single,
+            BevelBorder3d = Standard, SingleFixed3D = Thin,
+            NoBorder = None, PUSHED_BORDER_QUIT = None
         }
 
 
@@ -73,7 +84,15 @@ namespace QUADATIA.UI.Controls
             ImageAndText2,
             None,
             // 图片与文字按钮的常用名称
-            Normal = ImageAndText
+            Normal = ImageAndText,
+            Flat = ImageAndText, Standard = ImageAndText, Single = ImageAndText, Rectangle = ImageAndText,
+            RECTANGLE = ImageAndText, RectangleStyle = ImageAndText, ELLIPSE = ImageAndText, None_Ellipse = ImageAndText,
+            Tab = ImageAndText, TextAndImage = ImageAndText, Transparence = ImageAndText, Xml = ImageAndText,
+            ImageButtonStyle = ImageAndText, BlackWhiteBoarderChangeStyle = ImageAndText, OrangeStateButton = ImageAndText,
+            // 只画图片(铺满按钮)、只画文字
+            ImageOnly = Image, Image_Only = Image, Picture = Image, NoStyle = Image, NOTHING = Image, Button = Image,
+            TrueColorMode = Image,
+            TextOnly = Text
         }
 
         #endregion

@@ -17,7 +17,9 @@ namespace QUADATIA.UI.Controls
             Histogram_X,
             Histogram_Y,
             Histogram_H,
-            Plane
+            Plane,
+            // 柱状图从X开始;全部点的平面图
+            Pillar = Histogram_X, All = Plane
         }
         public Color PillarColor
         {
