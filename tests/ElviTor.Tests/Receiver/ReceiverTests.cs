@@ -51,7 +51,8 @@ namespace ElviTor.Tests.Receiver
                 Assert.Equal(6.0, gps.QuadatiaCmd.Setting.HardwareVersion);
                 gps.DataAnalyzer.LogPos(LogType.interval, 1);
                 GpsPoint p = gps.DataAnalyzer.Msg.Position.Data;
-                Assert.True(StandIn.Within(() => p.Blh84.B != 0), "no BESTPOS");
+                // A demo run earlier in this process leaves one demo position: wait for the stand-in's own.
+                Assert.True(StandIn.Within(() => Math.Abs(p.Blh84.B * 180 / Math.PI - StandIn.Lat) < 0.01), "no BESTPOS");
                 Assert.Equal(StandIn.Lat, p.Blh84.B * 180 / Math.PI, 9);
                 Assert.Equal(StandIn.Lon, p.Blh84.L * 180 / Math.PI, 9);
                 Assert.Equal(StandIn.Height, p.Blh84.H, 3);
