@@ -72,7 +72,7 @@ namespace QUADATIA.UI.Controls
     }
     internal class NegtiveKey : TextKey
     {
-        public NegtiveKey(int x, int y, int width, int height, Keyboard kbd) : base(x, y, width, height, kbd, "&#x258e;")
+        public NegtiveKey(int x, int y, int width, int height, Keyboard kbd) : base(x, y, width, height, kbd, "\u258e")
         {
         }
         public override void KeyPress()
