@@ -33,7 +33,7 @@ namespace ElviTor
             tbChannel.data = (double)Document.EnvironmentSet.QuadatiaBaseSet.Channel;
             // This test is repeated in GetViewData and the two must stay the same. It relies on
             // every RadioType between Microhard and Microhard_500 being a Microhard variant.
-            if (Document.GpsQuadatiaMsg.V30CurrentModule.StatusMark != 0xFF
+            if ((int)Document.GpsQuadatiaMsg.V30CurrentModule.StatusMark != 0xFF
                            && (Document.GpsQuadatiaMsg.V30CurrentModule.Type == RadioType.Sat || (Document.GpsQuadatiaMsg.V30CurrentModule.Type >= RadioType.Microhard && Document.GpsQuadatiaMsg.V30CurrentModule.Type <= RadioType.Microhard_500)))//SatelliteRadio
             {
                 this.lab_power.Visible = true;
@@ -278,7 +278,7 @@ namespace ElviTor
                     }
                     Document.EnvironmentSet.QuadatiaBaseSet.Channel = (int)tbChannel.data;
 
-                    if (Document.GpsQuadatiaMsg.V30CurrentModule.StatusMark != 0xFF
+                    if ((int)Document.GpsQuadatiaMsg.V30CurrentModule.StatusMark != 0xFF
                             && (Document.GpsQuadatiaMsg.V30CurrentModule.Type == RadioType.Sat || (Document.GpsQuadatiaMsg.V30CurrentModule.Type >= RadioType.Microhard && Document.GpsQuadatiaMsg.V30CurrentModule.Type <= RadioType.Microhard_500)))//SatelliteRadio
                     {
 

@@ -869,7 +869,7 @@ namespace ElviTor
             miSetBase.Checked = setting.WorkMode == WorkMode.Base;
 
             // Module info needs a connection and a current-module StatusMark other than 0xFF.
-            miModInfo.Enabled = gps.IsConnected && Document.GpsQuadatiaMsg.V30CurrentModule.StatusMark != 0xFF;
+            miModInfo.Enabled = gps.IsConnected && (int)Document.GpsQuadatiaMsg.V30CurrentModule.StatusMark != 0xFF;
         }
 
         private void menuItemDemo_Click(object sender, EventArgs e)
