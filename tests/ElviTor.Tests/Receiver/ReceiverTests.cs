@@ -34,7 +34,7 @@ namespace ElviTor.Tests.Receiver
                 Assert.True(gps.QuadatiaCmd.Setting.RegistedDate < DateTime.Today);
                 Assert.Equal(GPSBordType.NovAtel, gps.QuadatiaCmd.Setting.GpsBordType);
                 Assert.Equal("3.900", gps.DataAnalyzer.Msg.GpsInformation.Data.Firmware);
-                Assert.Equal("2101", gps.QuadatiaCmd.Msg.Wireless.Port);
+                Assert.Equal(2101, gps.QuadatiaCmd.Msg.Wireless.Port);
             }
             finally
             {
