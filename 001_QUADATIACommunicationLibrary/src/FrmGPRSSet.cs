@@ -46,7 +46,8 @@ namespace QUADATIA.CommunicationLibrary
 
             #region 取预设的IP地址和端口
 
-            string[] strArr = deviceString.Split(',');
+            // SocketStream.DeviceSetting is "ip:port&user|password".
+            string[] strArr = deviceString.Split(':', '&', '|');
             IPString = strArr[0];
             PortString = strArr[1];
             UserIDString = strArr[2];
@@ -66,11 +67,7 @@ namespace QUADATIA.CommunicationLibrary
             catch { }
 
             //设置配置文件的路径
-            configPath = System.Text.RegularExpressions.Regex.Match(System.Reflection.Assembly.GetExecutingAssembly().GetName().CodeBase, @".*(?=\\.*.exe)").Groups[0].Value.Replace("file:///", "");
-            while (Path.GetPathRoot(configPath) != Path.GetDirectoryName(configPath))
-                configPath = Path.GetDirectoryName(configPath);
-
-            configPath += "//gprsset.cfg";
+            configPath = QUADATIA_IO.CurrentPath + "gprsset.cfg";
             LoadConfig();
             //注册热键
             CHotKey HotKey = new CHotKey(this, true);

@@ -2,9 +2,9 @@ using System;
 using QUADATIA.UI;
 using QUADATIA.Data;
 using QUADATIA.UI.Controls;
-using QUADATIA.Tools;
 using System.Windows.Forms;
 using QUADATIA.CoordLib;
+using QUADATIA.CommunicationLibrary;
 using System.Xml.Serialization;
 
 namespace ElviTor

@@ -5,9 +5,7 @@ using System.Drawing;
 using System.IO;
 using System.Windows.Forms;
 using ElviTor.Properties;
-using QUADATIA.Coordinates;
 using QUADATIA.Data;
-using QUADATIA.Function;
 using QUADATIA.UI;
 using QUADATIA.UI.Controls;
 namespace ElviTor
@@ -689,9 +687,8 @@ private void btViewB_Click(object sender, EventArgs e)
                     sections[i].KB = 1.0 / double.Parse(item.SubItems[2].Text);
                 }
                 sections[i].Length = double.Parse(item.SubItems[3].Text);
-                // Only whether the direction column is empty matters. Empty gives -1, and any text
-                // gives 1.
-                if (item.SubItems[4].Text == "")
+                // The editors' left texts ("Left", "左转") give -1, any other text 1.
+                if (item.SubItems[4].Text == "Left" || item.SubItems[4].Text.StartsWith("左"))
                 {
                     sections[i].Direction = -1.0;
                 }
@@ -957,7 +954,7 @@ private void buttonAddC_Click(object sender, EventArgs e)
         section.KA = editor.K1;
         section.KB = editor.K2;
         section.aA = editor.A;
-        if (editor.Direct == "")
+        if (editor.Direct == "Left" || editor.Direct.StartsWith("左"))
         {
             section.Direction = -1.0;
         }
@@ -1012,7 +1009,7 @@ private void buttonInsertC_Click(object sender, EventArgs e)
             section.KA = editor.K1;
             section.KB = editor.K2;
             section.aA = editor.A;
-            if (editor.Direct == "")
+            if (editor.Direct == "Left" || editor.Direct.StartsWith("左"))
             {
                 section.Direction = -1.0;
             }
@@ -1063,7 +1060,7 @@ private void buttonEditC_Click(object sender, EventArgs e)
             section.KA = editor.K1;
             section.KB = editor.K2;
             section.aA = editor.A;
-            if (editor.Direct == "")
+            if (editor.Direct == "Left" || editor.Direct.StartsWith("左"))
             {
                 section.Direction = -1.0;
             }
@@ -1139,7 +1136,7 @@ private void btViewC_Click(object sender, EventArgs e)
                 sections[i].YA = startY;
                 sections[i].L0 = startStation;
                 sections[i].aA = azimuth;
-                if (item.SubItems[1].Text == "")
+                if (item.SubItems[1].Text == "" || item.SubItems[1].Text == "×")
                 {
                     sections[i].KA = 0.0;
                 }
@@ -1147,7 +1144,7 @@ private void btViewC_Click(object sender, EventArgs e)
                 {
                     sections[i].KA = 1.0 / double.Parse(item.SubItems[1].Text);
                 }
-                if (item.SubItems[2].Text == "")
+                if (item.SubItems[2].Text == "" || item.SubItems[2].Text == "×")
                 {
                     sections[i].KB = 0.0;
                 }
@@ -1156,7 +1153,7 @@ private void btViewC_Click(object sender, EventArgs e)
                     sections[i].KB = 1.0 / double.Parse(item.SubItems[2].Text);
                 }
                 sections[i].Length = double.Parse(item.SubItems[3].Text);
-                if (item.SubItems[4].Text == "")
+                if (item.SubItems[4].Text == "Left" || item.SubItems[4].Text.StartsWith("左"))
                 {
                     sections[i].Direction = -1.0;
                 }

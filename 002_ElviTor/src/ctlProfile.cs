@@ -1,8 +1,6 @@
 using System;
 using System.Windows.Forms;
 using QUADATIA.UI.Controls;
-using QUADATIA.Stakeout;
-using QUADATIA.Points;
 
 namespace ElviTor
 {
@@ -240,7 +238,7 @@ namespace ElviTor
                     // Runs only after LoadFile succeeds, so the staking point's elevation at the
                     // sampling station comes from the newly loaded profile before the road is
                     // marked as defined.
-                    Document.SurveySet.RoadProfile.GetHeightAtL(Document.SurveySet.RoadStakePtSamplingStation, out Document.SurveySet.StakingPointRoad.Xyh.h);
+                    Document.SurveySet.RoadProfile.GetHeightAtL(Document.SurveySet.RoadStakePtSamplingStation, ref Document.SurveySet.StakingPointRoad.Xyh.h);
                     Document.SurveySet.IsStakeRoadDefined = true;
                     MessageBox.Show(Properties.Resources.TxT_Loadsuccess);
                 }

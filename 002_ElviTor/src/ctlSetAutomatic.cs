@@ -5,7 +5,6 @@ using QUADATIA.UI;
 using QUADATIA.Data;
 using QUADATIA.UI.Controls;
 using QUADATIA.CommunicationLibrary;
-using QUADATIA.UI.Resources;
 using ElviTor;
 namespace ElviTor
 {
@@ -66,7 +65,7 @@ namespace ElviTor
             Cursor.Current = Cursors.WaitCursor;
 
             ctlAntennaManager ctl = new ctlAntennaManager();
-            ctl.Ant = (QUADATIA.CommunicationLibrary.Antenna)Document.EnvironmentSet.AntBase;
+            ctl.Ant = Document.EnvironmentSet.AntBase;
 
             frmFrame frm = new frmFrame(ctl);
             frm.btOK.Click += new EventHandler(btOK_Click);

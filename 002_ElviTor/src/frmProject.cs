@@ -6,12 +6,11 @@ namespace ElviTor
 	using System.IO;
 	using System.Windows.Forms;
 	using QUADATIA.Data;
+	using QUADATIA.CoordLib;
 	using QUADATIA.StaticMethod;
 	using QUADATIA.UI;
 	using QUADATIA.UI.Controls;
 	using QUADATIA.Win32;
-	using ctl;
-	using ctl_Project;
 
 	/// <summary>
 	/// “工程”窗体
@@ -39,7 +38,7 @@ namespace ElviTor
 		private MenuItem menuItemCrossSectionLib;
 		private MenuItem menuItem4;
 		private QUADATIAButton btnKeyboard;
-		private ctl_Project.ProjectInfo _ctlProjectInfo;
+		private ProjectInfo _ctlProjectInfo;
 
 		private ctl_Project_ControlLib _ctlControlLib;
 		private ctl_Project_StakeLib _ctlStakeLib;
@@ -150,7 +149,7 @@ namespace ElviTor
 			// to project info.
 			foreach (Control control in this.Controls)
 			{
-				if (control is ctl_Project.ProjectInfo)
+				if (control is ProjectInfo)
 				{
 					flag = true;
 				}
@@ -185,7 +184,7 @@ namespace ElviTor
 			{
 				if (_ctlProjectInfo == null)
 				{
-					_ctlProjectInfo = new ctl_Project.ProjectInfo();
+					_ctlProjectInfo = new ProjectInfo();
 				}
 				control = _ctlProjectInfo;
 			}

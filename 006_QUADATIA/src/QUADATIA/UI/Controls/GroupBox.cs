@@ -2,7 +2,6 @@ using System.Drawing;
 using System.ComponentModel;
 using System.Windows.Forms;
 using QUADATIA.UI.Drawing;
-using QUADATIA.UI.Resources;
 
 namespace QUADATIA.UI.Controls
 {
@@ -26,7 +25,8 @@ namespace QUADATIA.UI.Controls
             /// <summary>
             /// 高对比度
             /// </summary>
-            Contrast
+            Contrast,
+            None = Standard
         }
 
         /// <summary>
