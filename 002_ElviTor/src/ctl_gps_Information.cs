@@ -92,6 +92,9 @@ namespace ElviTor
                 case WorkMode.RoverStation:
                     lb44.Text = Properties.Resources.Txt_Mode_RoverStation;
                     break;
+                case WorkMode.Static:
+                    lb44.Text = Properties.Resources.Txt_Mode_Static;
+                    break;
             }
             lb55.Text = setting.GpsBordType.ToString();
         }
