@@ -113,7 +113,7 @@ namespace ElviTor
             get
             {
                 // Any work mode other than Rover maps to the base antenna.
-                if (Document.GpsQuadatiaMsg.WorkMode == WorkMode.Rover)
+                if (Document.GpsQuadatiaMsg.WorkMode == WorkMode.RoverStation)
                 {
                     return this.AntRover;
                 }
@@ -124,7 +124,7 @@ namespace ElviTor
             }
             set
             {
-                if (Document.GpsQuadatiaMsg.WorkMode == WorkMode.Rover)
+                if (Document.GpsQuadatiaMsg.WorkMode == WorkMode.RoverStation)
                 {
                     this.AntRover = value.Clone();
                     return;
@@ -848,7 +848,7 @@ namespace ElviTor
 
             var gpsProperty = Document.Gps.QuadatiaCmd.Setting.GpsProperty;
 
-            if (Document.Gps.QuadatiaCmd.Setting.WorkMode == WorkMode.Base)
+            if (Document.Gps.QuadatiaCmd.Setting.WorkMode == WorkMode.BaseStation)
             {
                 var baseProperty = Document.EnvironmentSet.OemBaseSet;
 
@@ -859,7 +859,7 @@ namespace ElviTor
                 baseProperty.ecutoff = gpsProperty.EcutOff;
                 baseProperty.IsUsingGlonassRef = gpsProperty.IsUseGLONASS;
             }
-            else if (Document.Gps.QuadatiaCmd.Setting.WorkMode == WorkMode.Rover)
+            else if (Document.Gps.QuadatiaCmd.Setting.WorkMode == WorkMode.RoverStation)
             {
                 var roverProperty = Document.EnvironmentSet.OemRoverSet;
 
