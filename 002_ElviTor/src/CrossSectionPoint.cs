@@ -144,34 +144,31 @@ namespace ElviTor
         public double DH;
 
         /// <summary>
-        /// Labelled text for display, with a layout different from what TryParse reads. The last
-        /// field is xyhToStation minus Station to three places, e.g. 100.2504 - 100.2 gives
-        /// "0.050".
+        /// The line of the cross-section library file, in the layout TryParse reads as version 3.
         /// </summary>
         public override string ToString()
         {
             return this.PointName +
-                    ",E," + this.Xyh.x.ToString() +
-                    ",N," + this.Xyh.y.ToString() +
-                    ",H," + this.Xyh.h.ToString() +
-                  ",纬度," + Dms.ToString(this.Blh84.B, Dms.StringType.PointAndSpace, true, true) +
-                  ",经度," + Dms.ToString(this.Blh84.L, Dms.StringType.PointAndSpace , true, false) +
-                  ",高程," + this.Blh84.H.ToString() +
-                  ",天线高," + this.AntHeight.ToString() +
-                     "Rms,E," + this.Xrms.ToString() +
-                     "Rms,N," + this.Yrms.ToString() +
-                     "Rms,H," + this.Hrms.ToString() +
-                     "解类型," + Info.TypeToExplaination(this.Solution) +
-                     "时间1," + this.StoreTime[0] +
-                     "时间2," + this.StoreTime[1] +
-                    "备注," + this.Description +
-                    "中央偏距" + this.DistanceOfCenter +
-                    "SVS" + this.Svs.ToString() +
-                    "PDOP" + this.Pdop.ToString() +
-                    "DH" + this.DH.ToString() +
-                    "xyh里程" + this.Station.ToString() +
-                    "xyh-blh里程" + this.xyhToStation.ToString() +
-                    "里程差" + (xyhToStation-Station).ToString("0.000");
+                    "," + this.Xyh.x.ToString() +
+                    "," + this.Xyh.y.ToString() +
+                    "," + this.Xyh.h.ToString() +
+                    "," + Dms.ToString(this.Blh84.B, Dms.StringType.PointAndSpace, true, true) +
+                    "," + Dms.ToString(this.Blh84.L, Dms.StringType.PointAndSpace, true, false) +
+                    "," + this.Blh84.H.ToString() +
+                    "," + this.AntHeight.ToString() +
+                    "," + this.Xrms.ToString() +
+                    "," + this.Yrms.ToString() +
+                    "," + this.Hrms.ToString() +
+                    "," + Info.TypeToExplaination(this.Solution) +
+                    "," + this.StoreTime[0] +
+                    "," + this.StoreTime[1] +
+                    "," + this.Description +
+                    "," + this.DistanceOfCenter.ToString() +
+                    "," + this.Svs.ToString() +
+                    "," + this.Pdop.ToString() +
+                    "," + this.DH.ToString() +
+                    "," + this.Station.ToString() +
+                    "," + this.xyhToStation.ToString();
         }
 
         /// <summary>

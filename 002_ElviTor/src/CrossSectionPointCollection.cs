@@ -196,9 +196,9 @@ namespace ElviTor
             string line;
             line = reader.ReadLine();
             Match m;
-            // The version handed to TryParse is the digit run directly before "-" + fileIDString.
-            // A header without that pattern rejects the file.
-            m = Regex.Match(line, "[0-9]+(?=-" + fileIDString + ")");
+            // The version handed to TryParse is the digit run after fileIDString + "-", as SaveFile
+            // writes it. A header without that pattern rejects the file.
+            m = Regex.Match(line, "(?<=" + fileIDString + "-)[0-9]+");
             int Version50x = 0;
             if (m.Success)
                 Version50x = int.Parse(m.Value);
