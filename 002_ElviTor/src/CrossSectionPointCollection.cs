@@ -137,14 +137,14 @@ namespace ElviTor
         /// </summary> 
         public override string DefaultFileName
         {
-            get { return "CrossSection" + ExtName; }
+            get { return "CrossSection." + ExtName; }
         }
         /// <summary>
         /// 扩展名称。
         /// </summary> 
         public override string ExtName
         {
-            get { return ".pF2Cs"; }
+            get { return "pF2Cs"; }
         }
         /// <summary>
         /// 获取指定索引元素中断面点。
