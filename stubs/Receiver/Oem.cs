@@ -45,6 +45,8 @@ namespace Receiver
             string cmd = w[0].ToUpperInvariant();
             lock (sync)
             {
+                if (ModuleLine(line, session))
+                    return;
                 if (line.IndexOf("%PGEN,454", StringComparison.OrdinalIgnoreCase) >= 0)
                 {
                     session.SendLine(string.Format(Inv, "ELEVATIONSECUTOFF {0:F6}", elevationMask));

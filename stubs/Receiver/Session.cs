@@ -81,6 +81,12 @@ namespace Receiver
                     buf.RemoveAt(0);
                     continue;
                 }
+                int module = device.Module(buf, this);
+                if (module > 0)
+                {
+                    buf.RemoveRange(0, module);
+                    continue;
+                }
                 if (buf[0] == '#' && buf.Count > 1 && buf[1] == '#')
                 {
                     if (buf.Count < 6)

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using QUADATIA.CommunicationLibrary;
 using QUADATIA;
 using QUADATIA.Data;
+using System.Windows.Forms;
 using Xunit;
 
 namespace ElviTor.Tests.Receiver
@@ -140,6 +141,81 @@ namespace ElviTor.Tests.Receiver
             finally
             {
                 gps.Close();
+            }
+        }
+    }
+
+    [Collection("Receiver")]
+    public class ReceiverBluetoothTests : IClassFixture<StandIn>
+    {
+        private readonly StandIn receiver;
+
+        public ReceiverBluetoothTests(StandIn receiver)
+        {
+            this.receiver = receiver;
+        }
+
+        /// <summary>
+        /// A Bluetooth link goes by the controller's ID and registration (ZCore) and the board's
+        /// answer to log fixb, not by the receiver's vendor commands.
+        /// </summary>
+        [Fact]
+        public void BluetoothLinkTakesTheControllersExpiredRegistration()
+        {
+            CommLibGlobal.SerialPortType = SerialPortType.COMPlus;
+            DallaRia gps = DallaRiaFactory.CreateDallaRia(GpsCfg.QUADATIA_Type.V8, GpsCfg.CommType.Serial, GpsCfg.OEM_Type.NovAtel);
+            gps.IsMessageMode = false;
+            gps._commType = GpsCfg.CommType.BlueTooth;
+            CommLibGlobal.AutoDetect = false;
+            try
+            {
+                Assert.True(gps.Open(null, null, receiver.Pty + ",115200", GpsCfg.CommType.Serial));
+                Assert.True(gps.TestDallaRia(null, true));
+                Assert.Equal(ZCore.Instance.ID, gps.QuadatiaCmd.Setting.Id);
+                Assert.NotEqual(string.Empty, gps.QuadatiaCmd.Setting.Id);
+                Assert.Equal(new DateTime(2014, 12, 31), gps.QuadatiaCmd.Setting.RegistedDate);
+            }
+            finally
+            {
+                CommLibGlobal.AutoDetect = true;
+                gps.Close();
+            }
+        }
+
+        [Fact]
+        public void BluetoothSearchFindsTheReceiverAndConnects()
+        {
+            CommLibGlobal.SerialPortType = SerialPortType.COMPlus;
+            ICommunication comm = CommLibGlobal.CreateSerialPortInstance();
+            comm.DeviceSetting = receiver.Pty + ",115200";
+            Assert.True(comm.Open());
+            try
+            {
+                frmBTSearch search = new frmBTSearch(comm);
+                ListBox found = (ListBox)search.Controls.Find("listBtItems", true)[0];
+                Button connect = (Button)search.Controls.Find("btnConnect", true)[0];
+                Timer step = new Timer { Interval = 200 };
+                int ticks = 0;
+                step.Tick += (s, e) =>
+                {
+                    if (ticks++ == 0)
+                        ((Button)search.Controls.Find("btnSearch", true)[0]).PerformClick();
+                    else if (found.Items.Count > 0 && connect.Enabled)
+                    {
+                        found.SelectedIndex = 0;
+                        connect.PerformClick();
+                    }
+                    else if (ticks > 100)
+                        search.DialogResult = DialogResult.Cancel;
+                };
+                search.Shown += (s, e) => step.Start();
+                Assert.Equal(DialogResult.OK, search.ShowDialog());
+                step.Dispose();
+                Assert.Equal("QD0001", ((string)found.Items[0]).Trim());
+            }
+            finally
+            {
+                comm.Close();
             }
         }
     }

@@ -23,6 +23,12 @@ namespace ElviTor.Tests.Receiver
 
         public StandIn()
         {
+            // Mono looks for libZCore.so beside the library that imports ZCore.dll, which the
+            // test runner may have copied elsewhere.
+            string lib = Path.Combine(Path.GetDirectoryName(typeof(ZCore).Assembly.Location), "libZCore.so");
+            if (!File.Exists(lib))
+                File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "libZCore.so"), lib);
+
             TcpListener free = new TcpListener(IPAddress.Loopback, 0);
             free.Start();
             Port = ((IPEndPoint)free.LocalEndpoint).Port;
