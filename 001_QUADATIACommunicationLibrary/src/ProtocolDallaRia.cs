@@ -122,7 +122,9 @@ namespace QUADATIA.CommunicationLibrary
                         continue;
                     }
                     byte[] buf = new byte[available];
-                    readed.AddRange(buf.Length == Read(buf, 0, available) ? buf : new byte[0]);
+                    int count = Read(buf, 0, available);
+                    for (int k = 0; k < count; k++)
+                        readed.Add(buf[k]);
                     reply = FindReply(readed, head);
                 }
             }

@@ -384,6 +384,10 @@ namespace QUADATIA.CommunicationLibrary
         /// </summary>
         public int Read(byte[] buffer, int startPos, int count)
         {
+            // A reader that saw data a command has since taken asks for 0 bytes; a blocking
+            // Receive would then wait for the next data, holding the reader's status.
+            if (count == 0)
+                return 0;
             try
             {
                 // Any failure returns 0, which callers cannot tell apart from a closed connection.

@@ -6,7 +6,7 @@
 //
 //   mono Receiver.exe [--port 5017] [--pty /tmp/ttyV0] [--lat 31.2] [--lon 121.5] [--height 20]
 //                     [--undulation 9.5] [--speed 0] [--heading 0] [--noise 1] [--fix-after 8]
-//                     [--user test] [--password test]
+//                     [--user test] [--password test] [--parent pid]
 using System;
 using System.Diagnostics;
 using System.Globalization;
@@ -38,6 +38,7 @@ namespace Receiver
                     case "--fix-after": o.FixAfter = D(v); break;
                     case "--user": o.User = v; break;
                     case "--password": o.Password = v; break;
+                    case "--parent": o.Parent = int.Parse(v); break;
                     default: Console.Error.WriteLine("unknown option " + args[i]); return 2;
                 }
             }
@@ -48,6 +49,8 @@ namespace Receiver
             Console.WriteLine("receiver listening on 127.0.0.1:" + o.Port);
             if (o.Pty != null)
                 new Thread(() => RunSocat(o)) { IsBackground = true }.Start();
+            if (o.Parent != 0)
+                new Thread(() => WatchParent(o.Parent)) { IsBackground = true }.Start();
 
             while (true)
             {
@@ -77,6 +80,27 @@ namespace Receiver
             }
         }
 
+        /// <summary>
+        /// Ends this stand-in when the process that started it has gone.
+        /// </summary>
+        private static void WatchParent(int pid)
+        {
+            while (true)
+            {
+                try
+                {
+                    if (Process.GetProcessById(pid).HasExited)
+                        break;
+                }
+                catch (ArgumentException)
+                {
+                    break;
+                }
+                Thread.Sleep(1000);
+            }
+            Environment.Exit(0);
+        }
+
         private static double D(string s)
         {
             return double.Parse(s, CultureInfo.InvariantCulture);
@@ -90,5 +114,6 @@ namespace Receiver
         public double Lat = 31.2, Lon = 121.5, Height = 20, Undulation = 9.5;
         public double Speed, Heading, Noise = 1, FixAfter = 8;
         public string User = "test", Password = "test";
+        public int Parent;
     }
 }

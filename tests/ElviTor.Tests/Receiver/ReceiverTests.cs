@@ -52,8 +52,7 @@ namespace ElviTor.Tests.Receiver
                 Assert.Equal(6.0, gps.QuadatiaCmd.Setting.HardwareVersion);
                 gps.DataAnalyzer.LogPos(LogType.interval, 1);
                 GpsPoint p = gps.DataAnalyzer.Msg.Position.Data;
-                Assert.True(StandIn.Within(() => p.Blh84.B != 0), "no BESTPOS");
-                Assert.Equal(StandIn.Lat, p.Blh84.B * 180 / Math.PI, 9);
+                Assert.True(StandIn.Within(() => Math.Abs(p.Blh84.B * 180 / Math.PI - StandIn.Lat) < 1e-9), "no BESTPOS");
                 Assert.Equal(StandIn.Lon, p.Blh84.L * 180 / Math.PI, 9);
                 Assert.Equal(StandIn.Height, p.Blh84.H, 3);
                 Assert.NotEqual(0, p.SolutionUsedNum[0]);
@@ -133,8 +132,8 @@ namespace ElviTor.Tests.Receiver
                 Assert.Equal(3, gps.QuadatiaCmd.Setting.RadioChannel);
                 gps.DataAnalyzer.LogPos(LogType.interval, 1);
                 GpsPoint p = gps.DataAnalyzer.Msg.Position.Data;
-                Assert.True(StandIn.Within(() => p.PositionType == GpsPositionType.Manual), "no fixed position");
-                Assert.Equal(31.25, p.Blh84.B * 180 / Math.PI, 9);
+                Assert.True(StandIn.Within(() => Math.Abs(p.Blh84.B * 180 / Math.PI - 31.25) < 1e-9), "no fixed position");
+                Assert.Equal(GpsPositionType.Manual, p.PositionType);
                 Assert.Equal(121.45, p.Blh84.L * 180 / Math.PI, 9);
                 Assert.Equal(30, p.Blh84.H, 3);
             }

@@ -40,7 +40,7 @@ namespace ElviTor.Tests.Receiver
                 dir = dir.Parent;
             string exe = new DirectoryInfo(Path.Combine(dir.FullName, "stubs/Receiver/bin")).GetFiles("Receiver.exe", SearchOption.AllDirectories)
                 .OrderByDescending(f => f.LastWriteTimeUtc).First().FullName;
-            ProcessStartInfo si = new ProcessStartInfo("mono", string.Format("\"{0}\" --port {1} --pty {2} --noise 0 --speed 0", exe, Port, Pty));
+            ProcessStartInfo si = new ProcessStartInfo("mono", string.Format("\"{0}\" --port {1} --pty {2} --noise 0 --speed 0 --parent {3}", exe, Port, Pty, Process.GetCurrentProcess().Id));
             si.UseShellExecute = false;
             si.RedirectStandardOutput = true;
             process = Process.Start(si);
