@@ -13,7 +13,8 @@ namespace QUADATIA.CommunicationLibrary
         public enum WirelessType
         {
             GSM,
-            GPRS
+            GPRS,
+            Gprson = GPRS
         }
 
         /// <summary>
@@ -22,7 +23,9 @@ namespace QUADATIA.CommunicationLibrary
         public enum ServerType
         {
             CORS,
-            N
+            N,
+            Cors = CORS, server_Cors = CORS,
+            Dun = N, server_Address = N
         }
 
         public WirelessType Wireless;
@@ -32,7 +35,7 @@ namespace QUADATIA.CommunicationLibrary
         /// </summary>
         public string ISP = string.Empty;
         public string IPString = string.Empty;
-        public string Port = string.Empty;
+        public int Port;
         /// <summary>
         /// CORS源节点
         /// </summary>
