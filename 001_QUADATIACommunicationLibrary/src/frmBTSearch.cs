@@ -114,15 +114,8 @@ namespace QUADATIA.CommunicationLibrary
         {
             InitializeComponent();
 
-            string exeLocation = Assembly.GetExecutingAssembly().GetName().CodeBase;
-            // The loop climbs one directory per pass until the directory part equals the path
-            // root, so BTConfig.ini sits at the root of the assembly's path.
-            exeLocation = Regex.Match(exeLocation, "(.*)").Groups[1].Value.Replace("file:///", "");
-            while (Path.GetPathRoot(exeLocation) != Path.GetDirectoryName(exeLocation))
-            {
-                exeLocation = Path.GetDirectoryName(exeLocation);
-            }
-            configPath = exeLocation + "BTConfig.ini";
+            // The settings file sits in the program folder.
+            configPath = QUADATIA_IO.CurrentPath + "BTConfig.ini";
             this._comm = comm;
             // Paired with the unsubscribe in OnClosing.
             this._comm.DataReceived += OnComm;
@@ -222,9 +215,8 @@ namespace QUADATIA.CommunicationLibrary
         }
         private void SaveBTConfig()
         {
-            string exeLocation = Assembly.GetExecutingAssembly().GetName().CodeBase;
-            exeLocation = exeLocation.Substring(0, exeLocation.LastIndexOf('\\') + 1);
-            // Writes three lines next to the assembly, overwriting any previous file: "STM", the
+            string exeLocation = QUADATIA_IO.CurrentPath;
+            // Writes three lines in the program folder, overwriting any previous file: "STM", the
             // chosen address, and the device setting cut at its first 'C', 'F' or '#'.
             using (StreamWriter writer = new StreamWriter(exeLocation + "BluetoothConfig", false))
             {
