@@ -14,8 +14,23 @@ namespace QUADATIA.Win32
     {
         private static readonly SoundPlayer player = new SoundPlayer();
 
+        /// <summary>
+        /// Mono's player never returns when ALSA has no sound card, so there nothing is played.
+        /// </summary>
+        private static readonly bool hasDevice = Environment.OSVersion.Platform != PlatformID.Unix || HasSoundCard();
+
+        private static bool HasSoundCard()
+        {
+            string cards = "/proc/asound/cards";
+            return File.Exists(cards) && File.ReadAllText(cards).IndexOf("no soundcards") < 0;
+        }
+
         public static int Play(Stream wav)
         {
+            if (!hasDevice)
+            {
+                return 0;
+            }
             lock (player)
             {
                 try
@@ -42,7 +57,7 @@ namespace QUADATIA.Win32
 
         public static int Play(string path, bool wait)
         {
-            if (!File.Exists(path))
+            if (!hasDevice || !File.Exists(path))
             {
                 return 0;
             }
