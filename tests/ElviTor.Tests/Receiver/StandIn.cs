@@ -23,6 +23,12 @@ namespace ElviTor.Tests.Receiver
 
         public StandIn()
         {
+            // Mono looks for libZCore.so beside the library that imports ZCore.dll, which the
+            // test runner may have copied elsewhere.
+            string lib = Path.Combine(Path.GetDirectoryName(typeof(ZCore).Assembly.Location), "libZCore.so");
+            if (!File.Exists(lib))
+                File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "libZCore.so"), lib);
+
             TcpListener free = new TcpListener(IPAddress.Loopback, 0);
             free.Start();
             Port = ((IPEndPoint)free.LocalEndpoint).Port;
@@ -34,7 +40,7 @@ namespace ElviTor.Tests.Receiver
                 dir = dir.Parent;
             string exe = new DirectoryInfo(Path.Combine(dir.FullName, "stubs/Receiver/bin")).GetFiles("Receiver.exe", SearchOption.AllDirectories)
                 .OrderByDescending(f => f.LastWriteTimeUtc).First().FullName;
-            ProcessStartInfo si = new ProcessStartInfo("mono", string.Format("\"{0}\" --port {1} --pty {2} --noise 0 --speed 0", exe, Port, Pty));
+            ProcessStartInfo si = new ProcessStartInfo("mono", string.Format("\"{0}\" --port {1} --pty {2} --noise 0 --speed 0 --parent {3}", exe, Port, Pty, Process.GetCurrentProcess().Id));
             si.UseShellExecute = false;
             si.RedirectStandardOutput = true;
             process = Process.Start(si);
