@@ -4,10 +4,11 @@ using System.Linq;
 using System.Reflection;
 using System.Text.RegularExpressions;
 using Xunit;
-using R = ElviTor.Properties.Resources;
 
 namespace ElviTor.Tests.Resources
 {
+    using R = ElviTor.Properties.Resources;
+
     public class ResourcesTests
     {
         static PropertyInfo[] Entries()
