@@ -509,7 +509,7 @@ namespace ElviTor
             else
             {
                 // 当前工程所在的存储设备
-                string drive = (Document.EnvironmentSet.ProjectFullPath).Substring(0, 3);
+                string drive = System.IO.Path.GetPathRoot(Document.EnvironmentSet.ProjectFullPath);
                 long spaceAvailable, spaceTotal, spaceFree;
                 if (Win32API.GetDiskFreeSpaceEx(drive, out spaceAvailable, out spaceTotal, out spaceFree))
                 {
