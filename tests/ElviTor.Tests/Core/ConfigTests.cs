@@ -4,6 +4,7 @@ using Xunit;
 
 namespace ElviTor.Tests.Core
 {
+    [Collection("Document")]
     public class ConfigTests
     {
         [Fact]

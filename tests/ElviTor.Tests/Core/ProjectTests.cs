@@ -5,6 +5,7 @@ using Xunit;
 
 namespace ElviTor.Tests.Core
 {
+    [Collection("Document")]
     public class ProjectTests : IDisposable
     {
         private readonly string root = Path.Combine(Path.GetTempPath(), "elvitorprj" + Guid.NewGuid().ToString("N"));
@@ -75,6 +76,29 @@ namespace ElviTor.Tests.Core
             Assert.Equal("BASE1", reopened.baseName);
             Assert.Equal(project.basePosition, reopened.basePosition);
             Assert.Equal(0.125, reopened.truckpt.Dx);
+        }
+
+        [Fact]
+        public void ANewProjectOfTheProgramStaysInItsHistory()
+        {
+            EnvironmentSetting env = Document.EnvironmentSet;
+            string old = env.ProjectName;
+            string name = "T" + Guid.NewGuid().ToString("N").Substring(0, 8);
+            try
+            {
+                env.ProjectName = name;
+                Assert.True(Document.ProjectData.Create(name, env.ProjectPath, env.PointLibraryPath, ""));
+                env.AddToProjectHistoryList(name);
+                env.CheckHistoryList();
+                Assert.Equal(name, env.HistoryPrjList[0]);
+            }
+            finally
+            {
+                env.ProjectName = old;
+                Document.ProjectData.Open(old, env.ProjectPath, env.PointLibraryPath);
+                env.HistoryPrjList.Remove(name);
+                Directory.Delete(env.ProjectRoot + @"\" + name, true);
+            }
         }
 
         [Fact]
