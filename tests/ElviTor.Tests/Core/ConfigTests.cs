@@ -4,7 +4,6 @@ using Xunit;
 
 namespace ElviTor.Tests.Core
 {
-    [Collection("Document")]
     public class ConfigTests
     {
         [Fact]

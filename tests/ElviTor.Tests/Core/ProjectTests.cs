@@ -5,7 +5,6 @@ using Xunit;
 
 namespace ElviTor.Tests.Core
 {
-    [Collection("Document")]
     public class ProjectTests : IDisposable
     {
         private readonly string root = Path.Combine(Path.GetTempPath(), "elvitorprj" + Guid.NewGuid().ToString("N"));
