@@ -20,7 +20,7 @@ namespace ElviTor
             tempPrjName = dt.Year.ToString() +
                 dt.Month.ToString().PadLeft(2, '0') +
                 dt.Day.ToString().PadLeft(2, '0');
-            string path = ElviTor.Document.EnvironmentSet.ProjectRoot + @"//" + tempPrjName + "." + ElviTor.Document.EnvironmentSet.Suffix_ProjectName;
+            string path = ElviTor.Document.EnvironmentSet.ProjectRoot + @"\" + tempPrjName + @"\Project." + ElviTor.Document.EnvironmentSet.Suffix_ProjectName;
             // Only the plain date name is checked here. SaveData still rejects any name whose
             // project file already exists.
             if (File.Exists(path))
@@ -147,8 +147,8 @@ namespace ElviTor
                     MessageBox.Show(Properties.Resources.MSG_PROJECT_INFO_ERRINPUTNAME);
                     return false;
                 }
-                string path = Document.EnvironmentSet.ProjectRoot + "//" +
-                       this.New_ProjectName.Text + "." +
+                string path = Document.EnvironmentSet.ProjectRoot + @"\" +
+                       this.New_ProjectName.Text + @"\Project." +
                        Document.EnvironmentSet.Suffix_ProjectName;
                 // A name equal to prjNameWizard is allowed because that file is the job this
                 // wizard already made. Revisiting the page keeps it instead of flagging a clash.
@@ -232,8 +232,8 @@ namespace ElviTor
                     MessageBox.Show(Properties.Resources.MSG_PROJECT_INFO_ERRINPUTNAME);
                     return false;
                 }
-                string path = Document.EnvironmentSet.ProjectRoot + "//" +
-                       this.NewAs_ProjectName.Text + "." +
+                string path = Document.EnvironmentSet.ProjectRoot + @"\" +
+                       this.NewAs_ProjectName.Text + @"\Project." +
                        Document.EnvironmentSet.Suffix_ProjectName;
                 if (File.Exists(path) && this.NewAs_ProjectName.Text != Document.EnvironmentSet.prjNameWizard)
                 {
