@@ -78,6 +78,29 @@ namespace ElviTor.Tests.Core
         }
 
         [Fact]
+        public void ANewProjectOfTheProgramStaysInItsHistory()
+        {
+            EnvironmentSetting env = Document.EnvironmentSet;
+            string old = env.ProjectName;
+            string name = "T" + Guid.NewGuid().ToString("N").Substring(0, 8);
+            try
+            {
+                env.ProjectName = name;
+                Assert.True(Document.ProjectData.Create(name, env.ProjectPath, env.PointLibraryPath, ""));
+                env.AddToProjectHistoryList(name);
+                env.CheckHistoryList();
+                Assert.Equal(name, env.HistoryPrjList[0]);
+            }
+            finally
+            {
+                env.ProjectName = old;
+                Document.ProjectData.Open(old, env.ProjectPath, env.PointLibraryPath);
+                env.HistoryPrjList.Remove(name);
+                Directory.Delete(env.ProjectRoot + @"\" + name, true);
+            }
+        }
+
+        [Fact]
         public void CreateLeavesAnExistingProjectAlone()
         {
             ProjectDocument project = new ProjectDocument();

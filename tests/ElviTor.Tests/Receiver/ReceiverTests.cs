@@ -134,8 +134,8 @@ namespace ElviTor.Tests.Receiver
                 Assert.Equal(3, gps.QuadatiaCmd.Setting.RadioChannel);
                 gps.DataAnalyzer.LogPos(LogType.interval, 1);
                 GpsPoint p = gps.DataAnalyzer.Msg.Position.Data;
-                Assert.True(StandIn.Within(() => p.PositionType == GpsPositionType.Manual), "no fixed position");
-                Assert.Equal(31.25, p.Blh84.B * 180 / Math.PI, 9);
+                Assert.True(StandIn.Within(() => Math.Abs(p.Blh84.B * 180 / Math.PI - 31.25) < 1e-9), "no fixed position");
+                Assert.Equal(GpsPositionType.Manual, p.PositionType);
                 Assert.Equal(121.45, p.Blh84.L * 180 / Math.PI, 9);
                 Assert.Equal(30, p.Blh84.H, 3);
             }
