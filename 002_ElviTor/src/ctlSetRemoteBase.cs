@@ -7,14 +7,6 @@ namespace ElviTor
 {
     public partial class ctlSetRemoteBase : QUADATIA.UI.Controls.UserControlEx
     {
-        /// <summary>
-        /// 坐标显示格式（类在此：命名空间 ElviTor 下的类型 R 会遮住测试里 Properties.Resources 的别名 R）
-        /// </summary>
-        static class R
-        {
-            public const string Str_0_0000 = "0.0000";
-        }
-
         QUADATIA.CommunicationLibrary.DallaRia _Gps;
 
         public QUADATIA.CommunicationLibrary.BaseProperty OemBaseStationProperty = new QUADATIA.CommunicationLibrary.BaseProperty();
