@@ -138,6 +138,8 @@ namespace ElviTor.Tests.Screens
         [Fact]
         public void CheckPointPageSetsTheCorrectionEveryRecordTakesOff()
         {
+            // The project is saved and reopened across runs, so each run starts from no correction.
+            Document.ProjectData.Regulate = new RegulatePoint();
             ctl_Setting_CheckPointParameter page = new ctl_Setting_CheckPointParameter();
             Call(page, "Initialize");
             Get<CheckBox>(page, "cbIsUsing").Checked = true;
@@ -164,6 +166,8 @@ namespace ElviTor.Tests.Screens
         [Fact]
         public void CollectedPointPageShiftsWhatAPointReads()
         {
+            Document.ProjectData.Regulate = new RegulatePoint();
+            Document.ProjectData.truckpt = new TruckPoint();
             ctl_Setting_TruckPointParameter page = new ctl_Setting_TruckPointParameter();
             Call(page, "Initialize");
             Get<CheckBox>(page, "cbIsUsing").Checked = true;
@@ -178,15 +182,14 @@ namespace ElviTor.Tests.Screens
             // The COGO coordinate display takes the current position the way a record does; the
             // program's own demo holds the receiver at one place.
             DallaRia gps = Document.EnvironmentSet.Gps;
+            ManualResetEvent held = new ManualResetEvent(false);
+            RealTimeData<GpsPoint>.GetNewDataHandler onFix = delegate(GpsPoint m) { if (m.Blh84.B == 0.52) held.Set(); };
+            Document.GpsMsg.Position.GetNewData += onFix;
             gps.RunDemo(delegate { }, 0.52, 2.03, 60.0);
             try
             {
-                DateTime until = DateTime.Now.AddSeconds(5);
-                while (Document.GpsMsg.Position.Data.Blh84.B == 0 && DateTime.Now < until)
-                {
-                    System.Threading.Thread.Sleep(50);
-                }
-                BLH blh = Document.GpsMsg.Position.Data.Blh84;
+                Assert.True(held.WaitOne(5000));
+                BLH blh = new BLH { B = 0.52, L = 2.03, H = 60.0 };
                 blh.B -= Document.ProjectData.Regulate.Db;
                 blh.L -= Document.ProjectData.Regulate.Dl;
                 blh.H -= Document.ProjectData.Regulate.Dh + Document.EnvironmentSet.AntCurrent.AntH;
@@ -201,12 +204,16 @@ namespace ElviTor.Tests.Screens
             finally
             {
                 gps.StopDemo();
+                Document.GpsMsg.Position.GetNewData -= onFix;
             }
         }
 
         [Fact]
         public void TolerancesDecideWhetherAPointPassesTheCheck()
         {
+            // Config.ini keeps the last run's values; the screen has to move them.
+            Document.SurveySet.HRMSTolerance = Document.SurveySet.VRMSTolerance = 1.0;
+            Document.SurveySet.SolutionTolerance = QUADATIA.GpsPositionType.None;
             frmTolerances tolerances = frmTolerances.Instance;
             Call(tolerances, "Initialize");
             Box(tolerances, "tbHRMS", 0.02);
