@@ -188,11 +188,122 @@ namespace QUADATIA.CoordSetCE
         }
 
         /// <summary>
-        /// Trimble .dc 任务文件中的坐标系统记录的格式无从得知，不读取。
+        /// 读 Trimble Survey Controller .dc 任务文件中的坐标系统。每行为 2 位记录类型、2 位来源码，
+        /// 其后为 16 字符定宽字段（49、64、81 在首个字段前另有 1 位类型码）。角度为十进制度，距离为米；
+        /// 同类记录以最后一条为准。读取的记录：
+        /// 65 椭球：长半轴、扁率倒数（当地椭球，须在 tempPar.pEllipser 中；源椭球为其中的 WGS-84）；
+        /// 49 WGS-84 到当地的基准转换：椭球（不用）、旋转 X、Y、Z，平移 X、Y、Z，尺度（ppm）；
+        /// 64 投影，类型码 3 为横轴墨卡托：原点纬度、中央子午线、空、北加常数、东加常数、空、比例因子；
+        /// 50 水平校正（存为 TFPs）：原点北、东，北、东平移，旋转（东北平面内逆时针为正），比例；
+        /// 81 垂直校正：原点北、东，常数，北向、东向倾斜（ppm），h = H + 常数 + 北倾·ΔN + 东倾·ΔE，
+        ///    ΔN、ΔE 为水平校正后的坐标与原点之差。
+        /// 一条也没有、椭球不在列表中或投影不是横轴墨卡托时抛出 NotSupportedException。
         /// </summary>
         public static QUADATIADatumPar ReadDC2Datum(string dcPath, QUADATIATempPar tempPar)
         {
+            double[] ell = null, datum = null, proj = null, hor = null, ver = null;
+            char projType = ' ';
+            foreach (string line in File.ReadAllLines(dcPath))
+            {
+                if (line.Length < 5)
+                    continue;
+                switch (line.Substring(0, 2))
+                {
+                    case "65": ell = DCFields(line, 4, 2); break;
+                    case "49": datum = DCFields(line, 5, 9); break;
+                    case "64": proj = DCFields(line, 5, 7); projType = line[4]; break;
+                    case "50": hor = DCFields(line, 4, 6); break;
+                    case "81": ver = DCFields(line, 5, 5); break;
+                }
+            }
+            if (ell == null && datum == null && proj == null && hor == null && ver == null)
+                throw new NotSupportedException(dcPath);
+
+            QUADATIADatumPar d = new QUADATIADatumPar();
+            d.SouceEllips = DCEllipse(tempPar, 6378137.0, 298.257223563, dcPath);
+            d.LocalEllips = ell == null ? d.SouceEllips : DCEllipse(tempPar, ell[0], ell[1], dcPath);
+            if (datum != null)
+            {
+                d.SPs.sWX = datum[2] * 3600;
+                d.SPs.sWY = datum[3] * 3600;
+                d.SPs.sWZ = datum[4] * 3600;
+                d.SPs.DX = datum[5];
+                d.SPs.DY = datum[6];
+                d.SPs.DZ = datum[7];
+                d.SPs.K = 1 + datum[8] * 1e-6;
+            }
+            // 有旋转或尺度用七参数，只有平移用三参数；椭球不同而无参数时以零平移换到当地椭球。
+            if (d.SPs.sWX != 0 || d.SPs.sWY != 0 || d.SPs.sWZ != 0 || d.SPs.K != 1)
+                d.ConvertModel = 1;
+            else if (d.SPs.DX != 0 || d.SPs.DY != 0 || d.SPs.DZ != 0 || d.LocalEllips != d.SouceEllips)
+                d.ConvertModel = 2;
+            if (proj != null)
+            {
+                if (projType != '3')
+                    throw new NotSupportedException(dcPath);
+                d.ProjModel = (int)Coord.ProjectionEnum.Gauss;
+                d.PPs.Lo = proj[1] * Math.PI / 180;
+                d.PPs.K = proj[6];
+                d.PPs.Eath = proj[4];
+                // 北加常数取赤道处的值：原点纬度处的北坐标为文件中的北加常数。
+                QUADATIAEllipsoid e = tempPar.pEllipser[d.ConvertModel != 0 ? d.LocalEllips : d.SouceEllips];
+                double h = 0, x0 = 0, y0 = 0;
+                Coord.Btox(Coord.ProjectionEnum.Gauss, e.A, e.F, d.PPs, proj[0] * Math.PI / 180, d.PPs.Lo, ref h, ref x0, ref y0, 0, 0);
+                d.PPs.North = proj[3] - x0;
+            }
+            if (hor != null)
+            {
+                d.PaneModel = 2;
+                d.TFPs.X0 = hor[0];
+                d.TFPs.Y0 = hor[1];
+                d.TFPs.DX = hor[2];
+                d.TFPs.DY = hor[3];
+                d.TFPs.T = -hor[4] * Math.PI / 180;
+                d.TFPs.K = hor[5];
+            }
+            if (ver != null)
+            {
+                // 异常在校正前的投影坐标上是线性的：取原点处的值与沿 x、y 各 1 米的增量。
+                d.HeightModel = 1;
+                d.HFixModel = (int)Coord.HFixEnum.平面;
+                d.HPs.X0 = d.PaneModel == 2 ? d.TFPs.X0 : ver[0];
+                d.HPs.Y0 = d.PaneModel == 2 ? d.TFPs.Y0 : ver[1];
+                d.HPs.A = DCAnomaly(d, ver, d.HPs.X0, d.HPs.Y0);
+                d.HPs.B = DCAnomaly(d, ver, d.HPs.X0 + 1, d.HPs.Y0) - d.HPs.A;
+                d.HPs.C = DCAnomaly(d, ver, d.HPs.X0, d.HPs.Y0 + 1) - d.HPs.A;
+            }
+            return d;
+        }
+
+        /// <summary>.dc 行中从 start 起的 count 个 16 字符数值字段，空字段为 0。</summary>
+        private static double[] DCFields(string line, int start, int count)
+        {
+            double[] v = new double[count];
+            for (int i = 0; i < count; i++)
+            {
+                int s = start + 16 * i;
+                string f = s < line.Length ? line.Substring(s, Math.Min(16, line.Length - s)).Trim() : string.Empty;
+                if (f.Length > 0 && !TryNum(f, out v[i]))
+                    throw new FormatException(line);
+            }
+            return v;
+        }
+
+        /// <summary>椭球列表中与 (a, 1/f) 相同的椭球的序号。</summary>
+        private static int DCEllipse(QUADATIATempPar tempPar, double a, double f, string dcPath)
+        {
+            for (int i = 0; i < tempPar.pEllipser.Length; i++)
+                if (Math.Abs(tempPar.pEllipser[i].A - a) < 1e-3 && Math.Abs(tempPar.pEllipser[i].F - f) < 5e-7)
+                    return i;
             throw new NotSupportedException(dcPath);
+        }
+
+        /// <summary>校正前的投影坐标 (x, y) 处垂直校正对应的高程异常 ζ = -(常数 + 北倾·ΔN + 东倾·ΔE)。</summary>
+        private static double DCAnomaly(QUADATIADatumPar d, double[] ver, double x, double y)
+        {
+            if (d.PaneModel == 2)
+                d.TFPs.Apply(ref x, ref y);
+            return -(ver[2] + ver[3] * 1e-6 * (x - ver[0]) + ver[4] * 1e-6 * (y - ver[1]));
         }
 
         private static void SetOrigin(QUADATIAOriginFourPar p, double[] v)
