@@ -77,7 +77,7 @@ namespace ElviTor
             }
             else
             {
-                this.labelItem.Text = "ÈÄöÁî®Ê±ÇË∑ØÁ®ãÁ≥ªÁªüV" + Assembly.GetExecutingAssembly().GetName().Version.ToString().Substring(0, 5);
+                this.labelItem.Text = "通用求路程系统V" + Assembly.GetExecutingAssembly().GetName().Version.ToString().Substring(0, 5);
             }
             // The loading form is closed only after the menu is built. Then this window is brought
             // forward so keypad input reaches it.
