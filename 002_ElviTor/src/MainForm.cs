@@ -10,16 +10,16 @@ namespace ElviTor
     using QUADATIA.UI.Controls;
     using QUADATIA.Win32;
 
-    /// <summary>ÈÄöÁî®Ê±ÇË∑ØÁ®ãÁ≥ªÁªüÁöÑ‰∏ªÁïåÈù¢Á±ª</summary>
+    /// <summary>通用求路程系统的主界面类</summary>
     public class MainForm : FormEx
     {
         /// <summary>Extension of the project file in each project folder.</summary>
         public const string PROJECT_EXTENSION = ".prj";
 
-        /// <summary>ÊòØÂê¶Ë¢´ÂÖ≥Èó≠ÁöÑÊ†áËÆ∞</summary>
+        /// <summary>是否被关闭的标记</summary>
         private bool checkclosed;
 
-        /// <summary>ÊéßÂà∂ÊâÄÊúâÊñπÂêëÈîÆÁöÑÈõÜÂêàÁ±ªÁöÑÂÆû‰æãÂØπË±°</summary>
+        /// <summary>控制所有方向键的集合类的实例对象</summary>
         private DirectionControlCollection dirCollection = new DirectionControlCollection();
 
         private static EventHandler PowerStatusUpdatedEvent;
@@ -28,7 +28,7 @@ namespace ElviTor
 
         private double aviMem;
 
-        /// <summary>‰∏ªÁïåÈù¢ÁöÑÊûÑÈÄ†ÂáΩÊï∞</summary>
+        /// <summary>主界面的构造函数</summary>
         public MainForm()
         {
             InitializeComponent();
@@ -77,7 +77,7 @@ namespace ElviTor
             }
             else
             {
-                this.labelItem.Text = "ÈÄöÁî®Ê±ÇË∑ØÁ®ãÁ≥ªÁªüV" + Assembly.GetExecutingAssembly().GetName().Version.ToString().Substring(0, 5);
+                this.labelItem.Text = "通用求路程系统V" + Assembly.GetExecutingAssembly().GetName().Version.ToString().Substring(0, 5);
             }
             // The loading form is closed only after the menu is built. Then this window is brought
             // forward so keypad input reaches it.
@@ -92,7 +92,7 @@ namespace ElviTor
             }
         }
 
-        /// <summary>‰∏ªÁïåÈù¢ÁöÑOnLoad‰∫ã‰ª∂</summary>
+        /// <summary>主界面的OnLoad事件</summary>
         protected override void OnLoad(EventArgs e)
         {
             // Keys are released before being registered, the same pairing used around every sub
@@ -103,7 +103,7 @@ namespace ElviTor
             this.Adjust();
         }
 
-        /// <summary>È°πÁõÆÁÆ°ÁêÜÊåâÈíÆÁöÑÁÇπÂáª‰∫ã‰ª∂Â§ÑÁêÜÂáΩÊï∞</summary>
+        /// <summary>项目管理按钮的点击事件处理函数</summary>
         private void buttonPrj_Click(object sender, EventArgs e)
         {
             frmProject.MyShowDialog(this);
@@ -114,7 +114,7 @@ namespace ElviTor
             CheckNinePatchGoto();
         }
 
-        /// <summary>GPSÊåâÈíÆÁöÑÁÇπÂáª‰∫ã‰ª∂Â§ÑÁêÜÂáΩÊï∞</summary>
+        /// <summary>GPS按钮的点击事件处理函数</summary>
         private void buttonGPS_Click(object sender, EventArgs e)
         {
             frmGPS.MyShowDialog(this);
@@ -122,7 +122,7 @@ namespace ElviTor
             CheckNinePatchGoto();
         }
 
-        /// <summary>ÊµãÈáèÊåâÈíÆÁöÑÁÇπÂáª‰∫ã‰ª∂Â§ÑÁêÜÂáΩÊï∞</summary>
+        /// <summary>测量按钮的点击事件处理函数</summary>
         private void buttonSurvey_Click(object sender, EventArgs e)
         {
             frmSurvey.MyShowDialog(this);
@@ -130,13 +130,13 @@ namespace ElviTor
             CheckNinePatchGoto();
         }
 
-        /// <summary>COGOÊåâÈíÆÁöÑÁÇπÂáª‰∫ã‰ª∂Â§ÑÁêÜÂáΩÊï∞</summary>
+        /// <summary>COGO按钮的点击事件处理函数</summary>
         private void buttonCOGO_Click(object sender, EventArgs e)
         {
             ShowSubForm<frmCOGO>();
         }
 
-        /// <summary>riocadÊåâÈíÆÁöÑÁÇπÂáª‰∫ã‰ª∂Â§ÑÁêÜÂáΩÊï∞</summary>
+        /// <summary>riocad按钮的点击事件处理函数</summary>
         private void buttonRoad_Click(object sender, EventArgs e)
         {
             frmRoad.MyShowDialog(this);
@@ -144,7 +144,7 @@ namespace ElviTor
             CheckNinePatchGoto();
         }
 
-        /// <summary>ËÆæÁΩÆÊåâÈíÆÁöÑÁÇπÂáª‰∫ã‰ª∂Â§ÑÁêÜÂáΩÊï∞</summary>
+        /// <summary>设置按钮的点击事件处理函数</summary>
         private void ButtonSetting_Click(object sender, EventArgs e)
         {
             frmSetting.MyShowDialog(this);
@@ -152,25 +152,25 @@ namespace ElviTor
             CheckNinePatchGoto();
         }
 
-        /// <summary>ÁõÆÁöÑËÆæÁΩÆÊåâÈíÆÁöÑÁÇπÂáª‰∫ã‰ª∂Â§ÑÁêÜÂáΩÊï∞</summary>
+        /// <summary>目的设置按钮的点击事件处理函数</summary>
         private void ButtonParameter_Click(object sender, EventArgs e)
         {
             ShowSubForm<frmParameter>();
         }
 
-        /// <summary>ÂêëÂØºÊåâÈíÆÁöÑÁÇπÂáª‰∫ã‰ª∂Â§ÑÁêÜÂáΩÊï∞</summary>
+        /// <summary>向导按钮的点击事件处理函数</summary>
         private void ButtonGuide_Click(object sender, EventArgs e)
         {
             ShowSubForm<frmFrameWizard>();
         }
 
-        /// <summary>ÈÄÄÂá∫ÊåâÈíÆÁöÑÁÇπÂáª‰∫ã‰ª∂Â§ÑÁêÜÂáΩÊï∞</summary>
+        /// <summary>退出按钮的点击事件处理函数</summary>
         private void buttonEXIT_Click(object sender, EventArgs e)
         {
             base.Close();
         }
 
-        /// <summary>Êõ¥Êñ∞Áä∂ÊÄÅÊ†è‰∏äÁöÑ‰ø°ÊÅØ</summary>
+        /// <summary>更新状态栏上的信息</summary>
         private void timerUpdate_Tick(object sender, EventArgs e)
         {
             try
@@ -434,7 +434,7 @@ namespace ElviTor
             base.Dispose(disposing);
         }
 
-        #region  ÁïåÈù¢ËÆæËÆ°‰ª£Á†Å
+        #region  界面设计代码
 
         private IContainer components;
 
