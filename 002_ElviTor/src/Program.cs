@@ -511,7 +511,7 @@ namespace ElviTor
                 // Entry names are taken relative to the parent folder, so the archive keeps the
                 // top folder's name: zipping \Storage\Job1 stores \Storage\Job1\a.txt as
                 // Job1\a.txt. A root folder has no parent and ends in the catch, returning false.
-                string root = dir.Parent.FullName + "\\";
+                string root = dir.Parent.FullName + Path.DirectorySeparatorChar;
 
                 GetFile(dir, ref lstFile);
 
