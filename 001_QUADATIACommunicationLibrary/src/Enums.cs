@@ -54,11 +54,11 @@ namespace QUADATIA.CommunicationLibrary
         RtkPosition = Location, HighPrecisePosition = Location, BESTPOS = Location, BESTPOSB = Location,
         GGA = Location, Gga = Location, GPGGA = Location, PVT = Location, BestNav = Location, Navigation = Location,
         Navi = Location, Rover = Location, Status = Location, StatusLog = Location, RTKSTATUS = Location,
-        RTKSTATUSB = Location, RTCM32 = Location,
+        RTKSTATUSB = Location, RTCM32 = Location, NAVSAT = Location,
         TimeLog = Time, TIMEB = Time, Epoch = Time,
         Pdop = Dop, PdopLog = Dop, SatUsed = Dop,
         EphemerisLog = Ephemeris, Satellite = Ephemeris, SatVis = Ephemeris, SatsVis = Ephemeris,
-        SatsInView = Ephemeris, GPGSV = Ephemeris, NAVSAT = Ephemeris, TrackSat = Ephemeris, TrackInfo = Ephemeris,
+        SatsInView = Ephemeris, GPGSV = Ephemeris, TrackSat = Ephemeris, TrackInfo = Ephemeris,
         Range = Ephemeris, Observation = Ephemeris, MeasurementData = Ephemeris,
         BasePos = BaseLocation, BASEPOSB = BaseLocation, Base = BaseLocation, Reference = BaseLocation,
         ReferenceData = BaseLocation, BackupStation = BaseLocation, RTCM1033 = BaseLocation

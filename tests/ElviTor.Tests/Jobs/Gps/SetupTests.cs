@@ -1,0 +1,64 @@
+using System;
+using System.Linq;
+using System.Windows.Forms;
+using ElviTor.Tests.Receiver;
+using QUADATIA;
+using QUADATIA.CommunicationLibrary;
+using QUADATIA.Data;
+using QUADATIA.UI.Controls;
+using Xunit;
+using static ElviTor.Tests.Jobs.Ui;
+
+namespace ElviTor.Tests.Jobs.Gps
+{
+    /// <summary>
+    /// GPS setup's base and rover screens, as frmGPS shows them, against the receiver stand-in.
+    /// </summary>
+    [Collection("Receiver")]
+    public class SetupTests : IClassFixture<StandIn>
+    {
+        readonly StandIn receiver;
+
+        public SetupTests(StandIn receiver)
+        {
+            this.receiver = receiver;
+        }
+
+        /// <summary>
+        /// The typed position goes to the receiver, which holds it as a base, and the base point
+        /// (at the ground mark, below the antenna) lands in the control library.
+        /// </summary>
+        [Fact]
+        public void SetBaseSendsTheTypedPositionAndAddsTheBasePoint()
+        {
+            using (Use(receiver))
+            using (Form host = new Form())
+            {
+                Document.ProjectData.Regulate.IsUsing = false;
+                ctlSetBase.IsConfimedAnt = false;
+                ctlSetBase page = new ctlSetBase();
+                host.Controls.Add(page);
+                Assert.True(StandIn.Within(() => Get<bool>(page, "IsUndulationValid")), "no position");
+                ctlBaseLocation location = Get<ctlBaseLocation>(page, "_ctlLocation");
+                string name = "B" + DateTime.Now.Ticks % 100000;
+                Get<QUADATIATextBox>(location, "tbName").Text = name;
+                Box(location, "tbB", 31.25 * Math.PI / 180);
+                Box(location, "tbL", 121.45 * Math.PI / 180);
+                Box(location, "tbH", 30);
+
+                // A typed antenna height confirms the antenna, so no antenna dialog comes up.
+                Get<QUADATIATextBox>(location, "tbAntH").Text = "1.5";
+
+                Assert.Equal(new[] { ElviTor.Properties.Resources.Msg_SetSucceed }, Dialogs(() => Click(page, "buttonSetBase_Click")));
+                Assert.Equal(1.5, Document.EnvironmentSet.AntBase.PoleSlantHeight, 9);
+                Assert.True(Document.Gps.QuadatiaCmd.GetSetting());
+                Assert.Equal(WorkMode.BaseStation, Document.GpsQuadatiaMsg.WorkMode);
+                GpsPoint p = Document.GpsMsg.Position.Data;
+                Assert.True(StandIn.Within(() => Math.Abs(p.Blh84.B * 180 / Math.PI - 31.25) < 1e-9), "not fixed");
+                Assert.Equal(GpsPositionType.Manual, p.PositionType);
+                ControlPoint stored = Document.ProjectData.ListControl.Cast<ControlPoint>().Single(c => c.PointName == name);
+                Assert.Equal(30, stored.Blh.H, 9);
+            }
+        }
+    }
+}
