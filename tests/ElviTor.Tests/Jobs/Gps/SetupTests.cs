@@ -60,5 +60,29 @@ namespace ElviTor.Tests.Jobs.Gps
                 Assert.Equal(30, stored.Blh.H, 9);
             }
         }
+
+        /// <summary>
+        /// The rover's radio channel from the data-link page reaches the receiver with the rover
+        /// mode.
+        /// </summary>
+        [Fact]
+        public void SetRoverSendsTheRadioChannel()
+        {
+            using (Use(receiver))
+            using (Form host = new Form())
+            {
+                Document.Gps.QuadatiaCmd.SetBase(new QuadatiaBaseProperty { Channel = 3 });
+                ctlSetRover page = new ctlSetRover();
+                host.Controls.Add(page);
+                RoverDataLink link = Get<RoverDataLink>(page, "_ctlDatalink");
+                Get<ComboBox>(link, "cbDataLinkMode").SelectedIndex = 0;
+                Box(link, "tbChannel", 7);
+
+                Assert.Equal(new[] { ElviTor.Properties.Resources.Msg_SetSucceed }, Dialogs(() => page.buttonSetRover_Click(page, EventArgs.Empty)));
+                Assert.True(Document.Gps.QuadatiaCmd.GetSetting());
+                Assert.Equal(WorkMode.RoverStation, Document.GpsQuadatiaMsg.WorkMode);
+                Assert.Equal(7, Document.GpsQuadatiaMsg.RadioChannel);
+            }
+        }
     }
 }
