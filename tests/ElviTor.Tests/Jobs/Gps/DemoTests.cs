@@ -1,0 +1,49 @@
+using System;
+using System.Windows.Forms;
+using ElviTor.Tests.Receiver;
+using QUADATIA.CommunicationLibrary;
+using Xunit;
+using static ElviTor.Tests.Jobs.Ui;
+
+namespace ElviTor.Tests.Jobs.Gps
+{
+    public class DemoTests
+    {
+        /// <summary>
+        /// The simulator starts at the typed point and walks the typed azimuth: due east, the
+        /// latitude stays and the longitude grows.
+        /// </summary>
+        [Fact]
+        public void DemoWalksFromTheStartPointAlongTheAzimuth()
+        {
+            DallaRia gps = Document.EnvironmentSet.Gps;
+            using (Form host = new Form())
+            {
+                ctl_Gps_Demo demo = new ctl_Gps_Demo();
+                host.Controls.Add(demo);
+                Get<ComboBox>(demo, "comboBoxAzi").SelectedIndex = (int)DemoMessage.EmDirectionMode.User;
+                Box(demo, "tbAngle", Math.PI / 2);
+                Box(demo, "tbSpeed", 5);
+                Box(demo, "tbRange", 0);
+                Get<CheckBox>(demo, "checkRandSpeed").Checked = Get<CheckBox>(demo, "checkRandRange").Checked = false;
+                Box(demo, "tbXorL", 0.5);
+                Box(demo, "tbY", 2.0);
+                Box(demo, "tbH", 40);
+                try
+                {
+                    Assert.Single(Dialogs(() => Click(demo, "buttonStart_Click")));
+                    Assert.True(gps.IsDemo);
+                    GpsPoint p = Document.GpsMsg.Position.Data;
+                    Assert.True(StandIn.Within(() => p.Blh84.L > 2.0 && p.Blh84.L < 2.001), "no demo position");
+                    Assert.Equal(0.5, p.Blh84.B, 6);
+                    Assert.Equal(40 + Document.EnvironmentSet.AntCurrent.AntH, p.Blh84.H, 6);
+                }
+                finally
+                {
+                    DemoMessage.End();
+                }
+                Assert.False(gps.IsDemo);
+            }
+        }
+    }
+}
