@@ -84,5 +84,24 @@ namespace ElviTor.Tests.Jobs.Gps
                 Assert.Equal(7, Document.GpsQuadatiaMsg.RadioChannel);
             }
         }
+
+        /// <summary>
+        /// The satellites page's elevation mask reaches the receiver's board.
+        /// </summary>
+        [Fact]
+        public void SatellitesPageSetsTheElevationMask()
+        {
+            using (Use(receiver))
+            using (Form host = new Form())
+            {
+                ctlGpsStatus page = new ctlGpsStatus();
+                host.Controls.Add(page);
+                Get<TrackBar>(page, "trackBarLimitedEle").Value = 25;
+
+                Assert.Equal(new[] { ElviTor.Properties.Resources.Msg_ecutoffchanged }, Dialogs(() => Click(page, "btSetEcutoff_Click")));
+                Assert.Equal(25, Document.Analyzer.GetElevMask());
+                Assert.Equal(25, Document.EnvironmentSet.OemRoverSet.ecutoff);
+            }
+        }
     }
 }
