@@ -103,5 +103,27 @@ namespace ElviTor.Tests.Jobs.Gps
                 Assert.Equal(25, Document.EnvironmentSet.OemRoverSet.ecutoff);
             }
         }
+
+        /// <summary>
+        /// A command typed in the console reaches the board, and the console shows what the
+        /// receiver sends.
+        /// </summary>
+        [Fact]
+        public void ConsoleSendsTheTypedCommandAndShowsTheStream()
+        {
+            using (Use(receiver))
+            using (Form host = new Form())
+            {
+                ctl_gps_Console page = new ctl_gps_Console();
+                host.Controls.Add(page);
+                host.Show();
+                Get<TextBox>(page, "tbSend").Text = "ELEVATIONSECUTOFF 12";
+                Get<CheckBox>(page, "cbNewline").Checked = true;
+
+                Click(page, "btnSend_Click");
+                Assert.True(StandIn.Within(() => Get<TextBox>(page, "tbGet").Text.Length > 0), "nothing shown");
+                Assert.Equal(12, Document.Analyzer.GetElevMask());
+            }
+        }
     }
 }
