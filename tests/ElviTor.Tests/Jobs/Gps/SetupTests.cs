@@ -125,5 +125,45 @@ namespace ElviTor.Tests.Jobs.Gps
                 Assert.Equal(12, Document.Analyzer.GetElevMask());
             }
         }
+
+        /// <summary>
+        /// Static recording starts on the receiver under the typed file name and stops into its
+        /// file list; a missing antenna height starts nothing.
+        /// </summary>
+        [Fact]
+        public void StaticPageRecordsUnderTheTypedName()
+        {
+            using (Use(receiver))
+            using (Form host = new Form())
+            {
+                ctlSetStatic page = new ctlSetStatic();
+                host.Controls.Add(page);
+                string name = (100 + DateTime.Now.Ticks % 900).ToString();
+                Box(page, "tbInterval", 5);
+                Box(page, "tbCutOff", 15);
+                Get<QUADATIATextBox>(page, "tbFileName").Text = name;
+                Get<QUADATIATextBox>(page, "tbAntH").Text = "";
+                Assert.Equal(new[] { ElviTor.Properties.Resources.Msg_InvalidInput }, Dialogs(() => Click(page, "btnSetStatic_Click")));
+
+                Box(page, "tbAntH", 1.5);
+                Assert.Empty(Dialogs(() => Click(page, "btnSetStatic_Click")));
+                ProtocolDallaRia cmd = Document.Gps.QuadatiaCmd;
+                string recording = string.Empty;
+                DateTime start = DateTime.MinValue;
+                uint size = 0, seconds = 0;
+                bool on = false;
+                Assert.True(cmd.Static_RecordingState(ref recording, ref start, ref size, ref seconds, ref on));
+                Assert.True(on);
+                Assert.Equal(name, recording);
+                int interval = 0, cutoff = 0;
+                Assert.True(cmd.Static_GetStatic(ref interval, ref cutoff));
+                Assert.Equal(5, interval);
+                Assert.Equal(15, cutoff);
+
+                Click(page, "btnSetStatic_Click");
+                Assert.True(cmd.Static_RecordingState(ref recording, ref start, ref size, ref seconds, ref on));
+                Assert.False(on);
+            }
+        }
     }
 }
