@@ -60,8 +60,10 @@ namespace ElviTor
         private void btOK_Click(object sender, EventArgs e)
         {
             // Setting DialogResult ends a modal ShowDialog. Escape and Enter reach the same
-            // handlers through RegistAccelerator.
-            this.DialogResult = DialogResult.OK;
+            // handlers through RegistAccelerator. Mono closes the form inside the DialogResult
+            // setter, so it is set once the OK handlers that callers add (which find this frame
+            // through the button's parents) have run.
+            this.BeginInvoke(new EventHandler((s, a) => this.DialogResult = DialogResult.OK));
         }
 
         private void btCancel_Click(object sender, EventArgs e)
