@@ -165,5 +165,47 @@ namespace ElviTor.Tests.Jobs.Gps
                 Assert.False(on);
             }
         }
+
+        /// <summary>
+        /// Set base automatic: the known point, less the base position the receiver reports (at
+        /// the ground mark), becomes the project's correction.
+        /// </summary>
+        [Fact]
+        public void SetBaseAutomaticTurnsTheKnownPointIntoTheCorrection()
+        {
+            using (Use(receiver))
+            using (Form host = new Form())
+            {
+                Document.ProjectData.Regulate = new RegulatePoint();
+                ctlSetAutomatic page = new ctlSetAutomatic();
+                host.Controls.Add(page);
+                host.Show();
+                // The receiver reports its base in XYZ; the page shows it as BLH.
+                Assert.True(StandIn.Within(() => Get<BLH>(page, "_blh").B != 0), "no base position");
+                BLH base84 = Get<BLH>(page, "_blh");
+                Assert.Equal(StandIn.Lat, base84.B * 180 / Math.PI, 6);
+                Get<CheckBox>(page, "checkBoxXYH").Checked = false;
+                Box(page, "tbDstX", base84.B - 1e-7);
+                Box(page, "tbDstY", base84.L + 2e-7);
+                Box(page, "tbDstH", base84.H - 1.8);
+                Box(page, "tbAntennaHeight", 1.5);
+
+                try
+                {
+                    Assert.Single(Dialogs(() => Call(page, "btSetBaseAutomatic_Click", page, EventArgs.Empty)));
+                    RegulatePoint correction = Document.ProjectData.Regulate;
+                    Assert.True(correction.IsUsing);
+                    Assert.Equal(1e-7, correction.Db, 12);
+                    Assert.Equal(-2e-7, correction.Dl, 12);
+                    Assert.Equal(0.3, correction.Dh, 6);
+                }
+                finally
+                {
+                    // The project is saved with it: later tests start from no correction.
+                    Document.ProjectData.Regulate = new RegulatePoint();
+                    Document.ProjectData.SaveProject();
+                }
+            }
+        }
     }
 }
