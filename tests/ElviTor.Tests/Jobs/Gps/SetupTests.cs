@@ -1,4 +1,5 @@
 using System;
+using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using ElviTor.Tests.Receiver;
@@ -205,6 +206,37 @@ namespace ElviTor.Tests.Jobs.Gps
                     Document.ProjectData.Regulate = new RegulatePoint();
                     Document.ProjectData.SaveProject();
                 }
+            }
+        }
+
+        /// <summary>
+        /// The base the receiver reports is stored, through the point editor, in the store
+        /// library and its file.
+        /// </summary>
+        [Fact]
+        public void BaseInfoStoresTheBasePosition()
+        {
+            using (Use(receiver))
+            using (Form host = new Form())
+            {
+                ctl_gps_BaseInfo page = new ctl_gps_BaseInfo();
+                host.Controls.Add(page);
+                host.Show();
+                Assert.True(StandIn.Within(() => Get<BLH>(page, "baseBLH").B != 0), "no base position");
+                string name = "BI" + DateTime.Now.Ticks % 100000;
+
+                Dialogs(() => Click(page, "btnSave_Click"), answer: f =>
+                {
+                    Get<QUADATIATextBox>(f, "tbPointFamilyName").Text = name;
+                    Get<QUADATIATextBox>(f, "tbAntennaHeight").Text = "0";
+                    Click(f, "btnOK_Click");
+                });
+                StorePoint stored = Document.ProjectData.ListStore.Cast<StorePoint>().Last();
+                Assert.Equal(name, stored.PointName);
+                Assert.Equal(StandIn.Lat, stored.Blh84.B * 180 / Math.PI, 6);
+                Assert.Contains(name, File.ReadAllText(Document.ProjectData.ListStore.FileFullPath));
+                Document.ProjectData.ListStore.Remove(stored);
+                Document.ProjectData.ListStore.SaveFile();
             }
         }
     }
