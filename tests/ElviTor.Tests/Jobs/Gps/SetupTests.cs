@@ -1,0 +1,243 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using ElviTor.Tests.Receiver;
+using QUADATIA;
+using QUADATIA.CommunicationLibrary;
+using QUADATIA.Data;
+using QUADATIA.UI.Controls;
+using Xunit;
+using static ElviTor.Tests.Jobs.Ui;
+
+namespace ElviTor.Tests.Jobs.Gps
+{
+    /// <summary>
+    /// GPS setup's base and rover screens, as frmGPS shows them, against the receiver stand-in.
+    /// </summary>
+    [Collection("Receiver")]
+    public class SetupTests : IClassFixture<StandIn>
+    {
+        readonly StandIn receiver;
+
+        public SetupTests(StandIn receiver)
+        {
+            this.receiver = receiver;
+        }
+
+        /// <summary>
+        /// The typed position goes to the receiver, which holds it as a base, and the base point
+        /// (at the ground mark, below the antenna) lands in the control library.
+        /// </summary>
+        [Fact]
+        public void SetBaseSendsTheTypedPositionAndAddsTheBasePoint()
+        {
+            using (Use(receiver))
+            using (Form host = new Form())
+            {
+                Document.ProjectData.Regulate.IsUsing = false;
+                ctlSetBase.IsConfimedAnt = false;
+                ctlSetBase page = new ctlSetBase();
+                host.Controls.Add(page);
+                Assert.True(StandIn.Within(() => Get<bool>(page, "IsUndulationValid")), "no position");
+                ctlBaseLocation location = Get<ctlBaseLocation>(page, "_ctlLocation");
+                string name = "B" + DateTime.Now.Ticks % 100000;
+                Get<QUADATIATextBox>(location, "tbName").Text = name;
+                Box(location, "tbB", 31.25 * Math.PI / 180);
+                Box(location, "tbL", 121.45 * Math.PI / 180);
+                Box(location, "tbH", 30);
+
+                // A typed antenna height confirms the antenna, so no antenna dialog comes up.
+                Get<QUADATIATextBox>(location, "tbAntH").Text = "1.5";
+
+                Assert.Equal(new[] { ElviTor.Properties.Resources.Msg_SetSucceed }, Dialogs(() => Click(page, "buttonSetBase_Click")));
+                Assert.Equal(1.5, Document.EnvironmentSet.AntBase.PoleSlantHeight, 9);
+                Assert.True(Document.Gps.QuadatiaCmd.GetSetting());
+                Assert.Equal(WorkMode.BaseStation, Document.GpsQuadatiaMsg.WorkMode);
+                GpsPoint p = Document.GpsMsg.Position.Data;
+                Assert.True(StandIn.Within(() => Math.Abs(p.Blh84.B * 180 / Math.PI - 31.25) < 1e-9), "not fixed");
+                Assert.Equal(GpsPositionType.Manual, p.PositionType);
+                ControlPoint stored = Document.ProjectData.ListControl.Cast<ControlPoint>().Single(c => c.PointName == name);
+                Assert.Equal(30, stored.Blh.H, 9);
+            }
+        }
+
+        /// <summary>
+        /// The rover's radio channel from the data-link page reaches the receiver with the rover
+        /// mode.
+        /// </summary>
+        [Fact]
+        public void SetRoverSendsTheRadioChannel()
+        {
+            using (Use(receiver))
+            using (Form host = new Form())
+            {
+                Document.Gps.QuadatiaCmd.SetBase(new QuadatiaBaseProperty { Channel = 3 });
+                ctlSetRover page = new ctlSetRover();
+                host.Controls.Add(page);
+                RoverDataLink link = Get<RoverDataLink>(page, "_ctlDatalink");
+                Get<ComboBox>(link, "cbDataLinkMode").SelectedIndex = 0;
+                Box(link, "tbChannel", 7);
+
+                Assert.Equal(new[] { ElviTor.Properties.Resources.Msg_SetSucceed }, Dialogs(() => page.buttonSetRover_Click(page, EventArgs.Empty)));
+                Assert.True(Document.Gps.QuadatiaCmd.GetSetting());
+                Assert.Equal(WorkMode.RoverStation, Document.GpsQuadatiaMsg.WorkMode);
+                Assert.Equal(7, Document.GpsQuadatiaMsg.RadioChannel);
+            }
+        }
+
+        /// <summary>
+        /// The satellites page's elevation mask reaches the receiver's board.
+        /// </summary>
+        [Fact]
+        public void SatellitesPageSetsTheElevationMask()
+        {
+            using (Use(receiver))
+            using (Form host = new Form())
+            {
+                ctlGpsStatus page = new ctlGpsStatus();
+                host.Controls.Add(page);
+                Get<TrackBar>(page, "trackBarLimitedEle").Value = 25;
+
+                Assert.Equal(new[] { ElviTor.Properties.Resources.Msg_ecutoffchanged }, Dialogs(() => Click(page, "btSetEcutoff_Click")));
+                Assert.Equal(25, Document.Analyzer.GetElevMask());
+                Assert.Equal(25, Document.EnvironmentSet.OemRoverSet.ecutoff);
+            }
+        }
+
+        /// <summary>
+        /// A command typed in the console reaches the board, and the console shows what the
+        /// receiver sends.
+        /// </summary>
+        [Fact]
+        public void ConsoleSendsTheTypedCommandAndShowsTheStream()
+        {
+            using (Use(receiver))
+            using (Form host = new Form())
+            {
+                ctl_gps_Console page = new ctl_gps_Console();
+                host.Controls.Add(page);
+                host.Show();
+                Get<TextBox>(page, "tbSend").Text = "ELEVATIONSECUTOFF 12";
+                Get<CheckBox>(page, "cbNewline").Checked = true;
+
+                Click(page, "btnSend_Click");
+                Assert.True(StandIn.Within(() => Get<TextBox>(page, "tbGet").Text.Length > 0), "nothing shown");
+                Assert.Equal(12, Document.Analyzer.GetElevMask());
+            }
+        }
+
+        /// <summary>
+        /// Static recording starts on the receiver under the typed file name and stops into its
+        /// file list; a missing antenna height starts nothing.
+        /// </summary>
+        [Fact]
+        public void StaticPageRecordsUnderTheTypedName()
+        {
+            using (Use(receiver))
+            using (Form host = new Form())
+            {
+                ctlSetStatic page = new ctlSetStatic();
+                host.Controls.Add(page);
+                string name = (100 + DateTime.Now.Ticks % 900).ToString();
+                Box(page, "tbInterval", 5);
+                Box(page, "tbCutOff", 15);
+                Get<QUADATIATextBox>(page, "tbFileName").Text = name;
+                Get<QUADATIATextBox>(page, "tbAntH").Text = "";
+                Assert.Equal(new[] { ElviTor.Properties.Resources.Msg_InvalidInput }, Dialogs(() => Click(page, "btnSetStatic_Click")));
+
+                Box(page, "tbAntH", 1.5);
+                Assert.Empty(Dialogs(() => Click(page, "btnSetStatic_Click")));
+                ProtocolDallaRia cmd = Document.Gps.QuadatiaCmd;
+                string recording = string.Empty;
+                DateTime start = DateTime.MinValue;
+                uint size = 0, seconds = 0;
+                bool on = false;
+                Assert.True(cmd.Static_RecordingState(ref recording, ref start, ref size, ref seconds, ref on));
+                Assert.True(on);
+                Assert.Equal(name, recording);
+                int interval = 0, cutoff = 0;
+                Assert.True(cmd.Static_GetStatic(ref interval, ref cutoff));
+                Assert.Equal(5, interval);
+                Assert.Equal(15, cutoff);
+
+                Click(page, "btnSetStatic_Click");
+                Assert.True(cmd.Static_RecordingState(ref recording, ref start, ref size, ref seconds, ref on));
+                Assert.False(on);
+            }
+        }
+
+        /// <summary>
+        /// Set base automatic: the known point, less the base position the receiver reports (at
+        /// the ground mark), becomes the project's correction.
+        /// </summary>
+        [Fact]
+        public void SetBaseAutomaticTurnsTheKnownPointIntoTheCorrection()
+        {
+            using (Use(receiver))
+            using (Form host = new Form())
+            {
+                Document.ProjectData.Regulate = new RegulatePoint();
+                ctlSetAutomatic page = new ctlSetAutomatic();
+                host.Controls.Add(page);
+                host.Show();
+                // The receiver reports its base in XYZ; the page shows it as BLH.
+                Assert.True(StandIn.Within(() => Get<BLH>(page, "_blh").B != 0), "no base position");
+                BLH base84 = Get<BLH>(page, "_blh");
+                Assert.Equal(StandIn.Lat, base84.B * 180 / Math.PI, 6);
+                Get<CheckBox>(page, "checkBoxXYH").Checked = false;
+                Box(page, "tbDstX", base84.B - 1e-7);
+                Box(page, "tbDstY", base84.L + 2e-7);
+                Box(page, "tbDstH", base84.H - 1.8);
+                Box(page, "tbAntennaHeight", 1.5);
+
+                try
+                {
+                    Assert.Single(Dialogs(() => Call(page, "btSetBaseAutomatic_Click", page, EventArgs.Empty)));
+                    RegulatePoint correction = Document.ProjectData.Regulate;
+                    Assert.True(correction.IsUsing);
+                    Assert.Equal(1e-7, correction.Db, 12);
+                    Assert.Equal(-2e-7, correction.Dl, 12);
+                    Assert.Equal(0.3, correction.Dh, 6);
+                }
+                finally
+                {
+                    // The project is saved with it: later tests start from no correction.
+                    Document.ProjectData.Regulate = new RegulatePoint();
+                    Document.ProjectData.SaveProject();
+                }
+            }
+        }
+
+        /// <summary>
+        /// The base the receiver reports is stored, through the point editor, in the store
+        /// library and its file.
+        /// </summary>
+        [Fact]
+        public void BaseInfoStoresTheBasePosition()
+        {
+            using (Use(receiver))
+            using (Form host = new Form())
+            {
+                ctl_gps_BaseInfo page = new ctl_gps_BaseInfo();
+                host.Controls.Add(page);
+                host.Show();
+                Assert.True(StandIn.Within(() => Get<BLH>(page, "baseBLH").B != 0), "no base position");
+                string name = "BI" + DateTime.Now.Ticks % 100000;
+
+                Dialogs(() => Click(page, "btnSave_Click"), answer: f =>
+                {
+                    Get<QUADATIATextBox>(f, "tbPointFamilyName").Text = name;
+                    Get<QUADATIATextBox>(f, "tbAntennaHeight").Text = "0";
+                    Click(f, "btnOK_Click");
+                });
+                StorePoint stored = Document.ProjectData.ListStore.Cast<StorePoint>().Last();
+                Assert.Equal(name, stored.PointName);
+                Assert.Equal(StandIn.Lat, stored.Blh84.B * 180 / Math.PI, 6);
+                Assert.Contains(name, File.ReadAllText(Document.ProjectData.ListStore.FileFullPath));
+                Document.ProjectData.ListStore.Remove(stored);
+                Document.ProjectData.ListStore.SaveFile();
+            }
+        }
+    }
+}
