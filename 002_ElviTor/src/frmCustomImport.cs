@@ -627,13 +627,13 @@ namespace ElviTor
                                                 // 
                                                 resources.ApplyResources(this.comboBoxDMS, SuE2vCbawhOowkovDA.B4eSPuE92vRcdUdF5N.E9VEmTJ6Q(12826));
                                                 this.comboBoxDMS.Items.AddRange(new object[] {
-            resources.GetString(SuE2vCbawhOowkovDA.B4eSPuE92vRcdUdF5N.E9VEmTJ6Q(12852)),
-            resources.GetString(SuE2vCbawhOowkovDA.B4eSPuE92vRcdUdF5N.E9VEmTJ6Q(12890)),
-            resources.GetString(SuE2vCbawhOowkovDA.B4eSPuE92vRcdUdF5N.E9VEmTJ6Q(12930)),
-            resources.GetString(SuE2vCbawhOowkovDA.B4eSPuE92vRcdUdF5N.E9VEmTJ6Q(12970)),
-            resources.GetString(SuE2vCbawhOowkovDA.B4eSPuE92vRcdUdF5N.E9VEmTJ6Q(13010)),
-            resources.GetString(SuE2vCbawhOowkovDA.B4eSPuE92vRcdUdF5N.E9VEmTJ6Q(13050)),
-            resources.GetString(SuE2vCbawhOowkovDA.B4eSPuE92vRcdUdF5N.E9VEmTJ6Q(13090))});
+            AngleType.DMS,
+            AngleType.dmm,
+            AngleType.Degree,
+            AngleType.Radian,
+            AngleType.DD_MM_SS,
+            AngleType.DDMMSS,
+            AngleType.Second});
                                                 this.comboBoxDMS.Name = SuE2vCbawhOowkovDA.B4eSPuE92vRcdUdF5N.E9VEmTJ6Q(13130);
                                                 // 
                                                 // frmCustomImport
