@@ -89,9 +89,10 @@ namespace QUADATIA.UI.Controls
             RECTANGLE = ImageAndText, RectangleStyle = ImageAndText, ELLIPSE = ImageAndText, None_Ellipse = ImageAndText,
             Tab = ImageAndText, TextAndImage = ImageAndText, Transparence = ImageAndText, Xml = ImageAndText,
             ImageButtonStyle = ImageAndText, BlackWhiteBoarderChangeStyle = ImageAndText, OrangeStateButton = ImageAndText,
-            // 只画图片(铺满按钮)、只画文字
-            ImageOnly = Image, Image_Only = Image, Picture = Image, NoStyle = Image, NOTHING = Image, Button = Image,
-            TrueColorMode = Image,
+            // 这些名称的按钮都在资源里带文字、ImageSize 为 0,0:按图文样式画,文字才显示
+            ImageOnly = ImageAndText, Image_Only = ImageAndText, Picture = ImageAndText, NoStyle = ImageAndText,
+            NOTHING = ImageAndText, Button = ImageAndText, TrueColorMode = ImageAndText,
+            // 只画文字
             TextOnly = Text
         }
 
