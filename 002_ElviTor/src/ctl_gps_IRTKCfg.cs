@@ -301,7 +301,7 @@ namespace ElviTor
             resources.ApplyResources(this.btnDownA, "btnDownA");
             this.btnDownA.BorderColor = System.Drawing.Color.Black;
             this.btnDownA.BorderStyle = QUADATIA.UI.Controls.ImageButton.BorderStyleType.Single;
-            this.btnDownA.ButtonStyle = QUADATIA.UI.Controls.ImageButton.ButtonStyleType.Image;
+            this.btnDownA.ButtonStyle = QUADATIA.UI.Controls.ImageButton.ButtonStyleType.ImageAndText;
             this.btnDownA.ChangeCheckWhenClick = true;
             this.btnDownA.Checked = false;
             this.btnDownA.DrawFocusLine = true;
@@ -322,7 +322,7 @@ namespace ElviTor
             resources.ApplyResources(this.btnLoadA, "btnLoadA");
             this.btnLoadA.BorderColor = System.Drawing.Color.Black;
             this.btnLoadA.BorderStyle = QUADATIA.UI.Controls.ImageButton.BorderStyleType.Single;
-            this.btnLoadA.ButtonStyle = QUADATIA.UI.Controls.ImageButton.ButtonStyleType.Image;
+            this.btnLoadA.ButtonStyle = QUADATIA.UI.Controls.ImageButton.ButtonStyleType.ImageAndText;
             this.btnLoadA.ChangeCheckWhenClick = true;
             this.btnLoadA.Checked = false;
             this.btnLoadA.DrawFocusLine = true;
@@ -371,7 +371,7 @@ namespace ElviTor
             resources.ApplyResources(this.btnDownB, "btnDownB");
             this.btnDownB.BorderColor = System.Drawing.Color.Black;
             this.btnDownB.BorderStyle = QUADATIA.UI.Controls.ImageButton.BorderStyleType.Single;
-            this.btnDownB.ButtonStyle = QUADATIA.UI.Controls.ImageButton.ButtonStyleType.Image;
+            this.btnDownB.ButtonStyle = QUADATIA.UI.Controls.ImageButton.ButtonStyleType.ImageAndText;
             this.btnDownB.ChangeCheckWhenClick = true;
             this.btnDownB.Checked = false;
             this.btnDownB.DrawFocusLine = true;
@@ -392,7 +392,7 @@ namespace ElviTor
             resources.ApplyResources(this.btnLoadB, "btnLoadB");
             this.btnLoadB.BorderColor = System.Drawing.Color.Black;
             this.btnLoadB.BorderStyle = QUADATIA.UI.Controls.ImageButton.BorderStyleType.Single;
-            this.btnLoadB.ButtonStyle = QUADATIA.UI.Controls.ImageButton.ButtonStyleType.Image;
+            this.btnLoadB.ButtonStyle = QUADATIA.UI.Controls.ImageButton.ButtonStyleType.ImageAndText;
             this.btnLoadB.ChangeCheckWhenClick = true;
             this.btnLoadB.Checked = false;
             this.btnLoadB.DrawFocusLine = true;
@@ -431,7 +431,7 @@ namespace ElviTor
             resources.ApplyResources(this.btnDownC, "btnDownC");
             this.btnDownC.BorderColor = System.Drawing.Color.Black;
             this.btnDownC.BorderStyle = QUADATIA.UI.Controls.ImageButton.BorderStyleType.Single;
-            this.btnDownC.ButtonStyle = QUADATIA.UI.Controls.ImageButton.ButtonStyleType.Image;
+            this.btnDownC.ButtonStyle = QUADATIA.UI.Controls.ImageButton.ButtonStyleType.ImageAndText;
             this.btnDownC.ChangeCheckWhenClick = true;
             this.btnDownC.Checked = false;
             this.btnDownC.DrawFocusLine = true;
@@ -452,7 +452,7 @@ namespace ElviTor
             resources.ApplyResources(this.btnLoadC, "btnLoadC");
             this.btnLoadC.BorderColor = System.Drawing.Color.Black;
             this.btnLoadC.BorderStyle = QUADATIA.UI.Controls.ImageButton.BorderStyleType.Single;
-            this.btnLoadC.ButtonStyle = QUADATIA.UI.Controls.ImageButton.ButtonStyleType.Image;
+            this.btnLoadC.ButtonStyle = QUADATIA.UI.Controls.ImageButton.ButtonStyleType.ImageAndText;
             this.btnLoadC.ChangeCheckWhenClick = true;
             this.btnLoadC.Checked = false;
             this.btnLoadC.DrawFocusLine = true;
@@ -491,7 +491,7 @@ namespace ElviTor
             resources.ApplyResources(this.btnDownD, "btnDownD");
             this.btnDownD.BorderColor = System.Drawing.Color.Black;
             this.btnDownD.BorderStyle = QUADATIA.UI.Controls.ImageButton.BorderStyleType.Single;
-            this.btnDownD.ButtonStyle = QUADATIA.UI.Controls.ImageButton.ButtonStyleType.Image;
+            this.btnDownD.ButtonStyle = QUADATIA.UI.Controls.ImageButton.ButtonStyleType.ImageAndText;
             this.btnDownD.ChangeCheckWhenClick = true;
             this.btnDownD.Checked = false;
             this.btnDownD.DrawFocusLine = true;
@@ -512,7 +512,7 @@ namespace ElviTor
             resources.ApplyResources(this.btnLoadD, "btnLoadD");
             this.btnLoadD.BorderColor = System.Drawing.Color.Black;
             this.btnLoadD.BorderStyle = QUADATIA.UI.Controls.ImageButton.BorderStyleType.Single;
-            this.btnLoadD.ButtonStyle = QUADATIA.UI.Controls.ImageButton.ButtonStyleType.Image;
+            this.btnLoadD.ButtonStyle = QUADATIA.UI.Controls.ImageButton.ButtonStyleType.ImageAndText;
             this.btnLoadD.ChangeCheckWhenClick = true;
             this.btnLoadD.Checked = false;
             this.btnLoadD.DrawFocusLine = true;
