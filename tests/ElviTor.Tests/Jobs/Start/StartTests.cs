@@ -28,7 +28,7 @@ namespace ElviTor.Tests.Jobs.Start
             string dir = Path.Combine(Path.GetTempPath(), "elvitor-start-" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(dir);
             foreach (string f in Directory.GetFiles(AppDomain.CurrentDomain.BaseDirectory)
-                .Where(f => !Path.GetFileName(f).StartsWith("ElviTor.Tests") && !Path.GetFileName(f).StartsWith("xunit")))
+                .Where(f => new[] { ".dll", ".exe", ".so", ".sys" }.Contains(Path.GetExtension(f)) && !Path.GetFileName(f).StartsWith("ElviTor.Tests")))
                 File.Copy(f, Path.Combine(dir, Path.GetFileName(f)));
             ProcessStartInfo si = new ProcessStartInfo("mono", "ElviTor.exe") { UseShellExecute = false, WorkingDirectory = dir };
             si.EnvironmentVariables["MONO_IOMAP"] = "all";
