@@ -8,12 +8,12 @@ namespace QUADATIA.CommunicationLibrary
     public class WirelessSetting : ICloneable
     {
         /// <summary>
-        /// 无线模块类型
+        /// 无线模块类型; the data-link pages cast their list index to it (GPRS, GSM, CDMA)
         /// </summary>
         public enum WirelessType
         {
-            GSM,
             GPRS,
+            GSM,
             Gprson = GPRS
         }
 

@@ -239,5 +239,51 @@ namespace ElviTor.Tests.Jobs.Gps
                 Document.ProjectData.ListStore.SaveFile();
             }
         }
+
+        /// <summary>
+        /// The base's network data link: a server added in the server address editor (which keeps
+        /// its list in a file) goes to the receiver; a wrong city number sends nothing.
+        /// </summary>
+        [Fact]
+        public void BaseDataLinkSendsTheServerFromTheEditor()
+        {
+            string list = Document.EnvironmentSet.ApplicationPath + "Servers.dat";
+            File.Delete(list);
+            using (Use(receiver))
+            using (Form host = new Form())
+            {
+                ctlBaseDataLink page = new ctlBaseDataLink();
+                host.Controls.Add(page);
+                Get<ComboBox>(page, "cbDataLinkMode").SelectedIndex = 1;
+                Get<ComboBox>(page, "cbWirelessType").SelectedIndex = 0;
+                Get<ComboBox>(page, "cbNetWork").SelectedIndex = 0;
+                Dialogs(() => Click(page, "btServerAddress_Click"), answer: f =>
+                {
+                    Get<QUADATIATextBox>(f, "tbServerName").Text = "Site";
+                    Get<QUADATIATextBox>(f, "tbAPN").Text = "CMNET";
+                    Get<QUADATIATextBox>(f, "tbServerIP").Text = "127.0.0.1";
+                    Get<QUADATIATextBox>(f, "tbServerPort").Text = "2102";
+                    Click(f, "btAdd_Click");
+                    Click(f, "btSave_Click");
+                });
+
+                // The city number takes seven digits: with six nothing is sent.
+                Get<QUADATIATextBox>(page, "tbWorkGroup").Text = "1";
+                Get<QUADATIATextBox>(page, "tbCityNumer").Text = "123456";
+                Assert.Empty(Dialogs(() => Click(page, "btSetDataLink_Click")));
+                ProtocolDallaRia cmd = Document.Gps.QuadatiaCmd;
+                Assert.True(cmd.GetDataLink());
+                Assert.NotEqual(2102, cmd.Msg.Wireless.Port);
+
+                Get<QUADATIATextBox>(page, "tbCityNumer").Text = "1234567";
+                Assert.Equal(new[] { ElviTor.Properties.Resources.Msg_DateLink_SetSucess }, Dialogs(() => Click(page, "btSetDataLink_Click")));
+                Assert.True(cmd.GetDataLink());
+                Assert.Equal("127.0.0.1", cmd.Msg.Wireless.IPString);
+                Assert.Equal(2102, cmd.Msg.Wireless.Port);
+                Assert.Equal("CMNET", cmd.Msg.Wireless.ISP);
+                ListView servers = Get<ListView>(new frmServerAddressEditor("", "", ""), "lvServers");
+                Assert.Equal("Site", servers.Items.Cast<ListViewItem>().Single().Text);
+            }
+        }
     }
 }
