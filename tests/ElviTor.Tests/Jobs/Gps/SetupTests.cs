@@ -285,5 +285,37 @@ namespace ElviTor.Tests.Jobs.Gps
                 Assert.Equal("Site", servers.Items.Cast<ListViewItem>().Single().Text);
             }
         }
+
+        /// <summary>
+        /// The CORS page lists the caster's source table through the receiver and keeps the
+        /// chosen node and login; while the receiver's network link is down it says so.
+        /// </summary>
+        [Fact]
+        public void CorsPageListsTheSourceTableAndKeepsTheChosenNode()
+        {
+            using (Use(receiver))
+            using (frmSetCORS form = new frmSetCORS())
+            {
+                form.Show();
+                Call(form, "Initialize");
+                ListView nodes = Get<ListView>(form, "lvNodes");
+                Document.Gps.QuadatiaCmd.SetDirect(false);
+                Click(form, "btGetNodesList_Click");
+                Assert.True(StandIn.Within(() => Get<Label>(form, "lbStatus").Text == ElviTor.Properties.Resources.Txt_GPRSConnectFailed));
+                Assert.Empty(nodes.Items);
+
+                // The receiver's modem link up.
+                Document.Gps.QuadatiaCmd.SetDirect(true);
+                Click(form, "btGetNodesList_Click");
+                Assert.True(StandIn.Within(() => nodes.Items.Count == 3), "no source table");
+                nodes.Items[2].Selected = true;
+                Get<QUADATIATextBox>(form, "tbUserName").Text = "user";
+                Get<QUADATIATextBox>(form, "tbPassWord").Text = "pass";
+                Click(form, "btSave_Click");
+                Assert.Equal("CMR", form.wirelesssettings.CorsNodeString);
+                Assert.Equal("user:pass", form.wirelesssettings.UserAndPassword);
+                Document.Gps.QuadatiaCmd.SetDirect(false);
+            }
+        }
     }
 }
