@@ -315,7 +315,8 @@ namespace ElviTor
             this.Controls.Add(this.lb2);
             this.Controls.Add(this.lb11);
             this.Controls.Add(this.lb1);
-            this.Name = "ctlGpsInformation";
+            // frmFrameWizard steps by this name.
+            this.Name = "ctlGpsInfo";
             this.ResumeLayout(false);
         }
         #endregion

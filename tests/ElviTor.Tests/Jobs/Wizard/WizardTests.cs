@@ -1,7 +1,10 @@
 using System;
 using System.IO;
+using System.Linq;
 using System.Windows.Forms;
 using ElviTor.Tests.Receiver;
+using QUADATIA.CommunicationLibrary;
+using QUADATIA.Data;
 using QUADATIA.UI.Controls;
 using Xunit;
 using static ElviTor.Tests.Jobs.Ui;
@@ -50,6 +53,49 @@ namespace ElviTor.Tests.Jobs.Wizard
                 Assert.Equal(old, Document.EnvironmentSet.ProjectName);
                 Assert.False(Directory.Exists(folder));
                 Assert.DoesNotContain(name, Document.EnvironmentSet.HistoryPrjList);
+            }
+        }
+
+        /// <summary>
+        /// Steps 3 and 4: choosing base on the receiver page, then the typed base position goes
+        /// to the receiver and into the new project's control library, and the wizard goes on to
+        /// the coordinate system.
+        /// </summary>
+        [Fact]
+        public void BaseStepSetsTheReceiverAsBase()
+        {
+            using (Use(receiver))
+            {
+                frmFrameWizard wizard = new frmFrameWizard();
+                wizard.Show();
+                Get<QUADATIATextBox>(Get<ctlCreateProject>(wizard, "_ctlCreateProject"), "New_ProjectName").Text = "WB" + DateTime.Now.Ticks % 1000000;
+                Dialogs(() => Click(wizard, "buttonNext_Click"), DialogResult.No);
+                Get<RadioButton>(wizard.CurrentControl, "radioSetBase").Checked = true;
+                Click(wizard, "buttonNext_Click");
+                ctlSetBaseWizard step = Get<ctlSetBaseWizard>(wizard, "_ctlBase");
+                Assert.Same(step, wizard.CurrentControl);
+                Assert.True(StandIn.Within(() => Get<bool>(step, "IsUndulationValid")), "no position");
+                ctlBaseLocationWizard location = Get<ctlBaseLocationWizard>(step, "_ctlLocation");
+                Get<QUADATIATextBox>(location, "tbName").Text = "BASE1";
+                Box(location, "tbB", 31.3 * Math.PI / 180);
+                Box(location, "tbL", 121.4 * Math.PI / 180);
+                Box(location, "tbH", 12);
+                Get<QUADATIATextBox>(location, "tbAntH").Text = "1.5";
+
+                try
+                {
+                    Assert.Empty(Dialogs(() => Click(wizard, "buttonNext_Click")));
+                    Assert.Equal("ctl_Setting_SurveyWizard", wizard.CurrentControl.Name);
+                    Assert.True(Document.Gps.QuadatiaCmd.GetSetting());
+                    Assert.Equal(WorkMode.BaseStation, Document.GpsQuadatiaMsg.WorkMode);
+                    ControlPoint stored = Document.ProjectData.ListControl.Cast<ControlPoint>().Single(c => c.PointName == "BASE1");
+                    Assert.Equal(12, stored.Blh.H, 9);
+                    Assert.Equal(31.3, stored.Blh.B * 180 / Math.PI, 9);
+                }
+                finally
+                {
+                    Dialogs(() => Click(wizard, "btCancel_Click"), DialogResult.Yes);
+                }
             }
         }
     }
