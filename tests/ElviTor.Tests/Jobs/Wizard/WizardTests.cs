@@ -98,5 +98,38 @@ namespace ElviTor.Tests.Jobs.Wizard
                 }
             }
         }
+
+        /// <summary>
+        /// Steps 3 and 7 for a rover: the rover's radio channel reaches the receiver with the rover
+        /// mode; declining to go on closes the wizard and keeps the project.
+        /// </summary>
+        [Fact]
+        public void RoverStepSetsTheReceiverAsRover()
+        {
+            using (Use(receiver))
+            {
+                Document.Gps.QuadatiaCmd.SetBase(new QuadatiaBaseProperty { Channel = 3 });
+                frmFrameWizard wizard = new frmFrameWizard();
+                wizard.Show();
+                string name = "WR" + DateTime.Now.Ticks % 1000000;
+                Get<QUADATIATextBox>(Get<ctlCreateProject>(wizard, "_ctlCreateProject"), "New_ProjectName").Text = name;
+                Dialogs(() => Click(wizard, "buttonNext_Click"), DialogResult.No);
+                Get<RadioButton>(wizard.CurrentControl, "radioSetRover").Checked = true;
+                Click(wizard, "buttonNext_Click");
+                Assert.Equal("ctlSetRoverWizard", wizard.CurrentControl.Name);
+                RoverDataLinkWizard link = Get<RoverDataLinkWizard>(wizard.CurrentControl, "_ctlDatalink");
+                Get<ComboBox>(link, "cbDataLinkMode").SelectedIndex = 0;
+                Box(link, "tbChannel", 9);
+
+                Dialogs(() => Click(wizard, "buttonNext_Click"), DialogResult.No);
+                Assert.False(wizard.Visible);
+                Assert.True(Document.Gps.QuadatiaCmd.GetSetting());
+                Assert.Equal(WorkMode.RoverStation, Document.GpsQuadatiaMsg.WorkMode);
+                Assert.Equal(9, Document.GpsQuadatiaMsg.RadioChannel);
+                Assert.Equal(name, Document.EnvironmentSet.ProjectName);
+                // Back to the project the tests had.
+                Get<ctlCreateProject>(wizard, "_ctlCreateProject").ProjectRollBack();
+            }
+        }
     }
 }
