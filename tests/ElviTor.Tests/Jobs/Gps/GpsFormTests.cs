@@ -1,0 +1,63 @@
+using System;
+using System.Linq;
+using System.Windows.Forms;
+using ElviTor.Tests.Receiver;
+using QUADATIA.CommunicationLibrary;
+using Xunit;
+using static ElviTor.Tests.Jobs.Ui;
+
+namespace ElviTor.Tests.Jobs.Gps
+{
+    [Collection("Receiver")]
+    public class GpsFormTests : IClassFixture<StandIn>
+    {
+        readonly StandIn receiver;
+
+        public GpsFormTests(StandIn receiver)
+        {
+            this.receiver = receiver;
+        }
+
+        /// <summary>
+        /// GPS setup opens on the receiver information, which names the receiver; its set-base
+        /// button brings up the set-base screen.
+        /// </summary>
+        [Fact]
+        public void InformationPageShowsTheReceiverAndLeadsToSetBase()
+        {
+            using (Use(receiver))
+            using (Form boss = new Form())
+            {
+                frmGPS form = (frmGPS)Activator.CreateInstance(typeof(frmGPS), true);
+                form.Boss = boss;
+                form.Show();
+                Call(form, "Initialize");
+                ctl_gps_Information info = Get<ctl_gps_Information>(form, "gpsinfor");
+                Assert.Contains(info, form.Controls.Cast<Control>());
+                info.Refresh();
+                Assert.Equal("QD0001", Get<Label>(info, "lbStatus").Text);
+                Assert.True(info.Setbase.Enabled);
+
+                Click(info, "Setbase_Click");
+                Assert.Single(form.Controls.OfType<ctlSetBase>());
+                Assert.DoesNotContain(info, form.Controls.Cast<Control>());
+                form.Close();
+            }
+        }
+
+        /// <summary>
+        /// Reconnecting the last Bluetooth receiver needs the saved link file: without it the
+        /// user is told and the receiver stays as it was.
+        /// </summary>
+        [Fact]
+        public void ConnectLastWithoutTheSavedLinkSaysSo()
+        {
+            string saved = Document.EnvironmentSet.ApplicationPath + "data\\stkConfig.dat";
+            Assert.False(System.IO.File.Exists(saved));
+            DallaRia gps = Document.EnvironmentSet.Gps;
+            frmGPS form = (frmGPS)Activator.CreateInstance(typeof(frmGPS), true);
+            Assert.Equal(new[] { ElviTor.Properties.Resources.TXT_BTConfigLost }, Dialogs(() => Click(form, "miConnectLast_Click")));
+            Assert.Same(gps, Document.EnvironmentSet.Gps);
+        }
+    }
+}
