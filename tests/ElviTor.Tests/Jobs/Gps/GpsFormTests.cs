@@ -3,6 +3,7 @@ using System.Linq;
 using System.Windows.Forms;
 using ElviTor.Tests.Receiver;
 using QUADATIA.CommunicationLibrary;
+using QUADATIA.Data;
 using Xunit;
 using static ElviTor.Tests.Jobs.Ui;
 
@@ -58,6 +59,25 @@ namespace ElviTor.Tests.Jobs.Gps
             frmGPS form = (frmGPS)Activator.CreateInstance(typeof(frmGPS), true);
             Assert.Equal(new[] { ElviTor.Properties.Resources.TXT_BTConfigLost }, Dialogs(() => Click(form, "miConnectLast_Click")));
             Assert.Same(gps, Document.EnvironmentSet.Gps);
+        }
+
+        /// <summary>
+        /// The navigation page shows where the receiver is, at the ground mark below the antenna.
+        /// </summary>
+        [Fact]
+        public void NavigationShowsTheReceiversPosition()
+        {
+            using (Use(receiver))
+            using (Form host = new Form())
+            {
+                Document.ProjectData.Regulate = new RegulatePoint();
+                ctl_gps_Navigation page = new ctl_gps_Navigation();
+                host.Controls.Add(page);
+                host.Show();
+                string latitude = Dms.ToString(StandIn.Lat * Math.PI / 180, Dms.StringType.ShowLatLong, true, true);
+                Assert.True(StandIn.Within(() => Get<Label>(page, "lbX").Text == latitude), "no position shown");
+                Assert.Equal((StandIn.Height - Document.EnvironmentSet.AntCurrent.AntH).ToString("#0.0000"), Get<Label>(page, "lbH").Text);
+            }
         }
     }
 }
