@@ -317,5 +317,33 @@ namespace ElviTor.Tests.Jobs.Gps
                 Document.Gps.QuadatiaCmd.SetDirect(false);
             }
         }
+
+        /// <summary>
+        /// The remote base: the typed position and elevation mask go to the board, which holds
+        /// the position fixed.
+        /// </summary>
+        [Fact]
+        public void RemoteBaseFixesTheTypedPosition()
+        {
+            using (Use(receiver))
+            using (Form host = new Form())
+            {
+                ctlSetRemoteBase page = new ctlSetRemoteBase();
+                host.Controls.Add(page);
+                Box(page, "tb_BLH_B", 31.21 * Math.PI / 180);
+                Box(page, "tb_BLH_L", 121.51 * Math.PI / 180);
+                Box(page, "tb_BLH_H", 18);
+                Get<ComboBox>(page, "ComboBoxBaseType").SelectedIndex = 0;
+                Get<ComboBox>(page, "ComboBoxRefType").SelectedIndex = 3;
+                Get<ComboBox>(page, "ComboBoxGPScutoff").Text = "15";
+
+                Assert.Single(Dialogs(() => page.buttonSetRemoteBase_Click(page, EventArgs.Empty)));
+                Assert.Equal(15, Document.Analyzer.GetElevMask());
+                Document.Analyzer.LogPos(LogType.interval, 1);
+                GpsPoint p = Document.GpsMsg.Position.Data;
+                Assert.True(StandIn.Within(() => p.PositionType == GpsPositionType.Manual && Math.Abs(p.Blh84.B * 180 / Math.PI - 31.21) < 1e-9), "not fixed");
+                Assert.Equal(121.51, p.Blh84.L * 180 / Math.PI, 9);
+            }
+        }
     }
 }
