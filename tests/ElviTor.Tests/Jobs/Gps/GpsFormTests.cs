@@ -79,5 +79,43 @@ namespace ElviTor.Tests.Jobs.Gps
                 Assert.Equal((StandIn.Height - Document.EnvironmentSet.AntCurrent.AntH).ToString("#0.0000"), Get<Label>(page, "lbH").Text);
             }
         }
+
+        /// <summary>
+        /// The satellite screen records each satellite's signal to noise under the project, and
+        /// will not write over a record of the same name.
+        /// </summary>
+        [Fact]
+        public void SatelliteScreenRecordsSignalToNoise()
+        {
+            using (Use(receiver))
+            using (Form boss = new Form())
+            {
+                frmSatInfo form = (frmSatInfo)Activator.CreateInstance(typeof(frmSatInfo), true);
+                form.Boss = boss;
+                form.Show();
+                Call(form, "Initialize");
+                string name = "snr" + DateTime.Now.Ticks % 1000000;
+                string file = Document.EnvironmentSet.ProjectPath + "\\.SNRStat\\" + name + ".txt";
+                Get<TextBox>(form, "txtFile").Text = name;
+                try
+                {
+                    Assert.Empty(Dialogs(() => Click(form, "btnStart_Click")));
+                    int epochs = 0;
+                    Document.GpsMsg.Ephemeris.GetNewData += m => epochs++;
+                    Assert.True(StandIn.Within(() => epochs >= 2), "no satellites");
+                    Click(form, "btnStart_Click");
+                    string[] lines = System.IO.File.ReadAllLines(file);
+                    Assert.Contains(lines, l => l.StartsWith("GPS Time=") && l.Contains(",PRN="));
+
+                    Assert.Equal(new[] { ElviTor.Properties.Resources.strFileExist }, Dialogs(() => Click(form, "btnStart_Click")));
+                    Assert.Equal(lines, System.IO.File.ReadAllLines(file));
+                }
+                finally
+                {
+                    form.Close();
+                    System.IO.File.Delete(file);
+                }
+            }
+        }
     }
 }
