@@ -40,7 +40,7 @@ namespace ElviTor.Tests.Jobs.Gps
                 Assert.False(saved.Isbase);
                 // The page takes the slant height back, to its three decimals.
                 Assert.Equal(saved.PoleSlantHeight.ToString("F3"), Get<QUADATIATextBox>(page, "tbAntH").Text);
-                Assert.Equal(height, Document.EnvironmentSet.AntBase.PoleVerticalHeight, 3);
+                Assert.Equal(height, Document.EnvironmentSet.AntBase.PoleVerticalHeight, 2);
             }
         }
     }

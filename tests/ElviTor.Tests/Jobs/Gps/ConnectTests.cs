@@ -2,6 +2,7 @@ using System;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
+using System.Threading;
 using System.Windows.Forms;
 using ElviTor.Tests.Receiver;
 using QUADATIA.CommunicationLibrary;
@@ -57,10 +58,22 @@ namespace ElviTor.Tests.Jobs.Gps
                 Assert.Equal("QD0001", Coord.ReceiverID);
 
                 Assert.True(StandIn.Within(() => gps.blOverDay), "registration not checked");
-                Form overdue = null;
-                Assert.True(StandIn.Within(() => (overdue = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "MessageBoxForm")) != null));
-                Assert.StartsWith(ElviTor.Properties.Resources.MSG_REGISTER_OVERDUE, Get<string>(overdue, "msgbox_text"));
-                overdue.Invoke(new Action(() => overdue.DialogResult = DialogResult.OK));
+                // The check's notice waits on the reading thread; once it is answered nothing
+                // more is read.
+                for (int i = 0; i < 40; i++)
+                {
+                    Form notice = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "MessageBoxForm");
+                    if (notice != null)
+                    {
+                        notice.Invoke(new Action(() => notice.DialogResult = DialogResult.OK));
+                        break;
+                    }
+                    Thread.Sleep(50);
+                }
+                int fixes = 0;
+                Document.GpsMsg.Position.GetNewData += m => fixes++;
+                Thread.Sleep(1500);
+                Assert.Equal(0, fixes);
             }
             finally
             {

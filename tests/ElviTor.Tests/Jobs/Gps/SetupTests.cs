@@ -100,7 +100,7 @@ namespace ElviTor.Tests.Jobs.Gps
                 Get<TrackBar>(page, "trackBarLimitedEle").Value = 25;
 
                 Assert.Equal(new[] { ElviTor.Properties.Resources.Msg_ecutoffchanged }, Dialogs(() => Click(page, "btSetEcutoff_Click")));
-                Assert.Equal(25, Document.Analyzer.GetElevMask());
+                Assert.Equal(25, Ask(() => Document.Analyzer.GetElevMask()));
                 Assert.Equal(25, Document.EnvironmentSet.OemRoverSet.ecutoff);
             }
         }
@@ -123,7 +123,7 @@ namespace ElviTor.Tests.Jobs.Gps
 
                 Click(page, "btnSend_Click");
                 Assert.True(StandIn.Within(() => Get<TextBox>(page, "tbGet").Text.Length > 0), "nothing shown");
-                Assert.Equal(12, Document.Analyzer.GetElevMask());
+                Assert.Equal(12, Ask(() => Document.Analyzer.GetElevMask()));
             }
         }
 
@@ -178,13 +178,13 @@ namespace ElviTor.Tests.Jobs.Gps
             using (Form host = new Form())
             {
                 Document.ProjectData.Regulate = new RegulatePoint();
+                Document.Analyzer.FixNone();
                 ctlSetAutomatic page = new ctlSetAutomatic();
                 host.Controls.Add(page);
                 host.Show();
                 // The receiver reports its base in XYZ; the page shows it as BLH.
-                Assert.True(StandIn.Within(() => Get<BLH>(page, "_blh").B != 0), "no base position");
+                Assert.True(StandIn.Within(() => Math.Abs(Get<BLH>(page, "_blh").B * 180 / Math.PI - StandIn.Lat) < 1e-6), "no base position");
                 BLH base84 = Get<BLH>(page, "_blh");
-                Assert.Equal(StandIn.Lat, base84.B * 180 / Math.PI, 6);
                 Get<CheckBox>(page, "checkBoxXYH").Checked = false;
                 Box(page, "tbDstX", base84.B - 1e-7);
                 Box(page, "tbDstY", base84.L + 2e-7);
@@ -219,10 +219,11 @@ namespace ElviTor.Tests.Jobs.Gps
             using (Use(receiver))
             using (Form host = new Form())
             {
+                Document.Analyzer.FixNone();
                 ctl_gps_BaseInfo page = new ctl_gps_BaseInfo();
                 host.Controls.Add(page);
                 host.Show();
-                Assert.True(StandIn.Within(() => Get<BLH>(page, "baseBLH").B != 0), "no base position");
+                Assert.True(StandIn.Within(() => Math.Abs(Get<BLH>(page, "baseBLH").B * 180 / Math.PI - StandIn.Lat) < 1e-6), "no base position");
                 string name = "BI" + DateTime.Now.Ticks % 100000;
 
                 Dialogs(() => Click(page, "btnSave_Click"), answer: f =>
@@ -338,7 +339,7 @@ namespace ElviTor.Tests.Jobs.Gps
                 Get<ComboBox>(page, "ComboBoxGPScutoff").Text = "15";
 
                 Assert.Single(Dialogs(() => page.buttonSetRemoteBase_Click(page, EventArgs.Empty)));
-                Assert.Equal(15, Document.Analyzer.GetElevMask());
+                Assert.Equal(15, Ask(() => Document.Analyzer.GetElevMask()));
                 Document.Analyzer.LogPos(LogType.interval, 1);
                 GpsPoint p = Document.GpsMsg.Position.Data;
                 Assert.True(StandIn.Within(() => p.PositionType == GpsPositionType.Manual && Math.Abs(p.Blh84.B * 180 / Math.PI - 31.21) < 1e-9), "not fixed");

@@ -79,6 +79,23 @@ namespace ElviTor.Tests.Jobs
         }
 
         /// <summary>
+        /// Asks the receiver from another thread while this one goes on serving the screens'
+        /// updates, which the receiver's reading waits for.
+        /// </summary>
+        public static T Ask<T>(Func<T> question)
+        {
+            T answer = default(T);
+            System.Threading.Thread t = new System.Threading.Thread(() => answer = question());
+            t.Start();
+            while (t.IsAlive)
+            {
+                Application.DoEvents();
+                System.Threading.Thread.Sleep(20);
+            }
+            return answer;
+        }
+
+        /// <summary>
         /// Connects to the stand-in as the program's receiver until disposed, and asks for the
         /// logs the connect menu asks for. The registration check (Program.GetTime) is not
         /// subscribed: this is the state it leaves for a receiver still registered.
