@@ -100,7 +100,7 @@ namespace ElviTor.Tests.Jobs.Gps
                 Get<TrackBar>(page, "trackBarLimitedEle").Value = 25;
 
                 Assert.Equal(new[] { ElviTor.Properties.Resources.Msg_ecutoffchanged }, Dialogs(() => Click(page, "btSetEcutoff_Click")));
-                Assert.Equal(25, Document.Analyzer.GetElevMask());
+                Assert.Equal(25, Ask(() => Document.Analyzer.GetElevMask()));
                 Assert.Equal(25, Document.EnvironmentSet.OemRoverSet.ecutoff);
             }
         }
@@ -123,7 +123,7 @@ namespace ElviTor.Tests.Jobs.Gps
 
                 Click(page, "btnSend_Click");
                 Assert.True(StandIn.Within(() => Get<TextBox>(page, "tbGet").Text.Length > 0), "nothing shown");
-                Assert.Equal(12, Document.Analyzer.GetElevMask());
+                Assert.Equal(12, Ask(() => Document.Analyzer.GetElevMask()));
             }
         }
 
@@ -178,13 +178,13 @@ namespace ElviTor.Tests.Jobs.Gps
             using (Form host = new Form())
             {
                 Document.ProjectData.Regulate = new RegulatePoint();
+                Document.Analyzer.FixNone();
                 ctlSetAutomatic page = new ctlSetAutomatic();
                 host.Controls.Add(page);
                 host.Show();
                 // The receiver reports its base in XYZ; the page shows it as BLH.
-                Assert.True(StandIn.Within(() => Get<BLH>(page, "_blh").B != 0), "no base position");
+                Assert.True(StandIn.Within(() => Math.Abs(Get<BLH>(page, "_blh").B * 180 / Math.PI - StandIn.Lat) < 1e-6), "no base position");
                 BLH base84 = Get<BLH>(page, "_blh");
-                Assert.Equal(StandIn.Lat, base84.B * 180 / Math.PI, 6);
                 Get<CheckBox>(page, "checkBoxXYH").Checked = false;
                 Box(page, "tbDstX", base84.B - 1e-7);
                 Box(page, "tbDstY", base84.L + 2e-7);
@@ -219,10 +219,11 @@ namespace ElviTor.Tests.Jobs.Gps
             using (Use(receiver))
             using (Form host = new Form())
             {
+                Document.Analyzer.FixNone();
                 ctl_gps_BaseInfo page = new ctl_gps_BaseInfo();
                 host.Controls.Add(page);
                 host.Show();
-                Assert.True(StandIn.Within(() => Get<BLH>(page, "baseBLH").B != 0), "no base position");
+                Assert.True(StandIn.Within(() => Math.Abs(Get<BLH>(page, "baseBLH").B * 180 / Math.PI - StandIn.Lat) < 1e-6), "no base position");
                 string name = "BI" + DateTime.Now.Ticks % 100000;
 
                 Dialogs(() => Click(page, "btnSave_Click"), answer: f =>
@@ -237,6 +238,112 @@ namespace ElviTor.Tests.Jobs.Gps
                 Assert.Contains(name, File.ReadAllText(Document.ProjectData.ListStore.FileFullPath));
                 Document.ProjectData.ListStore.Remove(stored);
                 Document.ProjectData.ListStore.SaveFile();
+            }
+        }
+
+        /// <summary>
+        /// The base's network data link: a server added in the server address editor (which keeps
+        /// its list in a file) goes to the receiver; a wrong city number sends nothing.
+        /// </summary>
+        [Fact]
+        public void BaseDataLinkSendsTheServerFromTheEditor()
+        {
+            string list = Document.EnvironmentSet.ApplicationPath + "Servers.dat";
+            File.Delete(list);
+            using (Use(receiver))
+            using (Form host = new Form())
+            {
+                ctlBaseDataLink page = new ctlBaseDataLink();
+                host.Controls.Add(page);
+                Get<ComboBox>(page, "cbDataLinkMode").SelectedIndex = 1;
+                Get<ComboBox>(page, "cbWirelessType").SelectedIndex = 0;
+                Get<ComboBox>(page, "cbNetWork").SelectedIndex = 0;
+                Dialogs(() => Click(page, "btServerAddress_Click"), answer: f =>
+                {
+                    Get<QUADATIATextBox>(f, "tbServerName").Text = "Site";
+                    Get<QUADATIATextBox>(f, "tbAPN").Text = "CMNET";
+                    Get<QUADATIATextBox>(f, "tbServerIP").Text = "127.0.0.1";
+                    Get<QUADATIATextBox>(f, "tbServerPort").Text = "2102";
+                    Click(f, "btAdd_Click");
+                    Click(f, "btSave_Click");
+                });
+
+                // The city number takes seven digits: with six nothing is sent.
+                Get<QUADATIATextBox>(page, "tbWorkGroup").Text = "1";
+                Get<QUADATIATextBox>(page, "tbCityNumer").Text = "123456";
+                Assert.Empty(Dialogs(() => Click(page, "btSetDataLink_Click")));
+                ProtocolDallaRia cmd = Document.Gps.QuadatiaCmd;
+                Assert.True(cmd.GetDataLink());
+                Assert.NotEqual(2102, cmd.Msg.Wireless.Port);
+
+                Get<QUADATIATextBox>(page, "tbCityNumer").Text = "1234567";
+                Assert.Equal(new[] { ElviTor.Properties.Resources.Msg_DateLink_SetSucess }, Dialogs(() => Click(page, "btSetDataLink_Click")));
+                Assert.True(cmd.GetDataLink());
+                Assert.Equal("127.0.0.1", cmd.Msg.Wireless.IPString);
+                Assert.Equal(2102, cmd.Msg.Wireless.Port);
+                Assert.Equal("CMNET", cmd.Msg.Wireless.ISP);
+                ListView servers = Get<ListView>(new frmServerAddressEditor("", "", ""), "lvServers");
+                Assert.Equal("Site", servers.Items.Cast<ListViewItem>().Single().Text);
+            }
+        }
+
+        /// <summary>
+        /// The CORS page lists the caster's source table through the receiver and keeps the
+        /// chosen node and login; while the receiver's network link is down it says so.
+        /// </summary>
+        [Fact]
+        public void CorsPageListsTheSourceTableAndKeepsTheChosenNode()
+        {
+            using (Use(receiver))
+            using (frmSetCORS form = new frmSetCORS())
+            {
+                form.Show();
+                Call(form, "Initialize");
+                ListView nodes = Get<ListView>(form, "lvNodes");
+                Document.Gps.QuadatiaCmd.SetDirect(false);
+                Click(form, "btGetNodesList_Click");
+                Assert.True(StandIn.Within(() => Get<Label>(form, "lbStatus").Text == ElviTor.Properties.Resources.Txt_GPRSConnectFailed));
+                Assert.Empty(nodes.Items);
+
+                // The receiver's modem link up.
+                Document.Gps.QuadatiaCmd.SetDirect(true);
+                Click(form, "btGetNodesList_Click");
+                Assert.True(StandIn.Within(() => nodes.Items.Count == 3), "no source table");
+                nodes.Items[2].Selected = true;
+                Get<QUADATIATextBox>(form, "tbUserName").Text = "user";
+                Get<QUADATIATextBox>(form, "tbPassWord").Text = "pass";
+                Click(form, "btSave_Click");
+                Assert.Equal("CMR", form.wirelesssettings.CorsNodeString);
+                Assert.Equal("user:pass", form.wirelesssettings.UserAndPassword);
+                Document.Gps.QuadatiaCmd.SetDirect(false);
+            }
+        }
+
+        /// <summary>
+        /// The remote base: the typed position and elevation mask go to the board, which holds
+        /// the position fixed.
+        /// </summary>
+        [Fact]
+        public void RemoteBaseFixesTheTypedPosition()
+        {
+            using (Use(receiver))
+            using (Form host = new Form())
+            {
+                ctlSetRemoteBase page = new ctlSetRemoteBase();
+                host.Controls.Add(page);
+                Box(page, "tb_BLH_B", 31.21 * Math.PI / 180);
+                Box(page, "tb_BLH_L", 121.51 * Math.PI / 180);
+                Box(page, "tb_BLH_H", 18);
+                Get<ComboBox>(page, "ComboBoxBaseType").SelectedIndex = 0;
+                Get<ComboBox>(page, "ComboBoxRefType").SelectedIndex = 3;
+                Get<ComboBox>(page, "ComboBoxGPScutoff").Text = "15";
+
+                Assert.Single(Dialogs(() => page.buttonSetRemoteBase_Click(page, EventArgs.Empty)));
+                Assert.Equal(15, Ask(() => Document.Analyzer.GetElevMask()));
+                Document.Analyzer.LogPos(LogType.interval, 1);
+                GpsPoint p = Document.GpsMsg.Position.Data;
+                Assert.True(StandIn.Within(() => p.PositionType == GpsPositionType.Manual && Math.Abs(p.Blh84.B * 180 / Math.PI - 31.21) < 1e-9), "not fixed");
+                Assert.Equal(121.51, p.Blh84.L * 180 / Math.PI, 9);
             }
         }
     }
