@@ -1,0 +1,198 @@
+using System;
+using System.Windows.Forms;
+using QUADATIA.Data;
+using QUADATIA.UI.Controls;
+using Xunit;
+using static ElviTor.Tests.Jobs.Setting.ScreenDriver;
+
+namespace ElviTor.Tests.Jobs.Cogo
+{
+    /// <summary>The tools of the COGO screen (frmCOGO), each through the page or form it opens.</summary>
+    public class CogoJobsTests
+    {
+        static void Type(object screen, string field, string text)
+        {
+            Get<QUADATIATextBox>(screen, field).Text = text;
+        }
+
+        static void Press(object screen, string handler, string button)
+        {
+            Call(screen, handler, Get<object>(screen, button), EventArgs.Empty);
+        }
+
+        /// <summary>Enters the points of a form's A/B/C/D slots: each slot change keeps the boxes of the slot left.</summary>
+        static void Slots(Form form, params string[][] points)
+        {
+            ComboBox slot = Get<ComboBox>(form, "comboBoxID");
+            for (int i = 0; i < points.Length; i++)
+            {
+                slot.SelectedIndex = i;
+                Type(form, "textBoxX", points[i][0]);
+                Type(form, "textBoxY", points[i][1]);
+                Type(form, "textBoxH", points[i][2]);
+            }
+        }
+
+        static string[] Result(Form form)
+        {
+            return new[] { Get<QUADATIATextBox>(form, "textBoxPointX").Text, Get<QUADATIATextBox>(form, "textBoxPointY").Text, Get<QUADATIATextBox>(form, "textBoxPointH").Text };
+        }
+
+        // Issue 15: the area of a polygon, through the area screen.
+        [Fact]
+        public void AreaScreenGivesAreaAndPerimeterOfThePolygon()
+        {
+            ctlArea area = new ctlArea();
+            foreach (string[] p in new[] { new[] { "A", "0", "0" }, new[] { "B", "30", "0" }, new[] { "C", "30", "40" } })
+            {
+                Type(area, "textBoxName", p[0]);
+                Type(area, "textBoxX", p[1]);
+                Type(area, "textBoxY", p[2]);
+                Click(area, "buttonAdd_Click");
+            }
+            string shown = null;
+            AnswerMessage(text => shown = text);
+            Click(area, "buttonCount_Click");
+            Assert.Contains("600.000", shown);
+            Assert.Contains("120.000", shown);
+        }
+
+        [Fact]
+        public void LengthScreenGivesPlanAndSpatialDistanceAndAzimuth()
+        {
+            ctlLength length = new ctlLength();
+            Type(length, "textBoxXA", "100");
+            Type(length, "textBoxYA", "100");
+            Type(length, "textBoxHA", "10");
+            Type(length, "textBoxXB", "100");
+            Type(length, "textBoxYB", "112");
+            Type(length, "textBoxHB", "15");
+            Click(length, "buttonResolve_Click");
+            // B lies due east of A (x north): azimuth 90 degrees.
+            Assert.Equal(string.Format("{0} 12.00   {1} 13.00   {2} {3}", ElviTor.Properties.Resources.Txt_Dist2D, ElviTor.Properties.Resources.Txt_Dist3D,
+                ElviTor.Properties.Resources.Txt_Azimuth, Dms.ToString(Math.PI / 2, Dms.StringType.Degree, false, false)), Get<Label>(length, "labelResult").Text);
+        }
+
+        [Fact]
+        public void IncludedAngleScreenGivesTheAngleAtBAndRefusesALine()
+        {
+            ctlIncludedAngle angle = new ctlIncludedAngle();
+            foreach (string[] box in new[] { new[] { "TextBoxAX", "10" }, new[] { "TextBoxAY", "0" }, new[] { "TextBoxBX", "0" }, new[] { "TextBoxBY", "0" }, new[] { "TextBoxCX", "10" }, new[] { "TextBoxCY", "10" } })
+            {
+                Type(angle, box[0], box[1]);
+            }
+            Click(angle, "btnSolve_Click");
+            Assert.Equal(Math.PI / 4, Get<QUADATIATextBox>(angle, "tbAngle").data, 6);
+
+            // Three points on a line make no triangle.
+            Type(angle, "TextBoxCX", "20");
+            Type(angle, "TextBoxCY", "0");
+            string shown = null;
+            AnswerMessage(text => shown = text);
+            Click(angle, "btnSolve_Click");
+            Assert.Equal(ElviTor.Properties.Resources.Msg_InvalidInput, shown);
+        }
+
+        [Fact]
+        public void AngleScreenTurnsDegreesIntoRadiansAndDms()
+        {
+            ctlDms dms = new ctlDms();
+            Type(dms, "textBoxAngle", "30.5");
+            Click(dms, "QUADATIAButton1_Click");
+            Assert.Equal((30.5 * Math.PI / 180).ToString("F10"), Get<QUADATIATextBox>(dms, "textBoxRadian").Text);
+            Dms expected = new Dms();
+            expected.Radian = 30.5 * Math.PI / 180;
+            Assert.Equal(expected.ToString(Dms.StringType.eDMS, false, false), Get<QUADATIATextBox>(dms, "textBoxDMS").Text);
+        }
+
+        [Fact]
+        public void CalculatorAdds()
+        {
+            frmCalculater calc = new frmCalculater();
+            Call(calc, "Initialize");
+            Press(calc, "btNumber_Click", "bt1");
+            Press(calc, "btNumber_Click", "bt2");
+            Press(calc, "btFunction_Click", "btAdd");
+            Press(calc, "btNumber_Click", "bt3");
+            Press(calc, "btEqual_Click", "btEqual");
+            Assert.Equal("15", Get<QUADATIATextBox>(calc, "tbResult").Text);
+        }
+
+        [Fact]
+        public void IndirectAIntersectsTwoLinesAndStoresThePoint()
+        {
+            frmIndirectA form = new frmIndirectA();
+            Slots(form, new[] { "0", "0", "10" }, new[] { "100", "0", "20" }, new[] { "25", "-50", "0" }, new[] { "25", "50", "0" });
+            Click(form, "buttonCompute_Click");
+            // The height is the mean of the heights along AB (12.5) and along CD (0).
+            Assert.Equal(new[] { "25.000", "0.000", "6.250" }, Result(form));
+
+            StorePointCollection store = Document.ProjectData.ListStore;
+            Answer<frmStorePointEditor>(editor =>
+            {
+                Call(editor, "Initialize");
+                Get<TextBox>(editor, "tbPointFamilyName").Text = "IA7";
+                Click(editor, "btnOK_Click");
+            });
+            Click(form, "buttonStore_Click");
+            StorePointCollection read = new StorePointCollection();
+            read.FileFullPath = store.FileFullPath;
+            Assert.True(read.LoadFile());
+            StorePoint stored = read[read.Count - 1];
+            Assert.Equal("IA7", stored.PointName);
+            Assert.Equal(25.0, stored.Xyh.x, 6);
+            Assert.Equal(6.25, stored.Xyh.h, 6);
+        }
+
+        [Fact]
+        public void IndirectBIntersectsTwoDistancesAndRefusesCirclesThatDoNotMeet()
+        {
+            frmIndirectB form = new frmIndirectB();
+            Slots(form, new[] { "0", "0", "10" }, new[] { "10", "0", "20" });
+            Type(form, "textBoxL1", "5");
+            Type(form, "textBoxL2", "5");
+            Click(form, "buttonCompute_Click");
+            Assert.Equal(new[] { "5.000", "0.000", "15.0000" }, Result(form));
+
+            Type(form, "textBoxL2", "4");
+            string shown = null;
+            AnswerMessage(text => shown = text);
+            Click(form, "buttonCompute_Click");
+            Assert.Equal(ElviTor.Properties.Resources.Msg_InvalidInput, shown);
+        }
+
+        [Fact]
+        public void IndirectCExtendsTheLinePastB()
+        {
+            frmIndirectC form = new frmIndirectC();
+            Slots(form, new[] { "0", "0", "100" }, new[] { "3", "4", "102" });
+            Type(form, "textBoxL1", "10");
+            Click(form, "buttonCompute_Click");
+            Assert.Equal(new[] { "9.000", "12.000", "106.000" }, Result(form));
+        }
+
+        [Fact]
+        public void IndirectDIntersectsTwoAngles()
+        {
+            frmIndirectD form = new frmIndirectD();
+            Slots(form, new[] { "0", "0", "10" }, new[] { "10", "0", "10" });
+            Get<QUADATIATextBox>(form, "angleInputA").data = Math.PI / 4;
+            Get<QUADATIATextBox>(form, "angleInputB").data = Math.PI / 4;
+            Click(form, "buttonCompute_Click");
+            Assert.Equal(new[] { "5.0000", "-5.0000", "10.0000" }, Result(form));
+        }
+
+        [Fact]
+        public void IndirectFGoesOutByDistanceAndAngle()
+        {
+            frmIndirectF form = new frmIndirectF();
+            Type(form, "textBoxX", "100");
+            Type(form, "textBoxY", "200");
+            Type(form, "textBoxH", "5");
+            Type(form, "textBoxL1", "10");
+            Get<QUADATIATextBox>(form, "angleInputA").data = Math.PI / 2;
+            Click(form, "buttonCompute_Click");
+            Assert.Equal(new[] { "100.0000", "210.0000", "5.0000" }, Result(form));
+        }
+    }
+}

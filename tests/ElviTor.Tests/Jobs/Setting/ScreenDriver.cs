@@ -1,0 +1,72 @@
+using System;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+
+namespace ElviTor.Tests.Jobs.Setting
+{
+    /// <summary>
+    /// Drives a screen the way its buttons do (the handler the designer wires) and answers the
+    /// modal dialogs it opens from inside their own message loop.
+    /// </summary>
+    static class ScreenDriver
+    {
+        const BindingFlags Any = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic;
+
+        public static T Get<T>(object o, string field)
+        {
+            Type t = o.GetType();
+            while (t.GetField(field, Any | BindingFlags.DeclaredOnly) == null)
+            {
+                t = t.BaseType;
+            }
+            return (T)t.GetField(field, Any | BindingFlags.DeclaredOnly).GetValue(o);
+        }
+
+        public static object Call(object o, string method, params object[] args)
+        {
+            Type t = o.GetType();
+            while (t.GetMethod(method, Any | BindingFlags.DeclaredOnly) == null)
+            {
+                t = t.BaseType;
+            }
+            return t.GetMethod(method, Any | BindingFlags.DeclaredOnly).Invoke(o, args);
+        }
+
+        public static void Click(object o, string handler)
+        {
+            Call(o, handler, null, EventArgs.Empty);
+        }
+
+        /// <summary>Answers the next visible modal form of type T.</summary>
+        public static void Answer<T>(Action<T> act) where T : Form
+        {
+            Answer(f => f is T, f => act((T)f));
+        }
+
+        /// <summary>Takes the text of the next message box and closes it with OK.</summary>
+        public static void AnswerMessage(Action<string> read)
+        {
+            Answer(f => f.GetType().Name == "MessageBoxForm", f =>
+            {
+                read((string)f.GetType().GetField("msgbox_text", Any).GetValue(f));
+                f.DialogResult = DialogResult.OK;
+            });
+        }
+
+        static void Answer(Func<Form, bool> match, Action<Form> act)
+        {
+            EventHandler idle = null;
+            idle = delegate
+            {
+                Form dialog = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && match(f));
+                if (dialog != null)
+                {
+                    Application.Idle -= idle;
+                    act(dialog);
+                }
+            };
+            Application.Idle += idle;
+        }
+    }
+}
