@@ -449,6 +449,8 @@ namespace ElviTor
             Document.ProjectData.PosConvert.PanDatumPar.HeightModel = 0;
             Document.ProjectData.PosConvert.PanDatumPar.PaneModel = 0;
             string path = Document.EnvironmentSet.PointLibraryPath + @"\测量点\";
+            // No project creation makes this folder; the result files go into it.
+            Directory.CreateDirectory(path);
             // Only cases 0 and 1 set this, and only on accept, to run the shared file write after
             // the switch. Case 2 writes its own two files and case 3 its own single line.
             var IsSaveCal4 = false; // 记录七参数计算相关数据

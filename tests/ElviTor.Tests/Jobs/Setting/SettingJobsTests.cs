@@ -1,0 +1,110 @@
+using System;
+using System.IO;
+using System.Windows.Forms;
+using QUADATIA.CoordLib;
+using QUADATIA.CoordSetCE;
+using QUADATIA.UI.Controls;
+using Xunit;
+using static ElviTor.Tests.Jobs.Setting.ScreenDriver;
+
+namespace ElviTor.Tests.Jobs.Setting
+{
+    /// <summary>
+    /// The coordinate-system jobs of the Setting screen (frmSetting). Each starts from a plain
+    /// Gauss datum of its own on the project and gives the project its datum back afterwards.
+    /// </summary>
+    public class SettingJobsTests : IDisposable
+    {
+        const double Deg = Math.PI / 180;
+        readonly Convertor conv = Document.ProjectData.PosConvert;
+        readonly string oldDatum;
+
+        public SettingJobsTests()
+        {
+            oldDatum = conv.DatumName;
+            conv.DatumName = "JobsC";
+            conv.PanDatumPar = new QUADATIADatumPar { SouceEllips = 0, LocalEllips = 2 };
+            conv.PanDatumPar.PPs = new QUADATIAProjPar { Lo = 117 * Deg, Eath = 500000, K = 1 };
+        }
+
+        public void Dispose()
+        {
+            File.Delete(DatumReader.DatumFile(conv.ProjectPath, "JobsC"));
+            conv.DatumName = oldDatum;
+            conv.Load();
+        }
+
+        QUADATIADatumPar Saved()
+        {
+            bool ok = false;
+            QUADATIADatumPar saved = DatumReader.ReadProjectDatumPar(conv.GeoPath, conv.ProjectPath, "JobsC", ref ok);
+            Assert.True(ok);
+            return saved;
+        }
+
+        static string SurveyFile(string name)
+        {
+            return Document.EnvironmentSet.PointLibraryPath + @"\测量点\" + name;
+        }
+
+        /// <summary>Source B, L, H and target x, y, h of a few points under the datum truth.</summary>
+        QUADATIACalusSeven[] Pairs(QUADATIADatumPar truth, int n)
+        {
+            QUADATIACalusSeven[] pts = new QUADATIACalusSeven[n];
+            for (int i = 0; i < n; i++)
+            {
+                pts[i].B = (31.0 + 0.05 * i) * Deg;
+                pts[i].L = (117.0 + 0.07 * (i % 3)) * Deg;
+                pts[i].H = 20 + 3 * i;
+                Coord.BLHtoxyh(truth, conv.PanTemPar, pts[i].B, pts[i].L, pts[i].H, ref pts[i].x, ref pts[i].y, ref pts[i].h);
+            }
+            return pts;
+        }
+
+        /// <summary>Types each pair into the detail page and saves it to the list.</summary>
+        static void Enter(ctl_Setting_CalcSurveyParam page, QUADATIACalusSeven[] pts)
+        {
+            for (int i = 0; i < pts.Length; i++)
+            {
+                Click(page, "buttonAdd_Click");
+                Get<QUADATIATextBox>(page, "textBoxName").Text = "K" + i;
+                Get<QUADATIATextBox>(page, "textBoxSB").data = pts[i].B;
+                Get<QUADATIATextBox>(page, "textBoxSL").data = pts[i].L;
+                Get<QUADATIATextBox>(page, "textBoxSH").data = pts[i].H;
+                Get<QUADATIATextBox>(page, "textBoxDx").data = pts[i].x;
+                Get<QUADATIATextBox>(page, "textBoxDy").data = pts[i].y;
+                Get<QUADATIATextBox>(page, "textBoxDh").data = pts[i].h;
+                Click(page, "buttonSave_Click");
+            }
+        }
+
+        /// <summary>Accepts the result dialog T and then the coordinate-system page PosConvert.Set shows.</summary>
+        static void Accept<T>() where T : Form
+        {
+            Answer<T>(result =>
+            {
+                Answer<frmFrame>(frame => Click(frame, "btOK_Click"));
+                Click(result, "buttonApply_Click");
+            });
+        }
+
+        [Fact]
+        public void SevenParametersFromControlPointsAreAppliedAndKept()
+        {
+            QUADATIADatumPar truth = (QUADATIADatumPar)conv.PanDatumPar.Clone();
+            truth.ConvertModel = 1;
+            truth.SPs = new QUADATIASevenPar { DX = -12.3, DY = 130.4, DZ = 85.1, sWX = 1.5, sWY = -2.25, sWZ = 3.1, K = 1 + 4.2e-6 };
+            ctl_Setting_CalcSurveyParam page = new ctl_Setting_CalcSurveyParam();
+            Get<ComboBox>(page, "comboBoxCalType").SelectedIndex = 0;
+            Enter(page, Pairs(truth, 4));
+            Accept<frmCal7Result>();
+            Click(page, "buttonCompute_Click");
+
+            Assert.Equal(1, conv.PanDatumPar.ConvertModel);
+            Assert.Equal(-12.3, conv.PanDatumPar.SPs.DX, 2);
+            Assert.Equal(85.1, conv.PanDatumPar.SPs.DZ, 2);
+            Assert.Equal(130.4, Saved().SPs.DY, 2);
+            Assert.Equal(4, File.ReadAllLines(SurveyFile("七参数.sav")).Length);
+        }
+    }
+}
