@@ -47,10 +47,15 @@ namespace ElviTor.Tests.Jobs.Setting
         /// <summary>Takes the text of the next message box and closes it with OK.</summary>
         public static void AnswerMessage(Action<string> read)
         {
+            AnswerMessage(read, DialogResult.OK);
+        }
+
+        public static void AnswerMessage(Action<string> read, DialogResult answer)
+        {
             Answer(f => f.GetType().Name == "MessageBoxForm", f =>
             {
                 read((string)f.GetType().GetField("msgbox_text", Any).GetValue(f));
-                f.DialogResult = DialogResult.OK;
+                f.DialogResult = answer;
             });
         }
 

@@ -106,5 +106,50 @@ namespace ElviTor.Tests.Jobs.Setting
             Assert.Equal(130.4, Saved().SPs.DY, 2);
             Assert.Equal(4, File.ReadAllLines(SurveyFile("七参数.sav")).Length);
         }
+
+        [Fact]
+        public void FourParametersAndHeightFitFromGridPairsAreApplied()
+        {
+            QUADATIAFourPar four = new QUADATIAFourPar { DX = 100, DY = -50, K = 1.0001, T = 0.01 };
+            QUADATIACalusSeven[] pts = new QUADATIACalusSeven[3];
+            for (int i = 0; i < pts.Length; i++)
+            {
+                // In grid mode the B and L boxes take the source plane coordinates.
+                pts[i].B = pts[i].x = 3400000 + 300 * i;
+                pts[i].L = pts[i].y = 500000 + 200 * (i % 2);
+                pts[i].H = 40 + i;
+                pts[i].h = pts[i].H - 5.15;
+                Coord.xtox(four, ref pts[i].x, ref pts[i].y);
+            }
+            // The page opens on this solve, grid input and a constant height fit.
+            ctl_Setting_CalcSurveyParam page = new ctl_Setting_CalcSurveyParam();
+            Enter(page, pts);
+            Accept<frmCal4Result>();
+            Click(page, "buttonCompute_Click");
+
+            Assert.Equal(1, conv.PanDatumPar.PaneModel);
+            Assert.Equal(1, conv.PanDatumPar.HeightModel);
+            Assert.Equal(100, Saved().FPs.DX, 3);
+            Assert.Equal(0.01, conv.PanDatumPar.FPs.T, 9);
+            Assert.Equal(5.15, Coord.HFixCalus((Coord.HFixEnum)conv.PanDatumPar.HFixModel, conv.PanDatumPar.HPs, pts[0].B, pts[0].L), 6);
+            Assert.Equal(3, File.ReadAllLines(SurveyFile("四参数.sav")).Length);
+        }
+
+        [Fact]
+        public void OnePointShiftIsAppliedOnYes()
+        {
+            QUADATIADatumPar truth = (QUADATIADatumPar)conv.PanDatumPar.Clone();
+            truth.ConvertModel = 2;
+            truth.SPs = new QUADATIASevenPar { DX = 20.5, DY = -31.25, DZ = 4, K = 1 };
+            ctl_Setting_CalcSurveyParam page = new ctl_Setting_CalcSurveyParam();
+            Get<ComboBox>(page, "comboBoxCalType").SelectedIndex = 3;
+            Enter(page, Pairs(truth, 1));
+            AnswerMessage(text => Answer<frmFrame>(frame => Click(frame, "btOK_Click")), DialogResult.Yes);
+            Click(page, "buttonCompute_Click");
+
+            Assert.Equal(2, conv.PanDatumPar.ConvertModel);
+            Assert.Equal(-31.25, Saved().SPs.DY, 2);
+            Assert.StartsWith("K0,", File.ReadAllText(SurveyFile("三参数.orv")));
+        }
     }
 }
