@@ -151,5 +151,56 @@ namespace ElviTor.Tests.Jobs.Setting
             Assert.Equal(-31.25, Saved().SPs.DY, 2);
             Assert.StartsWith("K0,", File.ReadAllText(SurveyFile("三参数.orv")));
         }
+
+        [Fact]
+        public void PlaneCorrectionFromTwoPairsIsAppliedAndItsPointsKept()
+        {
+            QUADATIAFourPar four = new QUADATIAFourPar { DX = -20, DY = 35, K = 0.99995, T = -0.002 };
+            ctl_Setting_CalcPlanePara page = new ctl_Setting_CalcPlanePara();
+            for (int i = 0; i < 2; i++)
+            {
+                double x = 3400000 + 500 * i, y = 500000 + 300 * i;
+                Click(page, "buttonAdd_Click");
+                Get<QUADATIATextBox>(page, "textBoxName").Text = "P" + i;
+                Get<QUADATIATextBox>(page, "textBoxSB").data = x;
+                Get<QUADATIATextBox>(page, "textBoxSL").data = y;
+                Coord.xtox(four, ref x, ref y);
+                Get<QUADATIATextBox>(page, "textBoxDx").data = x;
+                Get<QUADATIATextBox>(page, "textBoxDy").data = y;
+                Click(page, "buttonSave_Click");
+            }
+            Accept<frmCal4ResultOnly>();
+            Click(page, "buttonCompute_Click");
+
+            Assert.Equal(1, conv.PanDatumPar.PaneModel);
+            Assert.Equal(35, Saved().FPs.DY, 3);
+            Assert.Equal(-0.002, conv.PanDatumPar.FPs.T, 9);
+            Assert.Equal(2, File.ReadAllLines(Document.EnvironmentSet.PointLibraryPath + QUADATIAConstant.FilePlanPointLibRule).Length);
+        }
+
+        [Fact]
+        public void HeightFitIsAppliedAndItsPointsKept()
+        {
+            ctlHeightFix page = new ctlHeightFix();
+            Get<ComboBox>(page, "HeightFixType").SelectedIndex = 1;
+            for (int i = 0; i < 3; i++)
+            {
+                // A tilted plane of height anomaly: 2 m plus 1 mm per 10 m north.
+                double x = 3400000 + 1000 * i, y = 500000 + 700 * (i % 2);
+                Get<QUADATIATextBox>(page, "textBoxName").Text = "H" + i;
+                Get<QUADATIATextBox>(page, "textBoxx").data = x;
+                Get<QUADATIATextBox>(page, "textBoxy").data = y;
+                Get<QUADATIATextBox>(page, "textBoxH").data = 50;
+                Get<QUADATIATextBox>(page, "textBoxH84").data = 52 + (x - 3400000) * 1e-4;
+                Click(page, "buttonAdd_Click");
+            }
+            Accept<frmCalHResult>();
+            Click(page, "buttonCompute_Click");
+
+            Assert.Equal(1, conv.PanDatumPar.HeightModel);
+            Assert.Equal(2, conv.PanDatumPar.HFixModel);
+            Assert.Equal(2.15, Coord.HFixCalus(Coord.HFixEnum.平面, Saved().HPs, 3401500, 500000), 6);
+            Assert.Equal(3, File.ReadAllLines(Document.EnvironmentSet.PointLibraryPath + QUADATIAConstant.FileHighPointLibRule).Length);
+        }
     }
 }
