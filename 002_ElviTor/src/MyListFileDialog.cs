@@ -141,7 +141,8 @@ namespace ElviTor
                 comboFilter.Visible = false;
 
                 // Scans A: to Z: (65 is 'A') and keeps only removable (2) and fixed (3) drives.
-                for (int i = 0; i < 26; i++)
+                // Linux has no drive letters (and no kernel32): the list's folder stands alone there.
+                for (int i = 0; i < 26 && Environment.OSVersion.Platform != PlatformID.Unix; i++)
                 {
                     char cCurrentDriver = (char)(i + 65);
                     string sCurrentDriver = cCurrentDriver.ToString() + ":\\";

@@ -268,6 +268,8 @@ namespace ElviTor
         private void Show_FileLoadDialog()
         {
             string BasePath = Document.GetPath(Document.EnvironmentSet.ApplicationPath) + "Data\\Master";
+            // The program's installation brought this folder; the list reads it.
+            Directory.CreateDirectory(BasePath);
             ListFileDialogResult stcFileDialogResult = new ListFileDialogResult();
 
             DialogResult res = Document.SelectFile(this, ElviTor.Properties.Resources.Txt_FileFilter_CoordSys2, ElviTor.Properties.Resources.Txt_Title_ImportCoordSys, BasePath, ref stcFileDialogResult);

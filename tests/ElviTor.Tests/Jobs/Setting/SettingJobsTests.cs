@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using System.Windows.Forms;
 using QUADATIA.CoordLib;
 using QUADATIA.CoordSetCE;
@@ -32,6 +33,7 @@ namespace ElviTor.Tests.Jobs.Setting
             File.Delete(DatumReader.DatumFile(conv.ProjectPath, "JobsC"));
             conv.DatumName = oldDatum;
             conv.Load();
+            Document.ProjectData.SaveProject();
         }
 
         QUADATIADatumPar Saved()
@@ -201,6 +203,55 @@ namespace ElviTor.Tests.Jobs.Setting
             Assert.Equal(2, conv.PanDatumPar.HFixModel);
             Assert.Equal(2.15, Coord.HFixCalus(Coord.HFixEnum.平面, Saved().HPs, 3401500, 500000), 6);
             Assert.Equal(3, File.ReadAllLines(Document.EnvironmentSet.PointLibraryPath + QUADATIAConstant.FileHighPointLibRule).Length);
+        }
+
+        [Fact]
+        public void EditedCoordinateSystemIsSavedAndUsedOnLeaving()
+        {
+            ctl_Setting_Survey page = new ctl_Setting_Survey();
+            Call(page, "Initialize");
+            // The first number box of the projection page is the central meridian.
+            TabControl tabs = Get<CoordSetCE>(page, "coordSetCE1").Controls.OfType<TabControl>().First();
+            tabs.TabPages[1].Controls.OfType<QUADATIATextBox>().First().data = 114 * Deg;
+            AnswerMessage(text => { }, DialogResult.Yes);
+            Assert.True(page.CloseCheck());
+
+            Assert.Equal(114 * Deg, conv.PanDatumPar.PPs.Lo, 9);
+            Assert.Equal(114 * Deg, Saved().PPs.Lo, 9);
+        }
+
+        [Fact]
+        public void ImportedDatumFileBecomesTheProjectsDatum()
+        {
+            // The import list opens on the program's Data\Master folder.
+            string master = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Data", "Master");
+            Directory.CreateDirectory(master);
+            QUADATIADatumPar site = new QUADATIADatumPar();
+            site.PPs.Lo = 111 * Deg;
+            Assert.True(DatumReader.SaveProjectDatumPar(master, "Site", site));
+            try
+            {
+                Answer<MyListFileDialog>(dialog =>
+                {
+                    Call(dialog, "Initialize");
+                    ListView files = Get<ListView>(dialog, "ListViewFile");
+                    files.Items.Cast<ListViewItem>().Single(f => f.Text == "Site.dam").Selected = true;
+                    Click(dialog, "ListViewFile_ItemActivate");
+                    // Then the program offers to update the point library.
+                    AnswerMessage(text => { }, DialogResult.No);
+                    Click(dialog, "btnOK_Click");
+                });
+                Click(Activator.CreateInstance(typeof(frmSetting), true), "menuItem_ImportCoordSys_Click");
+
+                Assert.Equal("Site", conv.DatumName);
+                Assert.Equal(111 * Deg, conv.PanDatumPar.PPs.Lo, 9);
+                Assert.True(File.Exists(DatumReader.DatumFile(conv.ProjectPath, "Site")));
+            }
+            finally
+            {
+                File.Delete(DatumReader.DatumFile(master, "Site"));
+                File.Delete(DatumReader.DatumFile(conv.ProjectPath, "Site"));
+            }
         }
     }
 }
