@@ -23,6 +23,11 @@ namespace ElviTor.Tests.Jobs.Setting
             return (T)t.GetField(field, Any | BindingFlags.DeclaredOnly).GetValue(o);
         }
 
+        public static void SetField(object o, string field, object value)
+        {
+            o.GetType().GetField(field, Any).SetValue(o, value);
+        }
+
         public static object Call(object o, string method, params object[] args)
         {
             Type t = o.GetType();

@@ -253,5 +253,40 @@ namespace ElviTor.Tests.Jobs.Setting
                 File.Delete(DatumReader.DatumFile(conv.ProjectPath, "Site"));
             }
         }
+
+        [Fact]
+        public void ProjectReportListsTheParametersAndTheStoredPoints()
+        {
+            conv.PanDatumPar.SPs.DX = 12.5;
+            conv.PanDatumPar.PaneModel = 1;
+            conv.PanDatumPar.FPs.DY = -20;
+            QUADATIA.Data.StorePoint stored = new QUADATIA.Data.StorePoint { PointName = "R1" };
+            stored.Xyh.x = 3400123.25;
+            Document.ProjectData.ListStore.Add(stored);
+            string report = null;
+            Answer<MyFileDialog>(dialog =>
+            {
+                Call(dialog, "Initialize");
+                // The folder tree cannot yet name a Linux folder (its root "/" is joined with
+                // "\\"): the file is given the way a pick in the tree leaves it.
+                SetField(dialog, "selectedFilePath", Path.Combine(Path.GetTempPath(), "jobsC-report.txt"));
+                AnswerMessage(text => { });
+                Click(dialog, "btnOK_Click");
+                report = dialog.MyResult.SelectedFileFullPath;
+            });
+            Click(Activator.CreateInstance(typeof(frmProject), true), "menuItemReport_Click");
+            try
+            {
+                string text = File.ReadAllText(report);
+                Assert.Contains(conv.PanDatumPar.SPs.GetString(), text);
+                Assert.Contains(conv.PanDatumPar.FPs.GetString(), text);
+                Assert.EndsWith(stored.ToString() + "\r\n", text);
+            }
+            finally
+            {
+                Document.ProjectData.ListStore.Remove(stored);
+                File.Delete(report);
+            }
+        }
     }
 }
