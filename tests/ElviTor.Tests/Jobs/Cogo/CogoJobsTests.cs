@@ -43,14 +43,21 @@ namespace ElviTor.Tests.Jobs.Cogo
         public void AreaScreenGivesAreaAndPerimeterOfThePolygon()
         {
             ctlArea area = new ctlArea();
+            string shown = null;
             foreach (string[] p in new[] { new[] { "A", "0", "0" }, new[] { "B", "30", "0" }, new[] { "C", "30", "40" } })
             {
+                // Two points enclose nothing.
+                if (p[0] == "C")
+                {
+                    AnswerMessage(text => shown = text);
+                    Click(area, "buttonCount_Click");
+                    Assert.Equal(ElviTor.Properties.Resources.Msg_Area_PtNotEnough, shown);
+                }
                 Type(area, "textBoxName", p[0]);
                 Type(area, "textBoxX", p[1]);
                 Type(area, "textBoxY", p[2]);
                 Click(area, "buttonAdd_Click");
             }
-            string shown = null;
             AnswerMessage(text => shown = text);
             Click(area, "buttonCount_Click");
             Assert.Contains("600.000", shown);

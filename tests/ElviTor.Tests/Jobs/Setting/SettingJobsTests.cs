@@ -288,5 +288,51 @@ namespace ElviTor.Tests.Jobs.Setting
                 File.Delete(report);
             }
         }
+
+        [Fact]
+        public void SevenParametersNeedThreeCheckedPoints()
+        {
+            QUADATIADatumPar truth = (QUADATIADatumPar)conv.PanDatumPar.Clone();
+            truth.ConvertModel = 1;
+            truth.SPs.DX = 50;
+            ctl_Setting_CalcSurveyParam page = new ctl_Setting_CalcSurveyParam();
+            Get<ComboBox>(page, "comboBoxCalType").SelectedIndex = 0;
+            Enter(page, Pairs(truth, 3));
+            Get<ListView>(page, "lvCal7").Items[1].Checked = false;
+            string shown = null;
+            AnswerMessage(text => shown = text);
+            Click(page, "buttonCompute_Click");
+
+            Assert.Equal(ElviTor.Properties.Resources.Msg_PointNumLess, shown);
+            Assert.Equal(0, conv.PanDatumPar.SPs.DX);
+        }
+
+        [Fact]
+        public void ADatumFileThatDoesNotParseIsRefused()
+        {
+            string master = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Data", "Master");
+            Directory.CreateDirectory(master);
+            File.WriteAllText(Path.Combine(master, "Bad.dam"), "PPs=not,a,number\r\n");
+            string shown = null;
+            try
+            {
+                Answer<MyListFileDialog>(dialog =>
+                {
+                    Call(dialog, "Initialize");
+                    Get<ListView>(dialog, "ListViewFile").Items.Cast<ListViewItem>().Single(f => f.Text == "Bad.dam").Selected = true;
+                    Click(dialog, "ListViewFile_ItemActivate");
+                    AnswerMessage(text => shown = text);
+                    Click(dialog, "btnOK_Click");
+                });
+                Click(Activator.CreateInstance(typeof(frmSetting), true), "menuItem_ImportCoordSys_Click");
+
+                Assert.Equal(ElviTor.Properties.Resources.Msg_ReadFileFailed + ElviTor.Properties.Resources.Msg_PRJ_CreateDefaultCoordSys, shown);
+            }
+            finally
+            {
+                File.Delete(Path.Combine(master, "Bad.dam"));
+                File.Delete(DatumReader.DatumFile(conv.ProjectPath, "Bad"));
+            }
+        }
     }
 }
