@@ -21,12 +21,12 @@ namespace ElviTor.Tests.Screens
     {
         const BindingFlags Any = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic;
 
-        static T Get<T>(object o, string field)
+        internal static T Get<T>(object o, string field)
         {
             return (T)o.GetType().GetField(field, Any).GetValue(o);
         }
 
-        static void Call(object o, string method, params object[] args)
+        internal static void Call(object o, string method, params object[] args)
         {
             Type t = o.GetType();
             while (t.GetMethod(method, Any | BindingFlags.DeclaredOnly) == null)
@@ -36,12 +36,12 @@ namespace ElviTor.Tests.Screens
             t.GetMethod(method, Any | BindingFlags.DeclaredOnly).Invoke(o, args);
         }
 
-        static void Click(object o, string handler)
+        internal static void Click(object o, string handler)
         {
             Call(o, handler, null, EventArgs.Empty);
         }
 
-        static void Box(object o, string field, double value)
+        internal static void Box(object o, string field, double value)
         {
             Get<QUADATIATextBox>(o, field).data = value;
         }
@@ -49,7 +49,7 @@ namespace ElviTor.Tests.Screens
         /// <summary>
         /// Answers the next modal dialog of type T from inside its own message loop.
         /// </summary>
-        static void Answer<T>(Action<T> act) where T : Form
+        internal static void Answer<T>(Action<T> act) where T : Form
         {
             EventHandler idle = null;
             idle = delegate

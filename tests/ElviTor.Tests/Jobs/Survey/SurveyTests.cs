@@ -1,0 +1,88 @@
+using System;
+using System.Threading;
+using System.Windows.Forms;
+using ElviTor.Tests.UIControls;
+using QUADATIA.CommunicationLibrary;
+using QUADATIA.Data;
+using Xunit;
+using static ElviTor.Tests.Screens.ScreensTests;
+
+namespace ElviTor.Tests.Jobs.Survey
+{
+    /// <summary>
+    /// The survey screen's jobs on positions from the program's own GPS simulator, held at one
+    /// place. The screens live on the desktop's UI thread, as the simulator's positions reach them
+    /// from its timer.
+    /// </summary>
+    [Collection("Desktop")]
+    public class SurveyTests
+    {
+        internal const double B = 0.52, L = 2.03, H = 60.0;
+        readonly Desktop desktop;
+
+        public SurveyTests(Desktop desktop)
+        {
+            this.desktop = desktop;
+        }
+
+        /// <summary>Holds the demo receiver at B, L, H until the first position there has come in.</summary>
+        internal static void HoldDemo()
+        {
+            ManualResetEvent held = new ManualResetEvent(false);
+            RealTimeData<GpsPoint>.GetNewDataHandler onFix = delegate(GpsPoint m) { if (m.Blh84.B == B) held.Set(); };
+            Document.GpsMsg.Position.GetNewData += onFix;
+            Document.Gps.RunDemo(delegate { }, B, L, H);
+            Assert.True(held.WaitOne(5000));
+            Document.GpsMsg.Position.GetNewData -= onFix;
+        }
+
+        /// <summary>Runs a work control of frmSurvey's menu on the demo, then lets the screen go.</summary>
+        void Work<T>(string menuItem, string field, Action<T> job) where T : Control
+        {
+            HoldDemo();
+            frmSurvey survey = desktop.Invoke(() => (frmSurvey)Activator.CreateInstance(typeof(frmSurvey), true));
+            try
+            {
+                desktop.Invoke(() =>
+                {
+                    Call(survey, "MenuItemWorkClicked", Get<MenuItem>(survey, menuItem), EventArgs.Empty);
+                    job(Get<T>(survey, field));
+                });
+            }
+            finally
+            {
+                Document.Gps.StopDemo();
+                desktop.Invoke(() => Call(survey, "Release"));
+            }
+        }
+
+        [Fact]
+        public void RecordedPointLandsInTheStoreLibraryWithItsGridCoordinates()
+        {
+            Document.ProjectData.Regulate = new RegulatePoint();
+            Document.ProjectData.truckpt = new TruckPoint();
+            Document.SurveySet.HRMSTolerance = Document.SurveySet.VRMSTolerance = 1.0;
+            Document.SurveySet.SolutionTolerance = QUADATIA.GpsPositionType.RTKFix;
+            int count = Document.ProjectData.ListStore.Count;
+            Work<ctlStorePoint>("miStore", "_ctlStorePoint", store =>
+            {
+                Answer<frmStorePointEditor>(editor =>
+                {
+                    Call(editor, "Initialize");
+                    Click(editor, "btnOK_Click");
+                });
+                Click(store, "btRecord_Click");
+            });
+
+            Assert.Equal(count + 1, Document.ProjectData.ListStore.Count);
+            StorePoint p = Document.ProjectData.ListStore[count];
+            Assert.Equal(B, p.Blh84.B);
+            Assert.Equal(L, p.Blh84.L);
+            XYH grid = new XYH();
+            Document.BLH2XYh(p.Blh84, ref grid);
+            Assert.Equal(grid.x, p.Xyh.x, 6);
+            Assert.Equal(grid.y, p.Xyh.y, 6);
+            Assert.Equal(grid.h, p.Xyh.h, 6);
+        }
+    }
+}
