@@ -36,18 +36,23 @@ namespace ElviTor.Tests.Jobs.Survey
             Document.GpsMsg.Position.GetNewData -= onFix;
         }
 
-        /// <summary>Runs a work control of frmSurvey's menu on the demo, then lets the screen go.</summary>
+        /// <summary>Where the demo's position lies on the grid, the antenna height taken off.</summary>
+        internal static XYH Here()
+        {
+            XYH here = new XYH();
+            Document.BLH2XYh(new BLH { B = B, L = L, H = H - Document.EnvironmentSet.AntCurrent.AntH }, ref here);
+            return here;
+        }
+
+        /// <summary>Runs a job on a work control of frmSurvey's menu on the demo, then lets the screen go.</summary>
         void Work<T>(string menuItem, string field, Action<T> job) where T : Control
         {
             HoldDemo();
             frmSurvey survey = desktop.Invoke(() => (frmSurvey)Activator.CreateInstance(typeof(frmSurvey), true));
             try
             {
-                desktop.Invoke(() =>
-                {
-                    Call(survey, "MenuItemWorkClicked", Get<MenuItem>(survey, menuItem), EventArgs.Empty);
-                    job(Get<T>(survey, field));
-                });
+                desktop.Invoke(() => Call(survey, "MenuItemWorkClicked", Get<MenuItem>(survey, menuItem), EventArgs.Empty));
+                job(Get<T>(survey, field));
             }
             finally
             {
@@ -64,7 +69,7 @@ namespace ElviTor.Tests.Jobs.Survey
             Document.SurveySet.HRMSTolerance = Document.SurveySet.VRMSTolerance = 1.0;
             Document.SurveySet.SolutionTolerance = QUADATIA.GpsPositionType.RTKFix;
             int count = Document.ProjectData.ListStore.Count;
-            Work<ctlStorePoint>("miStore", "_ctlStorePoint", store =>
+            Work<ctlStorePoint>("miStore", "_ctlStorePoint", store => desktop.Invoke(() =>
             {
                 Answer<frmStorePointEditor>(editor =>
                 {
@@ -72,7 +77,7 @@ namespace ElviTor.Tests.Jobs.Survey
                     Click(editor, "btnOK_Click");
                 });
                 Click(store, "btRecord_Click");
-            });
+            }));
 
             Assert.Equal(count + 1, Document.ProjectData.ListStore.Count);
             StorePoint p = Document.ProjectData.ListStore[count];
@@ -83,6 +88,34 @@ namespace ElviTor.Tests.Jobs.Survey
             Assert.Equal(grid.x, p.Xyh.x, 6);
             Assert.Equal(grid.y, p.Xyh.y, 6);
             Assert.Equal(grid.h, p.Xyh.h, 6);
+        }
+    
+        [Fact]
+        public void StakingShowsTheWayToTheNearestStakePoint()
+        {
+            Document.ProjectData.Regulate = new RegulatePoint();
+            Document.ProjectData.truckpt = new TruckPoint();
+            Document.SurveySet.BLHorXYH = BLHorXYHSelect.XYH;
+            Document.SurveySet.IsRefCurrent = false;
+            XYH here = Here();
+            StakePoint target = new StakePoint { PointName = "S3-4" };
+            target.Xyh.x = here.x + 3;
+            target.Xyh.y = here.y + 4;
+            target.Xyh.h = here.h;
+            Document.ProjectData.ListStake.Clear();
+            Document.ProjectData.ListStake.Add(target);
+            Work<ctlStakePoint>("miStakePoint", "_ctlStakePoint", stake =>
+            {
+                desktop.Invoke(() => Click(stake, "btStakeNearestP_Click"));
+                Assert.True(desktop.WaitFor(() => Get<Label>(stake, "lbNavDis").Text.EndsWith("5.000")));
+                desktop.Invoke(() =>
+                {
+                    Assert.EndsWith("3.000", Get<Label>(stake, "lbNavDX").Text);
+                    Assert.EndsWith("4.000", Get<Label>(stake, "lbNavDY").Text);
+                    Assert.Equal(DIRECT.NORTH, Program.DirtA);
+                    Assert.Equal(DIRECT.EAST, Program.DirtB);
+                });
+            });
         }
     }
 }
