@@ -336,8 +336,9 @@ namespace ElviTor
                 cbDrivers.Visible = true;
                 btnDesktop.Visible = true;
                 btnPointLib.Visible = true;
-                // Scans drive letters A to Z; 65 is 'A', so the paths run "A:\" to "Z:\".
-                for (int i = 0; i < 26; i++)
+                // Scans drive letters A to Z; 65 is 'A', so the paths run "A:\" to "Z:\". Linux has
+                // no drive letters (and no kernel32): the tree's root stands alone there.
+                for (int i = 0; i < 26 && Environment.OSVersion.Platform != PlatformID.Unix; i++)
                 {
                     char c = (char)(i + 65);
                     string path = c + @":\";

@@ -1,0 +1,82 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using Xunit;
+using static ElviTor.Tests.Screens.ScreensTests;
+
+namespace ElviTor.Tests.Jobs.Road
+{
+    /// <summary>The road screen's jobs, each on files the screen writes and reads itself.</summary>
+    public class RoadTests : IDisposable
+    {
+        readonly string dir = Path.Combine(Path.GetTempPath(), "elvitor-road-" + Guid.NewGuid().ToString("N"));
+
+        public RoadTests()
+        {
+            Directory.CreateDirectory(dir);
+        }
+
+        public void Dispose()
+        {
+            Directory.Delete(dir, true);
+        }
+
+        /// <summary>Picks the file in the program's file dialog, then closes the message that follows.</summary>
+        internal static void SaveAs(string path)
+        {
+            Answer<MyFileDialog>(dialog =>
+            {
+                Call(dialog, "Initialize");
+                dialog.GetType().GetField("selectedFilePath", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).SetValue(dialog, path);
+                Click(dialog, "btnOK_Click");
+                CloseMessage();
+            });
+        }
+
+        /// <summary>Closes the next message box.</summary>
+        internal static void CloseMessage()
+        {
+            EventHandler idle = null;
+            idle = delegate
+            {
+                Form box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && f.GetType().Name == "MessageBoxForm");
+                if (box != null)
+                {
+                    Application.Idle -= idle;
+                    box.Close();
+                }
+            };
+            Application.Idle += idle;
+        }
+
+        /// <summary>
+        /// North 100 m, a 90° right turn of R 50, east 100 m (the alignment of Road/AlignmentTests),
+        /// saved by the PI page, then loaded as the road to stake.
+        /// </summary>
+        [Fact]
+        public void PIsSavedByTheCentreLinePageBecomeTheRoadToStake()
+        {
+            ctlCenterLine page = new ctlCenterLine();
+            ListView rows = Get<ListView>(page, "listViewNode");
+            foreach (string[] pi in new[] { new[] { "JD0", "0", "0", "0", "0" }, new[] { "JD1", "0", "100", "0", "50" }, new[] { "JD2", "0", "100", "100", "0" } })
+            {
+                // Name, S, X, Y, R, L1, L2 as buttonAddA_Click lists the editor's values.
+                rows.Items.Add(new ListViewItem(pi.Concat(new[] { "0", "0" }).ToArray()));
+            }
+            string file = Path.Combine(dir, "line.phi");
+            SaveAs(file);
+            Click(page, "btSaveA_Click");
+            Assert.Equal(new[] { "", "JD0,0,0,0,0,0,0", "JD1,100,0,0,50,0,0", "JD2,100,100,0,0,0,0" }, File.ReadAllLines(file));
+
+            CloseMessage();
+            Click(page, "btLoadA_Click");
+            Assert.True(Document.SurveySet.IsStakeRoadDefined);
+            Assert.Equal(file, Document.SurveySet.RoadAlignmentFilePath);
+            double x = 0, y = 0;
+            Document.SurveySet.RoadAlignment.GetPosAtL(150, ref x, ref y);
+            Assert.Equal(100, x, 4);
+            Assert.Equal(71.4602, y, 4);
+        }
+    }
+}
