@@ -34,7 +34,7 @@ namespace ElviTor.Tests.Jobs.Road
             });
         }
 
-        /// <summary>Closes the next message box.</summary>
+        /// <summary>Answers the next message box with OK.</summary>
         internal static void CloseMessage()
         {
             EventHandler idle = null;
@@ -44,7 +44,7 @@ namespace ElviTor.Tests.Jobs.Road
                 if (box != null)
                 {
                     Application.Idle -= idle;
-                    box.Close();
+                    box.DialogResult = DialogResult.OK;
                 }
             };
             Application.Idle += idle;
@@ -77,6 +77,35 @@ namespace ElviTor.Tests.Jobs.Road
             Document.SurveySet.RoadAlignment.GetPosAtL(150, ref x, ref y);
             Assert.Equal(100, x, 4);
             Assert.Equal(71.4602, y, 4);
+        }
+    
+        /// <summary>
+        /// A crest at station 200 from +2 % to -1 % with R 10000 (the profile of
+        /// Road/ProfileTemplateTests): applying unsaved rows saves them first.
+        /// </summary>
+        [Fact]
+        public void UnsavedProfileRowsAreSavedWhenAppliedAndGiveTheRoadsHeights()
+        {
+            ctlProfile page = new ctlProfile();
+            foreach (string[] pvi in new[] { new[] { "0", "100", "2", "2", "0" }, new[] { "200", "104", "2", "-1", "10000" }, new[] { "400", "102", "-1", "-1", "0" } })
+            {
+                Answer<frmProfileEditor>(editor =>
+                {
+                    string[] boxes = { "tbS", "tbH", "tbi1", "tbi2", "tbR" };
+                    for (int i = 0; i < 5; i++) Get<Control>(editor, boxes[i]).Text = pvi[i];
+                    Click(editor, "buttonOK_Click");
+                });
+                Click(page, "buttonAdd_Click");
+            }
+            string file = Path.Combine(dir, "profile.pvi");
+            CloseMessage();
+            SaveAs(file);
+            Click(page, "BtLoad_Click");
+            Assert.Equal("200, 104, 2, -1, 10000", File.ReadAllLines(file)[2]);
+            Assert.Equal(file, Document.SurveySet.RoadProfileFilePath);
+            double h = 0;
+            Document.SurveySet.RoadProfile.GetHeightAtL(200, ref h);
+            Assert.Equal(102.875, h, 9);
         }
     }
 }
