@@ -117,5 +117,39 @@ namespace ElviTor.Tests.Jobs.Survey
                 });
             });
         }
+    
+        [Fact]
+        public void AutoRecordByTimeStoresNumberedPointsUntilStopped()
+        {
+            Document.SurveySet.HRMSTolerance = Document.SurveySet.VRMSTolerance = 1.0;
+            Document.SurveySet.SolutionTolerance = QUADATIA.GpsPositionType.RTKFix;
+            int count = Document.ProjectData.ListStore.Count;
+            Work<ctlStorePoint>("miStore", "_ctlStorePoint", store =>
+            {
+                desktop.Invoke(() =>
+                {
+                    Answer<frmAutoRecord>(dialog =>
+                    {
+                        Get<Control>(dialog, "tbPointFamilyName").Text = "AR";
+                        Get<Control>(dialog, "tbPointID").Text = "7";
+                        Get<Control>(dialog, "tbpace").Text = "1";
+                        Get<RadioButton>(dialog, "radioTime").Checked = true;
+                        Click(dialog, "btSave_Click");
+                    });
+                    Click(store, "buttonAuto_Click");
+                });
+                Assert.True(desktop.WaitFor(() => Document.ProjectData.ListStore.Count > count));
+                desktop.Invoke(() => Click(store, "buttonAuto_Click"));
+            });
+
+            StorePoint first = Document.ProjectData.ListStore[count];
+            Assert.Equal("AR8", first.PointName);
+            Assert.Equal(Here().x, first.Xyh.x, 6);
+            Assert.Equal(Here().y, first.Xyh.y, 6);
+            // Stopped: no point more comes in.
+            int stopped = Document.ProjectData.ListStore.Count;
+            Thread.Sleep(1500);
+            Assert.Equal(stopped, Document.ProjectData.ListStore.Count);
+        }
     }
 }
