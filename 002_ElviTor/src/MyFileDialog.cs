@@ -751,8 +751,9 @@ namespace ElviTor
         {
             // FullPath joins the root text "C:\" and the children with a backslash, giving
             // "C:\\Data\a.xml"; collapsing the double backslash gives "C:\Data\a.xml". This relies
-            // on the tree's path separator being a backslash.
-            return tn.FullPath.Replace(@"\\", @"\");
+            // on the tree's path separator being a backslash. A root of "/" (Linux) gives "/\tmp",
+            // collapsed the same way to "/tmp".
+            return tn.FullPath.Replace(@"\\", @"\").Replace(@"/\", "/");
         }
         #endregion Regist
         #region 事件
@@ -902,8 +903,10 @@ namespace ElviTor
             base.AddKey(btnCancel, Keys.Escape, new EventHandler(btnCancel_Click));
         }
 
-        [DllImport("kernel32.dll")]
-        public static extern int GetDriveType(string nDrive);
+        public static int GetDriveType(string nDrive)
+        {
+            return MyListFileDialog.GetDriveType(nDrive);
+        }
 
         /// <summary>
         /// Win32 GetDriveType results. Other drive kinds, such as network or optical drives, are

@@ -14,8 +14,19 @@ namespace ElviTor
 {
     public class MyListFileDialog : FormEx
     {
-        [DllImport("kernel32.dll", EntryPoint = "GetDriveType")]
-        public static extern int GetDriveType(string nDrive);
+        /// <summary>
+        /// What kernel32's GetDriveType answers, from the drive as the running system sees it:
+        /// 1 for a root that does not exist, 2 removable, 3 fixed, 4 network, 5 optical, 6 RAM.
+        /// </summary>
+        public static int GetDriveType(string nDrive)
+        {
+            foreach (DriveInfo drive in DriveInfo.GetDrives())
+            {
+                if (drive.Name == nDrive && drive.IsReady)
+                    return (int)drive.DriveType;
+            }
+            return 1;
+        }
 
         public const int DRIVE_REMOVABLE = 2;
         public const int DRIVE_FIXED = 3;
