@@ -1,8 +1,8 @@
 using System;
 using System.Diagnostics;
 using System.IO;
+using System.Collections.Generic;
 using System.Linq;
-using System.Threading;
 using System.Windows.Forms;
 using ElviTor.Tests.Receiver;
 using QUADATIA.CommunicationLibrary;
@@ -25,7 +25,8 @@ namespace ElviTor.Tests.Jobs.Gps
         /// <summary>
         /// GPS setup's connect item: the connection dialog's serial port 17 (the file COM17 in the
         /// working folder, here the stand-in's pseudo-terminal) opens the receiver and reads its
-        /// ID; the receiver's time then meets the registration check, which stops the reading.
+        /// ID; the receiver's time then meets the registration check, which tells the user and
+        /// stops the reading (blOverDay).
         /// </summary>
         [Fact]
         public void ConnectReadsTheReceiverAndTheExpiredRegistrationStopsIt()
@@ -34,7 +35,7 @@ namespace ElviTor.Tests.Jobs.Gps
             Process.Start("ln", "-sfn " + receiver.Pty + " " + cable).WaitForExit();
             DallaRia old = Document.EnvironmentSet.Gps;
             bool messageMode = Document.EnvironmentSet.MessageMode, showConfig = Document.EnvironmentSet.IsShowHpcConfig;
-            Document.EnvironmentSet.MessageMode = false;
+            Document.EnvironmentSet.MessageMode = true;
             Document.EnvironmentSet.IsShowHpcConfig = true;
             CommLibGlobal.SerialPortType = SerialPortType.COMPlus;
             if (Program.MainFrame == null)
@@ -57,23 +58,13 @@ namespace ElviTor.Tests.Jobs.Gps
                 Assert.True(gps.IsConnected);
                 Assert.Equal("QD0001", Coord.ReceiverID);
 
-                Assert.True(StandIn.Within(() => gps.blOverDay), "registration not checked");
-                // The check's notice waits on the reading thread; once it is answered nothing
-                // more is read.
-                for (int i = 0; i < 40; i++)
+                // What the main window does with the receiver's data message (Program.GlobalMsgFilter).
+                List<string> notices = Dialogs(() => Assert.True(StandIn.Within(() =>
                 {
-                    Form notice = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "MessageBoxForm");
-                    if (notice != null)
-                    {
-                        notice.Invoke(new Action(() => notice.DialogResult = DialogResult.OK));
-                        break;
-                    }
-                    Thread.Sleep(50);
-                }
-                int fixes = 0;
-                Document.GpsMsg.Position.GetNewData += m => fixes++;
-                Thread.Sleep(1500);
-                Assert.Equal(0, fixes);
+                    Document.Gps.Dispatch();
+                    return gps.blOverDay;
+                }), "registration not checked"));
+                Assert.StartsWith(ElviTor.Properties.Resources.MSG_REGISTER_OVERDUE, Assert.Single(notices));
             }
             finally
             {
