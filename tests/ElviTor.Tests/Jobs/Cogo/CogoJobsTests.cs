@@ -134,6 +134,8 @@ namespace ElviTor.Tests.Jobs.Cogo
             // The height is the mean of the heights along AB (12.5) and along CD (0).
             Assert.Equal(new[] { "25.000", "0.000", "6.250" }, Result(form));
 
+            // The editor takes the collected-point shift off what it stores; other tests leave one set.
+            Document.ProjectData.truckpt = new TruckPoint();
             StorePointCollection store = Document.ProjectData.ListStore;
             Answer<frmStorePointEditor>(editor =>
             {
