@@ -8,8 +8,22 @@ using static ElviTor.Tests.Jobs.Setting.ScreenDriver;
 namespace ElviTor.Tests.Jobs.Cogo
 {
     /// <summary>The tools of the COGO screen (frmCOGO), each through the page or form it opens.</summary>
-    public class CogoJobsTests
+    public class CogoJobsTests : IDisposable
     {
+        readonly System.Collections.Generic.List<Control> screens = new System.Collections.Generic.List<Control>();
+
+        /// <summary>The screens go with the test, on its thread, not with the finalizer.</summary>
+        public void Dispose()
+        {
+            screens.ForEach(c => c.Dispose());
+        }
+
+        T Own<T>(T screen) where T : Control
+        {
+            screens.Add(screen);
+            return screen;
+        }
+
         static void Type(object screen, string field, string text)
         {
             Get<QUADATIATextBox>(screen, field).Text = text;
@@ -42,7 +56,7 @@ namespace ElviTor.Tests.Jobs.Cogo
         [Fact]
         public void AreaScreenGivesAreaAndPerimeterOfThePolygon()
         {
-            ctlArea area = new ctlArea();
+            ctlArea area = Own(new ctlArea());
             string shown = null;
             foreach (string[] p in new[] { new[] { "A", "0", "0" }, new[] { "B", "30", "0" }, new[] { "C", "30", "40" } })
             {
@@ -67,7 +81,7 @@ namespace ElviTor.Tests.Jobs.Cogo
         [Fact]
         public void LengthScreenGivesPlanAndSpatialDistanceAndAzimuth()
         {
-            ctlLength length = new ctlLength();
+            ctlLength length = Own(new ctlLength());
             Type(length, "textBoxXA", "100");
             Type(length, "textBoxYA", "100");
             Type(length, "textBoxHA", "10");
@@ -83,7 +97,7 @@ namespace ElviTor.Tests.Jobs.Cogo
         [Fact]
         public void IncludedAngleScreenGivesTheAngleAtBAndRefusesALine()
         {
-            ctlIncludedAngle angle = new ctlIncludedAngle();
+            ctlIncludedAngle angle = Own(new ctlIncludedAngle());
             foreach (string[] box in new[] { new[] { "TextBoxAX", "10" }, new[] { "TextBoxAY", "0" }, new[] { "TextBoxBX", "0" }, new[] { "TextBoxBY", "0" }, new[] { "TextBoxCX", "10" }, new[] { "TextBoxCY", "10" } })
             {
                 Type(angle, box[0], box[1]);
@@ -103,7 +117,7 @@ namespace ElviTor.Tests.Jobs.Cogo
         [Fact]
         public void AngleScreenTurnsDegreesIntoRadiansAndDms()
         {
-            ctlDms dms = new ctlDms();
+            ctlDms dms = Own(new ctlDms());
             Type(dms, "textBoxAngle", "30.5");
             Click(dms, "QUADATIAButton1_Click");
             Assert.Equal((30.5 * Math.PI / 180).ToString("F10"), Get<QUADATIATextBox>(dms, "textBoxRadian").Text);
@@ -115,7 +129,7 @@ namespace ElviTor.Tests.Jobs.Cogo
         [Fact]
         public void CalculatorAdds()
         {
-            frmCalculater calc = new frmCalculater();
+            frmCalculater calc = Own(new frmCalculater());
             Call(calc, "Initialize");
             Press(calc, "btNumber_Click", "bt1");
             Press(calc, "btNumber_Click", "bt2");
@@ -128,7 +142,7 @@ namespace ElviTor.Tests.Jobs.Cogo
         [Fact]
         public void IndirectAIntersectsTwoLinesAndStoresThePoint()
         {
-            frmIndirectA form = new frmIndirectA();
+            frmIndirectA form = Own(new frmIndirectA());
             Slots(form, new[] { "0", "0", "10" }, new[] { "100", "0", "20" }, new[] { "25", "-50", "0" }, new[] { "25", "50", "0" });
             Click(form, "buttonCompute_Click");
             // The height is the mean of the heights along AB (12.5) and along CD (0).
@@ -156,7 +170,7 @@ namespace ElviTor.Tests.Jobs.Cogo
         [Fact]
         public void IndirectBIntersectsTwoDistancesAndRefusesCirclesThatDoNotMeet()
         {
-            frmIndirectB form = new frmIndirectB();
+            frmIndirectB form = Own(new frmIndirectB());
             Slots(form, new[] { "0", "0", "10" }, new[] { "10", "0", "20" });
             Type(form, "textBoxL1", "5");
             Type(form, "textBoxL2", "5");
@@ -173,7 +187,7 @@ namespace ElviTor.Tests.Jobs.Cogo
         [Fact]
         public void IndirectCExtendsTheLinePastB()
         {
-            frmIndirectC form = new frmIndirectC();
+            frmIndirectC form = Own(new frmIndirectC());
             Slots(form, new[] { "0", "0", "100" }, new[] { "3", "4", "102" });
             Type(form, "textBoxL1", "10");
             Click(form, "buttonCompute_Click");
@@ -183,7 +197,7 @@ namespace ElviTor.Tests.Jobs.Cogo
         [Fact]
         public void IndirectDIntersectsTwoAngles()
         {
-            frmIndirectD form = new frmIndirectD();
+            frmIndirectD form = Own(new frmIndirectD());
             Slots(form, new[] { "0", "0", "10" }, new[] { "10", "0", "10" });
             Get<QUADATIATextBox>(form, "angleInputA").data = Math.PI / 4;
             Get<QUADATIATextBox>(form, "angleInputB").data = Math.PI / 4;
@@ -194,7 +208,7 @@ namespace ElviTor.Tests.Jobs.Cogo
         [Fact]
         public void IndirectFGoesOutByDistanceAndAngle()
         {
-            frmIndirectF form = new frmIndirectF();
+            frmIndirectF form = Own(new frmIndirectF());
             Type(form, "textBoxX", "100");
             Type(form, "textBoxY", "200");
             Type(form, "textBoxH", "5");
