@@ -2,18 +2,25 @@ using System;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
+using ElviTor.Tests.UIControls;
 using Xunit;
 using static ElviTor.Tests.Screens.ScreensTests;
 
 namespace ElviTor.Tests.Jobs.Road
 {
-    /// <summary>The road screen's jobs, each on files the screen writes and reads itself.</summary>
+    /// <summary>
+    /// The road screen's jobs, each on files the screen writes and reads itself. The pages and
+    /// their dialogs run on the desktop's UI thread.
+    /// </summary>
+    [Collection("Desktop")]
     public class RoadTests : IDisposable
     {
         readonly string dir = Path.Combine(Path.GetTempPath(), "elvitor-road-" + Guid.NewGuid().ToString("N"));
+        readonly Desktop desktop;
 
-        public RoadTests()
+        public RoadTests(Desktop desktop)
         {
+            this.desktop = desktop;
             Directory.CreateDirectory(dir);
         }
 
@@ -57,20 +64,22 @@ namespace ElviTor.Tests.Jobs.Road
         [Fact]
         public void PIsSavedByTheCentreLinePageBecomeTheRoadToStake()
         {
-            ctlCenterLine page = new ctlCenterLine();
-            ListView rows = Get<ListView>(page, "listViewNode");
-            foreach (string[] pi in new[] { new[] { "JD0", "0", "0", "0", "0" }, new[] { "JD1", "0", "100", "0", "50" }, new[] { "JD2", "0", "100", "100", "0" } })
-            {
-                // Name, S, X, Y, R, L1, L2 as buttonAddA_Click lists the editor's values.
-                rows.Items.Add(new ListViewItem(pi.Concat(new[] { "0", "0" }).ToArray()));
-            }
             string file = Path.Combine(dir, "line.phi");
-            SaveAs(file);
-            Click(page, "btSaveA_Click");
+            desktop.Invoke(() =>
+            {
+                ctlCenterLine page = new ctlCenterLine();
+                ListView rows = Get<ListView>(page, "listViewNode");
+                foreach (string[] pi in new[] { new[] { "JD0", "0", "0", "0", "0" }, new[] { "JD1", "0", "100", "0", "50" }, new[] { "JD2", "0", "100", "100", "0" } })
+                {
+                    // Name, S, X, Y, R, L1, L2 as buttonAddA_Click lists the editor's values.
+                    rows.Items.Add(new ListViewItem(pi.Concat(new[] { "0", "0" }).ToArray()));
+                }
+                SaveAs(file);
+                Click(page, "btSaveA_Click");
+                CloseMessage();
+                Click(page, "btLoadA_Click");
+            });
             Assert.Equal(new[] { "", "JD0,0,0,0,0,0,0", "JD1,100,0,0,50,0,0", "JD2,100,100,0,0,0,0" }, File.ReadAllLines(file));
-
-            CloseMessage();
-            Click(page, "btLoadA_Click");
             Assert.True(Document.SurveySet.IsStakeRoadDefined);
             Assert.Equal(file, Document.SurveySet.RoadAlignmentFilePath);
             double x = 0, y = 0;
@@ -78,7 +87,7 @@ namespace ElviTor.Tests.Jobs.Road
             Assert.Equal(100, x, 4);
             Assert.Equal(71.4602, y, 4);
         }
-    
+
         /// <summary>
         /// A crest at station 200 from +2 % to -1 % with R 10000 (the profile of
         /// Road/ProfileTemplateTests): applying unsaved rows saves them first.
@@ -86,21 +95,24 @@ namespace ElviTor.Tests.Jobs.Road
         [Fact]
         public void UnsavedProfileRowsAreSavedWhenAppliedAndGiveTheRoadsHeights()
         {
-            ctlProfile page = new ctlProfile();
-            foreach (string[] pvi in new[] { new[] { "0", "100", "2", "2", "0" }, new[] { "200", "104", "2", "-1", "10000" }, new[] { "400", "102", "-1", "-1", "0" } })
-            {
-                Answer<frmProfileEditor>(editor =>
-                {
-                    string[] boxes = { "tbS", "tbH", "tbi1", "tbi2", "tbR" };
-                    for (int i = 0; i < 5; i++) Get<Control>(editor, boxes[i]).Text = pvi[i];
-                    Click(editor, "buttonOK_Click");
-                });
-                Click(page, "buttonAdd_Click");
-            }
             string file = Path.Combine(dir, "profile.pvi");
-            CloseMessage();
-            SaveAs(file);
-            Click(page, "BtLoad_Click");
+            desktop.Invoke(() =>
+            {
+                ctlProfile page = new ctlProfile();
+                foreach (string[] pvi in new[] { new[] { "0", "100", "2", "2", "0" }, new[] { "200", "104", "2", "-1", "10000" }, new[] { "400", "102", "-1", "-1", "0" } })
+                {
+                    Answer<frmProfileEditor>(editor =>
+                    {
+                        string[] boxes = { "tbS", "tbH", "tbi1", "tbi2", "tbR" };
+                        for (int i = 0; i < 5; i++) Get<Control>(editor, boxes[i]).Text = pvi[i];
+                        Click(editor, "buttonOK_Click");
+                    });
+                    Click(page, "buttonAdd_Click");
+                }
+                CloseMessage();
+                SaveAs(file);
+                Click(page, "BtLoad_Click");
+            });
             Assert.Equal("200, 104, 2, -1, 10000", File.ReadAllLines(file)[2]);
             Assert.Equal(file, Document.SurveySet.RoadProfileFilePath);
             double h = 0;
