@@ -1,0 +1,135 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using ElviTor.Tests.Receiver;
+using QUADATIA.CommunicationLibrary;
+using QUADATIA.Data;
+using QUADATIA.UI.Controls;
+using Xunit;
+using static ElviTor.Tests.Jobs.Ui;
+
+namespace ElviTor.Tests.Jobs.Wizard
+{
+    [Collection("Receiver")]
+    public class WizardTests : IClassFixture<StandIn>
+    {
+        readonly StandIn receiver;
+
+        public WizardTests(StandIn receiver)
+        {
+            this.receiver = receiver;
+        }
+
+        /// <summary>
+        /// Step 1 creates and opens the project; keeping the connected receiver, the wizard goes on
+        /// to its information, expiry date included. Cancel reopens the old project and deletes
+        /// the new one.
+        /// </summary>
+        [Fact]
+        public void CreatesTheProjectShowsTheReceiverAndCancelTakesItBack()
+        {
+            using (Use(receiver))
+            {
+                string old = Document.EnvironmentSet.ProjectName;
+                string name = "W" + DateTime.Now.Ticks % 1000000;
+                frmFrameWizard wizard = new frmFrameWizard();
+                wizard.Show();
+                ctlCreateProject create = Get<ctlCreateProject>(wizard, "_ctlCreateProject");
+                Get<QUADATIATextBox>(create, "New_ProjectName").Text = name;
+
+                Dialogs(() => Click(wizard, "buttonNext_Click"), DialogResult.No);
+                Assert.Equal(name, Document.EnvironmentSet.ProjectName);
+                string folder = Document.EnvironmentSet.ProjectPath;
+                Assert.True(Directory.Exists(folder));
+                ctlGpsInformation info = Get<ctlGpsInformation>(wizard, "_ctlGpsInfo");
+                Assert.Same(info, wizard.CurrentControl);
+                // The page reads the receiver when it paints.
+                info.Refresh();
+                Assert.Equal("2015-06-30", Get<Label>(info, "lb22").Text);
+                Assert.Equal("3.900", Get<Label>(info, "lb55").Text);
+
+                Dialogs(() => Click(wizard, "btCancel_Click"), DialogResult.Yes);
+                Assert.Equal(old, Document.EnvironmentSet.ProjectName);
+                Assert.False(Directory.Exists(folder));
+                Assert.DoesNotContain(name, Document.EnvironmentSet.HistoryPrjList);
+            }
+        }
+
+        /// <summary>
+        /// Steps 3 and 4: choosing base on the receiver page, then the typed base position goes
+        /// to the receiver and into the new project's control library, and the wizard goes on to
+        /// the coordinate system.
+        /// </summary>
+        [Fact]
+        public void BaseStepSetsTheReceiverAsBase()
+        {
+            using (Use(receiver))
+            {
+                frmFrameWizard wizard = new frmFrameWizard();
+                wizard.Show();
+                Get<QUADATIATextBox>(Get<ctlCreateProject>(wizard, "_ctlCreateProject"), "New_ProjectName").Text = "WB" + DateTime.Now.Ticks % 1000000;
+                Dialogs(() => Click(wizard, "buttonNext_Click"), DialogResult.No);
+                Get<RadioButton>(wizard.CurrentControl, "radioSetBase").Checked = true;
+                Click(wizard, "buttonNext_Click");
+                ctlSetBaseWizard step = Get<ctlSetBaseWizard>(wizard, "_ctlBase");
+                Assert.Same(step, wizard.CurrentControl);
+                Assert.True(StandIn.Within(() => Get<bool>(step, "IsUndulationValid")), "no position");
+                ctlBaseLocationWizard location = Get<ctlBaseLocationWizard>(step, "_ctlLocation");
+                Get<QUADATIATextBox>(location, "tbName").Text = "BASE1";
+                Box(location, "tbB", 31.3 * Math.PI / 180);
+                Box(location, "tbL", 121.4 * Math.PI / 180);
+                Box(location, "tbH", 12);
+                Get<QUADATIATextBox>(location, "tbAntH").Text = "1.5";
+
+                try
+                {
+                    Assert.Empty(Dialogs(() => Click(wizard, "buttonNext_Click")));
+                    Assert.Equal("ctl_Setting_SurveyWizard", wizard.CurrentControl.Name);
+                    Assert.True(Document.Gps.QuadatiaCmd.GetSetting());
+                    Assert.Equal(WorkMode.BaseStation, Document.GpsQuadatiaMsg.WorkMode);
+                    ControlPoint stored = Document.ProjectData.ListControl.Cast<ControlPoint>().Single(c => c.PointName == "BASE1");
+                    Assert.Equal(12, stored.Blh.H, 9);
+                    Assert.Equal(31.3, stored.Blh.B * 180 / Math.PI, 9);
+                }
+                finally
+                {
+                    Dialogs(() => Click(wizard, "btCancel_Click"), DialogResult.Yes);
+                }
+            }
+        }
+
+        /// <summary>
+        /// Steps 3 and 7 for a rover: the rover's radio channel reaches the receiver with the rover
+        /// mode; declining to go on closes the wizard and keeps the project.
+        /// </summary>
+        [Fact]
+        public void RoverStepSetsTheReceiverAsRover()
+        {
+            using (Use(receiver))
+            {
+                Document.Gps.QuadatiaCmd.SetBase(new QuadatiaBaseProperty { Channel = 3 });
+                frmFrameWizard wizard = new frmFrameWizard();
+                wizard.Show();
+                string name = "WR" + DateTime.Now.Ticks % 1000000;
+                Get<QUADATIATextBox>(Get<ctlCreateProject>(wizard, "_ctlCreateProject"), "New_ProjectName").Text = name;
+                Dialogs(() => Click(wizard, "buttonNext_Click"), DialogResult.No);
+                Get<RadioButton>(wizard.CurrentControl, "radioSetRover").Checked = true;
+                Click(wizard, "buttonNext_Click");
+                Assert.Equal("ctlSetRoverWizard", wizard.CurrentControl.Name);
+                RoverDataLinkWizard link = Get<RoverDataLinkWizard>(wizard.CurrentControl, "_ctlDatalink");
+                Get<ComboBox>(link, "cbDataLinkMode").SelectedIndex = 0;
+                Box(link, "tbChannel", 9);
+
+                Dialogs(() => Click(wizard, "buttonNext_Click"), DialogResult.No);
+                Assert.False(wizard.Visible);
+                Assert.True(Document.Gps.QuadatiaCmd.GetSetting());
+                Assert.Equal(WorkMode.RoverStation, Document.GpsQuadatiaMsg.WorkMode);
+                Assert.Equal(9, Document.GpsQuadatiaMsg.RadioChannel);
+                Assert.Equal(name, Document.EnvironmentSet.ProjectName);
+                // Back to the project the tests had.
+                Get<ctlCreateProject>(wizard, "_ctlCreateProject").ProjectRollBack();
+            }
+        }
+    }
+}
