@@ -35,6 +35,7 @@ namespace ElviTor.Tests.Jobs.Start
         {
             DallaRia old = Document.EnvironmentSet.Gps;
             bool mode = Document.EnvironmentSet.MessageMode;
+            MainForm oldMain = Program.MainFrame;
             Win32API.WndProc filter = (Win32API.WndProc)Delegate.CreateDelegate(typeof(Win32API.WndProc), typeof(Program).GetMethod("GlobalMsgFilter", Any));
             EventHandler initialize = (EventHandler)Delegate.CreateDelegate(typeof(EventHandler), typeof(Program).GetMethod("FormEx_GlobalInitialize", Any));
             MainForm main = desktop.Show(() => new MainForm());
@@ -61,6 +62,7 @@ namespace ElviTor.Tests.Jobs.Start
                 gps.Close();
                 Document.EnvironmentSet.Gps = old;
                 Document.EnvironmentSet.MessageMode = mode;
+                Program.MainFrame = oldMain;
                 desktop.Invoke(() => main.Dispose());
             }
         }
