@@ -8,22 +8,8 @@ using static ElviTor.Tests.Jobs.Setting.ScreenDriver;
 namespace ElviTor.Tests.Jobs.Cogo
 {
     /// <summary>The tools of the COGO screen (frmCOGO), each through the page or form it opens.</summary>
-    public class CogoJobsTests : IDisposable
+    public class CogoJobsTests
     {
-        readonly System.Collections.Generic.List<Control> screens = new System.Collections.Generic.List<Control>();
-
-        /// <summary>The screens go with the test, on its thread, not with the finalizer.</summary>
-        public void Dispose()
-        {
-            screens.ForEach(c => c.Dispose());
-        }
-
-        T Own<T>(T screen) where T : Control
-        {
-            screens.Add(screen);
-            return screen;
-        }
-
         static void Type(object screen, string field, string text)
         {
             Get<QUADATIATextBox>(screen, field).Text = text;
@@ -56,7 +42,7 @@ namespace ElviTor.Tests.Jobs.Cogo
         [Fact]
         public void AreaScreenGivesAreaAndPerimeterOfThePolygon()
         {
-            ctlArea area = Own(new ctlArea());
+            ctlArea area = new ctlArea();
             string shown = null;
             foreach (string[] p in new[] { new[] { "A", "0", "0" }, new[] { "B", "30", "0" }, new[] { "C", "30", "40" } })
             {
@@ -81,7 +67,7 @@ namespace ElviTor.Tests.Jobs.Cogo
         [Fact]
         public void LengthScreenGivesPlanAndSpatialDistanceAndAzimuth()
         {
-            ctlLength length = Own(new ctlLength());
+            ctlLength length = new ctlLength();
             Type(length, "textBoxXA", "100");
             Type(length, "textBoxYA", "100");
             Type(length, "textBoxHA", "10");
@@ -97,7 +83,7 @@ namespace ElviTor.Tests.Jobs.Cogo
         [Fact]
         public void IncludedAngleScreenGivesTheAngleAtBAndRefusesALine()
         {
-            ctlIncludedAngle angle = Own(new ctlIncludedAngle());
+            ctlIncludedAngle angle = new ctlIncludedAngle();
             foreach (string[] box in new[] { new[] { "TextBoxAX", "10" }, new[] { "TextBoxAY", "0" }, new[] { "TextBoxBX", "0" }, new[] { "TextBoxBY", "0" }, new[] { "TextBoxCX", "10" }, new[] { "TextBoxCY", "10" } })
             {
                 Type(angle, box[0], box[1]);
@@ -117,7 +103,7 @@ namespace ElviTor.Tests.Jobs.Cogo
         [Fact]
         public void AngleScreenTurnsDegreesIntoRadiansAndDms()
         {
-            ctlDms dms = Own(new ctlDms());
+            ctlDms dms = new ctlDms();
             Type(dms, "textBoxAngle", "30.5");
             Click(dms, "QUADATIAButton1_Click");
             Assert.Equal((30.5 * Math.PI / 180).ToString("F10"), Get<QUADATIATextBox>(dms, "textBoxRadian").Text);
@@ -129,7 +115,7 @@ namespace ElviTor.Tests.Jobs.Cogo
         [Fact]
         public void CalculatorAdds()
         {
-            frmCalculater calc = Own(new frmCalculater());
+            frmCalculater calc = new frmCalculater();
             Call(calc, "Initialize");
             Press(calc, "btNumber_Click", "bt1");
             Press(calc, "btNumber_Click", "bt2");
@@ -142,7 +128,7 @@ namespace ElviTor.Tests.Jobs.Cogo
         [Fact]
         public void IndirectAIntersectsTwoLinesAndStoresThePoint()
         {
-            frmIndirectA form = Own(new frmIndirectA());
+            frmIndirectA form = new frmIndirectA();
             Slots(form, new[] { "0", "0", "10" }, new[] { "100", "0", "20" }, new[] { "25", "-50", "0" }, new[] { "25", "50", "0" });
             Click(form, "buttonCompute_Click");
             // The height is the mean of the heights along AB (12.5) and along CD (0).
@@ -170,7 +156,7 @@ namespace ElviTor.Tests.Jobs.Cogo
         [Fact]
         public void IndirectBIntersectsTwoDistancesAndRefusesCirclesThatDoNotMeet()
         {
-            frmIndirectB form = Own(new frmIndirectB());
+            frmIndirectB form = new frmIndirectB();
             Slots(form, new[] { "0", "0", "10" }, new[] { "10", "0", "20" });
             Type(form, "textBoxL1", "5");
             Type(form, "textBoxL2", "5");
@@ -187,7 +173,7 @@ namespace ElviTor.Tests.Jobs.Cogo
         [Fact]
         public void IndirectCExtendsTheLinePastB()
         {
-            frmIndirectC form = Own(new frmIndirectC());
+            frmIndirectC form = new frmIndirectC();
             Slots(form, new[] { "0", "0", "100" }, new[] { "3", "4", "102" });
             Type(form, "textBoxL1", "10");
             Click(form, "buttonCompute_Click");
@@ -197,7 +183,7 @@ namespace ElviTor.Tests.Jobs.Cogo
         [Fact]
         public void IndirectDIntersectsTwoAngles()
         {
-            frmIndirectD form = Own(new frmIndirectD());
+            frmIndirectD form = new frmIndirectD();
             Slots(form, new[] { "0", "0", "10" }, new[] { "10", "0", "10" });
             Get<QUADATIATextBox>(form, "angleInputA").data = Math.PI / 4;
             Get<QUADATIATextBox>(form, "angleInputB").data = Math.PI / 4;
@@ -208,7 +194,7 @@ namespace ElviTor.Tests.Jobs.Cogo
         [Fact]
         public void IndirectFGoesOutByDistanceAndAngle()
         {
-            frmIndirectF form = Own(new frmIndirectF());
+            frmIndirectF form = new frmIndirectF();
             Type(form, "textBoxX", "100");
             Type(form, "textBoxY", "200");
             Type(form, "textBoxH", "5");

@@ -19,14 +19,6 @@ namespace ElviTor.Tests.Jobs.Setting
         const double Deg = Math.PI / 180;
         readonly Convertor conv = Document.ProjectData.PosConvert;
         readonly string oldDatum;
-        readonly System.Collections.Generic.List<Control> screens = new System.Collections.Generic.List<Control>();
-
-        /// <summary>The screens go with the test, on its thread, not with the finalizer.</summary>
-        T Own<T>(T screen) where T : Control
-        {
-            screens.Add(screen);
-            return screen;
-        }
 
         public SettingJobsTests()
         {
@@ -38,7 +30,6 @@ namespace ElviTor.Tests.Jobs.Setting
 
         public void Dispose()
         {
-            screens.ForEach(c => c.Dispose());
             File.Delete(DatumReader.DatumFile(conv.ProjectPath, "JobsC"));
             conv.DatumName = oldDatum;
             conv.Load();
@@ -105,7 +96,7 @@ namespace ElviTor.Tests.Jobs.Setting
             QUADATIADatumPar truth = (QUADATIADatumPar)conv.PanDatumPar.Clone();
             truth.ConvertModel = 1;
             truth.SPs = new QUADATIASevenPar { DX = -12.3, DY = 130.4, DZ = 85.1, sWX = 1.5, sWY = -2.25, sWZ = 3.1, K = 1 + 4.2e-6 };
-            ctl_Setting_CalcSurveyParam page = Own(new ctl_Setting_CalcSurveyParam());
+            ctl_Setting_CalcSurveyParam page = new ctl_Setting_CalcSurveyParam();
             Get<ComboBox>(page, "comboBoxCalType").SelectedIndex = 0;
             Enter(page, Pairs(truth, 4));
             Accept<frmCal7Result>();
@@ -133,7 +124,7 @@ namespace ElviTor.Tests.Jobs.Setting
                 Coord.xtox(four, ref pts[i].x, ref pts[i].y);
             }
             // The page opens on this solve, grid input and a constant height fit.
-            ctl_Setting_CalcSurveyParam page = Own(new ctl_Setting_CalcSurveyParam());
+            ctl_Setting_CalcSurveyParam page = new ctl_Setting_CalcSurveyParam();
             Enter(page, pts);
             Accept<frmCal4Result>();
             Click(page, "buttonCompute_Click");
@@ -152,7 +143,7 @@ namespace ElviTor.Tests.Jobs.Setting
             QUADATIADatumPar truth = (QUADATIADatumPar)conv.PanDatumPar.Clone();
             truth.ConvertModel = 2;
             truth.SPs = new QUADATIASevenPar { DX = 20.5, DY = -31.25, DZ = 4, K = 1 };
-            ctl_Setting_CalcSurveyParam page = Own(new ctl_Setting_CalcSurveyParam());
+            ctl_Setting_CalcSurveyParam page = new ctl_Setting_CalcSurveyParam();
             Get<ComboBox>(page, "comboBoxCalType").SelectedIndex = 3;
             Enter(page, Pairs(truth, 1));
             AnswerMessage(text => Answer<frmFrame>(frame => Click(frame, "btOK_Click")), DialogResult.Yes);
@@ -167,7 +158,7 @@ namespace ElviTor.Tests.Jobs.Setting
         public void PlaneCorrectionFromTwoPairsIsAppliedAndItsPointsKept()
         {
             QUADATIAFourPar four = new QUADATIAFourPar { DX = -20, DY = 35, K = 0.99995, T = -0.002 };
-            ctl_Setting_CalcPlanePara page = Own(new ctl_Setting_CalcPlanePara());
+            ctl_Setting_CalcPlanePara page = new ctl_Setting_CalcPlanePara();
             for (int i = 0; i < 2; i++)
             {
                 double x = 3400000 + 500 * i, y = 500000 + 300 * i;
@@ -192,7 +183,7 @@ namespace ElviTor.Tests.Jobs.Setting
         [Fact]
         public void HeightFitIsAppliedAndItsPointsKept()
         {
-            ctlHeightFix page = Own(new ctlHeightFix());
+            ctlHeightFix page = new ctlHeightFix();
             Get<ComboBox>(page, "HeightFixType").SelectedIndex = 1;
             for (int i = 0; i < 3; i++)
             {
@@ -217,7 +208,7 @@ namespace ElviTor.Tests.Jobs.Setting
         [Fact]
         public void EditedCoordinateSystemIsSavedAndUsedOnLeaving()
         {
-            ctl_Setting_Survey page = Own(new ctl_Setting_Survey());
+            ctl_Setting_Survey page = new ctl_Setting_Survey();
             Call(page, "Initialize");
             // The first number box of the projection page is the central meridian.
             TabControl tabs = Get<CoordSetCE>(page, "coordSetCE1").Controls.OfType<TabControl>().First();
@@ -250,7 +241,7 @@ namespace ElviTor.Tests.Jobs.Setting
                     AnswerMessage(text => { }, DialogResult.No);
                     Click(dialog, "btnOK_Click");
                 });
-                Click(Own((Form)Activator.CreateInstance(typeof(frmSetting), true)), "menuItem_ImportCoordSys_Click");
+                Click(Activator.CreateInstance(typeof(frmSetting), true), "menuItem_ImportCoordSys_Click");
 
                 Assert.Equal("Site", conv.DatumName);
                 Assert.Equal(111 * Deg, conv.PanDatumPar.PPs.Lo, 9);
@@ -283,7 +274,7 @@ namespace ElviTor.Tests.Jobs.Setting
                 Click(dialog, "btnOK_Click");
                 report = dialog.MyResult.SelectedFileFullPath;
             });
-            Click(Own((Form)Activator.CreateInstance(typeof(frmProject), true)), "menuItemReport_Click");
+            Click(Activator.CreateInstance(typeof(frmProject), true), "menuItemReport_Click");
             try
             {
                 string text = File.ReadAllText(report);
@@ -304,7 +295,7 @@ namespace ElviTor.Tests.Jobs.Setting
             QUADATIADatumPar truth = (QUADATIADatumPar)conv.PanDatumPar.Clone();
             truth.ConvertModel = 1;
             truth.SPs.DX = 50;
-            ctl_Setting_CalcSurveyParam page = Own(new ctl_Setting_CalcSurveyParam());
+            ctl_Setting_CalcSurveyParam page = new ctl_Setting_CalcSurveyParam();
             Get<ComboBox>(page, "comboBoxCalType").SelectedIndex = 0;
             Enter(page, Pairs(truth, 3));
             Get<ListView>(page, "lvCal7").Items[1].Checked = false;
@@ -333,7 +324,7 @@ namespace ElviTor.Tests.Jobs.Setting
                     AnswerMessage(text => shown = text);
                     Click(dialog, "btnOK_Click");
                 });
-                Click(Own((Form)Activator.CreateInstance(typeof(frmSetting), true)), "menuItem_ImportCoordSys_Click");
+                Click(Activator.CreateInstance(typeof(frmSetting), true), "menuItem_ImportCoordSys_Click");
 
                 Assert.Equal(ElviTor.Properties.Resources.Msg_ReadFileFailed + ElviTor.Properties.Resources.Msg_PRJ_CreateDefaultCoordSys, shown);
             }
