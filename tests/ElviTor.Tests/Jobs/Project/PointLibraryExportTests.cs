@@ -69,7 +69,10 @@ namespace ElviTor.Tests.Jobs.Project
                 Assert.True(desktop.WaitFor(() => (done = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "MessageBoxForm")) != null));
                 desktop.Invoke(() => done.Close());
                 written = "/tmp/" + name + ".csv";
-                Assert.Equal(new[] { "E1,438765.43200000,2560123.45600000,12.5000,kerb" }, File.ReadAllLines(written));
+                // Points stored by earlier tests in this project go out too, one line each.
+                string[] lines = File.ReadAllLines(written);
+                Assert.Equal(Document.ProjectData.ListStore.Count, lines.Length);
+                Assert.Equal("E1,438765.43200000,2560123.45600000,12.5000,kerb", lines.Last());
             }
             finally
             {

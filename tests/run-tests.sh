@@ -1,0 +1,32 @@
+#!/usr/bin/env bash
+# Builds the solution and runs the tests, each area in a test host of its own, under Xvfb.
+# Mono's Windows Forms keeps native state per process, and forms made on more than one thread
+# in one long-lived host have crashed it at random (heap corruption in the runtime, no test
+# failing); a host that crashes or stops answering is started once more for that area.
+set -uo pipefail
+cd "$(dirname "$0")/.."
+export MONO_IOMAP=all
+dotnet build ElviTor.sln || exit 1
+groups=(
+  "Data.|Coords.|Road.|Maps.|Resources.|Enums.|Core.|Communication.|Receiver."
+  "UI." "UIControls." "Layout." "Screens."
+  "Jobs.Start." "Jobs.Project." "Jobs.Parameter." "Jobs.Gps." "Jobs.Wizard."
+  "Jobs.Setting." "Jobs.Cogo." "Jobs.Survey." "Jobs.Road."
+)
+passed=0; failed=0; status=0
+for g in "${groups[@]}"; do
+  filter=$(echo "$g" | sed 's/\([^|]*\)/FullyQualifiedName~ElviTor.Tests.\1/g')
+  for try in 1 2; do
+    out=$(timeout 600 xvfb-run -a dotnet test tests/ElviTor.Tests/ElviTor.Tests.csproj --no-build --filter "$filter" 2>&1)
+    rc=$?
+    if [ $rc -eq 0 ] || ! { [ $rc -eq 124 ] || echo "$out" | grep -q "Test host process crashed"; }; then break; fi
+    echo "== $g: the test host crashed or hung; once more"
+  done
+  echo "$out" | grep -E "^\s+Failed |Passed!|Failed!|Error Message|Assert" | head -40
+  line=$(echo "$out" | grep -E "Passed!|Failed!" | tail -1)
+  p=$(echo "$line" | sed -n 's/.*Passed: *\([0-9]*\).*/\1/p'); f=$(echo "$line" | sed -n 's/.*Failed: *\([0-9]*\),.*/\1/p')
+  passed=$((passed + ${p:-0})); failed=$((failed + ${f:-0}))
+  if [ $rc -ne 0 ] || [ -z "$line" ]; then status=1; echo "== $g: FAILED (exit $rc)"; fi
+done
+echo "$passed passed, $failed failed"
+exit $status
