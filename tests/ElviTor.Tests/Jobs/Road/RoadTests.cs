@@ -79,6 +79,7 @@ namespace ElviTor.Tests.Jobs.Road
                 CloseMessage();
                 Click(page, "btLoadA_Click");
             });
+            Survey.SurveyTests.Forget(desktop, typeof(frmStakeSamplePoint));
             Assert.Equal(new[] { "", "JD0,0,0,0,0,0,0", "JD1,100,0,0,50,0,0", "JD2,100,100,0,0,0,0" }, File.ReadAllLines(file));
             Assert.True(Document.SurveySet.IsStakeRoadDefined);
             Assert.Equal(file, Document.SurveySet.RoadAlignmentFilePath);

@@ -1,4 +1,5 @@
 using System;
+using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using ElviTor.Tests.UIControls;
@@ -36,6 +37,21 @@ namespace ElviTor.Tests.Jobs.Survey
             Document.GpsMsg.Position.GetNewData -= onFix;
         }
 
+        /// <summary>
+        /// Lets a single-instance dialog that the desktop's thread made go, so that tests on other
+        /// threads get one of their own.
+        /// </summary>
+        internal static void Forget(Desktop desktop, Type dialog)
+        {
+            FieldInfo field = dialog.GetField("s_Instance", BindingFlags.Static | BindingFlags.NonPublic);
+            Form instance = (Form)field.GetValue(null);
+            if (instance != null && instance.IsHandleCreated && desktop.Invoke(() => !instance.InvokeRequired))
+            {
+                desktop.Invoke(() => instance.Dispose());
+                field.SetValue(null, null);
+            }
+        }
+
         /// <summary>Where the demo's position lies on the grid, the antenna height taken off.</summary>
         internal static XYH Here()
         {
@@ -58,6 +74,7 @@ namespace ElviTor.Tests.Jobs.Survey
             {
                 Document.Gps.StopDemo();
                 desktop.Invoke(() => Call(survey, "Release"));
+                Forget(desktop, typeof(frmStorePointEditor));
             }
         }
 
