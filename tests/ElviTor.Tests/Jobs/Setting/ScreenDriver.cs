@@ -15,12 +15,7 @@ namespace ElviTor.Tests.Jobs.Setting
 
         public static T Get<T>(object o, string field)
         {
-            Type t = o.GetType();
-            while (t.GetField(field, Any | BindingFlags.DeclaredOnly) == null)
-            {
-                t = t.BaseType;
-            }
-            return (T)t.GetField(field, Any | BindingFlags.DeclaredOnly).GetValue(o);
+            return Ui.Get<T>(o, field);
         }
 
         public static void SetField(object o, string field, object value)
@@ -30,17 +25,12 @@ namespace ElviTor.Tests.Jobs.Setting
 
         public static object Call(object o, string method, params object[] args)
         {
-            Type t = o.GetType();
-            while (t.GetMethod(method, Any | BindingFlags.DeclaredOnly) == null)
-            {
-                t = t.BaseType;
-            }
-            return t.GetMethod(method, Any | BindingFlags.DeclaredOnly).Invoke(o, args);
+            return Ui.Call(o, method, args);
         }
 
         public static void Click(object o, string handler)
         {
-            Call(o, handler, null, EventArgs.Empty);
+            Ui.Click(o, handler);
         }
 
         /// <summary>Answers the next visible modal form of type T.</summary>
