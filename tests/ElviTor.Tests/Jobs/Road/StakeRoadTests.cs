@@ -142,5 +142,74 @@ namespace ElviTor.Tests.Jobs.Road
             Assert.Equal(here.x, p.Xyh.x, 6);
             Assert.Equal(here.y, p.Xyh.y, 6);
         }
+
+        /// <summary>
+        /// The section at station 30 runs through the demo's position, 2 m right of the centre:
+        /// the point recorded there lands in the cross-section library and its file, and the
+        /// section view opens on it.
+        /// </summary>
+        [Fact]
+        public void CrossSectionPointRecordedAtTheStationIsStoredAndViewed()
+        {
+            string file = Document.ProjectData.ListCrossSection.FileFullPath;
+            Document.ProjectData.ListCrossSection.CreateFile(file);
+            OnRoad<ctlCrossSection>("menuItemCrossSection_Click", "_ctlCrossSection", page =>
+            {
+                desktop.Invoke(() =>
+                {
+                    LoadRoad(page);
+                    Answer<frmCrossSectionSurveyStation>(station =>
+                    {
+                        Get<QUADATIATextBox>(station, "tbStation").Text = "30";
+                        Click(station, "buttonOK_Click");
+                    });
+                    Click(page, "btNext_Click");
+                });
+                Assert.True(desktop.WaitFor(() => Get<Label>(page, "lbDeltaDistance").Text.EndsWith("0.000")));
+                desktop.Invoke(() =>
+                {
+                    Answer<frmCrossSectionPointInfo>(info => Click(info, "btSave_Click"));
+                    Click(page, "btRecord_Click");
+                    // The view takes the point as the right side's one.
+                    Answer<frmShowTransect1>(view =>
+                    {
+                        Assert.Equal(1, Get<int>(view, "rightLength"));
+                        Click(view, "btOK_Click");
+                    });
+                    Click(page, "btView_Click");
+                });
+            });
+            CrossSectionPoint p = Assert.Single(Document.ProjectData.ListCrossSection);
+            Assert.Equal(30, p.Station);
+            Assert.Equal(2, p.DistanceOfCenter, 6);
+            // The file, as the project reads it when it is opened again.
+            CrossSectionPointCollection again = new CrossSectionPointCollection { FileFullPath = file };
+            Assert.True(again.LoadFile());
+            Assert.Equal(p.ToString(), Assert.Single(again).ToString());
+        }
+
+        /// <summary>The road screen's menu opens the cross-section library on the project's points.</summary>
+        [Fact]
+        public void RoadMenuOpensTheCrossSectionLibrary()
+        {
+            Document.ProjectData.ListCrossSection.Clear();
+            Document.ProjectData.ListCrossSection.Add(new CrossSectionPoint { PointName = "CS1", Station = 120, DistanceOfCenter = -3.5 });
+            string[] row = desktop.Invoke(() =>
+            {
+                frmRoad road = new frmRoad();
+                string[] shown = null;
+                Answer<frmFrame>(frame =>
+                {
+                    ctl_Project_CrossSectionTable table = (ctl_Project_CrossSectionTable)frame.InnerControl;
+                    CustomListView list = Get<CustomListView>(table, "lvCS");
+                    shown = new[] { list[0, 0], list[0, 1], list[0, 2] };
+                    frame.DialogResult = DialogResult.Cancel;
+                });
+                Click(road, "menuItemOpenCrossSectionPointLib_Click");
+                road.Dispose();
+                return shown;
+            });
+            Assert.Equal(new[] { "CS1", "120.000", "-3.500" }, row);
+        }
     }
 }
