@@ -110,7 +110,7 @@ namespace ElviTor.Tests.Data
             list.SaveFile();
 
             ControlPointCollection read = new ControlPointCollection();
-            read.FileFullPath = WinPath("lib\\c.cp");
+            read.FileFullPath = WinPath("lib\\c.Pt");
             Assert.True(read.LoadFile());
             Assert.Equal("K1", read[0].PointName);
             Assert.Equal(0.5, read[0].Blh.B, 9);

@@ -7,7 +7,7 @@ using System.Drawing;
 namespace QUADATIA.Data
 {
     /// <summary>
-    /// Control points kept in "cp" files. Each line after the header is one point's ToString text.
+    /// Control points kept in "Pt" files (the extension the library dialogs filter). Each line after the header is one point's ToString text.
     /// </summary>
     public class ControlPointCollection : HDPointCollection<ControlPoint>
     {
@@ -24,7 +24,7 @@ namespace QUADATIA.Data
         {
             get
             {
-                return "ControlPoint" + this.ExtName;
+                return "ControlPoint." + this.ExtName;
             }
         }
 
@@ -32,7 +32,7 @@ namespace QUADATIA.Data
         {
             get
             {
-                return "cp";
+                return "Pt";
             }
         }
 
