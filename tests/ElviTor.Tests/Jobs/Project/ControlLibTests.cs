@@ -127,5 +127,114 @@ namespace ElviTor.Tests.Jobs.Project
             Assert.StartsWith("K3b,310.0000,410.0000,31.0000,1,", lines[2]);
             Assert.Equal(file, Document.ProjectData.ListControl.FileFullPath);
         }
+
+        [Fact]
+        public void AnOpenedLibraryIsCopiedIntoTheProjectUnderAFreeName()
+        {
+            string name = tmp.Substring(5), lib = Document.EnvironmentSet.PointLibraryPath + "\\" + name;
+            File.WriteAllLines(tmp + ".Pt", new[] { "#ControlPoints,File Version:1,Item Count:", "G1,10.0000,20.0000,3.0000,1,0:00:00.00000N,0:00:00.00000E,0.0000" });
+            Page(page =>
+            {
+                Press(page, "btnFileLoad_Click", Pick("/tmp\\" + name + ".Pt"));
+                made.Add(lib + ".Pt");
+                // The second time the name is taken: the copy gets the time before its extension.
+                Press(page, "btnFileLoad_Click", Pick("/tmp\\" + name + ".Pt"));
+                Assert.Equal("G1", Ui.Get<List<ControlPoint>>(page, "listPoints").Single().PointName);
+            });
+            string copy = Document.ProjectData.ListControl.FileFullPath;
+            made.Add(copy);
+            Assert.True(File.Exists(lib + ".Pt"));
+            Assert.Matches("^" + name + "[0-9]{14}\\.Pt$", Document.ProjectData.ListControl.FileName);
+            Assert.Equal(File.ReadAllLines(tmp + ".Pt"), File.ReadAllLines(copy));
+        }
+
+        [Fact]
+        public void ImportedTextFillsTheMissingSideOfEachPoint()
+        {
+            // Name, x, y, h, true type, B, L, H: the first point is given on the grid, the second by latitude and longitude.
+            File.WriteAllLines(tmp + ".txt", new[] { "I1,2500000,500000,12,1,0,0,0", "I2,0,0,0,2,30,120,50" });
+            Page(lib =>
+            {
+                NewLibrary(lib);
+                Press(lib, "btnFileImport_Click", f =>
+                {
+                    if (f is MyFileDialog)
+                    {
+                        Pick(tmp + ".txt")(f);
+                        return;
+                    }
+                    ListBox fields = Ui.Get<ListBox>(f, "listBoxIn"), chosen = Ui.Get<ListBox>(f, "listBoxOut");
+                    while (chosen.Items.Count > 0)
+                    {
+                        chosen.SelectedIndex = 0;
+                        Ui.Click(f, "btnDelete_Click");
+                    }
+                    for (int i = 0; i < 8; i++)
+                    {
+                        fields.SelectedIndex = i;
+                        Ui.Click(f, "btnAdd_Click");
+                    }
+                    Ui.Get<TextBox>(f, "tbSplitChar").Text = ",";
+                    Ui.Click(f, "btnOK_Click");
+                });
+            });
+            ControlPoint[] read = Document.ProjectData.ListControl.ToArray();
+            Assert.Equal(new[] { "I1", "I2" }, read.Select(p => p.PointName));
+            XYH grid = new XYH();
+            Document.BLH2XYh(read[0].Blh, ref grid);
+            Assert.Equal(2500000, grid.x, 3);
+            Assert.Equal(500000, grid.y, 3);
+            BLH blh = new BLH();
+            Document.xyh2BLH(read[1].Xyh, ref blh);
+            Assert.Equal(Math.PI / 6, blh.B, 9);
+            Assert.Equal(Math.PI * 2 / 3, blh.L, 9);
+            // The library is saved with both.
+            Assert.Equal(3, File.ReadAllLines(Document.ProjectData.ListControl.FileFullPath).Length);
+        }
+
+        [Fact]
+        public void ExportWritesTheListedPointsAsADrawingScript()
+        {
+            Page(lib =>
+            {
+                NewLibrary(lib);
+                Press(lib, "btnAppend_Click", Enter("K1", 100, 200, 10));
+                Press(lib, "btnAppend_Click", Enter("K2", 300, 400, 30));
+                Press(lib, "btnFileExport_Click", Pick(tmp + ".scr"));
+            });
+            // The coordinates' formats are among the program's hidden strings, so only the entries' ids and names show.
+            string script = File.ReadAllText(tmp + ".scr", Document.SystemEncoding);
+            Assert.StartsWith(ElviTor.Properties.Resources.PureH + "Site,PETW\r\nP135,A136,\"K1\"\r\nP137,A138,\"K2\"\r\nLine Off\r\n", script);
+            Assert.EndsWith(ElviTor.Properties.Resources.PureE, script);
+        }
+
+        [Fact]
+        public void TheFilterListsOnlyMatchingPointsAndReopensWithItsConditions()
+        {
+            Page(lib =>
+            {
+                NewLibrary(lib);
+                Press(lib, "btnAppend_Click", Enter("A1", 100, 0, 0));
+                Press(lib, "btnAppend_Click", Enter("B2", 200, 0, 0));
+                Press(lib, "btnAppend_Click", Enter("a3", 300, 0, 0));
+                Press(lib, "btnSearch_Click", f =>
+                {
+                    Ui.Get<CheckBox>(f, "checkBoxXBigger").Checked = Ui.Get<CheckBox>(f, "checkBoxName").Checked = true;
+                    Ui.Get<QUADATIATextBox>(f, "txbXBigger").Text = "150";
+                    Ui.Get<QUADATIATextBox>(f, "txbName").Text = "A";
+                    Ui.Click(f, "btnOK_Click");
+                });
+                Assert.Equal(new[] { "a3" }, Ui.Get<List<ControlPoint>>(lib, "listPoints").Select(p => p.PointName));
+                Assert.Equal(1, Ui.Get<CustomListView>(lib, "listviewPoints").LvItemCount);
+                Assert.Equal(3, Document.ProjectData.ListControl.Count);
+                bool kept = false;
+                Press(lib, "btnSearch_Click", f =>
+                {
+                    kept = Ui.Get<CheckBox>(f, "checkBoxXBigger").Checked && Ui.Get<QUADATIATextBox>(f, "txbXBigger").Text == "150";
+                    Ui.Click(f, "btnCancel_Click");
+                });
+                Assert.True(kept);
+            });
+        }
     }
 }
