@@ -688,7 +688,9 @@ namespace ElviTor
             this.treeFolder.Nodes.Add(tn);
             this.FillSubNodes(tn);
             List<string> p = new List<string>();
-            p.AddRange(initPath.Split('\\'));
+            // The full path has the system's separators (under / the program folder's
+            // "...net48/\Projects" becomes "...net48/Projects"), so its first part names the root.
+            p.AddRange(Path.GetFullPath(initPath).Split(Path.DirectorySeparatorChar));
             this.SelectPath(p, treeFolder.Nodes);
             this.treeFolder.ResumeLayout();
         }

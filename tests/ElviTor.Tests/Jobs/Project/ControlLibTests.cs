@@ -96,11 +96,110 @@ namespace ElviTor.Tests.Jobs.Project
 
         string NewLibrary(ctl_Project_ControlLib lib)
         {
-            string name = tmp.Substring(5);
-            Press(lib, "btnFileNew_Click", Pick(tmp));
+            string name = tmp.Substring(5), folder = null;
+            // The dialog opens on the project's point library and is kept there: only the name is typed.
+            Press(lib, "btnFileNew_Click", f =>
+            {
+                folder = Ui.Get<TreeView>(f, "treeFolder").SelectedNode.Text;
+                Ui.Get<TextBox>(f, "tbFileName").Text = name;
+                Ui.Click(f, "btnOK_Click");
+            });
+            Assert.Equal("PointLibrary.lib", folder);
             string file = Document.EnvironmentSet.PointLibraryPath + "\\" + name + ".Pt";
             made.Add(file);
             return file;
+        }
+
+        /// <summary>Runs the job on the project page (ProjectInfo) shown on a form of its own.</summary>
+        void Info(Action<ProjectInfo> job)
+        {
+            Form page = desktop.Show(() => new Form());
+            try
+            {
+                desktop.Invoke(() => job(new ProjectInfo { Parent = page }));
+            }
+            finally
+            {
+                desktop.Invoke(() => page.Close());
+            }
+        }
+
+        static ListView Projects(ProjectInfo info)
+        {
+            Ui.Call(info, "UpdateControls");
+            return Ui.Get<ListView>(info, "ListViewPrj");
+        }
+
+        [Fact]
+        public void TheProjectPageShowsTheOpenProjectAndListsEveryProjectFolder()
+        {
+            EnvironmentSetting env = Document.EnvironmentSet;
+            string name = "P" + tmp.Substring(5), folder = env.ProjectRoot + "\\" + name;
+            Directory.CreateDirectory(folder);
+            File.WriteAllText(folder + "\\Project.prj", "");
+            try
+            {
+                Info(info =>
+                {
+                    // A project folder missing from the history comes after the history's entries.
+                    ListView list = Projects(info);
+                    Assert.Equal(env.HistoryPrjList.Concat(new[] { name }), list.Items.Cast<ListViewItem>().Select(i => i.Text).Where(t => env.HistoryPrjList.Contains(t) || t == name));
+                    Assert.Equal(env.ProjectName, Ui.Get<Control>(info, "borderedPanel1").Text);
+                    Assert.EndsWith(Document.ProjectData.ListControl.Count.ToString(), Ui.Get<Label>(info, "lbKnwLibCount").Text);
+                    Assert.EndsWith(Document.ProjectData.ListStore.Count.ToString(), Ui.Get<Label>(info, "lbStoreLibCount").Text);
+                });
+            }
+            finally
+            {
+                Directory.Delete(folder, true);
+            }
+        }
+
+        [Fact]
+        public void ANewProjectMadeFromTheOpenOneCarriesItsSettingsAndTheOldOneOpensAgain()
+        {
+            EnvironmentSetting env = Document.EnvironmentSet;
+            string old = env.ProjectName, name = "N" + tmp.Substring(5);
+            RegulatePoint regulate = Document.ProjectData.Regulate;
+            Document.ProjectData.Regulate = new RegulatePoint { Db = 1e-6, IsUsing = true };
+            try
+            {
+                Info(info =>
+                {
+                    Projects(info).Items.Cast<ListViewItem>().First(i => i.Text == old).Selected = true;
+                    // Yes to "open as", then the new name.
+                    Ui.Dialogs(() => Ui.Click(info, "buttonNewAs_Click"), DialogResult.Yes, f =>
+                    {
+                        MyInputBox.InputText = name;
+                        f.DialogResult = DialogResult.OK;
+                    });
+                    Assert.Equal(name, env.ProjectName);
+                    Assert.Equal(name, Document.ProjectData.PosConvert.DatumName);
+                    Assert.Equal(name, env.HistoryPrjList[0]);
+                    Assert.Contains("[Regulate]Point=" + Document.ProjectData.Regulate, File.ReadAllLines(env.ProjectFullPath));
+                    Assert.Equal(0, Document.ProjectData.ListControl.Count);
+
+                    Document.ProjectData.Regulate = new RegulatePoint();
+                    Projects(info).Items.Cast<ListViewItem>().First(i => i.Text == old).Selected = true;
+                    Ui.Dialogs(() => Ui.Click(info, "buttonOpen_Click"));
+                    Assert.Equal(old, env.ProjectName);
+                    Assert.Equal(old, env.HistoryPrjList[0]);
+                    Assert.Equal(1e-6, Document.ProjectData.Regulate.Db, 9);
+                });
+            }
+            finally
+            {
+                if (env.ProjectName != old)
+                {
+                    env.ProjectName = old;
+                    Document.ProjectData.Open(old, env.ProjectPath, env.PointLibraryPath);
+                }
+                Document.ProjectData.Regulate = regulate;
+                Document.ProjectData.SaveProject();
+                env.HistoryPrjList.Remove(name);
+                if (Directory.Exists(env.ProjectRoot + "\\" + name))
+                    Directory.Delete(env.ProjectRoot + "\\" + name, true);
+            }
         }
 
         [Fact]
