@@ -453,11 +453,12 @@ namespace ElviTor
             //inner remove points
             List<QUADATIA.Data.ControlPoint> deletInnerPts = new List<QUADATIA.Data.ControlPoint>();
             // The points are collected first and removed by reference afterwards. Removing by
-            // index inside this loop would shift the indexes that are still to be converted.
+            // index inside this loop would shift the indexes that are still to be converted. They
+            // are taken from the listed points, which a filter may have made fewer than the library.
             for (int i = 0; i < listviewPoints.SelectRowIndexList.Count; i++)
             {
                 selectIndex = listviewPoints.LvItemCount - 1 - listviewPoints.SelectRowIndexList[i];
-                deletInnerPts.Add(Document.ProjectData.ListControl[selectIndex]);
+                deletInnerPts.Add(listPoints[selectIndex]);
             }
 
             foreach (QUADATIA.Data.ControlPoint pt in deletInnerPts)

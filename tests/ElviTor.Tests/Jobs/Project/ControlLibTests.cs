@@ -307,22 +307,29 @@ namespace ElviTor.Tests.Jobs.Project
             Assert.EndsWith(ElviTor.Properties.Resources.PureE, script);
         }
 
+        /// <summary>A new library of A1, B2 and a3 at x 100, 200 and 300, filtered by x and name when the name is given.</summary>
+        void Filtered(ctl_Project_ControlLib lib, double least, string name)
+        {
+            NewLibrary(lib);
+            Press(lib, "btnAppend_Click", Enter("A1", 100, 0, 0));
+            Press(lib, "btnAppend_Click", Enter("B2", 200, 0, 0));
+            Press(lib, "btnAppend_Click", Enter("a3", 300, 0, 0));
+            Press(lib, "btnSearch_Click", f =>
+            {
+                Ui.Get<CheckBox>(f, "checkBoxXBigger").Checked = true;
+                Ui.Get<CheckBox>(f, "checkBoxName").Checked = name != null;
+                Ui.Get<QUADATIATextBox>(f, "txbXBigger").Text = least.ToString();
+                Ui.Get<QUADATIATextBox>(f, "txbName").Text = name;
+                Ui.Click(f, "btnOK_Click");
+            });
+        }
+
         [Fact]
         public void TheFilterListsOnlyMatchingPointsAndReopensWithItsConditions()
         {
             Page(lib =>
             {
-                NewLibrary(lib);
-                Press(lib, "btnAppend_Click", Enter("A1", 100, 0, 0));
-                Press(lib, "btnAppend_Click", Enter("B2", 200, 0, 0));
-                Press(lib, "btnAppend_Click", Enter("a3", 300, 0, 0));
-                Press(lib, "btnSearch_Click", f =>
-                {
-                    Ui.Get<CheckBox>(f, "checkBoxXBigger").Checked = Ui.Get<CheckBox>(f, "checkBoxName").Checked = true;
-                    Ui.Get<QUADATIATextBox>(f, "txbXBigger").Text = "150";
-                    Ui.Get<QUADATIATextBox>(f, "txbName").Text = "A";
-                    Ui.Click(f, "btnOK_Click");
-                });
+                Filtered(lib, 150, "A");
                 Assert.Equal(new[] { "a3" }, Ui.Get<List<ControlPoint>>(lib, "listPoints").Select(p => p.PointName));
                 Assert.Equal(1, Ui.Get<CustomListView>(lib, "listviewPoints").LvItemCount);
                 Assert.Equal(3, Document.ProjectData.ListControl.Count);
@@ -334,6 +341,18 @@ namespace ElviTor.Tests.Jobs.Project
                 });
                 Assert.True(kept);
             });
+        }
+
+        [Fact]
+        public void DeletingAFilteredPointTakesThatPointFromTheLibrary()
+        {
+            Page(lib =>
+            {
+                Filtered(lib, 250, null);
+                Select(lib, 0);
+                Press(lib, "btnRemove_Click", f => { }, DialogResult.Yes);
+            });
+            Assert.Equal(new[] { "A1", "B2" }, Document.ProjectData.ListControl.Select(p => p.PointName));
         }
     }
 }
