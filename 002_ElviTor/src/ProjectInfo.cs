@@ -262,16 +262,19 @@ namespace ElviTor
                 if (String.Empty == MyInputBox.InputText)
                 {
                     MessageBox.Show(Properties.Resources.Msg_NoDataInputed);
+                    AcceleratorManager.Enabled = true;
                     return;
                 }
                 else if (MyInputBox.InputText.StartsWith("_") || MyInputBox.InputText.IndexOfAny(@"\/:*?<>|".ToCharArray()) != -1)
                 {
                     MessageBox.Show(Properties.Resources.MSG_PROJECT_INFO_ERRINPUTNAME);//系统不支持该项目名！
+                    AcceleratorManager.Enabled = true;
                     return;
                 }
                 if (System.IO.File.Exists(Document.EnvironmentSet.ProjectRoot + "\\" + MyInputBox.InputText + "\\Project.prj"))//说明文件异常
                 {
                     MessageBox.Show(string.Format(Properties.Resources.Msg_ProjectNameExist, MyInputBox.InputText));
+                    AcceleratorManager.Enabled = true;
                     return;
                 }
 
@@ -325,11 +328,13 @@ namespace ElviTor
                 if (String.Empty == MyInputBox.InputText)
                 {
                     MessageBox.Show(Properties.Resources.Msg_NoDataInputed);
+                    AcceleratorManager.Enabled = true;
                     return;
                 }
                 else if (MyInputBox.InputText.StartsWith("_") || MyInputBox.InputText.IndexOfAny(@"\/:*?<>|".ToCharArray()) != -1)
                 {
                     MessageBox.Show(Properties.Resources.MSG_PROJECT_INFO_ERRINPUTNAME);//系统不支持该项目名！
+                    AcceleratorManager.Enabled = true;
                     return;
                 }
 
@@ -345,7 +350,10 @@ namespace ElviTor
                     MyInputBox.InputText += (tick.Length >= 2 ? tick.Substring(0, 2) : tick);
                     MyInputBox.Boss = this;
                     if (MyInputBox.ShowDialog() != DialogResult.OK)
+                    {
+                        AcceleratorManager.Enabled = true;
                         return;
+                    }
                 }
                 string pathName = Document.EnvironmentSet.ProjectRoot + "\\" + SelectedName;
                 string cnfgFile = Document.GetPath(pathName) + ".cnfg";
@@ -354,6 +362,7 @@ namespace ElviTor
                 if (!ret)
                 {
                     MessageBox.Show(Properties.Resources.Msg_ReadFileFailed);
+                    AcceleratorManager.Enabled = true;
                     return;
                 }
                 Document.EnvironmentSet.ProjectName = MyInputBox.InputText.Trim();

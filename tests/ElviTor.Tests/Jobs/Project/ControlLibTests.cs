@@ -94,17 +94,20 @@ namespace ElviTor.Tests.Jobs.Project
             Ui.Get<CustomListView>(lib, "listviewPoints").SelectRowIndex = row;
         }
 
-        string NewLibrary(ctl_Project_ControlLib lib)
+        string NewLibrary(ctl_Project_ControlLib lib, List<string> shown = null)
         {
             string name = tmp.Substring(5), folder = null;
             // The dialog opens on the project's point library and is kept there: only the name is typed.
-            Press(lib, "btnFileNew_Click", f =>
+            // Yes: a file of that name may be replaced.
+            List<string> boxes = Press(lib, "btnFileNew_Click", f =>
             {
                 folder = Ui.Get<TreeView>(f, "treeFolder").SelectedNode.Text;
                 Ui.Get<TextBox>(f, "tbFileName").Text = name;
                 Ui.Click(f, "btnOK_Click");
-            });
+            }, DialogResult.Yes);
             Assert.Equal("PointLibrary.lib", folder);
+            if (shown != null)
+                shown.AddRange(boxes);
             string file = Document.EnvironmentSet.PointLibraryPath + "\\" + name + ".Pt";
             made.Add(file);
             return file;
@@ -353,6 +356,97 @@ namespace ElviTor.Tests.Jobs.Project
                 Press(lib, "btnRemove_Click", f => { }, DialogResult.Yes);
             });
             Assert.Equal(new[] { "A1", "B2" }, Document.ProjectData.ListControl.Select(p => p.PointName));
+        }
+
+        [Fact]
+        public void APointWithoutANameIsRefused()
+        {
+            List<string> shown = null;
+            Page(lib =>
+            {
+                NewLibrary(lib);
+                shown = Press(lib, "btnAppend_Click", f =>
+                {
+                    Ui.Box(f, "textBoxX", 5);
+                    Ui.Click(f, "btOK_Click");
+                    // The editor stays open; the user leaves it.
+                    f.DialogResult = DialogResult.Cancel;
+                });
+            });
+            Assert.Equal(new[] { ElviTor.Properties.Resources.Msg_InvalidInput }, shown);
+            Assert.Empty(Document.ProjectData.ListControl);
+        }
+
+        [Fact]
+        public void ANewLibraryIsNotMadeOverAnExistingOne()
+        {
+            List<string> shown = new List<string>();
+            string file = null;
+            Page(lib =>
+            {
+                file = NewLibrary(lib);
+                Press(lib, "btnAppend_Click", Enter("K1", 1, 2, 3));
+                NewLibrary(lib, shown);
+            });
+            Assert.Equal(new[] { ElviTor.Properties.Resources.Msg_ControlPoint }, shown);
+            Assert.Equal(2, File.ReadAllLines(file).Length);
+            Assert.Equal("K1", Document.ProjectData.ListControl.Single().PointName);
+        }
+
+        [Fact]
+        public void AProjectThatCannotBeOpenedLeavesTheOpenOneOpen()
+        {
+            EnvironmentSetting env = Document.EnvironmentSet;
+            string old = env.ProjectName, name = "F" + tmp.Substring(5), folder = env.ProjectRoot + "\\" + name;
+            Directory.CreateDirectory(folder);
+            File.WriteAllText(folder + "\\Project.prj", "");
+            List<string> shown = null;
+            try
+            {
+                Info(info =>
+                {
+                    Projects(info).Items.Cast<ListViewItem>().First(i => i.Text == name).Selected = true;
+                    // The project goes while it is listed.
+                    File.Delete(folder + "\\Project.prj");
+                    shown = Ui.Dialogs(() => Ui.Click(info, "buttonOpen_Click"));
+                });
+                Assert.Equal(new[] { ElviTor.Properties.Resources.MSG_PRJ_INFO_OPENFAILD }, shown);
+                Assert.Equal(old, env.ProjectName);
+                Assert.DoesNotContain(name, env.HistoryPrjList);
+            }
+            finally
+            {
+                env.ProjectName = old;
+                Directory.Delete(folder, true);
+            }
+        }
+
+        [Fact]
+        public void ANewProjectNameTheSystemCannotTakeIsRefusedAndTheKeysWorkAgain()
+        {
+            EnvironmentSetting env = Document.EnvironmentSet;
+            string old = env.ProjectName;
+            bool keys = AcceleratorManager.Enabled;
+            List<string> shown = null;
+            try
+            {
+                Info(info =>
+                {
+                    Projects(info).Items.Cast<ListViewItem>().First(i => i.Text == old).Selected = true;
+                    shown = Ui.Dialogs(() => Ui.Click(info, "buttonNewAs_Click"), DialogResult.Yes, f =>
+                    {
+                        MyInputBox.InputText = "a/b";
+                        f.DialogResult = DialogResult.OK;
+                    });
+                });
+                Assert.Equal(ElviTor.Properties.Resources.MSG_PROJECT_INFO_ERRINPUTNAME, shown.Last());
+                Assert.Equal(old, env.ProjectName);
+                Assert.True(AcceleratorManager.Enabled);
+            }
+            finally
+            {
+                AcceleratorManager.Enabled = keys;
+            }
         }
     }
 }
