@@ -36,23 +36,28 @@ namespace ElviTor.Tests.Jobs.Project
                 File.Delete(f);
         }
 
-        /// <summary>Opens the page on a form of its own, runs the job on it, then lets it go.</summary>
-        void Page(Action<ctl_Project_ControlLib> job)
+        /// <summary>Opens the page (the control library or the project page) on a form of its own, runs the job on it, then lets it go.</summary>
+        void Page<T>(Action<T> job) where T : UserControlEx, new()
         {
             Form page = desktop.Show(() => new Form());
             try
             {
                 desktop.Invoke(() =>
                 {
-                    ctl_Project_ControlLib lib = new ctl_Project_ControlLib { Parent = page };
-                    Ui.Call(lib, "Initialize");
-                    job(lib);
+                    T shown = new T { Parent = page };
+                    Ui.Call(shown, "Initialize");
+                    job(shown);
                 });
             }
             finally
             {
                 desktop.Invoke(() => page.Close());
             }
+        }
+
+        void Page(Action<ctl_Project_ControlLib> job)
+        {
+            Page<ctl_Project_ControlLib>(job);
         }
 
         /// <summary>Presses a button; each message box is answered with box, each other dialog by answer.</summary>
@@ -98,33 +103,18 @@ namespace ElviTor.Tests.Jobs.Project
         {
             string name = tmp.Substring(5), folder = null;
             // The dialog opens on the project's point library and is kept there: only the name is typed.
-            // Yes: a file of that name may be replaced.
             List<string> boxes = Press(lib, "btnFileNew_Click", f =>
             {
                 folder = Ui.Get<TreeView>(f, "treeFolder").SelectedNode.Text;
                 Ui.Get<TextBox>(f, "tbFileName").Text = name;
                 Ui.Click(f, "btnOK_Click");
-            }, DialogResult.Yes);
+            });
             Assert.Equal("PointLibrary.lib", folder);
             if (shown != null)
                 shown.AddRange(boxes);
             string file = Document.EnvironmentSet.PointLibraryPath + "\\" + name + ".Pt";
             made.Add(file);
             return file;
-        }
-
-        /// <summary>Runs the job on the project page (ProjectInfo) shown on a form of its own.</summary>
-        void Info(Action<ProjectInfo> job)
-        {
-            Form page = desktop.Show(() => new Form());
-            try
-            {
-                desktop.Invoke(() => job(new ProjectInfo { Parent = page }));
-            }
-            finally
-            {
-                desktop.Invoke(() => page.Close());
-            }
         }
 
         static ListView Projects(ProjectInfo info)
@@ -142,7 +132,7 @@ namespace ElviTor.Tests.Jobs.Project
             File.WriteAllText(folder + "\\Project.prj", "");
             try
             {
-                Info(info =>
+                Page<ProjectInfo>(info =>
                 {
                     // A project folder missing from the history comes after the history's entries.
                     ListView list = Projects(info);
@@ -167,7 +157,7 @@ namespace ElviTor.Tests.Jobs.Project
             Document.ProjectData.Regulate = new RegulatePoint { Db = 1e-6, IsUsing = true };
             try
             {
-                Info(info =>
+                Page<ProjectInfo>(info =>
                 {
                     Projects(info).Items.Cast<ListViewItem>().First(i => i.Text == old).Selected = true;
                     // Yes to "open as", then the new name.
@@ -403,7 +393,7 @@ namespace ElviTor.Tests.Jobs.Project
             List<string> shown = null;
             try
             {
-                Info(info =>
+                Page<ProjectInfo>(info =>
                 {
                     Projects(info).Items.Cast<ListViewItem>().First(i => i.Text == name).Selected = true;
                     // The project goes while it is listed.
@@ -430,7 +420,7 @@ namespace ElviTor.Tests.Jobs.Project
             List<string> shown = null;
             try
             {
-                Info(info =>
+                Page<ProjectInfo>(info =>
                 {
                     Projects(info).Items.Cast<ListViewItem>().First(i => i.Text == old).Selected = true;
                     shown = Ui.Dialogs(() => Ui.Click(info, "buttonNewAs_Click"), DialogResult.Yes, f =>
