@@ -688,7 +688,8 @@ namespace ElviTor
             this.treeFolder.Nodes.Add(tn);
             this.FillSubNodes(tn);
             List<string> p = new List<string>();
-            p.AddRange(initPath.Split('\\'));
+            // On Linux the program's folder has '/' and ends in one ("/bin/\Projects"): levels part at one '\'.
+            p.AddRange(initPath.Replace('/', '\\').Replace(@"\\", @"\").Split('\\'));
             this.SelectPath(p, treeFolder.Nodes);
             this.treeFolder.ResumeLayout();
         }

@@ -1,0 +1,163 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using ElviTor.Tests.UIControls;
+using QUADATIA.Data;
+using QUADATIA.UI.Controls;
+using Xunit;
+
+namespace ElviTor.Tests.Jobs.Project
+{
+    /// <summary>
+    /// The stake, store and cross-section library pages of the project screen, their buttons
+    /// pressed and their dialogs answered on the desktop's UI thread. The project's libraries are
+    /// pointed at files of the test's own and put back after.
+    /// </summary>
+    [Collection("Desktop")]
+    public class LibraryTests : IDisposable
+    {
+        readonly Desktop desktop;
+        readonly string dir = Path.Combine(Path.GetTempPath(), "elvitor-lib-" + Guid.NewGuid().ToString("N"));
+        readonly string stake = Document.ProjectData.ListStake.FileFullPath;
+        readonly string store = Document.ProjectData.ListStore.FileFullPath;
+        readonly string cross = Document.ProjectData.ListCrossSection.FileFullPath;
+        readonly Form page;
+
+        public LibraryTests(Desktop desktop)
+        {
+            this.desktop = desktop;
+            Directory.CreateDirectory(dir);
+            page = desktop.Show(() => new Form());
+        }
+
+        public void Dispose()
+        {
+            desktop.Invoke(() => page.Close());
+            ProjectDocument data = Document.ProjectData;
+            data.ListStake.FileFullPath = stake;
+            data.ListStake.LoadFile();
+            data.ListStore.FileFullPath = store;
+            data.ListStore.LoadFile();
+            data.ListCrossSection.FileFullPath = cross;
+            data.ListCrossSection.LoadFile();
+            Directory.Delete(dir, true);
+        }
+
+        /// <summary>The path the program's file dialog gives for a file of the test's folder.</summary>
+        string Named(string name)
+        {
+            return "/" + dir.Substring(1).Replace('/', '\\') + "\\" + name;
+        }
+
+        /// <summary>A page of the project screen on the test's form, shown once.</summary>
+        T Show<T>() where T : UserControlEx, new()
+        {
+            return desktop.Invoke(() =>
+            {
+                T lib = new T { Parent = page };
+                Ui.Call(lib, "Initialize");
+                return lib;
+            });
+        }
+
+        /// <summary>
+        /// Presses a button on the UI thread; the file dialog gets file (under filter), the stake
+        /// editor the point, message boxes Yes. Returns the message boxes' texts.
+        /// </summary>
+        List<string> Press(object screen, string handler, string file = null, int filter = 0, Action<Form> other = null)
+        {
+            return desktop.Invoke(() => Ui.Dialogs(() => Ui.Click(screen, handler), DialogResult.Yes, f =>
+            {
+                if (f is MyFileDialog)
+                    Pick((MyFileDialog)f, file, filter);
+                else
+                    other(f);
+            }));
+        }
+
+        /// <summary>
+        /// Picks the file in the program's file dialog as a user does: the type, the folder unless
+        /// the dialog keeps to its own, the name.
+        /// </summary>
+        static void Pick(MyFileDialog dialog, string file, int filter)
+        {
+            Ui.Call(dialog, "Initialize");
+            Ui.Get<ComboBox>(dialog, "comboFilter").SelectedIndex = filter;
+            List<string> path = file.Split('/').ToList();
+            if (dialog.IsSave)
+                path.RemoveAt(path.Count - 1);
+            if (dialog.TvEnable)
+                Ui.Call(dialog, "SelectPath", path, Ui.Get<TreeView>(dialog, "treeFolder").Nodes);
+            if (dialog.IsSave)
+                Ui.Get<TextBox>(dialog, "tbFileName").Text = Path.GetFileName(file);
+            Ui.Click(dialog, "btnOK_Click");
+        }
+
+        /// <summary>Fills the stake point editor and presses OK.</summary>
+        static Action<Form> StakeEditor(string name, double x, double y, double h, double milestone)
+        {
+            return f =>
+            {
+                Ui.Call(f, "Initialize");
+                Ui.Get<QUADATIATextBox>(f, "textBoxName").Text = name;
+                Ui.Box(f, "textBoxX", x);
+                Ui.Box(f, "textBoxY", y);
+                Ui.Box(f, "textBoxH", h);
+                Ui.Box(f, "textBoxMilestone", milestone);
+                Ui.Click(f, "btOK_Click");
+            };
+        }
+
+        static void Select(object screen, string list, int row)
+        {
+            Ui.Get<CustomListView>(screen, list).SelectRowIndex = row;
+        }
+
+        [Fact]
+        public void StakePointsAreAddedInsertedEditedAndDeletedInTheLibraryFile()
+        {
+            Document.ProjectData.ListStake.CreateFile(Named("job.stp"));
+            ctl_Project_StakeLib lib = Show<ctl_Project_StakeLib>();
+            Press(lib, "btnAppend_Click", other: StakeEditor("S1", 100, 200, 5, 10));
+            Press(lib, "btnAppend_Click", other: StakeEditor("S2", 110, 210, 6, 20));
+            // Newest first: row 1 is S1; the inserted point follows it.
+            desktop.Invoke(() => Select(lib, "listviewPoints", 1));
+            Press(lib, "btnInsert_Click", other: StakeEditor("S3", 105, 205, 5.5, 15));
+            desktop.Invoke(() => Select(lib, "listviewPoints", 0));
+            Press(lib, "btnUpdate_Click", other: StakeEditor("S9", 119, 219, 9, 29));
+            desktop.Invoke(() => Select(lib, "listviewPoints", 2));
+            Press(lib, "btnRemove_Click");
+
+            Assert.Equal(new[] { "#StakePoints,File Version:1", "S3,105.000000,205.000000,5.500000,0,15", "S9,119.000000,219.000000,9.000000,0,29" },
+                File.ReadAllLines(dir + "/job.stp"));
+        }
+
+        [Fact]
+        public void ANewStakeLibraryIsMadeAndAnotherOpened()
+        {
+            // The dialog keeps to the project's point library; the user types the name.
+            string name = "new" + Guid.NewGuid().ToString("N").Substring(0, 6) + ".stp", made = Document.EnvironmentSet.PointLibraryPath + "\\" + name;
+            ctl_Project_StakeLib lib = Show<ctl_Project_StakeLib>();
+            try
+            {
+                Press(lib, "btnFileNew_Click", name);
+                Assert.Equal(name, Document.ProjectData.ListStake.FileName);
+                Assert.Equal(new[] { "#StakePoints,File Version:1,Item Count:0" }, File.ReadAllLines(made));
+
+                // A library from elsewhere is read, and a copy of it kept with the project's.
+                File.Delete(made);
+                File.WriteAllLines(dir + "/" + name, new[] { "#StakePoints,File Version:1", "K1,1.000000,2.000000,3.000000,1,40" });
+                Press(lib, "btnFileLoad_Click", dir + "/" + name);
+                Assert.Equal("K1", Document.ProjectData.ListStake.Single().PointName);
+                Assert.True(Document.ProjectData.ListStake.Single().IsStaked);
+                Assert.Equal(File.ReadAllLines(dir + "/" + name), File.ReadAllLines(made));
+            }
+            finally
+            {
+                File.Delete(made);
+            }
+        }
+    }
+}
