@@ -159,5 +159,38 @@ namespace ElviTor.Tests.Jobs.Project
                 File.Delete(made);
             }
         }
+
+        /// <summary>Sets the separator and adds the fields at these places of the list, in order, then OK.</summary>
+        static Action<Form> Columns(string separator, params int[] fields)
+        {
+            return f =>
+            {
+                Ui.Call(f, "Initialize");
+                Ui.Get<TextBox>(f, "tbSplitChar").Text = separator;
+                foreach (int i in fields)
+                {
+                    Ui.Get<ListBox>(f, "listBoxIn").SelectedIndex = i;
+                    Ui.Click(f, "btnAdd_Click");
+                }
+                Ui.Click(f, "btnOK_Click");
+            };
+        }
+
+        [Fact]
+        public void StakePointsAreImportedFromACustomTextFile()
+        {
+            Document.ProjectData.ListStake.CreateFile(Named("job.stp"));
+            HDPoint.Isxyh = true;
+            StakePoint.StakeImportList = new List<int>();
+            File.WriteAllLines(dir + "/in.gsp", new[] { "G1;2.5;300.25;500.5", "", "bad line", "G2;3;301;501" });
+            ctl_Project_StakeLib lib = Show<ctl_Project_StakeLib>();
+            // The file's columns: name, H, X, Y.
+            List<string> boxes = Press(lib, "btnFileImport_Click", dir + "/in.gsp", other: Columns(";", 0, 3, 1, 2));
+
+            Assert.Equal(ElviTor.Properties.Resources.Msg_ReadFileSucceed, boxes.Single());
+            Assert.Equal(new[] { "#StakePoints,File Version:1", "G1,300.250000,500.500000,2.500000,0,0", "G2,301.000000,501.000000,3.000000,0,0" },
+                File.ReadAllLines(dir + "/job.stp"));
+            Assert.Equal(new List<int> { 0, 3, 1, 2 }, StakePoint.StakeImportList);
+        }
     }
 }
