@@ -1,0 +1,150 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using ElviTor.Tests.UIControls;
+using QUADATIA.Data;
+using Xunit;
+using static ElviTor.Tests.Jobs.Setting.ScreenDriver;
+using static ElviTor.Tests.Jobs.Survey.SurveyTests;
+
+namespace ElviTor.Tests.Jobs.Survey
+{
+    /// <summary>
+    /// The survey screen's other jobs: averaged and static points, the indirect point, its
+    /// settings, the work area and the point libraries of its menu.
+    /// </summary>
+    [Collection("Desktop")]
+    public class SurveyMoreTests
+    {
+        readonly Desktop desktop;
+
+        public SurveyMoreTests(Desktop desktop)
+        {
+            this.desktop = desktop;
+        }
+
+        /// <summary>Opens the survey screen on its store page, runs the job there, then lets the screen go.</summary>
+        void OnStorePage(Action<frmSurvey, ctlStorePoint> job)
+        {
+            frmSurvey survey = desktop.Invoke(() => (frmSurvey)Activator.CreateInstance(typeof(frmSurvey), true));
+            try
+            {
+                desktop.Invoke(() => Call(survey, "MenuItemWorkClicked", Get<MenuItem>(survey, "miStore"), EventArgs.Empty));
+                job(survey, Get<ctlStorePoint>(survey, "_ctlStorePoint"));
+            }
+            finally
+            {
+                Document.Gps.StopDemo();
+                desktop.Invoke(() => Call(survey, "Release"));
+                foreach (Type dialog in new[] { typeof(frmStorePointEditor), typeof(frmAverage), typeof(frmAverage2), typeof(frmConfig) })
+                    Forget(desktop, dialog);
+            }
+        }
+
+        /// <summary>Waits for the modal dialog T that a handler started on the desktop opened, and initializes it.</summary>
+        T Opened<T>() where T : Form
+        {
+            T dialog = null;
+            Assert.True(desktop.WaitFor(() => (dialog = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible)) != null));
+            desktop.Invoke(() => Call(dialog, "OnActivated", EventArgs.Empty));
+            return dialog;
+        }
+
+        [Fact]
+        public void AveragedPointIsStoredAtTheMeanOfItsEpochs()
+        {
+            AverageCondition limit = Document.SurveySet.AverageLimit;
+            limit.IsReachTime = true;
+            limit.TimeCount = 2;
+            limit.IsEachPosType = limit.IsReachRMS = false;
+            Document.SurveySet.SolutionTolerance = QUADATIA.GpsPositionType.RTKFix;
+            Document.ProjectData.Regulate = new RegulatePoint();
+            Document.ProjectData.truckpt = new TruckPoint();
+            int count = Document.ProjectData.ListStore.Count;
+            HoldDemo();
+            OnStorePage((survey, store) =>
+            {
+                desktop.Start(() =>
+                {
+                    Answer<frmStorePointEditor>(editor =>
+                    {
+                        Call(editor, "Initialize");
+                        Click(editor, "btnOK_Click");
+                    });
+                    Click(store, "btAverage_Click");
+                });
+                frmAverage average = Opened<frmAverage>();
+                Assert.True(desktop.WaitFor(() => average.AverageTime == 2 && !Get<bool>(average, "averaging")));
+                desktop.Invoke(() => Click(average, "btOK_Click"));
+                Assert.True(desktop.WaitFor(() => Document.ProjectData.ListStore.Count == count + 1));
+            });
+
+            StorePoint p = Document.ProjectData.ListStore[count];
+            Assert.Equal(2, p.AverageTimes);
+            Assert.Equal(B, p.Blh84.B);
+            Assert.Equal(Here().x, p.Xyh.x, 6);
+            Assert.Equal(Here().h, p.Xyh.h, 6);
+            Assert.Equal(0.0, p.Xrms);
+        }
+
+        [Fact]
+        public void LibraryMenuShowsTheStorePointsInAFrame()
+        {
+            StorePoint point = new StorePoint { PointName = "LIB1" };
+            Document.ProjectData.ListStore.Add(point);
+            string first = null;
+            frmSurvey survey = desktop.Invoke(() => (frmSurvey)Activator.CreateInstance(typeof(frmSurvey), true));
+            try
+            {
+                desktop.Invoke(() =>
+                {
+                    Answer<frmFrame>(frame =>
+                    {
+                        Call(frame, "OnActivated", EventArgs.Empty);
+                        // The page opens on its last page, the newest point first.
+                        first = ((ctl_Project_StoreLib)frame.InnerControl).listviewPoints[0, 0];
+                        Click(frame, "btCancel_Click");
+                    });
+                    Call(survey, "MenuItemLibClicked", Get<MenuItem>(survey, "miStoreLib"), EventArgs.Empty);
+                });
+            }
+            finally
+            {
+                Document.ProjectData.ListStore.Remove(point);
+                desktop.Invoke(() => Call(survey, "Release"));
+            }
+            Assert.Equal("LIB1", first);
+        }
+
+        [Fact]
+        public void SettingsSavedFromTheStorePageGoToConfigIni()
+        {
+            string ini = Document.EnvironmentSet.ApplicationPath + "/Config.ini";
+            bool sound = Document.SurveySet.IsSoundon;
+            try
+            {
+                OnStorePage((survey, store) => desktop.Invoke(() =>
+                {
+                    Answer<frmConfig>(config =>
+                    {
+                        Call(config, "OnActivated", EventArgs.Empty);
+                        Get<CheckBox>(config, "cbSound").Checked = !sound;
+                        Get<RadioButton>(config, "rbXYH").Checked = true;
+                        Click(config, "btSave_Click");
+                    });
+                    Click(store, "btCfg_Click");
+                    Assert.True(Get<QUADATIA.UI.Controls.ImageButton>(store, "btnXYH").Checked);
+                }));
+                string text = File.ReadAllText(ini);
+                Assert.Contains("[SETTING]SOUND=" + (sound ? "OFF" : "ON") + "\n", text);
+                Assert.Contains("[SETTING]DATA REGION=1\n", text);
+            }
+            finally
+            {
+                Document.SurveySet.IsSoundon = sound;
+                Document.EnvironmentSet.SaveConfig();
+            }
+        }
+    }
+}
