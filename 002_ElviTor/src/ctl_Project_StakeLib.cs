@@ -571,7 +571,7 @@ namespace ElviTor
         private void btnFileExport_Click(object sender, EventArgs e)
         {
             FileDialogResult selectedValue = new FileDialogResult();
-            if (Document.SelectFile(this, false, "dat文件(*.dat)|*.dat|点库文件(*.{1}stp)|*.{1}stp"
+            if (Document.SelectFile(this, false, "dat文件 (*.dat)|*.dat|点库文件 (*.stp)|*.stp"
                                              , string.Format("{0}{1}{2}{3}", Properties.Resources.TXT_EXPORT, Properties.Resources.TXT_STAKE, Properties.Resources.TXT_POINT, Properties.Resources.TXT_LIBRARY)
                                              , ref selectedValue) == DialogResult.OK)
             {

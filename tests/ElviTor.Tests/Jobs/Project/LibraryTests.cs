@@ -192,5 +192,28 @@ namespace ElviTor.Tests.Jobs.Project
                 File.ReadAllLines(dir + "/job.stp"));
             Assert.Equal(new List<int> { 0, 3, 1, 2 }, StakePoint.StakeImportList);
         }
+
+        [Fact]
+        public void StakePointsGoOutAsADrawingScriptAndAsAStakeFile()
+        {
+            Document.ProjectData.ListStake.CreateFile(Named("job.stp"));
+            StakePoint p = new StakePoint { PointName = "S'1", Milestone = 12 };
+            p.Xyh.x = 100;
+            p.Xyh.y = 200;
+            p.Xyh.h = 5;
+            Document.ProjectData.ListStake.Add(p);
+            ctl_Project_StakeLib lib = Show<ctl_Project_StakeLib>();
+            Press(lib, "btnFileExport_Click", dir + "/out", 0);
+            Press(lib, "btnFileExport_Click", dir + "/out", 1);
+
+            // Between the script's own header and end (PureH, PureE, which bring blank lines), a
+            // layer for each point and each label.
+            Assert.Equal(new[] { "HEADER", "LIST,LAYER,'3', 'ON'", "LAYL,SET,'135'", "PTLB3D,   0,200,    0,100,5,1", "LAYL,SET,'136'",
+                "TEXT3D, 1,   0.050000,   0.000000,200.5,100,5,'S1',Draw=1", "LAYL,SET,1", "END" }, File.ReadAllLines(dir + "/out.dat").Where(l => l.Length > 0));
+            string[] lines = File.ReadAllLines(dir + "/out.stp");
+            Assert.Equal("control,2", lines[0]);
+            Assert.StartsWith("RECORD/TYPE=STK", lines[1]);
+            Assert.Equal("S'1,100.000000,200.000000,5.000000,0,12", lines[2]);
+        }
     }
 }
