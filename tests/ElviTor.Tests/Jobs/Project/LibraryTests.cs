@@ -215,5 +215,53 @@ namespace ElviTor.Tests.Jobs.Project
             Assert.StartsWith("RECORD/TYPE=STK", lines[1]);
             Assert.Equal("S'1,100.000000,200.000000,5.000000,0,12", lines[2]);
         }
+
+        [Fact]
+        public void AStoreLibraryIsOpenedEditedAndPrunedAndANewOneMade()
+        {
+            string name = "f" + Guid.NewGuid().ToString("N").Substring(0, 6) + ".zdz", kept = Document.EnvironmentSet.PointLibraryPath + "\\" + name;
+            StorePointCollection field = new StorePointCollection();
+            field.CreateFile(Named(name));
+            foreach (string n in new[] { "P7", "TP8" })
+            {
+                StorePoint p = new StorePoint { PointName = n, Blh84 = new BLH { B = 0.52, L = 2.03, H = 60 } };
+                field.AppendFile(p);
+            }
+            ctl_Project_StoreLib lib = Show<ctl_Project_StoreLib>();
+            try
+            {
+                Press(lib, "btnFileLoad_Click", dir + "/" + name);
+                Assert.Equal(new[] { "P7", "TP8" }, Document.ProjectData.ListStore.Select(p => p.PointName));
+                // The next point is numbered on from the last one.
+                Assert.Equal("TP", Document.SurveySet.PointFamilyName);
+                Assert.Equal(9, Document.SurveySet.PointID);
+
+                // Newest first: row 0 is TP8, row 1 P7.
+                desktop.Invoke(() => Select(lib, "listviewPoints", 0));
+                Press(lib, "btnUpdate_Click", other: f =>
+                {
+                    Ui.Call(f, "Initialize");
+                    Ui.Get<QUADATIATextBox>(f, "tbPointFamilyName").Text = "TP80";
+                    Ui.Click(f, "btnOK_Click");
+                });
+                desktop.Invoke(() => Select(lib, "listviewPoints", 1));
+                Press(lib, "btnRemove_Click");
+                field.LoadFile();
+                Assert.Equal("TP80", field.Single().PointName);
+
+                Press(lib, "btnFileNew_Click", "new" + name);
+                Assert.Empty(Document.ProjectData.ListStore);
+                Assert.Equal("new" + name, Document.ProjectData.ListStore.FileName);
+                Assert.True(File.Exists(Document.EnvironmentSet.PointLibraryPath + "\\new" + name));
+            }
+            finally
+            {
+                foreach (string f in new[] { kept, Document.EnvironmentSet.PointLibraryPath + "\\new" + name })
+                {
+                    File.Delete(f);
+                    File.Delete(f + ".backup");
+                }
+            }
+        }
     }
 }
