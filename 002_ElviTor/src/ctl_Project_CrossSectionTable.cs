@@ -118,6 +118,7 @@ namespace ElviTor {
                 this.listCS.Remove(item);
                 Document.ProjectData.ListCrossSection.Remove(item);
             }
+            Document.ProjectData.ListCrossSection.SaveFile();
             lvCS.RemoveRange(lvCS.SelectRowIndex, lvCS.SelectRowIndexList.Count);
             // The row before the last deleted one gets the selection. For example, deleting row 3
             // selects row 2, and deleting row 0 leaves nothing selected.

@@ -263,5 +263,51 @@ namespace ElviTor.Tests.Jobs.Project
                 }
             }
         }
+
+        static CrossSectionPoint Section(string name, double station, double offset, double h)
+        {
+            CrossSectionPoint p = new CrossSectionPoint { PointName = name, Station = station, DistanceOfCenter = offset };
+            p.Xyh.h = h;
+            return p;
+        }
+
+        [Fact]
+        public void CrossSectionPointsAreOpenedEditedAndDeletedAndANewFileTakesRecordedOnes()
+        {
+            string name = "c" + Guid.NewGuid().ToString("N").Substring(0, 6) + ".pF2Cs", lib = Document.EnvironmentSet.PointLibraryPath + "\\";
+            CrossSectionPointCollection field = new CrossSectionPointCollection();
+            field.FileFullPath = Named(name);
+            field.AddRange(new[] { Section("C", 100, 0, 10), Section("L1", 100, -5, 10.5), Section("R1", 100, 3, 9.8) });
+            field.SaveFile();
+            ctl_Project_CrossSectionTable table = Show<ctl_Project_CrossSectionTable>();
+            try
+            {
+                // Opened, it is kept with the project's libraries; edits and deletions go there.
+                Press(table, "btnFileLoad_Click", dir + "/" + name);
+                desktop.Invoke(() => Select(table, "lvCS", 1));
+                Press(table, "btnUpdate_Click", other: f =>
+                {
+                    Ui.Get<QUADATIATextBox>(f, "tbPointFamilyName").Text = "L9";
+                    Ui.Click(f, "btSave_Click");
+                });
+                desktop.Invoke(() => Select(table, "lvCS", 2));
+                Press(table, "btnRemove_Click");
+                field.FileFullPath = lib + name;
+                field.LoadFile();
+                Assert.Equal(new[] { "C", "L9" }, field.Select(p => p.PointName));
+
+                // A new file takes the points the cross-section survey appends, and reads them back.
+                Press(table, "btnFileNew_Click", "new" + name);
+                Document.ProjectData.ListCrossSection.AppendFile(Section("C2", 120, 0, 11));
+                field.FileFullPath = lib + "new" + name;
+                Assert.True(field.LoadFile());
+                Assert.Equal("C2", field.Single().PointName);
+            }
+            finally
+            {
+                File.Delete(lib + name);
+                File.Delete(lib + "new" + name);
+            }
+        }
     }
 }
