@@ -309,5 +309,40 @@ namespace ElviTor.Tests.Jobs.Project
                 File.Delete(lib + "new" + name);
             }
         }
+
+        [Fact]
+        public void CrossSectionsGoOutByStationAndInAFormatOfTheUsersOwn()
+        {
+            Document.ProjectData.ListCrossSection.CreateFile(Named("job.pF2Cs"));
+            // Station 120 has no centre point: it is left out of the section formats.
+            Document.ProjectData.ListCrossSection.AddRange(new[] { Section("C", 100, 0, 10), Section("R1", 100, 3, 9.8), Section("L1", 100, -5, 10.5), Section("N1", 120, 2, 11) });
+            new CrossSectionPoint().IndexList = new List<int>();
+            ctl_Project_CrossSectionTable table = Show<ctl_Project_CrossSectionTable>();
+            // 2: one "station,offset,H" line a point.
+            List<string> boxes = Press(table, "btnFileExport_Click", dir + "/sections", 2, f =>
+            {
+                Ui.Get<RadioButton>(f, "rbBH").Checked = true;
+                Ui.Click(f, "btOK_Click");
+            });
+            Assert.False(Document.SurveySet.IsReCountCrossPtByStation);
+            Assert.Equal(new[] { "100,-5.000,10.500", "100,0.000,10.000", "100,3.000,9.800" }, File.ReadAllLines(dir + "/sections.csv"));
+            Assert.Equal(ElviTor.Properties.Resources.Msg_WriteFileSucceed, boxes.Single());
+
+            // 4: the columns the user picks (name, station, offset), to one decimal.
+            Press(table, "btnFileExport_Click", dir + "/custom", 4, f =>
+            {
+                Ui.Call(f, "Initialize");
+                Ui.Get<TextBox>(f, "tbSplitChar").Text = ",";
+                Ui.Get<ComboBox>(f, "cbBoxPrecesion").SelectedIndex = 1;
+                foreach (int i in new[] { 1, 21, 22 })
+                {
+                    Ui.Get<ListBox>(f, "listBoxIn").SelectedIndex = i;
+                    Ui.Click(f, "btnAdd_Click");
+                }
+                Ui.Click(f, "btnOK_Click");
+            });
+            Assert.Equal(new[] { "点名," + ElviTor.Properties.Resources.Txt_Station + "," + ElviTor.Properties.Resources.Txt_Offset, "L1,100.0,-5.0", "C,100.0,0.0", "R1,100.0,3.0", "N1,120.0,2.0" },
+                File.ReadAllLines(dir + "/custom.csv"));
+        }
     }
 }
