@@ -344,5 +344,51 @@ namespace ElviTor.Tests.Jobs.Project
             Assert.Equal(new[] { "点名," + ElviTor.Properties.Resources.Txt_Station + "," + ElviTor.Properties.Resources.Txt_Offset, "L1,100.0,-5.0", "C,100.0,0.0", "R1,100.0,3.0", "N1,120.0,2.0" },
                 File.ReadAllLines(dir + "/custom.csv"));
         }
+
+        [Fact]
+        public void AfterACoordinateSystemChangeTheLibrariesAreWorkedOutAgainFromTheirLatitudes()
+        {
+            ProjectDocument data = Document.ProjectData;
+            TruckPoint truck = data.truckpt;
+            bool control = Document.EnvironmentSet.IsUpdataControlPtLib;
+            BLH blh = new BLH { B = 0.52, L = 2.03, H = 60 };
+            StorePoint measured = new StorePoint { PointName = "M1", Blh84 = blh };
+            ControlPoint known = new ControlPoint { PointName = "K1", TrueType = 0, Blh = blh };
+            data.ListStore.CreateFile(Named("job.zdz"));
+            data.ListStore.Add(measured);
+            data.ListControl.Add(known);
+            data.truckpt = new TruckPoint { Dx = 1, Dy = 2, Dh = 3, IsUsing = true };
+            Document.EnvironmentSet.IsUpdataControlPtLib = true;
+            try
+            {
+                List<string> boxes = desktop.Invoke(() =>
+                {
+                    Form project = (Form)Activator.CreateInstance(typeof(frmProject), true);
+                    try
+                    {
+                        return Ui.Dialogs(() => Ui.Click(project, "menuItemUpdateLib_Click"), DialogResult.Yes);
+                    }
+                    finally
+                    {
+                        project.Dispose();
+                    }
+                });
+                Assert.Equal(ElviTor.Properties.Resources.MSG_PRO_UPDATEDONE, boxes.Last());
+                XYH grid = new XYH();
+                Document.BLH2XYh(blh, ref grid);
+                StorePointCollection saved = new StorePointCollection { FileFullPath = Named("job.zdz") };
+                saved.LoadFile();
+                Assert.Equal(grid.x - 1, saved.Single().Xyh.x, 6);
+                Assert.Equal(grid.y - 2, saved.Single().Xyh.y, 6);
+                Assert.Equal(grid.h - 3, saved.Single().Xyh.h, 6);
+                Assert.Equal(grid.x, known.Xyh.x, 6);
+            }
+            finally
+            {
+                data.ListControl.Remove(known);
+                data.truckpt = truck;
+                Document.EnvironmentSet.IsUpdataControlPtLib = control;
+            }
+        }
     }
 }
