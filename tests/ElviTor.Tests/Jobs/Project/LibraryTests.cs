@@ -192,5 +192,203 @@ namespace ElviTor.Tests.Jobs.Project
                 File.ReadAllLines(dir + "/job.stp"));
             Assert.Equal(new List<int> { 0, 3, 1, 2 }, StakePoint.StakeImportList);
         }
+
+        [Fact]
+        public void StakePointsGoOutAsADrawingScriptAndAsAStakeFile()
+        {
+            Document.ProjectData.ListStake.CreateFile(Named("job.stp"));
+            StakePoint p = new StakePoint { PointName = "S'1", Milestone = 12 };
+            p.Xyh.x = 100;
+            p.Xyh.y = 200;
+            p.Xyh.h = 5;
+            Document.ProjectData.ListStake.Add(p);
+            ctl_Project_StakeLib lib = Show<ctl_Project_StakeLib>();
+            Press(lib, "btnFileExport_Click", dir + "/out", 0);
+            Press(lib, "btnFileExport_Click", dir + "/out", 1);
+
+            // Between the script's own header and end (PureH, PureE, which bring blank lines), a
+            // layer for each point and each label.
+            Assert.Equal(new[] { "HEADER", "LIST,LAYER,'3', 'ON'", "LAYL,SET,'135'", "PTLB3D,   0,200,    0,100,5,1", "LAYL,SET,'136'",
+                "TEXT3D, 1,   0.050000,   0.000000,200.5,100,5,'S1',Draw=1", "LAYL,SET,1", "END" }, File.ReadAllLines(dir + "/out.dat").Where(l => l.Length > 0));
+            string[] lines = File.ReadAllLines(dir + "/out.stp");
+            Assert.Equal("control,2", lines[0]);
+            Assert.StartsWith("RECORD/TYPE=STK", lines[1]);
+            Assert.Equal("S'1,100.000000,200.000000,5.000000,0,12", lines[2]);
+        }
+
+        [Fact]
+        public void AStoreLibraryIsOpenedEditedAndPrunedAndANewOneMade()
+        {
+            string name = "f" + Guid.NewGuid().ToString("N").Substring(0, 6) + ".zdz", kept = Document.EnvironmentSet.PointLibraryPath + "\\" + name;
+            StorePointCollection field = new StorePointCollection();
+            field.CreateFile(Named(name));
+            foreach (string n in new[] { "P7", "TP8" })
+            {
+                StorePoint p = new StorePoint { PointName = n, Blh84 = new BLH { B = 0.52, L = 2.03, H = 60 } };
+                field.AppendFile(p);
+            }
+            ctl_Project_StoreLib lib = Show<ctl_Project_StoreLib>();
+            try
+            {
+                Press(lib, "btnFileLoad_Click", dir + "/" + name);
+                Assert.Equal(new[] { "P7", "TP8" }, Document.ProjectData.ListStore.Select(p => p.PointName));
+                // The next point is numbered on from the last one.
+                Assert.Equal("TP", Document.SurveySet.PointFamilyName);
+                Assert.Equal(9, Document.SurveySet.PointID);
+
+                // Newest first: row 0 is TP8, row 1 P7.
+                desktop.Invoke(() => Select(lib, "listviewPoints", 0));
+                Press(lib, "btnUpdate_Click", other: f =>
+                {
+                    Ui.Call(f, "Initialize");
+                    Ui.Get<QUADATIATextBox>(f, "tbPointFamilyName").Text = "TP80";
+                    Ui.Click(f, "btnOK_Click");
+                });
+                desktop.Invoke(() => Select(lib, "listviewPoints", 1));
+                Press(lib, "btnRemove_Click");
+                field.LoadFile();
+                Assert.Equal("TP80", field.Single().PointName);
+
+                Press(lib, "btnFileNew_Click", "new" + name);
+                Assert.Empty(Document.ProjectData.ListStore);
+                Assert.Equal("new" + name, Document.ProjectData.ListStore.FileName);
+                Assert.True(File.Exists(Document.EnvironmentSet.PointLibraryPath + "\\new" + name));
+            }
+            finally
+            {
+                foreach (string f in new[] { kept, Document.EnvironmentSet.PointLibraryPath + "\\new" + name })
+                {
+                    File.Delete(f);
+                    File.Delete(f + ".backup");
+                }
+            }
+        }
+
+        static CrossSectionPoint Section(string name, double station, double offset, double h)
+        {
+            CrossSectionPoint p = new CrossSectionPoint { PointName = name, Station = station, DistanceOfCenter = offset };
+            p.Xyh.h = h;
+            return p;
+        }
+
+        [Fact]
+        public void CrossSectionPointsAreOpenedEditedAndDeletedAndANewFileTakesRecordedOnes()
+        {
+            string name = "c" + Guid.NewGuid().ToString("N").Substring(0, 6) + ".pF2Cs", lib = Document.EnvironmentSet.PointLibraryPath + "\\";
+            CrossSectionPointCollection field = new CrossSectionPointCollection();
+            field.FileFullPath = Named(name);
+            field.AddRange(new[] { Section("C", 100, 0, 10), Section("L1", 100, -5, 10.5), Section("R1", 100, 3, 9.8) });
+            field.SaveFile();
+            ctl_Project_CrossSectionTable table = Show<ctl_Project_CrossSectionTable>();
+            try
+            {
+                // Opened, it is kept with the project's libraries; edits and deletions go there.
+                Press(table, "btnFileLoad_Click", dir + "/" + name);
+                desktop.Invoke(() => Select(table, "lvCS", 1));
+                Press(table, "btnUpdate_Click", other: f =>
+                {
+                    Ui.Get<QUADATIATextBox>(f, "tbPointFamilyName").Text = "L9";
+                    Ui.Click(f, "btSave_Click");
+                });
+                desktop.Invoke(() => Select(table, "lvCS", 2));
+                Press(table, "btnRemove_Click");
+                field.FileFullPath = lib + name;
+                field.LoadFile();
+                Assert.Equal(new[] { "C", "L9" }, field.Select(p => p.PointName));
+
+                // A new file takes the points the cross-section survey appends, and reads them back.
+                Press(table, "btnFileNew_Click", "new" + name);
+                Document.ProjectData.ListCrossSection.AppendFile(Section("C2", 120, 0, 11));
+                field.FileFullPath = lib + "new" + name;
+                Assert.True(field.LoadFile());
+                Assert.Equal("C2", field.Single().PointName);
+            }
+            finally
+            {
+                File.Delete(lib + name);
+                File.Delete(lib + "new" + name);
+            }
+        }
+
+        [Fact]
+        public void CrossSectionsGoOutByStationAndInAFormatOfTheUsersOwn()
+        {
+            Document.ProjectData.ListCrossSection.CreateFile(Named("job.pF2Cs"));
+            // Station 120 has no centre point: it is left out of the section formats.
+            Document.ProjectData.ListCrossSection.AddRange(new[] { Section("C", 100, 0, 10), Section("R1", 100, 3, 9.8), Section("L1", 100, -5, 10.5), Section("N1", 120, 2, 11) });
+            new CrossSectionPoint().IndexList = new List<int>();
+            ctl_Project_CrossSectionTable table = Show<ctl_Project_CrossSectionTable>();
+            // 2: one "station,offset,H" line a point.
+            List<string> boxes = Press(table, "btnFileExport_Click", dir + "/sections", 2, f =>
+            {
+                Ui.Get<RadioButton>(f, "rbBH").Checked = true;
+                Ui.Click(f, "btOK_Click");
+            });
+            Assert.False(Document.SurveySet.IsReCountCrossPtByStation);
+            Assert.Equal(new[] { "100,-5.000,10.500", "100,0.000,10.000", "100,3.000,9.800" }, File.ReadAllLines(dir + "/sections.csv"));
+            Assert.Equal(ElviTor.Properties.Resources.Msg_WriteFileSucceed, boxes.Single());
+
+            // 4: the columns the user picks (name, station, offset), to one decimal.
+            Press(table, "btnFileExport_Click", dir + "/custom", 4, f =>
+            {
+                Ui.Call(f, "Initialize");
+                Ui.Get<TextBox>(f, "tbSplitChar").Text = ",";
+                Ui.Get<ComboBox>(f, "cbBoxPrecesion").SelectedIndex = 1;
+                foreach (int i in new[] { 1, 21, 22 })
+                {
+                    Ui.Get<ListBox>(f, "listBoxIn").SelectedIndex = i;
+                    Ui.Click(f, "btnAdd_Click");
+                }
+                Ui.Click(f, "btnOK_Click");
+            });
+            Assert.Equal(new[] { "点名," + ElviTor.Properties.Resources.Txt_Station + "," + ElviTor.Properties.Resources.Txt_Offset, "L1,100.0,-5.0", "C,100.0,0.0", "R1,100.0,3.0", "N1,120.0,2.0" },
+                File.ReadAllLines(dir + "/custom.csv"));
+        }
+
+        [Fact]
+        public void AfterACoordinateSystemChangeTheLibrariesAreWorkedOutAgainFromTheirLatitudes()
+        {
+            ProjectDocument data = Document.ProjectData;
+            TruckPoint truck = data.truckpt;
+            bool control = Document.EnvironmentSet.IsUpdataControlPtLib;
+            BLH blh = new BLH { B = 0.52, L = 2.03, H = 60 };
+            StorePoint measured = new StorePoint { PointName = "M1", Blh84 = blh };
+            ControlPoint known = new ControlPoint { PointName = "K1", TrueType = 0, Blh = blh };
+            data.ListStore.CreateFile(Named("job.zdz"));
+            data.ListStore.Add(measured);
+            data.ListControl.Add(known);
+            data.truckpt = new TruckPoint { Dx = 1, Dy = 2, Dh = 3, IsUsing = true };
+            Document.EnvironmentSet.IsUpdataControlPtLib = true;
+            try
+            {
+                List<string> boxes = desktop.Invoke(() =>
+                {
+                    Form project = (Form)Activator.CreateInstance(typeof(frmProject), true);
+                    try
+                    {
+                        return Ui.Dialogs(() => Ui.Click(project, "menuItemUpdateLib_Click"), DialogResult.Yes);
+                    }
+                    finally
+                    {
+                        project.Dispose();
+                    }
+                });
+                Assert.Equal(ElviTor.Properties.Resources.MSG_PRO_UPDATEDONE, boxes.Last());
+                XYH grid = new XYH();
+                Document.BLH2XYh(blh, ref grid);
+                StorePointCollection saved = new StorePointCollection { FileFullPath = Named("job.zdz") };
+                saved.LoadFile();
+                Assert.Equal(grid.x - 1, saved.Single().Xyh.x, 6);
+                Assert.Equal(grid.y - 2, saved.Single().Xyh.y, 6);
+                Assert.Equal(grid.h - 3, saved.Single().Xyh.h, 6);
+                Assert.Equal(grid.x, known.Xyh.x, 6);
+            }
+            finally
+            {
+                data.ListControl.Remove(known);
+                data.truckpt = truck;
+                Document.EnvironmentSet.IsUpdataControlPtLib = control;
+            }
+        }
     }
 }
