@@ -1,9 +1,16 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
+using ElviTor.Tests.Receiver;
 using ElviTor.Tests.UIControls;
+using QUADATIA.CommunicationLibrary;
 using QUADATIA.Data;
+using QUADATIA.StaticMethod;
+using QUADATIA.Win32;
+using QUADATIA.UI.Controls;
 using Xunit;
 using static ElviTor.Tests.Jobs.Setting.ScreenDriver;
 using static ElviTor.Tests.Jobs.Survey.SurveyTests;
@@ -86,6 +93,63 @@ namespace ElviTor.Tests.Jobs.Survey
             Assert.Equal(Here().x, p.Xyh.x, 6);
             Assert.Equal(Here().h, p.Xyh.h, 6);
             Assert.Equal(0.0, p.Xrms);
+        }
+
+        [Fact]
+        public void StaticAveragingStoresEachRoundAndClosesTheReceiversFile()
+        {
+            Document.SurveySet.AverageLimit.IsEachPosType = Document.SurveySet.AverageLimit.IsReachRMS = false;
+            Document.ProjectData.Regulate = new RegulatePoint();
+            int count = Document.ProjectData.ListStore.Count;
+            string file = "A" + DateTime.Now.Ticks % 1000;
+            Win32API.WndProc filter = (Win32API.WndProc)Delegate.CreateDelegate(typeof(Win32API.WndProc), typeof(Program).GetMethod("GlobalMsgFilter", BindingFlags.Static | BindingFlags.NonPublic));
+            using (StandIn receiver = new StandIn())
+            using (Ui.Use(receiver))
+            try
+            {
+                OnStorePage((survey, store) =>
+                {
+                    desktop.Start(() => Click(store, "btnAVRStatic_Click"));
+                    frmAverage2 average = Opened<frmAverage2>();
+                    desktop.Invoke(() =>
+                    {
+                        // Config.ini's message mode: the receiver's data is analysed on the screens'
+                        // thread, where the program's message filter hands it on.
+                        MessageFilterManager.AllMessageFilter += filter;
+                        Document.Gps.IsMessageMode = true;
+                        Document.Gps.nMessageHandle = average.Handle.ToInt32();
+                        Get<QUADATIATextBox>(average, "tbPointName").Text = "ST";
+                        Get<QUADATIATextBox>(average, "tbSFName").Text = file;
+                        Ui.Box(average, "tbTotalTime", 2);
+                        Ui.Box(average, "tbTimes", 2);
+                        Click(average, "btStart_Click");
+                    });
+                    Assert.True(desktop.WaitFor(() => Document.ProjectData.ListStore.Count == count + 2 && !Get<bool>(average, "averaging")));
+                    desktop.Invoke(() => Click(average, "btOK_Click"));
+                    ProtocolDallaRia cmd = Document.Gps.QuadatiaCmd;
+                    string recording = null;
+                    DateTime start = DateTime.MinValue;
+                    uint size = 0, seconds = 0;
+                    bool on = true;
+                    Assert.True(cmd.Static_RecordingState(ref recording, ref start, ref size, ref seconds, ref on));
+                    Assert.False(on);
+                    // The receiver's static file is closed into its file list.
+                    List<string> names = new List<string>();
+                    List<DateTime> times = new List<DateTime>();
+                    List<int> sizes = new List<int>();
+                    Assert.True(cmd.Static_GetFileList(0, 8, ref names, ref times, ref sizes, ref size));
+                    Assert.Contains(file, names);
+                });
+            }
+            finally
+            {
+                desktop.Invoke(() => MessageFilterManager.AllMessageFilter -= filter);
+            }
+
+            StorePoint second = Document.ProjectData.ListStore[count + 1];
+            Assert.Equal("ST-2", second.PointName);
+            Assert.Equal(2, second.AverageTimes);
+            Assert.Equal(StandIn.Lat * Math.PI / 180, second.Blh84.B, 9);
         }
 
         [Fact]
