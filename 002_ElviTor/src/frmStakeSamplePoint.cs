@@ -26,9 +26,10 @@ namespace ElviTor
 
         /// <summary>
         /// When Boss.Name equals this, only StakingSection.Sections[0] bounds the station.
-        /// Otherwise the whole RoadAlignment does.
+        /// Otherwise the whole RoadAlignment does. Boss is the form holding the caller:
+        /// frmSurvey for ctlStakeSection, frmRoad for ctlStakeRoad.
         /// </summary>
-        private const string StakingSectionBossName = "STAKING_SECTION_BOSS_NAME";
+        private const string StakingSectionBossName = "frmSurvey";
 
         private frmStakeSamplePoint()
         {
