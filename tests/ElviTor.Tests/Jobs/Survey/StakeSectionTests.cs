@@ -4,6 +4,7 @@ using System.Linq;
 using System.Windows.Forms;
 using ElviTor.Tests.UIControls;
 using QUADATIA.Data;
+using QUADATIA.UI.Controls;
 using Xunit;
 using static ElviTor.Tests.Screens.ScreensTests;
 
@@ -109,6 +110,59 @@ namespace ElviTor.Tests.Jobs.Survey
             StorePoint p = Document.ProjectData.ListStore[count];
             Assert.Equal(30, p.Station);
             Assert.Equal(here.y, p.Xyh.y, 6);
+        }
+
+        /// <summary>
+        /// A DXF with one line 50 m north from where the simulator stands is loaded as background
+        /// on the line stakeout screen; a tap on the line makes it the line to stake.
+        /// </summary>
+        [Fact]
+        public void LineTappedInALoadedDxfBecomesTheLineToStake()
+        {
+            XYH here = SurveyTests.Here();
+            string file = Path.Combine(Path.GetTempPath(), "survB-" + Guid.NewGuid().ToString("N") + ".dxf");
+            // CAD X (code 10) is east, CAD Y (code 20) north.
+            File.WriteAllText(file, string.Format(System.Globalization.CultureInfo.InvariantCulture,
+                "0\r\nSECTION\r\n2\r\nENTITIES\r\n0\r\nLINE\r\n8\r\nROAD\r\n10\r\n{0}\r\n20\r\n{1}\r\n11\r\n{0}\r\n21\r\n{2}\r\n0\r\nENDSEC\r\n0\r\nEOF\r\n",
+                here.y, here.x, here.x + 50));
+            try
+            {
+                Work<ctlStakeSection>("miStakeSection", "_ctlStakeSection", stake =>
+                {
+                    frmDXF dxf = desktop.Invoke(() => frmDXF.Instance);
+                    desktop.Start(() => Click(stake, "btDXF_Click"));
+                    // The form initializes on activation, which the desktop gives it.
+                    Assert.True(desktop.WaitFor(() => dxf.Visible && Ui.Get<bool>(dxf, "_inited")));
+                    MapCE map = Get<MapCE>(dxf, "mapCE1");
+                    System.Drawing.Point tap = desktop.Invoke(() =>
+                    {
+                        Answer<MyFileDialog>(dialog =>
+                        {
+                            Call(dialog, "Initialize");
+                            dialog.GetType().GetField("selectedFilePath", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).SetValue(dialog, file);
+                            Click(dialog, "btnOK_Click");
+                        });
+                        Click(dxf, "btLoadDxf_Click");
+                        int px = 0, py = 0;
+                        map.PosConvertor.ToClientPoint(here.x + 25, here.y, ref px, ref py);
+                        return new System.Drawing.Point(px + 2, py);
+                    });
+                    desktop.Click(map, tap);
+                    Assert.True(desktop.WaitFor(() => dxf.SelectedLine != null));
+                    desktop.Invoke(() => Click(dxf, "btCancel_Click"));
+                    Assert.True(desktop.WaitFor(() => !dxf.Visible && Document.SurveySet.IsStakeLineDefined));
+                });
+                RoadAlgorithm.RoadSection line = Document.SurveySet.StakingSection.Sections.Single();
+                Assert.Equal(here.x, line.XA, 6);
+                Assert.Equal(here.y, line.YA, 6);
+                Assert.Equal(50, line.Length, 6);
+                Assert.Equal(0, line.aA, 9);
+                Assert.Equal(here.x, Document.SurveySet.StakingPointLine.Xyh.x, 6);
+            }
+            finally
+            {
+                File.Delete(file);
+            }
         }
     }
 }
