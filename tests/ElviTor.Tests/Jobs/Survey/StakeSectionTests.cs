@@ -164,5 +164,47 @@ namespace ElviTor.Tests.Jobs.Survey
                 File.Delete(file);
             }
         }
+
+        /// <summary>
+        /// The simulator walks north 4 m a second; the path screen stores the first fix and then
+        /// the first one at least the store interval (10 m on the grid) on, named on from the typed
+        /// name and ID.
+        /// </summary>
+        [Fact]
+        public void WalkedPathIsRecordedAtTheStoreInterval()
+        {
+            int count = Document.ProjectData.ListStore.Count;
+            double speed = DemoMessage.Speed, range = DemoMessage.Range;
+            DemoMessage.DirectionMode = DemoMessage.EmDirectionMode.Map;
+            DemoMessage.DirectionMap = DemoMessage.EmDirectionMap.N;
+            DemoMessage.Speed = 4;
+            DemoMessage.Range = 0;
+            Document.Gps.RunDemo(DemoMessage.GetNextPos, SurveyTests.B, SurveyTests.L, SurveyTests.H);
+            Work<ctlStakePathWay>("miStakePathWay", "_ctlStakePathWay", path =>
+            {
+                desktop.Invoke(() =>
+                {
+                    Answer<frmPathRecord>(dialog =>
+                    {
+                        Get<Control>(dialog, "tbPointFamilyName").Text = "PW";
+                        Get<Control>(dialog, "tbPointID").Text = "10";
+                        Get<Control>(dialog, "tbpace").Text = "20";
+                        Get<Control>(dialog, "tbStorePace").Text = "10";
+                        Get<Control>(dialog, "tbSpeed").Text = "5";
+                        Click(dialog, "btSave_Click");
+                    });
+                    Click(path, "btNext_Click");
+                });
+                Assert.True(desktop.WaitFor(() => Document.ProjectData.ListStore.Count >= count + 2));
+                desktop.Invoke(() => Click(path, "btNext_Click"));
+            });
+            DemoMessage.DirectionMode = DemoMessage.EmDirectionMode.Random;
+            DemoMessage.Speed = speed;
+            DemoMessage.Range = range;
+            StorePoint first = Document.ProjectData.ListStore[count], second = Document.ProjectData.ListStore[count + 1];
+            Assert.Equal("PW11", first.PointName);
+            Assert.Equal("PW12", second.PointName);
+            Assert.InRange(Math.Sqrt(Math.Pow(second.Xyh.x - first.Xyh.x, 2) + Math.Pow(second.Xyh.y - first.Xyh.y, 2)), 10, 20);
+        }
     }
 }
