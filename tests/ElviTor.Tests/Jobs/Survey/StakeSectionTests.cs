@@ -1,0 +1,210 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using ElviTor.Tests.UIControls;
+using QUADATIA.Data;
+using QUADATIA.UI.Controls;
+using Xunit;
+using static ElviTor.Tests.Screens.ScreensTests;
+
+namespace ElviTor.Tests.Jobs.Survey
+{
+    /// <summary>
+    /// Line stakeout, DXF background and path recording of the survey screen, on positions from
+    /// the program's own GPS simulator. The screens run on the desktop's UI thread.
+    /// </summary>
+    [Collection("Desktop")]
+    public class StakeSectionTests
+    {
+        readonly Desktop desktop;
+
+        public StakeSectionTests(Desktop desktop)
+        {
+            this.desktop = desktop;
+            Document.ProjectData.Regulate = new RegulatePoint();
+            Document.ProjectData.truckpt = new TruckPoint();
+            Document.SurveySet.HRMSTolerance = Document.SurveySet.VRMSTolerance = 1.0;
+            Document.SurveySet.SolutionTolerance = QUADATIA.GpsPositionType.RTKFix;
+            Document.SurveySet.StakingSection.Sections = null;
+            Document.SurveySet.IsStakeLineDefined = false;
+        }
+
+        /// <summary>Runs a job on a work control of frmSurvey's menu, then lets the screen go.</summary>
+        void Work<T>(string menuItem, string field, Action<T> job) where T : Control
+        {
+            frmSurvey survey = desktop.Invoke(() => (frmSurvey)Activator.CreateInstance(typeof(frmSurvey), true));
+            try
+            {
+                desktop.Invoke(() => Call(survey, "MenuItemWorkClicked", Get<MenuItem>(survey, menuItem), EventArgs.Empty));
+                job(Get<T>(survey, field));
+            }
+            finally
+            {
+                Document.Gps.StopDemo();
+                desktop.Invoke(() => Call(survey, "Release"));
+                foreach (Type t in new[] { typeof(frmStorePointEditor), typeof(frmSectionData), typeof(frmSectionLineEditor), typeof(frmStakeSamplePoint), typeof(frmDXF) })
+                    SurveyTests.Forget(desktop, t);
+            }
+        }
+
+        /// <summary>
+        /// A line 100 m due east from where the simulator stands, typed as start point, azimuth and
+        /// length; station 30 is chosen and the way there shown; the point recorded there takes
+        /// that station.
+        /// </summary>
+        [Fact]
+        public void LineTypedInIsStakedAtTheChosenStation()
+        {
+            SurveyTests.HoldDemo();
+            XYH here = SurveyTests.Here();
+            Document.SurveySet.IsRoadProjection = true;
+            Document.SurveySet.IsStakeStringByNorthEast = false;
+            Document.SurveySet.IsUseCurrentMileAsPointStation = false;
+            int count = Document.ProjectData.ListStore.Count;
+            Work<ctlStakeSection>("miStakeSection", "_ctlStakeSection", stake =>
+            {
+                desktop.Invoke(() =>
+                {
+                    Answer<frmSectionData>(data =>
+                    {
+                        Call(data, "Initialize");
+                        Answer<frmSectionLineEditor>(editor =>
+                        {
+                            Call(editor, "Initialize");
+                            Get<RadioButton>(editor, "rbPtnAzi").Checked = true;
+                            Get<Control>(editor, "tbPt1Name").Text = "A";
+                            Box(editor, "tbQDB", here.x);
+                            Box(editor, "tbQDL", here.y);
+                            Box(editor, "tbAzi", Math.PI / 2);
+                            Get<Control>(editor, "tbLength").Text = "100";
+                            Get<Control>(editor, "textBoxL0").Text = "0";
+                            Click(editor, "buttonOK_Click");
+                        });
+                        Click(data, "btLine_Click");
+                        Click(data, "btOK_Click");
+                    });
+                    Click(stake, "btRoaddata_Click");
+                    Answer<frmStakeSamplePoint>(sample =>
+                    {
+                        Call(sample, "Initialize");
+                        Get<Control>(sample, "tbStation").Text = "30";
+                        Get<Control>(sample, "tbOffest").Text = "0";
+                        Click(sample, "buttonOK_Click");
+                    });
+                    Click(stake, "btNext_Click");
+                });
+                Assert.Equal(here.x, Document.SurveySet.StakingPointLine.Xyh.x, 6);
+                Assert.Equal(here.y + 30, Document.SurveySet.StakingPointLine.Xyh.y, 6);
+                Assert.True(desktop.WaitFor(() => Get<Label>(stake, "lbNavDX").Text.EndsWith("30.000")));
+                desktop.Invoke(() =>
+                {
+                    Answer<frmStorePointEditor>(editor =>
+                    {
+                        Call(editor, "Initialize");
+                        Click(editor, "btnOK_Click");
+                    });
+                    Click(stake, "btRecord_Click");
+                });
+            });
+            StorePoint p = Document.ProjectData.ListStore[count];
+            Assert.Equal(30, p.Station);
+            Assert.Equal(here.y, p.Xyh.y, 6);
+        }
+
+        /// <summary>
+        /// A DXF with one line 50 m north from where the simulator stands is loaded as background
+        /// on the line stakeout screen; a tap on the line makes it the line to stake.
+        /// </summary>
+        [Fact]
+        public void LineTappedInALoadedDxfBecomesTheLineToStake()
+        {
+            XYH here = SurveyTests.Here();
+            string file = Path.Combine(Path.GetTempPath(), "survB-" + Guid.NewGuid().ToString("N") + ".dxf");
+            // CAD X (code 10) is east, CAD Y (code 20) north.
+            File.WriteAllText(file, string.Format(System.Globalization.CultureInfo.InvariantCulture,
+                "0\r\nSECTION\r\n2\r\nENTITIES\r\n0\r\nLINE\r\n8\r\nROAD\r\n10\r\n{0}\r\n20\r\n{1}\r\n11\r\n{0}\r\n21\r\n{2}\r\n0\r\nENDSEC\r\n0\r\nEOF\r\n",
+                here.y, here.x, here.x + 50));
+            try
+            {
+                Work<ctlStakeSection>("miStakeSection", "_ctlStakeSection", stake =>
+                {
+                    frmDXF dxf = desktop.Invoke(() => frmDXF.Instance);
+                    desktop.Start(() => Click(stake, "btDXF_Click"));
+                    // The form initializes on activation, which the desktop gives it.
+                    Assert.True(desktop.WaitFor(() => dxf.Visible && Ui.Get<bool>(dxf, "_inited")));
+                    MapCE map = Get<MapCE>(dxf, "mapCE1");
+                    System.Drawing.Point tap = desktop.Invoke(() =>
+                    {
+                        Answer<MyFileDialog>(dialog =>
+                        {
+                            Call(dialog, "Initialize");
+                            dialog.GetType().GetField("selectedFilePath", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).SetValue(dialog, file);
+                            Click(dialog, "btnOK_Click");
+                        });
+                        Click(dxf, "btLoadDxf_Click");
+                        int px = 0, py = 0;
+                        map.PosConvertor.ToClientPoint(here.x + 25, here.y, ref px, ref py);
+                        return new System.Drawing.Point(px + 2, py);
+                    });
+                    desktop.Click(map, tap);
+                    Assert.True(desktop.WaitFor(() => dxf.SelectedLine != null));
+                    desktop.Invoke(() => Click(dxf, "btCancel_Click"));
+                    Assert.True(desktop.WaitFor(() => !dxf.Visible && Document.SurveySet.IsStakeLineDefined));
+                });
+                RoadAlgorithm.RoadSection line = Document.SurveySet.StakingSection.Sections.Single();
+                Assert.Equal(here.x, line.XA, 6);
+                Assert.Equal(here.y, line.YA, 6);
+                Assert.Equal(50, line.Length, 6);
+                Assert.Equal(0, line.aA, 9);
+                Assert.Equal(here.x, Document.SurveySet.StakingPointLine.Xyh.x, 6);
+            }
+            finally
+            {
+                File.Delete(file);
+            }
+        }
+
+        /// <summary>
+        /// The simulator walks north 4 m a second; the path screen stores the first fix and then
+        /// the first one at least the store interval (10 m on the grid) on, named on from the typed
+        /// name and ID.
+        /// </summary>
+        [Fact]
+        public void WalkedPathIsRecordedAtTheStoreInterval()
+        {
+            int count = Document.ProjectData.ListStore.Count;
+            double speed = DemoMessage.Speed, range = DemoMessage.Range;
+            DemoMessage.DirectionMode = DemoMessage.EmDirectionMode.Map;
+            DemoMessage.DirectionMap = DemoMessage.EmDirectionMap.N;
+            DemoMessage.Speed = 4;
+            DemoMessage.Range = 0;
+            Document.Gps.RunDemo(DemoMessage.GetNextPos, SurveyTests.B, SurveyTests.L, SurveyTests.H);
+            Work<ctlStakePathWay>("miStakePathWay", "_ctlStakePathWay", path =>
+            {
+                desktop.Invoke(() =>
+                {
+                    Answer<frmPathRecord>(dialog =>
+                    {
+                        Get<Control>(dialog, "tbPointFamilyName").Text = "PW";
+                        Get<Control>(dialog, "tbPointID").Text = "10";
+                        Get<Control>(dialog, "tbpace").Text = "20";
+                        Get<Control>(dialog, "tbStorePace").Text = "10";
+                        Get<Control>(dialog, "tbSpeed").Text = "5";
+                        Click(dialog, "btSave_Click");
+                    });
+                    Click(path, "btNext_Click");
+                });
+                Assert.True(desktop.WaitFor(() => Document.ProjectData.ListStore.Count >= count + 2));
+                desktop.Invoke(() => Click(path, "btNext_Click"));
+            });
+            DemoMessage.DirectionMode = DemoMessage.EmDirectionMode.Random;
+            DemoMessage.Speed = speed;
+            DemoMessage.Range = range;
+            StorePoint first = Document.ProjectData.ListStore[count], second = Document.ProjectData.ListStore[count + 1];
+            Assert.Equal("PW11", first.PointName);
+            Assert.Equal("PW12", second.PointName);
+            Assert.InRange(Math.Sqrt(Math.Pow(second.Xyh.x - first.Xyh.x, 2) + Math.Pow(second.Xyh.y - first.Xyh.y, 2)), 10, 20);
+        }
+    }
+}
