@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
@@ -154,6 +155,95 @@ namespace ElviTor.Tests.Jobs.Road
             Assert.Equal("150.000,50.000", next);
             Assert.Equal(file, Document.SurveySet.RoadAlignmentFilePath);
             AssertOnTheQuarterCircle();
+        }
+
+        /// <summary>
+        /// The view of the elements gives the point 5 m right of station 150 and, on Yes, adds it
+        /// to the stake library; its detail lists the elements.
+        /// </summary>
+        [Fact]
+        public void AStationAndOffsetOnTheViewedLineBecomeAStakePoint()
+        {
+            string[] curve = null;
+            List<string> boxes = null;
+            desktop.Invoke(() =>
+            {
+                ctlCenterLine page = new ctlCenterLine();
+                Click(page, "btSection_Click");
+                foreach (string box in new[] { "textBoxX", "textBoxY", "textBoxL0", "textBoxA" })
+                    Type(page, box, "0");
+                AddElement(page, "rbLine", null, "100");
+                AddElement(page, "rbCurve", "50", "78.5398");
+                boxes = Ui.Dialogs(() => Click(page, "btView_Click"), DialogResult.Yes, form =>
+                {
+                    if (form is frmViewCenterLineDetail)
+                    {
+                        curve = Get<ListView>(form, "listViewBlock").Items[1].SubItems.Cast<ListViewItem.ListViewSubItem>().Select(c => c.Text).ToArray();
+                        Click(form, "buttonOK_Click");
+                        return;
+                    }
+                    Type(form, "tbStation", "150");
+                    Get<Control>(form, "tbPD").Text = "5";
+                    Click(form, "btCheckSta_Click");
+                    Click(form, "btViewDetail_Click");
+                    Click(form, "buttonOK_Click");
+                });
+            });
+            StakePoint stake = Document.ProjectData.ListStake[Document.ProjectData.ListStake.Count - 1];
+            Assert.Equal("1505", stake.PointName);
+            Assert.Equal(100 + 45 * Math.Sin(1), stake.Xyh.x, 3);
+            Assert.Equal(50 - 45 * Math.Cos(1), stake.Xyh.y, 3);
+            Assert.Contains(stake.Xyh.x.ToString("F3"), Assert.Single(boxes));
+            Assert.StartsWith("1505,", File.ReadLines(Document.ProjectData.ListStake.FileFullPath).Last());
+            Assert.Equal(new[] { "100.0000", "0.0000", "100.0000" }, curve.Skip(1).Take(3));
+            Assert.Equal("50.0000", curve[5]);
+        }
+
+        /// <summary>
+        /// Two segments mirrored right: a lane of 3.5 m at -2 % and a shoulder of 1 m at -4 %,
+        /// saved, viewed, opened in a new page and applied as the road's template.
+        /// </summary>
+        [Fact]
+        public void TemplateSavedAndOpenedGivesTheRoadsSideHeights()
+        {
+            string file = Path.Combine(dir, "road.tpl");
+            string[] rows = null;
+            desktop.Invoke(() =>
+            {
+                ctlTransect page = new ctlTransect();
+                Click(page, "checkBoxRasL_Click");
+                foreach (string[] segment in new[] { new[] { "3.5", "-2" }, new[] { "1", "-4" } })
+                {
+                    Answer<frmTransectEditor>(editor =>
+                    {
+                        Type(editor, "tbDist", segment[0]);
+                        Type(editor, "tbSlope", segment[1]);
+                        Click(editor, "buttonOK_Click");
+                    });
+                    Click(page, "buttonAdd_Click");
+                }
+                SaveAs(file);
+                Click(page, "btSave_Click");
+                Ui.Dialogs(() => Click(page, "btView_Click"), DialogResult.OK, form =>
+                {
+                    Click(form, "BtFullscreen_Click");
+                    Click(form, "buttonOK_Click");
+                });
+
+                ctlTransect opened = new ctlTransect();
+                Open(file);
+                Click(opened, "btLoad_Click");
+                rows = Get<ListView>(opened, "lvRightSurface").Items.Cast<ListViewItem>().Select(i => i.Text + "," + i.SubItems[1].Text).ToArray();
+                CloseMessage();
+                Click(opened, "BtLoad_Click");
+            });
+            Assert.Equal(new[] { "Transections:", "3.5,-0.02,1,-0.04", "3.5,-0.02,1,-0.04" }, File.ReadAllLines(file));
+            Assert.Equal(new[] { "3.5,-2", "1,-4" }, rows);
+            Assert.Equal(file, Document.SurveySet.RoadTransectsFilePath);
+            double h = 0;
+            Document.SurveySet.RoadTransect.MileStoneH = "100";
+            Document.SurveySet.RoadTransect.GetSideHeighAtD(4, 1, ref h);
+            Assert.Equal(99.91, h, 9);
         }
     }
 }
