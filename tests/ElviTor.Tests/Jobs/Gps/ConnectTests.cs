@@ -1,0 +1,124 @@
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.IO;
+using System.Windows.Forms;
+using ElviTor.Tests.Receiver;
+using QUADATIA.CommunicationLibrary;
+using QUADATIA.CoordLib;
+using Xunit;
+using static ElviTor.Tests.Jobs.Ui;
+
+namespace ElviTor.Tests.Jobs.Gps
+{
+    [Collection("Receiver")]
+    public class ConnectTests : IClassFixture<StandIn>
+    {
+        readonly StandIn receiver;
+
+        public ConnectTests(StandIn receiver)
+        {
+            this.receiver = receiver;
+        }
+
+        /// <summary>
+        /// Connects through GPS setup's connect item: the connection dialog's serial port 17 is the
+        /// file COM17 in the working folder, here a link to cable; answer takes the other dialogs.
+        /// </summary>
+        static frmGPS Connect(string cable, Action<Form> answer)
+        {
+            Process.Start("ln", "-sfn " + cable + " " + Path.Combine(Environment.CurrentDirectory, "COM17")).WaitForExit();
+            if (Program.MainFrame == null)
+                Program.MainFrame = new MainForm();
+            Document.EnvironmentSet.IsShowHpcConfig = true;
+            CommLibGlobal.SerialPortType = SerialPortType.COMPlus;
+            frmGPS form = (frmGPS)Activator.CreateInstance(typeof(frmGPS), true);
+            Dialogs(() => Click(form, "menuItemConnect_Click"), answer: f =>
+            {
+                if (f is FrmConnectSet)
+                {
+                    Get<ComboBox>(f, "cbHpc").SelectedIndex = 0;
+                    Get<ComboBox>(f, "cbOEM").SelectedIndex = 0;
+                    Get<ComboBox>(f, "cbPort").SelectedIndex = 16;
+                    Click(f, "btnOK_Click");
+                }
+                else if (answer != null)
+                    answer(f);
+            });
+            return form;
+        }
+
+        /// <summary>
+        /// The connect item opens the receiver and reads its ID; the receiver's time then meets
+        /// the registration check, which tells the user and stops the reading. The same item,
+        /// confirmed, disconnects.
+        /// </summary>
+        [Fact]
+        public void ConnectReadsTheReceiverTheExpiredRegistrationStopsItAndDisconnectCloses()
+        {
+            DallaRia old = Document.EnvironmentSet.Gps;
+            bool messageMode = Document.EnvironmentSet.MessageMode;
+            // Soft settings' message mode: the receiver's data is analysed where the main window
+            // takes its data message (Program.GlobalMsgFilter), on the screens' thread.
+            Document.EnvironmentSet.MessageMode = true;
+            try
+            {
+                frmGPS form = Connect(receiver.Pty, null);
+                DallaRia gps = Document.EnvironmentSet.Gps;
+                Assert.NotSame(old, gps);
+                Assert.True(gps.IsConnected);
+                Assert.Equal("QD0001", Coord.ReceiverID);
+
+                List<string> notices = Dialogs(() => Assert.True(StandIn.Within(() =>
+                {
+                    gps.Dispatch();
+                    return gps.blOverDay;
+                }), "registration not checked"));
+                Assert.StartsWith(ElviTor.Properties.Resources.MSG_REGISTER_OVERDUE, Assert.Single(notices));
+
+                Assert.Equal(new[] { ElviTor.Properties.Resources.Gps_Txt_CheckDisConnect },
+                    Dialogs(() => Click(form, "menuItemConnect_Click"), DialogResult.Yes));
+                Assert.False(gps.IsConnected);
+                Assert.False(Document.Comm.IsOpen);
+                form.Close();
+            }
+            finally
+            {
+                Document.EnvironmentSet.Gps.Close();
+                Document.GpsMsg.Time.GetNewData -= Program.GetTime;
+                Document.EnvironmentSet.Gps = old;
+                Document.EnvironmentSet.MessageMode = messageMode;
+                File.Delete("COM17");
+            }
+        }
+    
+        /// <summary>
+        /// Behind the port nothing answers: the user cancels the receiver test, the port is
+        /// closed and the receiver stays disconnected.
+        /// </summary>
+        [Fact]
+        public void CancellingTheTestOfAReceiverThatDoesNotAnswerLeavesItDisconnected()
+        {
+            string cable = Path.GetTempFileName();
+            DallaRia old = Document.EnvironmentSet.Gps;
+            try
+            {
+                Connect(cable, f =>
+                {
+                    // Once the version has been asked for.
+                    StandIn.Within(() => File.ReadAllText(cable).Contains("##GV"));
+                    Click(f, "picCancel_Click");
+                }).Close();
+                Assert.NotSame(old, Document.EnvironmentSet.Gps);
+                Assert.False(Document.EnvironmentSet.Gps.IsConnected);
+            }
+            finally
+            {
+                Document.GpsMsg.Time.GetNewData -= Program.GetTime;
+                Document.EnvironmentSet.Gps = old;
+                File.Delete(cable);
+                File.Delete("COM17");
+            }
+        }
+    }
+}
