@@ -120,5 +120,33 @@ namespace ElviTor.Tests.Jobs.Gps
                 File.Delete("COM17");
             }
         }
+    
+        /// <summary>
+        /// The module page of a rover asks the receiver for its settings every second (a stale
+        /// work mode comes back as the receiver's); the stand-in reports no radio module, which
+        /// the page names, and which keeps the menu's module item off.
+        /// </summary>
+        [Fact]
+        public void ModulePageOfARoverAsksTheReceiverEachSecond()
+        {
+            using (Use(receiver))
+            using (Form host = new Form())
+            {
+                Assert.Equal(WorkMode.Move, Document.GpsQuadatiaMsg.WorkMode);
+                ctlModuleInfo page = new ctlModuleInfo();
+                host.Controls.Add(page);
+                host.Show();
+                Assert.Equal(ElviTor.Properties.Resources.TxtModualRadio_Unknown, Get<Label>(page, "lab_Type").Text);
+                Assert.Equal(ElviTor.Properties.Resources.TxtModualErrorMark_None, Get<Label>(page, "lab_ErrMark").Text);
+                Document.GpsQuadatiaMsg.WorkMode = WorkMode.Static;
+                Assert.True(StandIn.Within(() => Document.GpsQuadatiaMsg.WorkMode == WorkMode.Move), "not asked");
+                host.Controls.Remove(page);
+
+                frmGPS form = (frmGPS)Activator.CreateInstance(typeof(frmGPS), true);
+                Call(form, "contextMenu1_Popup", null, EventArgs.Empty);
+                Assert.False(Get<MenuItem>(form, "miModInfo").Enabled);
+                Assert.True(Get<MenuItem>(form, "miCommTest").Enabled);
+            }
+        }
     }
 }
