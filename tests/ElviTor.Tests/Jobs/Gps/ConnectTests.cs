@@ -2,6 +2,9 @@ using System;
 using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Text;
 using System.Windows.Forms;
 using ElviTor.Tests.Receiver;
 using QUADATIA.CommunicationLibrary;
@@ -146,6 +149,41 @@ namespace ElviTor.Tests.Jobs.Gps
                 Call(form, "contextMenu1_Popup", null, EventArgs.Empty);
                 Assert.False(Get<MenuItem>(form, "miModInfo").Enabled);
                 Assert.True(Get<MenuItem>(form, "miCommTest").Enabled);
+            }
+        }
+    
+        /// <summary>
+        /// The 10-second keep-alive (Program.LightTimerProc): an older receiver gets $PZHDDR, one
+        /// from hardware version 8 the survey voice packet over a serial link, a closed link
+        /// nothing. The link is a file here, so that what went over it can be read.
+        /// </summary>
+        [Fact]
+        public void KeepAliveWritesTheCommandOrTheVoicePacketWhileConnected()
+        {
+            string cable = Path.GetTempFileName();
+            DallaRia old = Document.EnvironmentSet.Gps;
+            CommLibGlobal.SerialPortType = SerialPortType.COMPlus;
+            DallaRia gps = DallaRiaFactory.CreateDallaRia(GpsCfg.QUADATIA_Type.V8, GpsCfg.CommType.Serial, GpsCfg.OEM_Type.NovAtel);
+            Action tick = () => typeof(Program).GetMethod("LightTimerProc", BindingFlags.Static | BindingFlags.NonPublic).Invoke(null, new object[] { null });
+            try
+            {
+                Assert.True(gps.Open(null, null, cable + ",115200", GpsCfg.CommType.Serial));
+                Document.EnvironmentSet.Gps = gps;
+                long start = new FileInfo(cable).Length;
+                tick();
+                gps.QuadatiaCmd.Setting.HardwareVersion = 8;
+                tick();
+                Assert.Equal("$PZHDDR\r\n$$IH\x01\x00\x02\x02\r\n", Encoding.ASCII.GetString(File.ReadAllBytes(cable).Skip((int)start).ToArray()));
+                gps.Close();
+                start = new FileInfo(cable).Length;
+                tick();
+                Assert.Equal(start, new FileInfo(cable).Length);
+            }
+            finally
+            {
+                gps.Close();
+                Document.EnvironmentSet.Gps = old;
+                File.Delete(cable);
             }
         }
     }
