@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
@@ -129,6 +130,45 @@ namespace ElviTor.Tests.Jobs.Wizard
                 Assert.Equal(name, Document.EnvironmentSet.ProjectName);
                 // Back to the project the tests had.
                 Get<ctlCreateProject>(wizard, "_ctlCreateProject").ProjectRollBack();
+            }
+        }
+    
+        /// <summary>
+        /// Step 2: the user has the connected receiver opened anew; the wizard tests it, goes on to
+        /// its information and subscribes the registration check, whose notice comes with the
+        /// receiver's time (message mode: the main window's data message, dispatched here).
+        /// </summary>
+        [Fact]
+        public void ConnectStepOpensTheReceiverAgainAndChecksItsRegistration()
+        {
+            bool mode = Document.EnvironmentSet.MessageMode;
+            if (Program.MainFrame == null)
+                Program.MainFrame = new MainForm();
+            using (Use(receiver))
+            {
+                Document.EnvironmentSet.MessageMode = true;
+                DallaRia gps = Document.Gps;
+                frmFrameWizard wizard = new frmFrameWizard();
+                wizard.Show();
+                Get<QUADATIATextBox>(Get<ctlCreateProject>(wizard, "_ctlCreateProject"), "New_ProjectName").Text = "WC" + DateTime.Now.Ticks % 1000000;
+                try
+                {
+                    Assert.Equal(new[] { ElviTor.Properties.Resources.TxtReConnect }, Dialogs(() => Click(wizard, "buttonNext_Click"), DialogResult.Yes));
+                    Assert.True(gps.IsConnected);
+                    Assert.Same(Get<ctlGpsInformation>(wizard, "_ctlGpsInfo"), wizard.CurrentControl);
+                    List<string> notices = Dialogs(() => Assert.True(StandIn.Within(() =>
+                    {
+                        gps.Dispatch();
+                        return gps.blOverDay;
+                    }), "registration not checked"));
+                    Assert.StartsWith(ElviTor.Properties.Resources.MSG_REGISTER_OVERDUE, Assert.Single(notices));
+                }
+                finally
+                {
+                    Document.GpsMsg.Time.GetNewData -= Program.GetTime;
+                    Document.EnvironmentSet.MessageMode = mode;
+                    Dialogs(() => Click(wizard, "btCancel_Click"), DialogResult.Yes);
+                }
             }
         }
     }
