@@ -688,9 +688,8 @@ namespace ElviTor
             this.treeFolder.Nodes.Add(tn);
             this.FillSubNodes(tn);
             List<string> p = new List<string>();
-            // The full path has the system's separators (under / the program folder's
-            // "...net48/\Projects" becomes "...net48/Projects"), so its first part names the root.
-            p.AddRange(Path.GetFullPath(initPath).Split(Path.DirectorySeparatorChar));
+            // On Linux the program's folder has '/' and ends in one ("/bin/\Projects"): levels part at one '\'.
+            p.AddRange(initPath.Replace('/', '\\').Replace(@"\\", @"\").Split('\\'));
             this.SelectPath(p, treeFolder.Nodes);
             this.treeFolder.ResumeLayout();
         }

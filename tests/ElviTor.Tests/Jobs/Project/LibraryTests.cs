@@ -1,0 +1,394 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using ElviTor.Tests.UIControls;
+using QUADATIA.Data;
+using QUADATIA.UI.Controls;
+using Xunit;
+
+namespace ElviTor.Tests.Jobs.Project
+{
+    /// <summary>
+    /// The stake, store and cross-section library pages of the project screen, their buttons
+    /// pressed and their dialogs answered on the desktop's UI thread. The project's libraries are
+    /// pointed at files of the test's own and put back after.
+    /// </summary>
+    [Collection("Desktop")]
+    public class LibraryTests : IDisposable
+    {
+        readonly Desktop desktop;
+        readonly string dir = Path.Combine(Path.GetTempPath(), "elvitor-lib-" + Guid.NewGuid().ToString("N"));
+        readonly string stake = Document.ProjectData.ListStake.FileFullPath;
+        readonly string store = Document.ProjectData.ListStore.FileFullPath;
+        readonly string cross = Document.ProjectData.ListCrossSection.FileFullPath;
+        readonly Form page;
+
+        public LibraryTests(Desktop desktop)
+        {
+            this.desktop = desktop;
+            Directory.CreateDirectory(dir);
+            page = desktop.Show(() => new Form());
+        }
+
+        public void Dispose()
+        {
+            desktop.Invoke(() => page.Close());
+            ProjectDocument data = Document.ProjectData;
+            data.ListStake.FileFullPath = stake;
+            data.ListStake.LoadFile();
+            data.ListStore.FileFullPath = store;
+            data.ListStore.LoadFile();
+            data.ListCrossSection.FileFullPath = cross;
+            data.ListCrossSection.LoadFile();
+            Directory.Delete(dir, true);
+        }
+
+        /// <summary>The path the program's file dialog gives for a file of the test's folder.</summary>
+        string Named(string name)
+        {
+            return "/" + dir.Substring(1).Replace('/', '\\') + "\\" + name;
+        }
+
+        /// <summary>A page of the project screen on the test's form, shown once.</summary>
+        T Show<T>() where T : UserControlEx, new()
+        {
+            return desktop.Invoke(() =>
+            {
+                T lib = new T { Parent = page };
+                Ui.Call(lib, "Initialize");
+                return lib;
+            });
+        }
+
+        /// <summary>
+        /// Presses a button on the UI thread; the file dialog gets file (under filter), the stake
+        /// editor the point, message boxes Yes. Returns the message boxes' texts.
+        /// </summary>
+        List<string> Press(object screen, string handler, string file = null, int filter = 0, Action<Form> other = null)
+        {
+            return desktop.Invoke(() => Ui.Dialogs(() => Ui.Click(screen, handler), DialogResult.Yes, f =>
+            {
+                if (f is MyFileDialog)
+                    Pick((MyFileDialog)f, file, filter);
+                else
+                    other(f);
+            }));
+        }
+
+        /// <summary>
+        /// Picks the file in the program's file dialog as a user does: the type, the folder unless
+        /// the dialog keeps to its own, the name.
+        /// </summary>
+        static void Pick(MyFileDialog dialog, string file, int filter)
+        {
+            Ui.Call(dialog, "Initialize");
+            Ui.Get<ComboBox>(dialog, "comboFilter").SelectedIndex = filter;
+            List<string> path = file.Split('/').ToList();
+            if (dialog.IsSave)
+                path.RemoveAt(path.Count - 1);
+            if (dialog.TvEnable)
+                Ui.Call(dialog, "SelectPath", path, Ui.Get<TreeView>(dialog, "treeFolder").Nodes);
+            if (dialog.IsSave)
+                Ui.Get<TextBox>(dialog, "tbFileName").Text = Path.GetFileName(file);
+            Ui.Click(dialog, "btnOK_Click");
+        }
+
+        /// <summary>Fills the stake point editor and presses OK.</summary>
+        static Action<Form> StakeEditor(string name, double x, double y, double h, double milestone)
+        {
+            return f =>
+            {
+                Ui.Call(f, "Initialize");
+                Ui.Get<QUADATIATextBox>(f, "textBoxName").Text = name;
+                Ui.Box(f, "textBoxX", x);
+                Ui.Box(f, "textBoxY", y);
+                Ui.Box(f, "textBoxH", h);
+                Ui.Box(f, "textBoxMilestone", milestone);
+                Ui.Click(f, "btOK_Click");
+            };
+        }
+
+        static void Select(object screen, string list, int row)
+        {
+            Ui.Get<CustomListView>(screen, list).SelectRowIndex = row;
+        }
+
+        [Fact]
+        public void StakePointsAreAddedInsertedEditedAndDeletedInTheLibraryFile()
+        {
+            Document.ProjectData.ListStake.CreateFile(Named("job.stp"));
+            ctl_Project_StakeLib lib = Show<ctl_Project_StakeLib>();
+            Press(lib, "btnAppend_Click", other: StakeEditor("S1", 100, 200, 5, 10));
+            Press(lib, "btnAppend_Click", other: StakeEditor("S2", 110, 210, 6, 20));
+            // Newest first: row 1 is S1; the inserted point follows it.
+            desktop.Invoke(() => Select(lib, "listviewPoints", 1));
+            Press(lib, "btnInsert_Click", other: StakeEditor("S3", 105, 205, 5.5, 15));
+            desktop.Invoke(() => Select(lib, "listviewPoints", 0));
+            Press(lib, "btnUpdate_Click", other: StakeEditor("S9", 119, 219, 9, 29));
+            desktop.Invoke(() => Select(lib, "listviewPoints", 2));
+            Press(lib, "btnRemove_Click");
+
+            Assert.Equal(new[] { "#StakePoints,File Version:1", "S3,105.000000,205.000000,5.500000,0,15", "S9,119.000000,219.000000,9.000000,0,29" },
+                File.ReadAllLines(dir + "/job.stp"));
+        }
+
+        [Fact]
+        public void ANewStakeLibraryIsMadeAndAnotherOpened()
+        {
+            // The dialog keeps to the project's point library; the user types the name.
+            string name = "new" + Guid.NewGuid().ToString("N").Substring(0, 6) + ".stp", made = Document.EnvironmentSet.PointLibraryPath + "\\" + name;
+            ctl_Project_StakeLib lib = Show<ctl_Project_StakeLib>();
+            try
+            {
+                Press(lib, "btnFileNew_Click", name);
+                Assert.Equal(name, Document.ProjectData.ListStake.FileName);
+                Assert.Equal(new[] { "#StakePoints,File Version:1,Item Count:0" }, File.ReadAllLines(made));
+
+                // A library from elsewhere is read, and a copy of it kept with the project's.
+                File.Delete(made);
+                File.WriteAllLines(dir + "/" + name, new[] { "#StakePoints,File Version:1", "K1,1.000000,2.000000,3.000000,1,40" });
+                Press(lib, "btnFileLoad_Click", dir + "/" + name);
+                Assert.Equal("K1", Document.ProjectData.ListStake.Single().PointName);
+                Assert.True(Document.ProjectData.ListStake.Single().IsStaked);
+                Assert.Equal(File.ReadAllLines(dir + "/" + name), File.ReadAllLines(made));
+            }
+            finally
+            {
+                File.Delete(made);
+            }
+        }
+
+        /// <summary>Sets the separator and adds the fields at these places of the list, in order, then OK.</summary>
+        static Action<Form> Columns(string separator, params int[] fields)
+        {
+            return f =>
+            {
+                Ui.Call(f, "Initialize");
+                Ui.Get<TextBox>(f, "tbSplitChar").Text = separator;
+                foreach (int i in fields)
+                {
+                    Ui.Get<ListBox>(f, "listBoxIn").SelectedIndex = i;
+                    Ui.Click(f, "btnAdd_Click");
+                }
+                Ui.Click(f, "btnOK_Click");
+            };
+        }
+
+        [Fact]
+        public void StakePointsAreImportedFromACustomTextFile()
+        {
+            Document.ProjectData.ListStake.CreateFile(Named("job.stp"));
+            HDPoint.Isxyh = true;
+            StakePoint.StakeImportList = new List<int>();
+            File.WriteAllLines(dir + "/in.gsp", new[] { "G1;2.5;300.25;500.5", "", "bad line", "G2;3;301;501" });
+            ctl_Project_StakeLib lib = Show<ctl_Project_StakeLib>();
+            // The file's columns: name, H, X, Y.
+            List<string> boxes = Press(lib, "btnFileImport_Click", dir + "/in.gsp", other: Columns(";", 0, 3, 1, 2));
+
+            Assert.Equal(ElviTor.Properties.Resources.Msg_ReadFileSucceed, boxes.Single());
+            Assert.Equal(new[] { "#StakePoints,File Version:1", "G1,300.250000,500.500000,2.500000,0,0", "G2,301.000000,501.000000,3.000000,0,0" },
+                File.ReadAllLines(dir + "/job.stp"));
+            Assert.Equal(new List<int> { 0, 3, 1, 2 }, StakePoint.StakeImportList);
+        }
+
+        [Fact]
+        public void StakePointsGoOutAsADrawingScriptAndAsAStakeFile()
+        {
+            Document.ProjectData.ListStake.CreateFile(Named("job.stp"));
+            StakePoint p = new StakePoint { PointName = "S'1", Milestone = 12 };
+            p.Xyh.x = 100;
+            p.Xyh.y = 200;
+            p.Xyh.h = 5;
+            Document.ProjectData.ListStake.Add(p);
+            ctl_Project_StakeLib lib = Show<ctl_Project_StakeLib>();
+            Press(lib, "btnFileExport_Click", dir + "/out", 0);
+            Press(lib, "btnFileExport_Click", dir + "/out", 1);
+
+            // Between the script's own header and end (PureH, PureE, which bring blank lines), a
+            // layer for each point and each label.
+            Assert.Equal(new[] { "HEADER", "LIST,LAYER,'3', 'ON'", "LAYL,SET,'135'", "PTLB3D,   0,200,    0,100,5,1", "LAYL,SET,'136'",
+                "TEXT3D, 1,   0.050000,   0.000000,200.5,100,5,'S1',Draw=1", "LAYL,SET,1", "END" }, File.ReadAllLines(dir + "/out.dat").Where(l => l.Length > 0));
+            string[] lines = File.ReadAllLines(dir + "/out.stp");
+            Assert.Equal("control,2", lines[0]);
+            Assert.StartsWith("RECORD/TYPE=STK", lines[1]);
+            Assert.Equal("S'1,100.000000,200.000000,5.000000,0,12", lines[2]);
+        }
+
+        [Fact]
+        public void AStoreLibraryIsOpenedEditedAndPrunedAndANewOneMade()
+        {
+            string name = "f" + Guid.NewGuid().ToString("N").Substring(0, 6) + ".zdz", kept = Document.EnvironmentSet.PointLibraryPath + "\\" + name;
+            StorePointCollection field = new StorePointCollection();
+            field.CreateFile(Named(name));
+            foreach (string n in new[] { "P7", "TP8" })
+            {
+                StorePoint p = new StorePoint { PointName = n, Blh84 = new BLH { B = 0.52, L = 2.03, H = 60 } };
+                field.AppendFile(p);
+            }
+            ctl_Project_StoreLib lib = Show<ctl_Project_StoreLib>();
+            try
+            {
+                Press(lib, "btnFileLoad_Click", dir + "/" + name);
+                Assert.Equal(new[] { "P7", "TP8" }, Document.ProjectData.ListStore.Select(p => p.PointName));
+                // The next point is numbered on from the last one.
+                Assert.Equal("TP", Document.SurveySet.PointFamilyName);
+                Assert.Equal(9, Document.SurveySet.PointID);
+
+                // Newest first: row 0 is TP8, row 1 P7.
+                desktop.Invoke(() => Select(lib, "listviewPoints", 0));
+                Press(lib, "btnUpdate_Click", other: f =>
+                {
+                    Ui.Call(f, "Initialize");
+                    Ui.Get<QUADATIATextBox>(f, "tbPointFamilyName").Text = "TP80";
+                    Ui.Click(f, "btnOK_Click");
+                });
+                desktop.Invoke(() => Select(lib, "listviewPoints", 1));
+                Press(lib, "btnRemove_Click");
+                field.LoadFile();
+                Assert.Equal("TP80", field.Single().PointName);
+
+                Press(lib, "btnFileNew_Click", "new" + name);
+                Assert.Empty(Document.ProjectData.ListStore);
+                Assert.Equal("new" + name, Document.ProjectData.ListStore.FileName);
+                Assert.True(File.Exists(Document.EnvironmentSet.PointLibraryPath + "\\new" + name));
+            }
+            finally
+            {
+                foreach (string f in new[] { kept, Document.EnvironmentSet.PointLibraryPath + "\\new" + name })
+                {
+                    File.Delete(f);
+                    File.Delete(f + ".backup");
+                }
+            }
+        }
+
+        static CrossSectionPoint Section(string name, double station, double offset, double h)
+        {
+            CrossSectionPoint p = new CrossSectionPoint { PointName = name, Station = station, DistanceOfCenter = offset };
+            p.Xyh.h = h;
+            return p;
+        }
+
+        [Fact]
+        public void CrossSectionPointsAreOpenedEditedAndDeletedAndANewFileTakesRecordedOnes()
+        {
+            string name = "c" + Guid.NewGuid().ToString("N").Substring(0, 6) + ".pF2Cs", lib = Document.EnvironmentSet.PointLibraryPath + "\\";
+            CrossSectionPointCollection field = new CrossSectionPointCollection();
+            field.FileFullPath = Named(name);
+            field.AddRange(new[] { Section("C", 100, 0, 10), Section("L1", 100, -5, 10.5), Section("R1", 100, 3, 9.8) });
+            field.SaveFile();
+            ctl_Project_CrossSectionTable table = Show<ctl_Project_CrossSectionTable>();
+            try
+            {
+                // Opened, it is kept with the project's libraries; edits and deletions go there.
+                Press(table, "btnFileLoad_Click", dir + "/" + name);
+                desktop.Invoke(() => Select(table, "lvCS", 1));
+                Press(table, "btnUpdate_Click", other: f =>
+                {
+                    Ui.Get<QUADATIATextBox>(f, "tbPointFamilyName").Text = "L9";
+                    Ui.Click(f, "btSave_Click");
+                });
+                desktop.Invoke(() => Select(table, "lvCS", 2));
+                Press(table, "btnRemove_Click");
+                field.FileFullPath = lib + name;
+                field.LoadFile();
+                Assert.Equal(new[] { "C", "L9" }, field.Select(p => p.PointName));
+
+                // A new file takes the points the cross-section survey appends, and reads them back.
+                Press(table, "btnFileNew_Click", "new" + name);
+                Document.ProjectData.ListCrossSection.AppendFile(Section("C2", 120, 0, 11));
+                field.FileFullPath = lib + "new" + name;
+                Assert.True(field.LoadFile());
+                Assert.Equal("C2", field.Single().PointName);
+            }
+            finally
+            {
+                File.Delete(lib + name);
+                File.Delete(lib + "new" + name);
+            }
+        }
+
+        [Fact]
+        public void CrossSectionsGoOutByStationAndInAFormatOfTheUsersOwn()
+        {
+            Document.ProjectData.ListCrossSection.CreateFile(Named("job.pF2Cs"));
+            // Station 120 has no centre point: it is left out of the section formats.
+            Document.ProjectData.ListCrossSection.AddRange(new[] { Section("C", 100, 0, 10), Section("R1", 100, 3, 9.8), Section("L1", 100, -5, 10.5), Section("N1", 120, 2, 11) });
+            new CrossSectionPoint().IndexList = new List<int>();
+            ctl_Project_CrossSectionTable table = Show<ctl_Project_CrossSectionTable>();
+            // 2: one "station,offset,H" line a point.
+            List<string> boxes = Press(table, "btnFileExport_Click", dir + "/sections", 2, f =>
+            {
+                Ui.Get<RadioButton>(f, "rbBH").Checked = true;
+                Ui.Click(f, "btOK_Click");
+            });
+            Assert.False(Document.SurveySet.IsReCountCrossPtByStation);
+            Assert.Equal(new[] { "100,-5.000,10.500", "100,0.000,10.000", "100,3.000,9.800" }, File.ReadAllLines(dir + "/sections.csv"));
+            Assert.Equal(ElviTor.Properties.Resources.Msg_WriteFileSucceed, boxes.Single());
+
+            // 4: the columns the user picks (name, station, offset), to one decimal.
+            Press(table, "btnFileExport_Click", dir + "/custom", 4, f =>
+            {
+                Ui.Call(f, "Initialize");
+                Ui.Get<TextBox>(f, "tbSplitChar").Text = ",";
+                Ui.Get<ComboBox>(f, "cbBoxPrecesion").SelectedIndex = 1;
+                foreach (int i in new[] { 1, 21, 22 })
+                {
+                    Ui.Get<ListBox>(f, "listBoxIn").SelectedIndex = i;
+                    Ui.Click(f, "btnAdd_Click");
+                }
+                Ui.Click(f, "btnOK_Click");
+            });
+            Assert.Equal(new[] { "点名," + ElviTor.Properties.Resources.Txt_Station + "," + ElviTor.Properties.Resources.Txt_Offset, "L1,100.0,-5.0", "C,100.0,0.0", "R1,100.0,3.0", "N1,120.0,2.0" },
+                File.ReadAllLines(dir + "/custom.csv"));
+        }
+
+        [Fact]
+        public void AfterACoordinateSystemChangeTheLibrariesAreWorkedOutAgainFromTheirLatitudes()
+        {
+            ProjectDocument data = Document.ProjectData;
+            TruckPoint truck = data.truckpt;
+            bool control = Document.EnvironmentSet.IsUpdataControlPtLib;
+            BLH blh = new BLH { B = 0.52, L = 2.03, H = 60 };
+            StorePoint measured = new StorePoint { PointName = "M1", Blh84 = blh };
+            ControlPoint known = new ControlPoint { PointName = "K1", TrueType = 0, Blh = blh };
+            data.ListStore.CreateFile(Named("job.zdz"));
+            data.ListStore.Add(measured);
+            data.ListControl.Add(known);
+            data.truckpt = new TruckPoint { Dx = 1, Dy = 2, Dh = 3, IsUsing = true };
+            Document.EnvironmentSet.IsUpdataControlPtLib = true;
+            try
+            {
+                List<string> boxes = desktop.Invoke(() =>
+                {
+                    Form project = (Form)Activator.CreateInstance(typeof(frmProject), true);
+                    try
+                    {
+                        return Ui.Dialogs(() => Ui.Click(project, "menuItemUpdateLib_Click"), DialogResult.Yes);
+                    }
+                    finally
+                    {
+                        project.Dispose();
+                    }
+                });
+                Assert.Equal(ElviTor.Properties.Resources.MSG_PRO_UPDATEDONE, boxes.Last());
+                XYH grid = new XYH();
+                Document.BLH2XYh(blh, ref grid);
+                StorePointCollection saved = new StorePointCollection { FileFullPath = Named("job.zdz") };
+                saved.LoadFile();
+                Assert.Equal(grid.x - 1, saved.Single().Xyh.x, 6);
+                Assert.Equal(grid.y - 2, saved.Single().Xyh.y, 6);
+                Assert.Equal(grid.h - 3, saved.Single().Xyh.h, 6);
+                Assert.Equal(grid.x, known.Xyh.x, 6);
+            }
+            finally
+            {
+                data.ListControl.Remove(known);
+                data.truckpt = truck;
+                Document.EnvironmentSet.IsUpdataControlPtLib = control;
+            }
+        }
+    }
+}
