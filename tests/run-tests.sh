@@ -22,7 +22,7 @@ for g in "${groups[@]}"; do
     if [ $rc -eq 0 ] || ! { [ $rc -eq 124 ] || echo "$out" | grep -q "Test host process crashed"; }; then break; fi
     echo "== $g: the test host crashed or hung; once more"
   done
-  echo "$out" | grep -E "^\s+Failed |Passed!|Failed!|Error Message|Assert" | head -40
+  echo "$out" | grep -E "^\s+Failed |Passed!|Failed!|Error Message" -A4 | head -60
   line=$(echo "$out" | grep -E "Passed!|Failed!" | tail -1)
   p=$(echo "$line" | sed -n 's/.*Passed: *\([0-9]*\).*/\1/p'); f=$(echo "$line" | sed -n 's/.*Failed: *\([0-9]*\),.*/\1/p')
   passed=$((passed + ${p:-0})); failed=$((failed + ${f:-0}))
