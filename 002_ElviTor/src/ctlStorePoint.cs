@@ -1455,8 +1455,9 @@ namespace ElviTor
 			btnXYH.Checked = (sender != btnBLH);
 			btnBLH.Checked = !btnXYH.Checked;
 			Document.SurveySet.BLHorXYH = btnBLH.Checked ? BLHorXYHSelect.BLH : BLHorXYHSelect.XYH;
-			// Corrections are applied to tmp, which is the Data object as returned.
-			GpsPoint tmp = Document.GpsMsg.Position.Data;
+			// Corrections are applied to a copy, so the shared fix that recording reads is left as
+			// the receiver gave it.
+			GpsPoint tmp = (GpsPoint)Document.GpsMsg.Position.Data.Clone();
 			tmp.Blh84.B = tmp.Blh84.B - Document.ProjectData.Regulate.Db;
 			tmp.Blh84.L = tmp.Blh84.L - Document.ProjectData.Regulate.Dl;
 			tmp.Blh84.H = tmp.Blh84.H - Document.ProjectData.Regulate.Dh;

@@ -153,6 +153,52 @@ namespace ElviTor.Tests.Jobs.Survey
         }
 
         [Fact]
+        public void IndirectPointFromTheStorePageExtendsALineFromWhereTheReceiverStands()
+        {
+            Document.ProjectData.Regulate = new RegulatePoint();
+            Document.ProjectData.truckpt = new TruckPoint();
+            int count = Document.ProjectData.ListStore.Count;
+            XYH here = Here();
+            HoldDemo();
+            OnStorePage((survey, store) =>
+            {
+                desktop.Start(() => Click(store, "btIndirect_Click"));
+                frmFrame frame = Opened<frmFrame>();
+                desktop.Start(() => Click(frame.InnerControl, "picBoxC_Click"));
+                frmIndirectC form = Opened<frmIndirectC>();
+                List<string> boxes = null;
+                desktop.Invoke(() => boxes = Ui.Dialogs(() =>
+                {
+                    // A from the receiver, B 3 m north and 4 m east of it and 2 m higher, P 10 m past B.
+                    Get<ComboBox>(form, "comboBoxID").SelectedIndex = 0;
+                    Click(form, "buttonGPS_Click");
+                    Get<ComboBox>(form, "comboBoxID").SelectedIndex = 1;
+                    Ui.Box(form, "textBoxX", here.x + 3);
+                    Ui.Box(form, "textBoxY", here.y + 4);
+                    Ui.Box(form, "textBoxH", here.h + 2);
+                    Ui.Box(form, "textBoxL1", 10);
+                    Click(form, "buttonCompute_Click");
+                    Answer<frmStorePointEditor>(editor =>
+                    {
+                        Call(editor, "Initialize");
+                        Get<TextBox>(editor, "tbPointFamilyName").Text = "IC1";
+                        Click(editor, "btnOK_Click");
+                    });
+                    Click(form, "buttonStore_Click");
+                    form.Close();
+                    Click(frame, "btCancel_Click");
+                }));
+                Assert.Empty(boxes);
+            });
+
+            StorePoint p = Document.ProjectData.ListStore[count];
+            Assert.Equal("IC1", p.PointName);
+            Assert.Equal(here.x + 9, p.Xyh.x, 2);
+            Assert.Equal(here.y + 12, p.Xyh.y, 2);
+            Assert.Equal(here.h + 6, p.Xyh.h, 2);
+        }
+
+        [Fact]
         public void LibraryMenuShowsTheStorePointsInAFrame()
         {
             StorePoint point = new StorePoint { PointName = "LIB1" };
