@@ -8,6 +8,7 @@ using ElviTor.Tests.Receiver;
 using ElviTor.Tests.UIControls;
 using QUADATIA.CommunicationLibrary;
 using QUADATIA.Data;
+using QUADATIA.QuadatiaMath;
 using QUADATIA.StaticMethod;
 using QUADATIA.Win32;
 using QUADATIA.UI.Controls;
@@ -56,6 +57,39 @@ namespace ElviTor.Tests.Jobs.Survey
             Assert.True(desktop.WaitFor(() => (dialog = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible)) != null));
             desktop.Invoke(() => Call(dialog, "OnActivated", EventArgs.Empty));
             return dialog;
+        }
+
+        /// <summary>
+        /// Opens the work area screen the way the store page's settings do, runs the job there
+        /// and closes both.
+        /// </summary>
+        void OnWorkArea(Action<frmWorkArea> job)
+        {
+            OnStorePage((survey, store) =>
+            {
+                desktop.Start(() => Click(store, "btCfg_Click"));
+                frmConfig config = Opened<frmConfig>();
+                desktop.Start(() => Click(config, "btnWorkArea_Click"));
+                frmWorkArea screen = Opened<frmWorkArea>();
+                desktop.Invoke(() => job(screen));
+                desktop.Invoke(() =>
+                {
+                    screen.Close();
+                    Click(config, "btCancel_Click");
+                });
+            });
+        }
+
+        /// <summary>Picks the file in the program's file dialog, as it gives a folder and a name.</summary>
+        static void Pick(string file, int filter)
+        {
+            Answer<MyFileDialog>(dialog =>
+            {
+                Call(dialog, "Initialize");
+                Get<ComboBox>(dialog, "comboFilter").SelectedIndex = filter;
+                SetField(dialog, "selectedFilePath", file);
+                Click(dialog, "btnOK_Click");
+            });
         }
 
         [Fact]
@@ -196,6 +230,90 @@ namespace ElviTor.Tests.Jobs.Survey
             Assert.Equal(here.x + 9, p.Xyh.x, 2);
             Assert.Equal(here.y + 12, p.Xyh.y, 2);
             Assert.Equal(here.h + 6, p.Xyh.h, 2);
+        }
+
+        [Fact]
+        public void WorkAreaTypedOnItsScreenIsSavedAndLoadedAgain()
+        {
+            string file = "/tmp\\survA" + DateTime.Now.Ticks + ".work";
+            WorkArea area = Document.SurveySet.WorkingArea;
+            area.Clear();
+            area.FileFullPath = string.Empty;
+            int rows = 0;
+            OnWorkArea(screen =>
+            {
+                foreach (double[] p in new[] { new[] { 100.0, 200.0, 5 }, new[] { 100.0, 260.0, 6 }, new[] { 150.0, 230.0, 7 } })
+                {
+                    Answer<frmWorkAreaPointEditor>(editor =>
+                    {
+                        Call(editor, "OnActivated", EventArgs.Empty);
+                        Get<RadioButton>(editor, "radioXYH").Checked = true;
+                        Get<QUADATIATextBox>(editor, "tbName").Text = "W" + p[2];
+                        Ui.Box(editor, "tbX", p[0]);
+                        Ui.Box(editor, "tbY", p[1]);
+                        Ui.Box(editor, "tbH", p[2]);
+                        Click(editor, "buttonOK_Click");
+                    });
+                    Click(screen, "btnAdd_Click");
+                }
+                Pick(file, 0);
+                Click(screen, "btnSave_Click");
+                area.Clear();
+                Pick(file, 0);
+                Click(screen, "btnLoad_Click");
+                rows = Get<ListView>(screen, "pointlist").Items.Count;
+            });
+
+            string[] lines = File.ReadAllLines(file);
+            File.Delete(file);
+            Assert.Equal("W6,100,260,6", lines[3]);
+            Assert.Equal(5, lines.Length);
+            Assert.Equal(3, rows);
+            Assert.Equal(new[] { "W5", "W6", "W7" }, area.Select(p => p.Name).ToArray());
+            Assert.True(area.Contains(120, 230));
+            area.Clear();
+        }
+
+        [Fact]
+        public void CustomTextReplacesTheWorkArea()
+        {
+            string file = Path.Combine(Path.GetTempPath(), "survA" + DateTime.Now.Ticks + ".txt");
+            File.WriteAllLines(file, new[] { "T1,0,0,1", "T2,0,50,1", "T3,50,50,1", "T4,50,0,1" });
+            WorkArea area = Document.SurveySet.WorkingArea;
+            area.Clear();
+            area.Add(new WorkAreaPoint { Name = "OLD", Item = new XCoord(1, 1, 1) });
+            string shown = null;
+            OnWorkArea(screen =>
+            {
+                Answer<frmCustomImport>(import =>
+                {
+                    Call(import, "OnActivated", EventArgs.Empty);
+                    ListBox chosen = Get<ListBox>(import, "listBoxOut");
+                    while (chosen.Items.Count > 0)
+                    {
+                        chosen.SelectedIndex = 0;
+                        Click(import, "btnDelete_Click");
+                    }
+                    // Name, then the two plane coordinates, then the height.
+                    for (int i = 0; i < 4; i++)
+                    {
+                        Get<ListBox>(import, "listBoxIn").SelectedIndex = i;
+                        Click(import, "btnAdd_Click");
+                    }
+                    Get<TextBox>(import, "tbSplitChar").Text = ",";
+                    AnswerMessage(text => shown = text);
+                    Click(import, "btnOK_Click");
+                });
+                Pick(file, 1);
+                Click(screen, "btnLoad_Click");
+            });
+            File.Delete(file);
+
+            Assert.Equal(ElviTor.Properties.Resources.Msg_ReadFileSucceed, shown);
+            Assert.Equal(new[] { "T1", "T2", "T3", "T4" }, area.Select(p => p.Name).ToArray());
+            Assert.True(area.Contains(25, 25));
+            Assert.False(area.Contains(60, 25));
+            area.Clear();
         }
 
         [Fact]
