@@ -130,7 +130,43 @@ namespace ElviTor.Tests.Jobs.Survey
         }
 
         [Fact]
-        public void StaticAveragingStoresEachRoundAndClosesTheReceiversFile()
+        public void AveragedPointWorseThanTheToleranceIsDroppedUnlessConfirmed()
+        {
+            Document.SurveySet.AverageLimit.IsReachTime = true;
+            Document.SurveySet.AverageLimit.TimeCount = 1;
+            // The demo's RTK fixed solution is worse than a fixed base point.
+            Document.SurveySet.SolutionTolerance = QUADATIA.GpsPositionType.Fixed;
+            int count = Document.ProjectData.ListStore.Count;
+            string shown = null;
+            HoldDemo();
+            OnStorePage((survey, store) =>
+            {
+                desktop.Start(() => Click(store, "btAverage_Click"));
+                frmAverage average = Opened<frmAverage>();
+                Assert.True(desktop.WaitFor(() => !Get<bool>(average, "averaging")));
+                desktop.Invoke(() =>
+                {
+                    AnswerMessage(text => shown = text, DialogResult.Cancel);
+                    Click(average, "btOK_Click");
+                });
+                Assert.True(desktop.WaitFor(() => shown != null && !average.Visible));
+            });
+            Document.SurveySet.SolutionTolerance = QUADATIA.GpsPositionType.RTKFix;
+
+            Assert.Equal(ElviTor.Properties.Resources.Msg_SolutionQualityConfirm, shown);
+            Assert.Equal(count, Document.ProjectData.ListStore.Count);
+        }
+
+        [Fact]
+        public void AveragingWithoutAReceiverIsRefused()
+        {
+            List<string> boxes = null;
+            OnStorePage((survey, store) => desktop.Invoke(() => boxes = Ui.Dialogs(() => Click(store, "btAverage_Click"))));
+            Assert.Equal(new[] { ElviTor.Properties.Resources.Msg_GpsNotConnected }, boxes);
+        }
+
+        [Fact]
+        public void StaticAveragingNeedsAFileNameThenStoresEachRoundAndClosesTheReceiversFile()
         {
             Document.SurveySet.AverageLimit.IsEachPosType = Document.SurveySet.AverageLimit.IsReachRMS = false;
             Document.ProjectData.Regulate = new RegulatePoint();
@@ -153,9 +189,13 @@ namespace ElviTor.Tests.Jobs.Survey
                         Document.Gps.IsMessageMode = true;
                         Document.Gps.nMessageHandle = average.Handle.ToInt32();
                         Get<QUADATIATextBox>(average, "tbPointName").Text = "ST";
-                        Get<QUADATIATextBox>(average, "tbSFName").Text = file;
                         Ui.Box(average, "tbTotalTime", 2);
                         Ui.Box(average, "tbTimes", 2);
+                        // Without a name for the receiver's static file nothing starts.
+                        Get<QUADATIATextBox>(average, "tbSFName").Text = string.Empty;
+                        Assert.Equal(new[] { ElviTor.Properties.Resources.Msg_InvalidInput }, Ui.Dialogs(() => Click(average, "btStart_Click")));
+                        Assert.False(Get<bool>(average, "averaging"));
+                        Get<QUADATIATextBox>(average, "tbSFName").Text = file;
                         Click(average, "btStart_Click");
                     });
                     Assert.True(desktop.WaitFor(() => Document.ProjectData.ListStore.Count == count + 2 && !Get<bool>(average, "averaging")));
@@ -271,6 +311,28 @@ namespace ElviTor.Tests.Jobs.Survey
             Assert.Equal(3, rows);
             Assert.Equal(new[] { "W5", "W6", "W7" }, area.Select(p => p.Name).ToArray());
             Assert.True(area.Contains(120, 230));
+            area.Clear();
+        }
+
+        [Fact]
+        public void CancelledWorkAreaEditsGiveWayToTheSavedFile()
+        {
+            string file = "/tmp\\survA" + DateTime.Now.Ticks + ".work";
+            WorkArea area = Document.SurveySet.WorkingArea;
+            area.Clear();
+            area.Add(new WorkAreaPoint { Name = "KEPT", Item = new XCoord(1, 2, 3) });
+            area.FileFullPath = file;
+            area.SaveFile();
+            OnWorkArea(screen =>
+            {
+                Get<ListView>(screen, "pointlist").Items[0].Selected = true;
+                Ui.Dialogs(() => Click(screen, "btnDel_Click"), DialogResult.Yes);
+                Assert.Equal(0, area.Count);
+                Click(screen, "buttonCancel_Click");
+            });
+            File.Delete(file);
+
+            Assert.Equal("KEPT", area.Single().Name);
             area.Clear();
         }
 
