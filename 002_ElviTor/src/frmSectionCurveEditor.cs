@@ -158,13 +158,14 @@ namespace ElviTor
 			try
 			{
 				this.S = this.tbL0.Text;
+				// The first item is left, as Initialize (Direction -1) and the spiral editor have it.
 				if (this.comboBoxDirection.SelectedIndex == 0)
 				{
-					this.Direct = "右线";
+					this.Direct = "左线";
 				}
 				else
 				{
-					this.Direct = "左线";
+					this.Direct = "右线";
 				}
 				Document.SurveySet.StakingSection_Pt1Name = this.tbPtName.Text;
 				this.X = this.tbQDB.Text;

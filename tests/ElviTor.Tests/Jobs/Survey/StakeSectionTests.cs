@@ -30,6 +30,12 @@ namespace ElviTor.Tests.Jobs.Survey
             Document.SurveySet.IsStakeLineDefined = false;
         }
 
+        /// <summary>Types text into a box of the program's own kind, as its keyboard does.</summary>
+        static void Type(object form, string box, string text)
+        {
+            Get<QUADATIATextBox>(form, box).Text = text;
+        }
+
         /// <summary>Runs a job on a work control of frmSurvey's menu, then lets the screen go.</summary>
         void Work<T>(string menuItem, string field, Action<T> job) where T : Control
         {
@@ -73,12 +79,12 @@ namespace ElviTor.Tests.Jobs.Survey
                         {
                             Call(editor, "Initialize");
                             Get<RadioButton>(editor, "rbPtnAzi").Checked = true;
-                            Get<Control>(editor, "tbPt1Name").Text = "A";
+                            Type(editor, "tbPt1Name", "A");
                             Box(editor, "tbQDB", here.x);
                             Box(editor, "tbQDL", here.y);
                             Box(editor, "tbAzi", Math.PI / 2);
-                            Get<Control>(editor, "tbLength").Text = "100";
-                            Get<Control>(editor, "textBoxL0").Text = "0";
+                            Type(editor, "tbLength", "100");
+                            Type(editor, "textBoxL0", "0");
                             Click(editor, "buttonOK_Click");
                         });
                         Click(data, "btLine_Click");
@@ -88,8 +94,8 @@ namespace ElviTor.Tests.Jobs.Survey
                     Answer<frmStakeSamplePoint>(sample =>
                     {
                         Call(sample, "Initialize");
-                        Get<Control>(sample, "tbStation").Text = "30";
-                        Get<Control>(sample, "tbOffest").Text = "0";
+                        Type(sample, "tbStation", "30");
+                        Type(sample, "tbOffest", "0");
                         Click(sample, "buttonOK_Click");
                     });
                     Click(stake, "btNext_Click");
@@ -186,11 +192,11 @@ namespace ElviTor.Tests.Jobs.Survey
                 {
                     Answer<frmPathRecord>(dialog =>
                     {
-                        Get<Control>(dialog, "tbPointFamilyName").Text = "PW";
-                        Get<Control>(dialog, "tbPointID").Text = "10";
-                        Get<Control>(dialog, "tbpace").Text = "20";
-                        Get<Control>(dialog, "tbStorePace").Text = "10";
-                        Get<Control>(dialog, "tbSpeed").Text = "5";
+                        Type(dialog, "tbPointFamilyName", "PW");
+                        Type(dialog, "tbPointID", "10");
+                        Type(dialog, "tbpace", "20");
+                        Type(dialog, "tbStorePace", "10");
+                        Type(dialog, "tbSpeed", "5");
                         Click(dialog, "btSave_Click");
                     });
                     Click(path, "btNext_Click");
@@ -205,6 +211,42 @@ namespace ElviTor.Tests.Jobs.Survey
             Assert.Equal("PW11", first.PointName);
             Assert.Equal("PW12", second.PointName);
             Assert.InRange(Math.Sqrt(Math.Pow(second.Xyh.x - first.Xyh.x, 2) + Math.Pow(second.Xyh.y - first.Xyh.y, 2)), 10, 20);
+        }
+
+        /// <summary>
+        /// An arc of R 100 typed from (1000, 2000) heading north, its side chosen as the first of
+        /// the editor's list (左偏, left): 50 m on, it has turned left, to the west.
+        /// </summary>
+        [Fact]
+        public void ArcChosenToTheLeftTurnsLeft()
+        {
+            desktop.Invoke(() =>
+            {
+                Answer<frmSectionData>(data =>
+                {
+                    Answer<frmSectionCurveEditor>(editor =>
+                    {
+                        Call(editor, "Initialize");
+                        Type(editor, "tbPtName", "A");
+                        Type(editor, "tbQDB", "1000");
+                        Type(editor, "tbQDL", "2000");
+                        Box(editor, "tbAzi", 0);
+                        Type(editor, "tbR", "100");
+                        Type(editor, "textBoxLS", "50");
+                        Get<ComboBox>(editor, "comboBoxDirection").SelectedIndex = 0;
+                        Click(editor, "buttonOK_Click");
+                    });
+                    Click(data, "btCurve_Click");
+                    Click(data, "btOK_Click");
+                });
+                frmSectionData.Instance.ShowDialog(null);
+            });
+            SurveyTests.Forget(desktop, typeof(frmSectionData));
+            SurveyTests.Forget(desktop, typeof(frmSectionCurveEditor));
+            double x = 0, y = 0;
+            Document.SurveySet.StakingSection.GetPosAtL(50, ref x, ref y);
+            Assert.Equal(1000 + 100 * Math.Sin(0.5), x, 6);
+            Assert.Equal(2000 - 100 * (1 - Math.Cos(0.5)), y, 6);
         }
     }
 }
