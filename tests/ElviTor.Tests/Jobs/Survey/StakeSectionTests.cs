@@ -248,5 +248,89 @@ namespace ElviTor.Tests.Jobs.Survey
             Assert.Equal(1000 + 100 * Math.Sin(0.5), x, 6);
             Assert.Equal(2000 - 100 * (1 - Math.Cos(0.5)), y, 6);
         }
+
+        /// <summary>Without a line, the next-station button only says there is no data.</summary>
+        [Fact]
+        public void NextStationWithoutALineOnlySaysThereIsNoData()
+        {
+            Work<ctlStakeSection>("miStakeSection", "_ctlStakeSection", stake =>
+            {
+                Assert.Equal(new[] { ElviTor.Properties.Resources.Msg_NoDataInMemory }, desktop.Invoke(() => Ui.Dialogs(() => Click(stake, "btNext_Click"))));
+                Assert.False(Document.SurveySet.IsStakeLineDefined);
+            });
+        }
+
+        /// <summary>Stepping the station on a line 0 to 100 stops at its end, then goes past it.</summary>
+        [Fact]
+        public void StationStepStopsAtTheEndOfTheLine()
+        {
+            Document.SurveySet.StakingSection.Sections = new[] { new RoadAlgorithm.RoadSection { XA = 1000, YA = 2000, Length = 100 } };
+            string[] steps = new string[2];
+            Work<ctlStakeSection>("miStakeSection", "_ctlStakeSection", stake => desktop.Invoke(() =>
+            {
+                Answer<frmStakeSamplePoint>(sample =>
+                {
+                    Call(sample, "Initialize");
+                    Type(sample, "tbStation", "95");
+                    Type(sample, "tbStationInterval", "10");
+                    Click(sample, "btSationPlus_Click");
+                    steps[0] = Get<QUADATIATextBox>(sample, "tbStation").Text;
+                    Click(sample, "btSationPlus_Click");
+                    steps[1] = Get<QUADATIATextBox>(sample, "tbStation").Text;
+                    Click(sample, "btCancel_Click");
+                });
+                Click(stake, "btNext_Click");
+            }));
+            Assert.Equal(new[] { "100.000", "110.000" }, steps);
+        }
+
+        /// <summary>A store interval of 0 is refused and leaves the settings as they were.</summary>
+        [Fact]
+        public void PathRecordRefusesAZeroStoreInterval()
+        {
+            double pace = Document.SurveySet.AutoRecordPace;
+            desktop.Invoke(() =>
+            {
+                using (frmPathRecord dialog = new frmPathRecord())
+                {
+                    Type(dialog, "tbStorePace", "0");
+                    Assert.Equal(new[] { ElviTor.Properties.Resources.Msg_InvalidInput }, Ui.Dialogs(() => Click(dialog, "btSave_Click")));
+                    Assert.Equal(DialogResult.None, dialog.DialogResult);
+                }
+            });
+            Assert.Equal(pace, Document.SurveySet.AutoRecordPace);
+        }
+
+        /// <summary>
+        /// A file that is no ASCII DXF is refused with its reader's message; an empty background
+        /// stays in place, which the map's drawing and tap still use.
+        /// </summary>
+        [Fact]
+        public void BackgroundThatDoesNotReadLeavesAnEmptyOne()
+        {
+            string file = Path.Combine(Path.GetTempPath(), "survB-" + Guid.NewGuid().ToString("N") + ".dxf");
+            File.WriteAllText(file, "AutoCAD Binary DXF\r\n\u001a\0");
+            System.Collections.Generic.List<string> boxes = null;
+            desktop.Invoke(() =>
+            {
+                Answer<frmDXF>(dxf =>
+                {
+                    Answer<MyFileDialog>(dialog =>
+                    {
+                        Call(dialog, "Initialize");
+                        dialog.GetType().GetField("selectedFilePath", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).SetValue(dialog, file);
+                        Click(dialog, "btnOK_Click");
+                    });
+                    boxes = Ui.Dialogs(() => Click(dxf, "btLoadDxf_Click"));
+                    Click(dxf, "btCancel_Click");
+                });
+                frmDXF.Instance.ShowDialog(null);
+            });
+            SurveyTests.Forget(desktop, typeof(frmDXF));
+            File.Delete(file);
+            Assert.Single(boxes);
+            Assert.IsType<AutoDXF.DXF>(Document.SurveySet.dxf);
+            Assert.Null(Document.SurveySet.dxf.fPath);
+        }
     }
 }
