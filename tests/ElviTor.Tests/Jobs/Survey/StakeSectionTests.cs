@@ -64,7 +64,7 @@ namespace ElviTor.Tests.Jobs.Survey
         {
             SurveyTests.HoldDemo();
             XYH here = SurveyTests.Here();
-            Document.SurveySet.IsRoadProjection = true;
+            // Along and across the line, not north and east.
             Document.SurveySet.IsStakeStringByNorthEast = false;
             Document.SurveySet.IsUseCurrentMileAsPointStation = false;
             int count = Document.ProjectData.ListStore.Count;
@@ -113,6 +113,7 @@ namespace ElviTor.Tests.Jobs.Survey
                     Click(stake, "btRecord_Click");
                 });
             });
+            Document.SurveySet.IsStakeStringByNorthEast = true;
             StorePoint p = Document.ProjectData.ListStore[count];
             Assert.Equal(30, p.Station);
             Assert.Equal(here.y, p.Xyh.y, 6);
@@ -247,6 +248,49 @@ namespace ElviTor.Tests.Jobs.Survey
             Document.SurveySet.StakingSection.GetPosAtL(50, ref x, ref y);
             Assert.Equal(1000 + 100 * Math.Sin(0.5), x, 6);
             Assert.Equal(2000 - 100 * (1 - Math.Cos(0.5)), y, 6);
+        }
+
+        /// <summary>
+        /// A spiral from the first stored point heading north, straight at its start (R1 0) and
+        /// R 100 after 50 m, to the left: it ends heading 0.25 rad west of north.
+        /// </summary>
+        [Fact]
+        public void SpiralFromAListedPointTurnsLeftIntoItsRadius()
+        {
+            if (Document.ProjectData.ListStore.Count == 0)
+                Document.ProjectData.ListStore.Add(new StorePoint { PointName = "S1" });
+            StorePoint start = Document.ProjectData.ListStore[0];
+            desktop.Invoke(() =>
+            {
+                Answer<frmSectionData>(data =>
+                {
+                    Answer<frmSectionSpiralEditor>(editor =>
+                    {
+                        Call(editor, "Initialize");
+                        Answer<frmPointFromList>(list =>
+                        {
+                            Call(list, "Initialize");
+                            Click(list, "buttonOK_Click");
+                        });
+                        Click(editor, "btPt_Click");
+                        Box(editor, "tbAzi", 0);
+                        Type(editor, "textBoxR1", "0");
+                        Type(editor, "textBoxR2", "100");
+                        Type(editor, "textBoxLS", "50");
+                        Click(editor, "buttonOK_Click");
+                    });
+                    Click(data, "btSpiral_Click");
+                    Click(data, "btOK_Click");
+                });
+                frmSectionData.Instance.ShowDialog(null);
+            });
+            foreach (Type t in new[] { typeof(frmSectionData), typeof(frmSectionSpiralEditor), typeof(frmPointFromList) })
+                SurveyTests.Forget(desktop, t);
+            RoadAlgorithm.RoadSection spiral = Document.SurveySet.StakingSection.Sections.Single();
+            Assert.Equal(Math.Round(start.Xyh.x, 3), spiral.XA, 6);
+            double azimuth = Document.SurveySet.StakingSection.GetAziAtL(50);
+            Assert.Equal(Math.Cos(0.25), Math.Cos(azimuth), 9);
+            Assert.Equal(-Math.Sin(0.25), Math.Sin(azimuth), 9);
         }
 
         /// <summary>Without a line, the next-station button only says there is no data.</summary>
