@@ -36,6 +36,17 @@ namespace ElviTor.Tests.Jobs.Survey
             Get<QUADATIATextBox>(form, box).Text = text;
         }
 
+        /// <summary>Picks the file in the program's file dialog, when it comes.</summary>
+        static void Pick(string file)
+        {
+            Answer<MyFileDialog>(dialog =>
+            {
+                Call(dialog, "Initialize");
+                dialog.GetType().GetField("selectedFilePath", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).SetValue(dialog, file);
+                Click(dialog, "btnOK_Click");
+            });
+        }
+
         /// <summary>Runs a job on a work control of frmSurvey's menu, then lets the screen go.</summary>
         void Work<T>(string menuItem, string field, Action<T> job) where T : Control
         {
@@ -143,12 +154,7 @@ namespace ElviTor.Tests.Jobs.Survey
                     MapCE map = Get<MapCE>(dxf, "mapCE1");
                     System.Drawing.Point tap = desktop.Invoke(() =>
                     {
-                        Answer<MyFileDialog>(dialog =>
-                        {
-                            Call(dialog, "Initialize");
-                            dialog.GetType().GetField("selectedFilePath", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).SetValue(dialog, file);
-                            Click(dialog, "btnOK_Click");
-                        });
+                        Pick(file);
                         Click(dxf, "btLoadDxf_Click");
                         int px = 0, py = 0;
                         map.PosConvertor.ToClientPoint(here.x + 25, here.y, ref px, ref py);
@@ -359,12 +365,7 @@ namespace ElviTor.Tests.Jobs.Survey
             {
                 Answer<frmDXF>(dxf =>
                 {
-                    Answer<MyFileDialog>(dialog =>
-                    {
-                        Call(dialog, "Initialize");
-                        dialog.GetType().GetField("selectedFilePath", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).SetValue(dialog, file);
-                        Click(dialog, "btnOK_Click");
-                    });
+                    Pick(file);
                     boxes = Ui.Dialogs(() => Click(dxf, "btLoadDxf_Click"));
                     Click(dxf, "btCancel_Click");
                 });
