@@ -30,6 +30,23 @@ namespace ElviTor.Tests.Jobs.Survey
             Document.SurveySet.IsStakeLineDefined = false;
         }
 
+        /// <summary>Types text into a box of the program's own kind, as its keyboard does.</summary>
+        static void Type(object form, string box, string text)
+        {
+            Get<QUADATIATextBox>(form, box).Text = text;
+        }
+
+        /// <summary>Picks the file in the program's file dialog, when it comes.</summary>
+        static void Pick(string file)
+        {
+            Answer<MyFileDialog>(dialog =>
+            {
+                Call(dialog, "Initialize");
+                dialog.GetType().GetField("selectedFilePath", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).SetValue(dialog, file);
+                Click(dialog, "btnOK_Click");
+            });
+        }
+
         /// <summary>Runs a job on a work control of frmSurvey's menu, then lets the screen go.</summary>
         void Work<T>(string menuItem, string field, Action<T> job) where T : Control
         {
@@ -58,7 +75,7 @@ namespace ElviTor.Tests.Jobs.Survey
         {
             SurveyTests.HoldDemo();
             XYH here = SurveyTests.Here();
-            Document.SurveySet.IsRoadProjection = true;
+            // Along and across the line, not north and east.
             Document.SurveySet.IsStakeStringByNorthEast = false;
             Document.SurveySet.IsUseCurrentMileAsPointStation = false;
             int count = Document.ProjectData.ListStore.Count;
@@ -73,12 +90,12 @@ namespace ElviTor.Tests.Jobs.Survey
                         {
                             Call(editor, "Initialize");
                             Get<RadioButton>(editor, "rbPtnAzi").Checked = true;
-                            Get<Control>(editor, "tbPt1Name").Text = "A";
+                            Type(editor, "tbPt1Name", "A");
                             Box(editor, "tbQDB", here.x);
                             Box(editor, "tbQDL", here.y);
                             Box(editor, "tbAzi", Math.PI / 2);
-                            Get<Control>(editor, "tbLength").Text = "100";
-                            Get<Control>(editor, "textBoxL0").Text = "0";
+                            Type(editor, "tbLength", "100");
+                            Type(editor, "textBoxL0", "0");
                             Click(editor, "buttonOK_Click");
                         });
                         Click(data, "btLine_Click");
@@ -88,8 +105,8 @@ namespace ElviTor.Tests.Jobs.Survey
                     Answer<frmStakeSamplePoint>(sample =>
                     {
                         Call(sample, "Initialize");
-                        Get<Control>(sample, "tbStation").Text = "30";
-                        Get<Control>(sample, "tbOffest").Text = "0";
+                        Type(sample, "tbStation", "30");
+                        Type(sample, "tbOffest", "0");
                         Click(sample, "buttonOK_Click");
                     });
                     Click(stake, "btNext_Click");
@@ -107,6 +124,7 @@ namespace ElviTor.Tests.Jobs.Survey
                     Click(stake, "btRecord_Click");
                 });
             });
+            Document.SurveySet.IsStakeStringByNorthEast = true;
             StorePoint p = Document.ProjectData.ListStore[count];
             Assert.Equal(30, p.Station);
             Assert.Equal(here.y, p.Xyh.y, 6);
@@ -136,12 +154,7 @@ namespace ElviTor.Tests.Jobs.Survey
                     MapCE map = Get<MapCE>(dxf, "mapCE1");
                     System.Drawing.Point tap = desktop.Invoke(() =>
                     {
-                        Answer<MyFileDialog>(dialog =>
-                        {
-                            Call(dialog, "Initialize");
-                            dialog.GetType().GetField("selectedFilePath", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).SetValue(dialog, file);
-                            Click(dialog, "btnOK_Click");
-                        });
+                        Pick(file);
                         Click(dxf, "btLoadDxf_Click");
                         int px = 0, py = 0;
                         map.PosConvertor.ToClientPoint(here.x + 25, here.y, ref px, ref py);
@@ -186,11 +199,11 @@ namespace ElviTor.Tests.Jobs.Survey
                 {
                     Answer<frmPathRecord>(dialog =>
                     {
-                        Get<Control>(dialog, "tbPointFamilyName").Text = "PW";
-                        Get<Control>(dialog, "tbPointID").Text = "10";
-                        Get<Control>(dialog, "tbpace").Text = "20";
-                        Get<Control>(dialog, "tbStorePace").Text = "10";
-                        Get<Control>(dialog, "tbSpeed").Text = "5";
+                        Type(dialog, "tbPointFamilyName", "PW");
+                        Type(dialog, "tbPointID", "10");
+                        Type(dialog, "tbpace", "20");
+                        Type(dialog, "tbStorePace", "10");
+                        Type(dialog, "tbSpeed", "5");
                         Click(dialog, "btSave_Click");
                     });
                     Click(path, "btNext_Click");
@@ -205,6 +218,164 @@ namespace ElviTor.Tests.Jobs.Survey
             Assert.Equal("PW11", first.PointName);
             Assert.Equal("PW12", second.PointName);
             Assert.InRange(Math.Sqrt(Math.Pow(second.Xyh.x - first.Xyh.x, 2) + Math.Pow(second.Xyh.y - first.Xyh.y, 2)), 10, 20);
+        }
+
+        /// <summary>
+        /// An arc of R 100 typed from (1000, 2000) heading north, its side chosen as the first of
+        /// the editor's list (左偏, left): 50 m on, it has turned left, to the west.
+        /// </summary>
+        [Fact]
+        public void ArcChosenToTheLeftTurnsLeft()
+        {
+            desktop.Invoke(() =>
+            {
+                Answer<frmSectionData>(data =>
+                {
+                    Answer<frmSectionCurveEditor>(editor =>
+                    {
+                        Call(editor, "Initialize");
+                        Type(editor, "tbPtName", "A");
+                        Type(editor, "tbQDB", "1000");
+                        Type(editor, "tbQDL", "2000");
+                        Box(editor, "tbAzi", 0);
+                        Type(editor, "tbR", "100");
+                        Type(editor, "textBoxLS", "50");
+                        Get<ComboBox>(editor, "comboBoxDirection").SelectedIndex = 0;
+                        Click(editor, "buttonOK_Click");
+                    });
+                    Click(data, "btCurve_Click");
+                    Click(data, "btOK_Click");
+                });
+                frmSectionData.Instance.ShowDialog(null);
+            });
+            SurveyTests.Forget(desktop, typeof(frmSectionData));
+            SurveyTests.Forget(desktop, typeof(frmSectionCurveEditor));
+            double x = 0, y = 0;
+            Document.SurveySet.StakingSection.GetPosAtL(50, ref x, ref y);
+            Assert.Equal(1000 + 100 * Math.Sin(0.5), x, 6);
+            Assert.Equal(2000 - 100 * (1 - Math.Cos(0.5)), y, 6);
+        }
+
+        /// <summary>
+        /// A spiral from the first stored point heading north, straight at its start (R1 0) and
+        /// R 100 after 50 m, to the left: it ends heading 0.25 rad west of north.
+        /// </summary>
+        [Fact]
+        public void SpiralFromAListedPointTurnsLeftIntoItsRadius()
+        {
+            if (Document.ProjectData.ListStore.Count == 0)
+                Document.ProjectData.ListStore.Add(new StorePoint { PointName = "S1" });
+            StorePoint start = Document.ProjectData.ListStore[0];
+            desktop.Invoke(() =>
+            {
+                Answer<frmSectionData>(data =>
+                {
+                    Answer<frmSectionSpiralEditor>(editor =>
+                    {
+                        Call(editor, "Initialize");
+                        Answer<frmPointFromList>(list =>
+                        {
+                            Call(list, "Initialize");
+                            Click(list, "buttonOK_Click");
+                        });
+                        Click(editor, "btPt_Click");
+                        Box(editor, "tbAzi", 0);
+                        Type(editor, "textBoxR1", "0");
+                        Type(editor, "textBoxR2", "100");
+                        Type(editor, "textBoxLS", "50");
+                        Click(editor, "buttonOK_Click");
+                    });
+                    Click(data, "btSpiral_Click");
+                    Click(data, "btOK_Click");
+                });
+                frmSectionData.Instance.ShowDialog(null);
+            });
+            foreach (Type t in new[] { typeof(frmSectionData), typeof(frmSectionSpiralEditor), typeof(frmPointFromList) })
+                SurveyTests.Forget(desktop, t);
+            RoadAlgorithm.RoadSection spiral = Document.SurveySet.StakingSection.Sections.Single();
+            Assert.Equal(Math.Round(start.Xyh.x, 3), spiral.XA, 6);
+            double azimuth = Document.SurveySet.StakingSection.GetAziAtL(50);
+            Assert.Equal(Math.Cos(0.25), Math.Cos(azimuth), 9);
+            Assert.Equal(-Math.Sin(0.25), Math.Sin(azimuth), 9);
+        }
+
+        /// <summary>Without a line, the next-station button only says there is no data.</summary>
+        [Fact]
+        public void NextStationWithoutALineOnlySaysThereIsNoData()
+        {
+            Work<ctlStakeSection>("miStakeSection", "_ctlStakeSection", stake =>
+            {
+                Assert.Equal(new[] { ElviTor.Properties.Resources.Msg_NoDataInMemory }, desktop.Invoke(() => Ui.Dialogs(() => Click(stake, "btNext_Click"))));
+                Assert.False(Document.SurveySet.IsStakeLineDefined);
+            });
+        }
+
+        /// <summary>Stepping the station on a line 0 to 100 stops at its end, then goes past it.</summary>
+        [Fact]
+        public void StationStepStopsAtTheEndOfTheLine()
+        {
+            Document.SurveySet.StakingSection.Sections = new[] { new RoadAlgorithm.RoadSection { XA = 1000, YA = 2000, Length = 100 } };
+            string[] steps = new string[2];
+            Work<ctlStakeSection>("miStakeSection", "_ctlStakeSection", stake => desktop.Invoke(() =>
+            {
+                Answer<frmStakeSamplePoint>(sample =>
+                {
+                    Call(sample, "Initialize");
+                    Type(sample, "tbStation", "95");
+                    Type(sample, "tbStationInterval", "10");
+                    Click(sample, "btSationPlus_Click");
+                    steps[0] = Get<QUADATIATextBox>(sample, "tbStation").Text;
+                    Click(sample, "btSationPlus_Click");
+                    steps[1] = Get<QUADATIATextBox>(sample, "tbStation").Text;
+                    Click(sample, "btCancel_Click");
+                });
+                Click(stake, "btNext_Click");
+            }));
+            Assert.Equal(new[] { "100.000", "110.000" }, steps);
+        }
+
+        /// <summary>A store interval of 0 is refused and leaves the settings as they were.</summary>
+        [Fact]
+        public void PathRecordRefusesAZeroStoreInterval()
+        {
+            double pace = Document.SurveySet.AutoRecordPace;
+            desktop.Invoke(() =>
+            {
+                using (frmPathRecord dialog = new frmPathRecord())
+                {
+                    Type(dialog, "tbStorePace", "0");
+                    Assert.Equal(new[] { ElviTor.Properties.Resources.Msg_InvalidInput }, Ui.Dialogs(() => Click(dialog, "btSave_Click")));
+                    Assert.Equal(DialogResult.None, dialog.DialogResult);
+                }
+            });
+            Assert.Equal(pace, Document.SurveySet.AutoRecordPace);
+        }
+
+        /// <summary>
+        /// A file that is no ASCII DXF is refused with its reader's message; an empty background
+        /// stays in place, which the map's drawing and tap still use.
+        /// </summary>
+        [Fact]
+        public void BackgroundThatDoesNotReadLeavesAnEmptyOne()
+        {
+            string file = Path.Combine(Path.GetTempPath(), "survB-" + Guid.NewGuid().ToString("N") + ".dxf");
+            File.WriteAllText(file, "AutoCAD Binary DXF\r\n\u001a\0");
+            System.Collections.Generic.List<string> boxes = null;
+            desktop.Invoke(() =>
+            {
+                Answer<frmDXF>(dxf =>
+                {
+                    Pick(file);
+                    boxes = Ui.Dialogs(() => Click(dxf, "btLoadDxf_Click"));
+                    Click(dxf, "btCancel_Click");
+                });
+                frmDXF.Instance.ShowDialog(null);
+            });
+            SurveyTests.Forget(desktop, typeof(frmDXF));
+            File.Delete(file);
+            Assert.Single(boxes);
+            Assert.IsType<AutoDXF.DXF>(Document.SurveySet.dxf);
+            Assert.Null(Document.SurveySet.dxf.fPath);
         }
     }
 }
