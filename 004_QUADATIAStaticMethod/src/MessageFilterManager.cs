@@ -101,12 +101,11 @@ namespace QUADATIA.StaticMethod
 		{
 			foreach (Control c in host.Controls)
 			{
-				//先装孙子
+				// The son's window is made before the grandchildren's, so that Mono makes theirs
+				// inside it (made first, a hidden panel's children stay out of sight when it shows).
+				InstallMe(c);
 				if (c.Controls.Count > 0)
 					InstallChildren(c);
-
-				//再装儿子
-				InstallMe(c);
 			}
 		}
 

@@ -73,6 +73,20 @@ namespace ElviTor.Tests.Jobs.Road
             Assert.Equal(50 - 50 * Math.Cos(1), y, 3);
         }
 
+        /// <summary>The start fields of the elements tab, hidden when the page is made, take a user's click once it is chosen.</summary>
+        [Fact]
+        public void TheElementsTabsStartFieldTakesAClick()
+        {
+            Form host = desktop.Show(() => new Form());
+            ctlCenterLine page = desktop.Invoke(() => new ctlCenterLine());
+            desktop.Invoke(() => host.Controls.Add(page));
+            desktop.Invoke(() => Click(page, "btSection_Click"));
+            Control x = Get<Control>(page, "textBoxX");
+            desktop.Click(x, new System.Drawing.Point(5, 5));
+            Assert.True(desktop.Invoke(() => x.Focused));
+            desktop.Invoke(() => host.Close());
+        }
+
         [Fact]
         public void ElementsSavedImportedAndLoadedBecomeTheRoadToStake()
         {
