@@ -171,5 +171,38 @@ namespace ElviTor.Tests.Jobs.Wizard
                 }
             }
         }
+    
+        /// <summary>
+        /// Step 5: a new datum name, confirmed, saves the datum under that name in the new project
+        /// and deletes the old name's .sys; Next goes on to the connection page.
+        /// </summary>
+        [Fact]
+        public void CoordinateStepSavesTheDatumUnderItsNewName()
+        {
+            using (Use(receiver))
+            {
+                frmFrameWizard wizard = new frmFrameWizard();
+                wizard.Show();
+                Get<QUADATIATextBox>(Get<ctlCreateProject>(wizard, "_ctlCreateProject"), "New_ProjectName").Text = "WD" + DateTime.Now.Ticks % 1000000;
+                Dialogs(() => Click(wizard, "buttonNext_Click"), DialogResult.No);
+                try
+                {
+                    string sys = Document.EnvironmentSet.ProjectPath + "\\" + Document.ProjectData.PosConvert.DatumName + ".sys";
+                    File.WriteAllText(sys, "");
+                    wizard.SwitchControl(wizard.ctlSettingSurveyWizard);
+                    Get<QUADATIA.CoordSetCE.CoordSetCE>(wizard.ctlSettingSurveyWizard, "coordSetCE1").DatumName = "Local1";
+
+                    Assert.Equal(new[] { ElviTor.Properties.Resources.TxtDatumChange }, Dialogs(() => Click(wizard, "buttonNext_Click"), DialogResult.Yes));
+                    Assert.Equal("Local1", Document.ProjectData.PosConvert.DatumName);
+                    Assert.True(File.Exists(Path.Combine(Document.ProjectData.PosConvert.ProjectPath, "Local1.dam")));
+                    Assert.False(File.Exists(sys));
+                    Assert.Equal("ctlConnectSet", wizard.CurrentControl.Name);
+                }
+                finally
+                {
+                    Dialogs(() => Click(wizard, "btCancel_Click"), DialogResult.Yes);
+                }
+            }
+        }
     }
 }
