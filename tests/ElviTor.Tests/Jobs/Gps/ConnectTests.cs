@@ -54,7 +54,7 @@ namespace ElviTor.Tests.Jobs.Gps
         /// <summary>
         /// The connect item opens the receiver and reads its ID; the receiver's time then meets
         /// the registration check, which tells the user and stops the reading. The same item,
-        /// confirmed, disconnects.
+        /// once confirmed, disconnects.
         /// </summary>
         [Fact]
         public void ConnectReadsTheReceiverTheExpiredRegistrationStopsItAndDisconnectCloses()
@@ -79,8 +79,11 @@ namespace ElviTor.Tests.Jobs.Gps
                 }), "registration not checked"));
                 Assert.StartsWith(ElviTor.Properties.Resources.MSG_REGISTER_OVERDUE, Assert.Single(notices));
 
+                // Disconnecting asks first; No keeps the receiver.
                 Assert.Equal(new[] { ElviTor.Properties.Resources.Gps_Txt_CheckDisConnect },
-                    Dialogs(() => Click(form, "menuItemConnect_Click"), DialogResult.Yes));
+                    Dialogs(() => Click(form, "menuItemConnect_Click"), DialogResult.No));
+                Assert.True(gps.IsConnected);
+                Dialogs(() => Click(form, "menuItemConnect_Click"), DialogResult.Yes);
                 Assert.False(gps.IsConnected);
                 Assert.False(Document.Comm.IsOpen);
                 form.Close();
