@@ -109,6 +109,28 @@ namespace ElviTor.Tests.Jobs.Road
         }
 
         /// <summary>
+        /// Runs a job on the cross-section page on the demo, the road loaded and the section at
+        /// station 30 chosen: it runs through the demo's position, 2 m right of the centre.
+        /// </summary>
+        void AtSection30(Action<ctlCrossSection> job)
+        {
+            OnRoad<ctlCrossSection>("menuItemCrossSection_Click", "_ctlCrossSection", page =>
+            {
+                Run(() =>
+                {
+                    LoadRoad(page);
+                    Answer<frmCrossSectionSurveyStation>(station =>
+                    {
+                        Get<QUADATIATextBox>(station, "tbStation").Text = "30";
+                        Click(station, "buttonOK_Click");
+                    });
+                    Click(page, "btNext_Click");
+                });
+                job(page);
+            });
+        }
+
+        /// <summary>
         /// Station 33, 3.5 m right: 3 m north and 1.5 m east of the demo, at the profile's
         /// 100.66 m less the template's 2 % fall, saved as a stake point too. The way there is
         /// shown by north and east or along and across the road, as set. The record stores the
@@ -165,27 +187,16 @@ namespace ElviTor.Tests.Jobs.Road
         }
 
         /// <summary>
-        /// The section at station 30 runs through the demo's position, 2 m right of the centre:
-        /// the point recorded there lands in the cross-section library and its file, and the
-        /// section view opens on it.
+        /// The point recorded at the section lands in the cross-section library and its file,
+        /// and the section view opens on it.
         /// </summary>
         [Fact]
         public void CrossSectionPointRecordedAtTheStationIsStoredAndViewed()
         {
             string file = Document.ProjectData.ListCrossSection.FileFullPath;
             Document.ProjectData.ListCrossSection.CreateFile(file);
-            OnRoad<ctlCrossSection>("menuItemCrossSection_Click", "_ctlCrossSection", page =>
+            AtSection30(page =>
             {
-                Run(() =>
-                {
-                    LoadRoad(page);
-                    Answer<frmCrossSectionSurveyStation>(station =>
-                    {
-                        Get<QUADATIATextBox>(station, "tbStation").Text = "30";
-                        Click(station, "buttonOK_Click");
-                    });
-                    Click(page, "btNext_Click");
-                });
                 Assert.True(desktop.WaitFor(() => Get<Label>(page, "lbDeltaDistance").Text.EndsWith("0.000")));
                 Run(() =>
                 {
