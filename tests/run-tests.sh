@@ -2,7 +2,7 @@
 # Builds the solution and runs the tests, each area in a test host of its own, under Xvfb.
 # Mono's Windows Forms keeps native state per process, and forms made on more than one thread
 # in one long-lived host have crashed it at random (heap corruption in the runtime, no test
-# failing); a host that crashes or stops answering is started once more for that area.
+# failing); a host that crashes or stops answering within 3 minutes is started again, up to three tries.
 set -uo pipefail
 cd "$(dirname "$0")/.."
 export MONO_IOMAP=all
@@ -16,11 +16,11 @@ groups=(
 passed=0; failed=0; status=0
 for g in "${groups[@]}"; do
   filter=$(echo "$g" | sed 's/\([^|]*\)/FullyQualifiedName~ElviTor.Tests.\1/g')
-  for try in 1 2; do
-    out=$(timeout 600 xvfb-run -a dotnet test tests/ElviTor.Tests/ElviTor.Tests.csproj --no-build --filter "$filter" 2>&1)
+  for try in 1 2 3; do
+    out=$(timeout 180 xvfb-run -a dotnet test tests/ElviTor.Tests/ElviTor.Tests.csproj --no-build --filter "$filter" 2>&1)
     rc=$?
     if [ $rc -eq 0 ] || ! { [ $rc -eq 124 ] || echo "$out" | grep -q "Test host process crashed"; }; then break; fi
-    echo "== $g: the test host crashed or hung; once more"
+    echo "== $g: the test host crashed or hung; once more (try $try)"
   done
   echo "$out" | grep -E "^\s+Failed |Passed!|Failed!|Error Message" -A4 | head -60
   line=$(echo "$out" | grep -E "Passed!|Failed!" | tail -1)

@@ -440,8 +440,9 @@ namespace QUADATIA.CommunicationLibrary
         public bool Static_Start(int antennaHeightMM, string fileName, out int returnCode)
         {
             byte[] reply = Request("TS", Text(new object[] { antennaHeightMM, fileName }), 1500);
+            // True when the receiver answered; its callers read the code (0 and 5 start recording).
             returnCode = reply == null ? -1 : reply[0];
-            return returnCode == 0;
+            return reply != null;
         }
 
         public bool Static_Stop() { return Command("TP"); }

@@ -79,8 +79,9 @@ namespace ElviTor.Tests.Receiver
                 Assert.Equal(15, cutoff);
 
                 Assert.True(cmd.Static_Start(1500, "T001", out code));
-                // A second start while recording is refused with the receiver's code.
-                Assert.False(cmd.Static_Start(1500, "T002", out code));
+                Assert.Equal(0, code);
+                // A second start while recording is answered with the receiver's refusal code.
+                Assert.True(cmd.Static_Start(1500, "T002", out code));
                 Assert.Equal(1, code);
                 string name = string.Empty;
                 DateTime start = DateTime.MinValue;
