@@ -19,7 +19,9 @@ namespace ElviTor.Tests.Jobs.Project
     public class LibraryTests : IDisposable
     {
         readonly Desktop desktop;
-        readonly string dir = Path.Combine(Path.GetTempPath(), "elvitor-lib-" + Guid.NewGuid().ToString("N"));
+        // Beside the program, not in /tmp, where other programs' folders come and go while the
+        // file dialog lists them.
+        readonly string dir = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "lib-" + Guid.NewGuid().ToString("N"));
         readonly string stake = Document.ProjectData.ListStake.FileFullPath;
         readonly string store = Document.ProjectData.ListStore.FileFullPath;
         readonly string cross = Document.ProjectData.ListCrossSection.FileFullPath;
@@ -78,12 +80,21 @@ namespace ElviTor.Tests.Jobs.Project
         }
 
         /// <summary>
+        /// What a window manager's activation does to a dialog (FormEx.OnActivated): it initializes
+        /// once, so an activation that comes later leaves the user's input alone.
+        /// </summary>
+        static void Activate(Form dialog)
+        {
+            Ui.Call(dialog, "OnActivated", EventArgs.Empty);
+        }
+
+        /// <summary>
         /// Picks the file in the program's file dialog as a user does: the type, the folder unless
         /// the dialog keeps to its own, the name.
         /// </summary>
         static void Pick(MyFileDialog dialog, string file, int filter)
         {
-            Ui.Call(dialog, "Initialize");
+            Activate(dialog);
             Ui.Get<ComboBox>(dialog, "comboFilter").SelectedIndex = filter;
             List<string> path = file.Split('/').ToList();
             if (dialog.IsSave)
@@ -100,7 +111,7 @@ namespace ElviTor.Tests.Jobs.Project
         {
             return f =>
             {
-                Ui.Call(f, "Initialize");
+                Activate(f);
                 Ui.Get<QUADATIATextBox>(f, "textBoxName").Text = name;
                 Ui.Box(f, "textBoxX", x);
                 Ui.Box(f, "textBoxY", y);
@@ -108,6 +119,22 @@ namespace ElviTor.Tests.Jobs.Project
                 Ui.Box(f, "textBoxMilestone", milestone);
                 Ui.Click(f, "btOK_Click");
             };
+        }
+
+        /// <summary>Runs act with the program's main window there, which dialogs centre on (frmCrossPtSetting).</summary>
+        void OnMainWindow(Action act)
+        {
+            MainForm old = Program.MainFrame;
+            Program.MainFrame = desktop.Invoke(() => new MainForm());
+            try
+            {
+                act();
+            }
+            finally
+            {
+                desktop.Invoke(() => Program.MainFrame.Dispose());
+                Program.MainFrame = old;
+            }
         }
 
         static void Select(object screen, string list, int row)
@@ -165,7 +192,7 @@ namespace ElviTor.Tests.Jobs.Project
         {
             return f =>
             {
-                Ui.Call(f, "Initialize");
+                Activate(f);
                 Ui.Get<TextBox>(f, "tbSplitChar").Text = separator;
                 foreach (int i in fields)
                 {
@@ -240,7 +267,7 @@ namespace ElviTor.Tests.Jobs.Project
                 desktop.Invoke(() => Select(lib, "listviewPoints", 0));
                 Press(lib, "btnUpdate_Click", other: f =>
                 {
-                    Ui.Call(f, "Initialize");
+                    Activate(f);
                     Ui.Get<QUADATIATextBox>(f, "tbPointFamilyName").Text = "TP80";
                     Ui.Click(f, "btnOK_Click");
                 });
@@ -319,11 +346,13 @@ namespace ElviTor.Tests.Jobs.Project
             new CrossSectionPoint().IndexList = new List<int>();
             ctl_Project_CrossSectionTable table = Show<ctl_Project_CrossSectionTable>();
             // 2: one "station,offset,H" line a point.
-            List<string> boxes = Press(table, "btnFileExport_Click", dir + "/sections", 2, f =>
+            List<string> boxes = null;
+            OnMainWindow(() => boxes = Press(table, "btnFileExport_Click", dir + "/sections", 2, f =>
             {
+                Activate(f);
                 Ui.Get<RadioButton>(f, "rbBH").Checked = true;
                 Ui.Click(f, "btOK_Click");
-            });
+            }));
             Assert.False(Document.SurveySet.IsReCountCrossPtByStation);
             Assert.Equal(new[] { "100,-5.000,10.500", "100,0.000,10.000", "100,3.000,9.800" }, File.ReadAllLines(dir + "/sections.csv"));
             Assert.Equal(ElviTor.Properties.Resources.Msg_WriteFileSucceed, boxes.Single());
@@ -331,7 +360,7 @@ namespace ElviTor.Tests.Jobs.Project
             // 4: the columns the user picks (name, station, offset), to one decimal.
             Press(table, "btnFileExport_Click", dir + "/custom", 4, f =>
             {
-                Ui.Call(f, "Initialize");
+                Activate(f);
                 Ui.Get<TextBox>(f, "tbSplitChar").Text = ",";
                 Ui.Get<ComboBox>(f, "cbBoxPrecesion").SelectedIndex = 1;
                 foreach (int i in new[] { 1, 21, 22 })
@@ -389,6 +418,112 @@ namespace ElviTor.Tests.Jobs.Project
                 data.truckpt = truck;
                 Document.EnvironmentSet.IsUpdataControlPtLib = control;
             }
+        }
+
+        [Fact]
+        public void AStakePointWithoutANameIsRefused()
+        {
+            Document.ProjectData.ListStake.CreateFile(Named("job.stp"));
+            ctl_Project_StakeLib lib = Show<ctl_Project_StakeLib>();
+            List<string> boxes = desktop.Invoke(() => Ui.Dialogs(() => Ui.Click(lib, "btnAppend_Click"), DialogResult.No, f =>
+            {
+                StakeEditor("", 1, 2, 3, 0)(f);
+                // Still open: the user gives up, and does not keep the changes.
+                Ui.Click(f, "btnCancel_Click");
+            }));
+            Assert.Equal(ElviTor.Properties.Resources.Msg_InvalidInput, boxes[0]);
+            Assert.Empty(Document.ProjectData.ListStake);
+            Assert.Single(File.ReadAllLines(dir + "/job.stp"));
+        }
+
+        [Fact]
+        public void ANewStakeLibraryDoesNotReplaceAnExistingFile()
+        {
+            Document.ProjectData.ListStake.CreateFile(Named("job.stp"));
+            string existing = Document.EnvironmentSet.PointLibraryPath + "\\" + Document.ProjectData.ListStake.DefaultFileName;
+            string before = File.ReadAllText(existing);
+            ctl_Project_StakeLib lib = Show<ctl_Project_StakeLib>();
+            // The dialog asks whether to replace it (Yes); the library page refuses all the same.
+            List<string> boxes = Press(lib, "btnFileNew_Click", Document.ProjectData.ListStake.DefaultFileName);
+            Assert.Equal(ElviTor.Properties.Resources.Msg_StakePoint, boxes.Last());
+            Assert.Equal("job.stp", Document.ProjectData.ListStake.FileName);
+            Assert.Equal(before, File.ReadAllText(existing));
+        }
+
+        [Fact]
+        public void AFileThatIsNoStoreLibraryIsNotOpened()
+        {
+            string name = "b" + Guid.NewGuid().ToString("N").Substring(0, 6) + ".zdz";
+            File.WriteAllText(dir + "/" + name, "not a library\r\n");
+            ctl_Project_StoreLib lib = Show<ctl_Project_StoreLib>();
+            try
+            {
+                List<string> boxes = Press(lib, "btnFileLoad_Click", dir + "/" + name);
+                Assert.Equal(ElviTor.Properties.Resources.MSG_ERROR_OPEN_STORELIB, boxes.Single());
+                Assert.Empty(Document.ProjectData.ListStore);
+            }
+            finally
+            {
+                File.Delete(Document.EnvironmentSet.PointLibraryPath + "\\" + name);
+            }
+        }
+
+        [Fact]
+        public void EditingOnAnEarlierPageOfTheStoreLibraryReachesThePointShown()
+        {
+            StorePointCollection store = Document.ProjectData.ListStore;
+            store.CreateFile(Named("job.zdz"));
+            for (int i = 0; i < 150; i++)
+                store.Add(new StorePoint { PointName = "P" + i, Blh84 = new BLH { B = 0.52, L = 2.03, H = 60 } });
+            ctl_Project_StoreLib lib = Show<ctl_Project_StoreLib>();
+            // It opens on the last page (P149 to P100); the page before shows P99 to P0, newest first.
+            desktop.Invoke(() => Ui.Click(lib, "buttonPrevious_Click"));
+            Press(lib, "btnUpdate_Click", other: f =>
+            {
+                Activate(f);
+                Ui.Get<QUADATIATextBox>(f, "tbPointFamilyName").Text = "Q99";
+                Ui.Click(f, "btnOK_Click");
+            });
+            store.LoadFile();
+            Assert.Equal("Q99", store[99].PointName);
+            Assert.Equal(150, store.Count(p => p.PointName.StartsWith("P")) + 1);
+        }
+
+        [Fact]
+        public void AStationsSecondCentrePointIsRefused()
+        {
+            Document.ProjectData.ListCrossSection.CreateFile(Named("job.pF2Cs"));
+            Document.ProjectData.ListCrossSection.AddRange(new[] { Section("C", 100, 0, 10), Section("N1", 120, 2, 11) });
+            ctl_Project_CrossSectionTable table = Show<ctl_Project_CrossSectionTable>();
+            desktop.Invoke(() => Select(table, "lvCS", 1));
+            List<string> boxes = Press(table, "btnUpdate_Click", other: f =>
+            {
+                // N1 made the centre of station 100, which has one.
+                Ui.Get<CheckBox>(f, "cbIsCenterPoint").Checked = true;
+                Ui.Get<QUADATIATextBox>(f, "tbCrossSectionStation").Text = "100";
+                Ui.Click(f, "btSave_Click");
+                Ui.Click(f, "btCancel_Click");
+            });
+            Assert.Equal(ElviTor.Properties.Resources.MSG_CROSS_STATION_CENTER_ALREADY_EXIST, boxes.Single());
+            CrossSectionPoint n1 = Document.ProjectData.ListCrossSection[1];
+            Assert.Equal(120, n1.Station);
+            Assert.Equal(2, n1.DistanceOfCenter);
+        }
+
+        [Fact]
+        public void ACrossSectionExportCancelledInItsSettingsWritesNothing()
+        {
+            Document.ProjectData.ListCrossSection.CreateFile(Named("job.pF2Cs"));
+            Document.ProjectData.ListCrossSection.Add(Section("C", 100, 0, 10));
+            ctl_Project_CrossSectionTable table = Show<ctl_Project_CrossSectionTable>();
+            List<string> boxes = null;
+            OnMainWindow(() => boxes = Press(table, "btnFileExport_Click", dir + "/sections", 0, f =>
+            {
+                Activate(f);
+                Ui.Click(f, "btCancel_Click");
+            }));
+            Assert.Equal(ElviTor.Properties.Resources.Msg_WriteFileFailed, boxes.Single());
+            Assert.False(File.Exists(dir + "/sections.dmx"));
         }
     }
 }
