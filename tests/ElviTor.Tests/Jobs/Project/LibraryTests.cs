@@ -65,8 +65,8 @@ namespace ElviTor.Tests.Jobs.Project
         }
 
         /// <summary>
-        /// Presses a button on the UI thread; the file dialog gets file (under filter), the stake
-        /// editor the point, message boxes Yes. Returns the message boxes' texts.
+        /// Presses a button on the UI thread; the file dialog gets file (under filter), the other
+        /// dialogs go to other, message boxes get Yes. Returns the message boxes' texts.
         /// </summary>
         List<string> Press(object screen, string handler, string file = null, int filter = 0, Action<Form> other = null)
         {
@@ -486,7 +486,7 @@ namespace ElviTor.Tests.Jobs.Project
             });
             store.LoadFile();
             Assert.Equal("Q99", store[99].PointName);
-            Assert.Equal(150, store.Count(p => p.PointName.StartsWith("P")) + 1);
+            Assert.Equal(149, store.Count(p => p.PointName.StartsWith("P")));
         }
 
         [Fact]
