@@ -206,9 +206,8 @@ namespace ElviTor
             line = reader.ReadLine();
             Match m;
             // The version handed to TryParse is the digit run after fileIDString + "-", as SaveFile
-            // writes it, or after ",File Version:", as CreateFile writes it. A header without
-            // either pattern rejects the file.
-            m = Regex.Match(line, "(?<=" + fileIDString + "(-|,File Version:))[0-9]+");
+            // writes it. A header without that pattern rejects the file.
+            m = Regex.Match(line, "(?<=" + fileIDString + "-)[0-9]+");
             int Version50x = 0;
             if (m.Success)
                 Version50x = int.Parse(m.Value);
