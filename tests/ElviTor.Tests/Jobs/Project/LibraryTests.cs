@@ -25,18 +25,18 @@ namespace ElviTor.Tests.Jobs.Project
         readonly string stake = Document.ProjectData.ListStake.FileFullPath;
         readonly string store = Document.ProjectData.ListStore.FileFullPath;
         readonly string cross = Document.ProjectData.ListCrossSection.FileFullPath;
-        readonly Form page;
+        readonly Form project;
 
         public LibraryTests(Desktop desktop)
         {
             this.desktop = desktop;
             Directory.CreateDirectory(dir);
-            page = desktop.Show(() => new Form());
+            project = desktop.Invoke(() => (Form)Activator.CreateInstance(typeof(frmProject), true));
         }
 
         public void Dispose()
         {
-            desktop.Invoke(() => page.Close());
+            desktop.Invoke(() => project.Dispose());
             ProjectDocument data = Document.ProjectData;
             data.ListStake.FileFullPath = stake;
             data.ListStake.LoadFile();
@@ -53,14 +53,13 @@ namespace ElviTor.Tests.Jobs.Project
             return "/" + dir.Substring(1).Replace('/', '\\') + "\\" + name;
         }
 
-        /// <summary>A page of the project screen on the test's form, shown once.</summary>
-        T Show<T>() where T : UserControlEx, new()
+        /// <summary>A library page as the project screen's menu opens it.</summary>
+        T Open<T>(string menuItem, string page)
         {
             return desktop.Invoke(() =>
             {
-                T lib = new T { Parent = page };
-                Ui.Call(lib, "Initialize");
-                return lib;
+                Ui.Call(project, "MenuItem_Click", Ui.Get<MenuItem>(project, menuItem), EventArgs.Empty);
+                return Ui.Get<T>(project, page);
             });
         }
 
@@ -146,7 +145,7 @@ namespace ElviTor.Tests.Jobs.Project
         public void StakePointsAreAddedInsertedEditedAndDeletedInTheLibraryFile()
         {
             Document.ProjectData.ListStake.CreateFile(Named("job.stp"));
-            ctl_Project_StakeLib lib = Show<ctl_Project_StakeLib>();
+            ctl_Project_StakeLib lib = Open<ctl_Project_StakeLib>("menuItemStakePointLibrary", "_ctlStakeLib");
             Press(lib, "btnAppend_Click", other: StakeEditor("S1", 100, 200, 5, 10));
             Press(lib, "btnAppend_Click", other: StakeEditor("S2", 110, 210, 6, 20));
             // Newest first: row 1 is S1; the inserted point follows it.
@@ -166,7 +165,7 @@ namespace ElviTor.Tests.Jobs.Project
         {
             // The dialog keeps to the project's point library; the user types the name.
             string name = "new" + Guid.NewGuid().ToString("N").Substring(0, 6) + ".stp", made = Document.EnvironmentSet.PointLibraryPath + "\\" + name;
-            ctl_Project_StakeLib lib = Show<ctl_Project_StakeLib>();
+            ctl_Project_StakeLib lib = Open<ctl_Project_StakeLib>("menuItemStakePointLibrary", "_ctlStakeLib");
             try
             {
                 Press(lib, "btnFileNew_Click", name);
@@ -210,7 +209,7 @@ namespace ElviTor.Tests.Jobs.Project
             HDPoint.Isxyh = true;
             StakePoint.StakeImportList = new List<int>();
             File.WriteAllLines(dir + "/in.gsp", new[] { "G1;2.5;300.25;500.5", "", "bad line", "G2;3;301;501" });
-            ctl_Project_StakeLib lib = Show<ctl_Project_StakeLib>();
+            ctl_Project_StakeLib lib = Open<ctl_Project_StakeLib>("menuItemStakePointLibrary", "_ctlStakeLib");
             // The file's columns: name, H, X, Y.
             List<string> boxes = Press(lib, "btnFileImport_Click", dir + "/in.gsp", other: Columns(";", 0, 3, 1, 2));
 
@@ -229,7 +228,7 @@ namespace ElviTor.Tests.Jobs.Project
             p.Xyh.y = 200;
             p.Xyh.h = 5;
             Document.ProjectData.ListStake.Add(p);
-            ctl_Project_StakeLib lib = Show<ctl_Project_StakeLib>();
+            ctl_Project_StakeLib lib = Open<ctl_Project_StakeLib>("menuItemStakePointLibrary", "_ctlStakeLib");
             Press(lib, "btnFileExport_Click", dir + "/out", 0);
             Press(lib, "btnFileExport_Click", dir + "/out", 1);
 
@@ -254,7 +253,7 @@ namespace ElviTor.Tests.Jobs.Project
                 StorePoint p = new StorePoint { PointName = n, Blh84 = new BLH { B = 0.52, L = 2.03, H = 60 } };
                 field.AppendFile(p);
             }
-            ctl_Project_StoreLib lib = Show<ctl_Project_StoreLib>();
+            ctl_Project_StoreLib lib = Open<ctl_Project_StoreLib>("menuItemStorePointLibrary", "_ctlStoreLib");
             try
             {
                 Press(lib, "btnFileLoad_Click", dir + "/" + name);
@@ -306,7 +305,7 @@ namespace ElviTor.Tests.Jobs.Project
             field.FileFullPath = Named(name);
             field.AddRange(new[] { Section("C", 100, 0, 10), Section("L1", 100, -5, 10.5), Section("R1", 100, 3, 9.8) });
             field.SaveFile();
-            ctl_Project_CrossSectionTable table = Show<ctl_Project_CrossSectionTable>();
+            ctl_Project_CrossSectionTable table = Open<ctl_Project_CrossSectionTable>("menuItemCrossSectionLib", "_ctlCrossSectionTable");
             try
             {
                 // Opened, it is kept with the project's libraries; edits and deletions go there.
@@ -344,7 +343,7 @@ namespace ElviTor.Tests.Jobs.Project
             // Station 120 has no centre point: it is left out of the section formats.
             Document.ProjectData.ListCrossSection.AddRange(new[] { Section("C", 100, 0, 10), Section("R1", 100, 3, 9.8), Section("L1", 100, -5, 10.5), Section("N1", 120, 2, 11) });
             new CrossSectionPoint().IndexList = new List<int>();
-            ctl_Project_CrossSectionTable table = Show<ctl_Project_CrossSectionTable>();
+            ctl_Project_CrossSectionTable table = Open<ctl_Project_CrossSectionTable>("menuItemCrossSectionLib", "_ctlCrossSectionTable");
             // 2: one "station,offset,H" line a point.
             List<string> boxes = null;
             OnMainWindow(() => boxes = Press(table, "btnFileExport_Click", dir + "/sections", 2, f =>
@@ -390,18 +389,7 @@ namespace ElviTor.Tests.Jobs.Project
             Document.EnvironmentSet.IsUpdataControlPtLib = true;
             try
             {
-                List<string> boxes = desktop.Invoke(() =>
-                {
-                    Form project = (Form)Activator.CreateInstance(typeof(frmProject), true);
-                    try
-                    {
-                        return Ui.Dialogs(() => Ui.Click(project, "menuItemUpdateLib_Click"), DialogResult.Yes);
-                    }
-                    finally
-                    {
-                        project.Dispose();
-                    }
-                });
+                List<string> boxes = Press(project, "menuItemUpdateLib_Click");
                 Assert.Equal(ElviTor.Properties.Resources.MSG_PRO_UPDATEDONE, boxes.Last());
                 XYH grid = new XYH();
                 Document.BLH2XYh(blh, ref grid);
@@ -424,7 +412,7 @@ namespace ElviTor.Tests.Jobs.Project
         public void AStakePointWithoutANameIsRefused()
         {
             Document.ProjectData.ListStake.CreateFile(Named("job.stp"));
-            ctl_Project_StakeLib lib = Show<ctl_Project_StakeLib>();
+            ctl_Project_StakeLib lib = Open<ctl_Project_StakeLib>("menuItemStakePointLibrary", "_ctlStakeLib");
             List<string> boxes = desktop.Invoke(() => Ui.Dialogs(() => Ui.Click(lib, "btnAppend_Click"), DialogResult.No, f =>
             {
                 StakeEditor("", 1, 2, 3, 0)(f);
@@ -442,7 +430,7 @@ namespace ElviTor.Tests.Jobs.Project
             Document.ProjectData.ListStake.CreateFile(Named("job.stp"));
             string existing = Document.EnvironmentSet.PointLibraryPath + "\\" + Document.ProjectData.ListStake.DefaultFileName;
             string before = File.ReadAllText(existing);
-            ctl_Project_StakeLib lib = Show<ctl_Project_StakeLib>();
+            ctl_Project_StakeLib lib = Open<ctl_Project_StakeLib>("menuItemStakePointLibrary", "_ctlStakeLib");
             // The dialog asks whether to replace it (Yes); the library page refuses all the same.
             List<string> boxes = Press(lib, "btnFileNew_Click", Document.ProjectData.ListStake.DefaultFileName);
             Assert.Equal(ElviTor.Properties.Resources.Msg_StakePoint, boxes.Last());
@@ -455,7 +443,7 @@ namespace ElviTor.Tests.Jobs.Project
         {
             string name = "b" + Guid.NewGuid().ToString("N").Substring(0, 6) + ".zdz";
             File.WriteAllText(dir + "/" + name, "not a library\r\n");
-            ctl_Project_StoreLib lib = Show<ctl_Project_StoreLib>();
+            ctl_Project_StoreLib lib = Open<ctl_Project_StoreLib>("menuItemStorePointLibrary", "_ctlStoreLib");
             try
             {
                 List<string> boxes = Press(lib, "btnFileLoad_Click", dir + "/" + name);
@@ -475,7 +463,7 @@ namespace ElviTor.Tests.Jobs.Project
             store.CreateFile(Named("job.zdz"));
             for (int i = 0; i < 150; i++)
                 store.Add(new StorePoint { PointName = "P" + i, Blh84 = new BLH { B = 0.52, L = 2.03, H = 60 } });
-            ctl_Project_StoreLib lib = Show<ctl_Project_StoreLib>();
+            ctl_Project_StoreLib lib = Open<ctl_Project_StoreLib>("menuItemStorePointLibrary", "_ctlStoreLib");
             // It opens on the last page (P149 to P100); the page before shows P99 to P0, newest first.
             desktop.Invoke(() => Ui.Click(lib, "buttonPrevious_Click"));
             Press(lib, "btnUpdate_Click", other: f =>
@@ -494,7 +482,7 @@ namespace ElviTor.Tests.Jobs.Project
         {
             Document.ProjectData.ListCrossSection.CreateFile(Named("job.pF2Cs"));
             Document.ProjectData.ListCrossSection.AddRange(new[] { Section("C", 100, 0, 10), Section("N1", 120, 2, 11) });
-            ctl_Project_CrossSectionTable table = Show<ctl_Project_CrossSectionTable>();
+            ctl_Project_CrossSectionTable table = Open<ctl_Project_CrossSectionTable>("menuItemCrossSectionLib", "_ctlCrossSectionTable");
             desktop.Invoke(() => Select(table, "lvCS", 1));
             List<string> boxes = Press(table, "btnUpdate_Click", other: f =>
             {
@@ -515,7 +503,7 @@ namespace ElviTor.Tests.Jobs.Project
         {
             Document.ProjectData.ListCrossSection.CreateFile(Named("job.pF2Cs"));
             Document.ProjectData.ListCrossSection.Add(Section("C", 100, 0, 10));
-            ctl_Project_CrossSectionTable table = Show<ctl_Project_CrossSectionTable>();
+            ctl_Project_CrossSectionTable table = Open<ctl_Project_CrossSectionTable>("menuItemCrossSectionLib", "_ctlCrossSectionTable");
             List<string> boxes = null;
             OnMainWindow(() => boxes = Press(table, "btnFileExport_Click", dir + "/sections", 0, f =>
             {
