@@ -334,6 +334,39 @@ namespace ElviTor.Tests.Jobs.Survey
             Assert.Equal(new[] { "100.000", "110.000" }, steps);
         }
 
+        /// <summary>
+        /// Standing at the start of a line due east, a stake 2 m to its left at station 0 lies
+        /// 2 m north, and the screen says to go left 2 m.
+        /// </summary>
+        [Fact]
+        public void SideStakeToTheLeftIsShownToTheLeft()
+        {
+            SurveyTests.HoldDemo();
+            XYH here = SurveyTests.Here();
+            Document.SurveySet.StakingSection.Sections = new[] { new RoadAlgorithm.RoadSection { XA = here.x, YA = here.y, aA = Math.PI / 2, Length = 100 } };
+            Document.SurveySet.IsStakeLineDefined = true;
+            Document.SurveySet.IsStakeStringByNorthEast = false;
+            Work<ctlStakeSection>("miStakeSection", "_ctlStakeSection", stake =>
+            {
+                desktop.Invoke(() =>
+                {
+                    Answer<frmStakeSamplePoint>(sample =>
+                    {
+                        Call(sample, "Initialize");
+                        Type(sample, "tbStation", "0");
+                        Type(sample, "tbOffest", "2");
+                        Get<RadioButton>(sample, "rbLeft").Checked = true;
+                        Click(sample, "buttonOK_Click");
+                    });
+                    Click(stake, "btNext_Click");
+                });
+                Assert.Equal(here.x + 2, Document.SurveySet.StakingPointLine.Xyh.x, 6);
+                Assert.Equal(here.y, Document.SurveySet.StakingPointLine.Xyh.y, 6);
+                Assert.True(desktop.WaitFor(() => Get<Label>(stake, "lbNavDY").Text == ElviTor.Properties.Resources.label_Text_Left + "2.000"));
+            });
+            Document.SurveySet.IsStakeStringByNorthEast = true;
+        }
+
         /// <summary>A store interval of 0 is refused and leaves the settings as they were.</summary>
         [Fact]
         public void PathRecordRefusesAZeroStoreInterval()
