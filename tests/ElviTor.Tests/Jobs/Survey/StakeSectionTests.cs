@@ -179,14 +179,11 @@ namespace ElviTor.Tests.Jobs.Survey
         }
 
         /// <summary>
-        /// The simulator walks north 4 m a second; the path screen stores the first fix and then
-        /// the first one at least the store interval (10 m on the grid) on, named on from the typed
-        /// name and ID.
+        /// Records the path on the path screen, started with the typed walking speed, while the
+        /// simulator walks north 4 m a second.
         /// </summary>
-        [Fact]
-        public void WalkedPathIsRecordedAtTheStoreInterval()
+        void Walk(string walkingSpeed, Action job)
         {
-            int count = Document.ProjectData.ListStore.Count;
             double speed = DemoMessage.Speed, range = DemoMessage.Range;
             DemoMessage.DirectionMode = DemoMessage.EmDirectionMode.Map;
             DemoMessage.DirectionMap = DemoMessage.EmDirectionMap.N;
@@ -203,21 +200,46 @@ namespace ElviTor.Tests.Jobs.Survey
                         Type(dialog, "tbPointID", "10");
                         Type(dialog, "tbpace", "20");
                         Type(dialog, "tbStorePace", "10");
-                        Type(dialog, "tbSpeed", "5");
+                        Type(dialog, "tbSpeed", walkingSpeed);
                         Click(dialog, "btSave_Click");
                     });
                     Click(path, "btNext_Click");
                 });
-                Assert.True(desktop.WaitFor(() => Document.ProjectData.ListStore.Count >= count + 2));
+                job();
                 desktop.Invoke(() => Click(path, "btNext_Click"));
             });
             DemoMessage.DirectionMode = DemoMessage.EmDirectionMode.Random;
             DemoMessage.Speed = speed;
             DemoMessage.Range = range;
+        }
+
+        /// <summary>
+        /// The path screen stores the first fix and then the first one at least the store interval
+        /// (10 m on the grid) on, named on from the typed name and ID.
+        /// </summary>
+        [Fact]
+        public void WalkedPathIsRecordedAtTheStoreInterval()
+        {
+            int count = Document.ProjectData.ListStore.Count;
+            Walk("5", () => Assert.True(desktop.WaitFor(() => Document.ProjectData.ListStore.Count >= count + 2)));
             StorePoint first = Document.ProjectData.ListStore[count], second = Document.ProjectData.ListStore[count + 1];
             Assert.Equal("PW11", first.PointName);
             Assert.Equal("PW12", second.PointName);
             Assert.InRange(Math.Sqrt(Math.Pow(second.Xyh.x - first.Xyh.x, 2) + Math.Pow(second.Xyh.y - first.Xyh.y, 2)), 10, 20);
+        }
+
+        /// <summary>Fixes farther apart than twice the typed walking speed are jumps: none is stored.</summary>
+        [Fact]
+        public void PathRecordSkipsFixesThatJumpFartherThanTwiceTheWalkingSpeed()
+        {
+            int count = Document.ProjectData.ListStore.Count;
+            Walk("1", () =>
+            {
+                // Two fixes more (4 m north is 6.3e-7 rad): the first after the start is never stored.
+                double b = Document.GpsMsg.Position.Data.Blh84.B;
+                Assert.True(desktop.WaitFor(() => Document.GpsMsg.Position.Data.Blh84.B > b + 1.2e-6));
+            });
+            Assert.Equal(count, Document.ProjectData.ListStore.Count);
         }
 
         /// <summary>
