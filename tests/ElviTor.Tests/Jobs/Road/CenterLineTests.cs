@@ -1,0 +1,263 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using ElviTor.Tests.UIControls;
+using QUADATIA.Data;
+using QUADATIA.UI.Controls;
+using Xunit;
+using static ElviTor.Tests.Screens.ScreensTests;
+using static ElviTor.Tests.Jobs.Road.RoadTests;
+
+namespace ElviTor.Tests.Jobs.Road
+{
+    /// <summary>
+    /// The centre line by elements and by coordinates, its view, and the cross-section template,
+    /// each through its page and the dialogs it opens, on the desktop's UI thread. The line runs
+    /// north 100 m from (0, 0), then turns right on R 50 for a quarter circle.
+    /// </summary>
+    [Collection("Desktop")]
+    public class CenterLineTests : IDisposable
+    {
+        readonly string dir = Path.Combine(Path.GetTempPath(), "elvitor-cl-" + Guid.NewGuid().ToString("N"));
+        readonly Desktop desktop;
+
+        public CenterLineTests(Desktop desktop)
+        {
+            this.desktop = desktop;
+            Directory.CreateDirectory(dir);
+        }
+
+        public void Dispose()
+        {
+            Survey.SurveyTests.Forget(desktop, typeof(frmStakeSamplePoint));
+            Directory.Delete(dir, true);
+        }
+
+        /// <summary>Adds one element on the elements page: its type, radius, length; direction right.</summary>
+        static void AddElement(ctlCenterLine page, string type, string radius, string length)
+        {
+            Answer<frmCenterLineEditor2>(editor =>
+            {
+                Get<RadioButton>(editor, type).Checked = true;
+                if (radius != null) Type(editor, "textBoxR1", radius);
+                Type(editor, "textBoxLS", length);
+                Click(editor, "buttonOK_Click");
+            });
+            Click(page, "buttonAdd_Click");
+        }
+
+        /// <summary>Types the text into the box, through its input checks as a key would.</summary>
+        static void Type(object form, string box, string text)
+        {
+            Get<QUADATIATextBox>(form, box).Text = text;
+        }
+
+        /// <summary>Opens the file in the program's file dialog.</summary>
+        static void Open(string path)
+        {
+            Answer<MyFileDialog>(dialog =>
+            {
+                Call(dialog, "Initialize");
+                dialog.GetType().GetField("selectedFilePath", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).SetValue(dialog, path);
+                Click(dialog, "btnOK_Click");
+            });
+        }
+
+        static void AssertOnTheQuarterCircle()
+        {
+            double x = 0, y = 0;
+            Document.SurveySet.RoadAlignment.GetPosAtL(150, ref x, ref y);
+            Assert.Equal(100 + 50 * Math.Sin(1), x, 3);
+            Assert.Equal(50 - 50 * Math.Cos(1), y, 3);
+        }
+
+        /// <summary>The start fields of the elements tab, hidden when the page is made, take a user's click once it is chosen.</summary>
+        [Fact]
+        public void TheElementsTabsStartFieldTakesAClick()
+        {
+            Form host = desktop.Show(() => new Form());
+            ctlCenterLine page = desktop.Invoke(() => new ctlCenterLine());
+            desktop.Invoke(() => host.Controls.Add(page));
+            desktop.Invoke(() => Click(page, "btSection_Click"));
+            Control x = Get<Control>(page, "textBoxX");
+            desktop.Click(x, new System.Drawing.Point(5, 5));
+            Assert.True(desktop.Invoke(() => x.Focused));
+            desktop.Invoke(() => host.Close());
+        }
+
+        [Fact]
+        public void ElementsSavedImportedAndLoadedBecomeTheRoadToStake()
+        {
+            string file = Path.Combine(dir, "line.sec");
+            string[] rows = null;
+            desktop.Invoke(() =>
+            {
+                ctlCenterLine page = new ctlCenterLine();
+                Click(page, "btSection_Click");
+                foreach (string box in new[] { "textBoxX", "textBoxY", "textBoxL0", "textBoxA" })
+                    Type(page, box, "0");
+                AddElement(page, "rbLine", null, "100");
+                AddElement(page, "rbCurve", "50", "78.5398");
+                SaveAs(file);
+                Click(page, "btSave_Click");
+
+                ctlCenterLine imported = new ctlCenterLine();
+                Click(imported, "btSection_Click");
+                Open(file);
+                Click(imported, "btImport_Click");
+                rows = Get<ListView>(imported, "listViewBlock").Items.Cast<ListViewItem>().Select(i => string.Join(",", i.SubItems.Cast<ListViewItem.ListViewSubItem>().Select(s => s.Text))).ToArray();
+                CloseMessage();
+                Click(imported, "BtLoad_Click");
+            });
+            Assert.Equal(new[] { "", "0,0,0,0", "", "Line,2147483647,2147483647,100,Right", "Curve,50,50,78.5398,Right" }, File.ReadAllLines(file));
+            Assert.Equal(File.ReadAllLines(file).Skip(3), rows);
+            Assert.Equal(file, Document.SurveySet.RoadAlignmentFilePath);
+            AssertOnTheQuarterCircle();
+        }
+
+        /// <summary>Adds one element on the coordinates page, from where the last one ends to (x, y).</summary>
+        static string AddByCoordinates(ctlCenterLine page, string x, string y, string radius)
+        {
+            string start = null;
+            Answer<frmCenterLineEditor3>(editor =>
+            {
+                start = Get<Control>(editor, "tbfx").Text + "," + Get<Control>(editor, "tbfy").Text;
+                if (radius != null)
+                {
+                    Get<RadioButton>(editor, "rbCurve").Checked = true;
+                    Type(editor, "textBoxR1", radius);
+                    Get<ComboBox>(editor, "comboBoxDirection").SelectedIndex = 1;
+                }
+                Type(editor, "tbex", x);
+                Type(editor, "tbey", y);
+                Click(editor, "buttonOK_Click");
+            });
+            Click(page, "buttonAdd_Click");
+            return start;
+        }
+
+        /// <summary>
+        /// Loading unsaved rows saves them first; an import of that file goes on from where its
+        /// last element ends.
+        /// </summary>
+        [Fact]
+        public void CoordinateElementsAreSavedWhenLoadedAndAnImportGoesOnFromTheirEnd()
+        {
+            string file = Path.Combine(dir, "xy.sec");
+            string next = null;
+            desktop.Invoke(() =>
+            {
+                ctlCenterLine page = new ctlCenterLine();
+                Click(page, "btCoordinate_Click");
+                foreach (string box in new[] { "textBoxCX", "textBoxCY", "textBoxCL0" })
+                    Type(page, box, "0");
+                AddByCoordinates(page, "100", "0", null);
+                AddByCoordinates(page, "150", "50", "50");
+                CloseMessage();
+                SaveAs(file);
+                Click(page, "BtLoad_Click");
+
+                ctlCenterLine imported = new ctlCenterLine();
+                Click(imported, "btCoordinate_Click");
+                Open(file);
+                Click(imported, "btImport_Click");
+                next = AddByCoordinates(imported, "150", "150", null);
+            });
+            Assert.Equal(new[] { "", "0,0,0,0", "", "直线,×,×,100.000,左转", "圆曲线,50,50,78.540,右转" }, File.ReadAllLines(file));
+            Assert.Equal("150.000,50.000", next);
+            Assert.Equal(file, Document.SurveySet.RoadAlignmentFilePath);
+            AssertOnTheQuarterCircle();
+        }
+
+        /// <summary>
+        /// The view of the elements gives the point 5 m right of station 150 and, on Yes, adds it
+        /// to the stake library; its detail lists the elements.
+        /// </summary>
+        [Fact]
+        public void AStationAndOffsetOnTheViewedLineBecomeAStakePoint()
+        {
+            string[] curve = null;
+            List<string> boxes = null;
+            desktop.Invoke(() =>
+            {
+                ctlCenterLine page = new ctlCenterLine();
+                Click(page, "btSection_Click");
+                foreach (string box in new[] { "textBoxX", "textBoxY", "textBoxL0", "textBoxA" })
+                    Type(page, box, "0");
+                AddElement(page, "rbLine", null, "100");
+                AddElement(page, "rbCurve", "50", "78.5398");
+                boxes = Ui.Dialogs(() => Click(page, "btView_Click"), DialogResult.Yes, form =>
+                {
+                    if (form is frmViewCenterLineDetail)
+                    {
+                        curve = Get<ListView>(form, "listViewBlock").Items[1].SubItems.Cast<ListViewItem.ListViewSubItem>().Select(c => c.Text).ToArray();
+                        Click(form, "buttonOK_Click");
+                        return;
+                    }
+                    Type(form, "tbStation", "150");
+                    Get<Control>(form, "tbPD").Text = "5";
+                    Click(form, "btCheckSta_Click");
+                    Click(form, "btViewDetail_Click");
+                    Click(form, "buttonOK_Click");
+                });
+            });
+            StakePoint stake = Document.ProjectData.ListStake[Document.ProjectData.ListStake.Count - 1];
+            Assert.Equal("1505", stake.PointName);
+            Assert.Equal(100 + 45 * Math.Sin(1), stake.Xyh.x, 3);
+            Assert.Equal(50 - 45 * Math.Cos(1), stake.Xyh.y, 3);
+            Assert.Contains(stake.Xyh.x.ToString("F3"), Assert.Single(boxes));
+            Assert.StartsWith("1505,", File.ReadLines(Document.ProjectData.ListStake.FileFullPath).Last());
+            Assert.Equal(new[] { "100.0000", "0.0000", "100.0000" }, curve.Skip(1).Take(3));
+            Assert.Equal("50.0000", curve[5]);
+        }
+
+        /// <summary>
+        /// Two segments mirrored right: a lane of 3.5 m at -2 % and a shoulder of 1 m at -4 %,
+        /// saved, viewed, opened in a new page and applied as the road's template.
+        /// </summary>
+        [Fact]
+        public void TemplateSavedAndOpenedGivesTheRoadsSideHeights()
+        {
+            string file = Path.Combine(dir, "road.tpl");
+            string[] rows = null;
+            desktop.Invoke(() =>
+            {
+                ctlTransect page = new ctlTransect();
+                Click(page, "checkBoxRasL_Click");
+                foreach (string[] segment in new[] { new[] { "3.5", "-2" }, new[] { "1", "-4" } })
+                {
+                    Answer<frmTransectEditor>(editor =>
+                    {
+                        Type(editor, "tbDist", segment[0]);
+                        Type(editor, "tbSlope", segment[1]);
+                        Click(editor, "buttonOK_Click");
+                    });
+                    Click(page, "buttonAdd_Click");
+                }
+                SaveAs(file);
+                Click(page, "btSave_Click");
+                Ui.Dialogs(() => Click(page, "btView_Click"), DialogResult.OK, form =>
+                {
+                    Click(form, "BtFullscreen_Click");
+                    Click(form, "buttonOK_Click");
+                });
+
+                ctlTransect opened = new ctlTransect();
+                Open(file);
+                Click(opened, "btLoad_Click");
+                rows = Get<ListView>(opened, "lvRightSurface").Items.Cast<ListViewItem>().Select(i => i.Text + "," + i.SubItems[1].Text).ToArray();
+                CloseMessage();
+                Click(opened, "BtLoad_Click");
+            });
+            Assert.Equal(new[] { "Transections:", "3.5,-0.02,1,-0.04", "3.5,-0.02,1,-0.04" }, File.ReadAllLines(file));
+            Assert.Equal(new[] { "3.5,-2", "1,-4" }, rows);
+            Assert.Equal(file, Document.SurveySet.RoadTransectsFilePath);
+            double h = 0;
+            Document.SurveySet.RoadTransect.MileStoneH = "100";
+            Document.SurveySet.RoadTransect.GetSideHeighAtD(4, 1, ref h);
+            Assert.Equal(99.91, h, 9);
+        }
+    }
+}
