@@ -406,6 +406,25 @@ namespace ElviTor.Tests.Jobs.Survey
             Assert.Equal(pace, Document.SurveySet.AutoRecordPace);
         }
 
+        /// <summary>Loads a file of the given text on the background screen, then runs act there.</summary>
+        void OnBackground(string text, Action<frmDXF> act)
+        {
+            string file = Path.Combine(Path.GetTempPath(), "survB-" + Guid.NewGuid().ToString("N") + ".dxf");
+            File.WriteAllText(file, text);
+            desktop.Invoke(() =>
+            {
+                Answer<frmDXF>(dxf =>
+                {
+                    Pick(file);
+                    act(dxf);
+                    Click(dxf, "btCancel_Click");
+                });
+                frmDXF.Instance.ShowDialog(null);
+            });
+            SurveyTests.Forget(desktop, typeof(frmDXF));
+            File.Delete(file);
+        }
+
         /// <summary>
         /// A file that is no ASCII DXF is refused with its reader's message; an empty background
         /// stays in place, which the map's drawing and tap still use.
@@ -413,24 +432,28 @@ namespace ElviTor.Tests.Jobs.Survey
         [Fact]
         public void BackgroundThatDoesNotReadLeavesAnEmptyOne()
         {
-            string file = Path.Combine(Path.GetTempPath(), "survB-" + Guid.NewGuid().ToString("N") + ".dxf");
-            File.WriteAllText(file, "AutoCAD Binary DXF\r\n\u001a\0");
             System.Collections.Generic.List<string> boxes = null;
-            desktop.Invoke(() =>
-            {
-                Answer<frmDXF>(dxf =>
-                {
-                    Pick(file);
-                    boxes = Ui.Dialogs(() => Click(dxf, "btLoadDxf_Click"));
-                    Click(dxf, "btCancel_Click");
-                });
-                frmDXF.Instance.ShowDialog(null);
-            });
-            SurveyTests.Forget(desktop, typeof(frmDXF));
-            File.Delete(file);
+            OnBackground("AutoCAD Binary DXF\r\n\u001a\0", dxf => boxes = Ui.Dialogs(() => Click(dxf, "btLoadDxf_Click")));
             Assert.Single(boxes);
             Assert.IsType<AutoDXF.DXF>(Document.SurveySet.dxf);
             Assert.Null(Document.SurveySet.dxf.fPath);
+        }
+
+        /// <summary>A layer unticked in the background's list is hidden, and shown again when ticked.</summary>
+        [Fact]
+        public void UntickedLayerIsHidden()
+        {
+            bool[] visible = new bool[2];
+            OnBackground("0\r\nSECTION\r\n2\r\nENTITIES\r\n0\r\nLINE\r\n8\r\nROAD\r\n10\r\n0\r\n20\r\n0\r\n11\r\n10\r\n21\r\n0\r\n0\r\nENDSEC\r\n0\r\nEOF\r\n", dxf =>
+            {
+                Click(dxf, "btLoadDxf_Click");
+                ListViewItem road = Get<ListView>(dxf, "lvLayers").Items[0];
+                road.Checked = false;
+                visible[0] = Document.SurveySet.dxf.ListLayer()[0].IsLayerVisible;
+                road.Checked = true;
+                visible[1] = Document.SurveySet.dxf.ListLayer()[0].IsLayerVisible;
+            });
+            Assert.Equal(new[] { false, true }, visible);
         }
     }
 }
