@@ -259,5 +259,64 @@ namespace ElviTor.Tests.Jobs.Road
             Document.SurveySet.RoadTransect.GetSideHeighAtD(4, 1, ref h);
             Assert.Equal(99.91, h, 9);
         }
+
+        /// <summary>Runs the page's Add with its editor answered by fill, then cancelled; returns the messages shown.</summary>
+        List<string> AddRefused(ctlCenterLine page, string tab, Action<Form> fill)
+        {
+            return desktop.Invoke(() =>
+            {
+                Click(page, tab);
+                return Ui.Dialogs(() => Click(page, "buttonAdd_Click"), DialogResult.OK, editor =>
+                {
+                    fill(editor);
+                    Click(editor, "buttonOK_Click");
+                    Click(editor, "btCancel_Click");
+                });
+            });
+        }
+
+        [Fact]
+        public void ACurveWithoutARadiusOrAnArcShorterThanItsChordIsRefused()
+        {
+            ctlCenterLine page = desktop.Invoke(() => new ctlCenterLine());
+            foreach (string box in new[] { "textBoxCX", "textBoxCY", "textBoxCL0" })
+                desktop.Invoke(() => Type(page, box, "0"));
+            List<string> curve = AddRefused(page, "btSection_Click", editor =>
+            {
+                Get<RadioButton>(editor, "rbCurve").Checked = true;
+                Type(editor, "textBoxLS", "50");
+            });
+            List<string> arc = AddRefused(page, "btCoordinate_Click", editor =>
+            {
+                Get<RadioButton>(editor, "rbCurve").Checked = true;
+                Type(editor, "textBoxR1", "50");
+                Type(editor, "tbex", "200");
+                Type(editor, "tbey", "0");
+            });
+            Assert.Equal(new[] { Properties.Resources.Msg_InvalidInput }, curve);
+            Assert.Equal(new[] { Properties.Resources.Msg_InvalidInput }, arc);
+            Assert.Equal(0, desktop.Invoke(() => Get<ListView>(page, "listViewBlock").Items.Count + Get<ListView>(page, "listViewClock").Items.Count));
+        }
+
+        /// <summary>A template file that does not parse is refused and the rows on the page stay.</summary>
+        [Fact]
+        public void ATemplateThatDoesNotParseLeavesTheRows()
+        {
+            string file = Path.Combine(dir, "bad.tpl");
+            File.WriteAllLines(file, new[] { "Transections:", "3.5,-0.02", "wide,-0.02" });
+            List<string> boxes = null;
+            string[] rows = null;
+            desktop.Invoke(() =>
+            {
+                ctlTransect page = new ctlTransect();
+                ListView left = Get<ListView>(page, "lvLeftSurface");
+                left.Items.Add(new ListViewItem(new[] { "7", "-1.5" }));
+                Open(file);
+                boxes = Ui.Dialogs(() => Click(page, "btLoad_Click"));
+                rows = left.Items.Cast<ListViewItem>().Select(i => i.Text).ToArray();
+            });
+            Assert.Equal(new[] { Properties.Resources.Msg_ReadFileFailed }, boxes);
+            Assert.Equal(new[] { "7" }, rows);
+        }
     }
 }
