@@ -203,6 +203,8 @@ namespace ElviTor
                 // Draw is attached only here, so assigning another transect after load does not
                 // change what is painted.
                 this.mapCE1.PaintMapCE += roadTransect.Draw;
+                // The map's first paint would otherwise make a new, blank picture over the drawing.
+                this.mapCE1.Isinitial = true;
                 // Scale factor and scale index come from the survey settings and replace the
                 // designer's ScaleIndex of 28.
                 this.mapCE1.UpdateConvert(0,0, Document.SurveySet.CurrentScaleFactor);

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
@@ -222,6 +223,7 @@ namespace ElviTor.Tests.Jobs.Road
         {
             string file = Path.Combine(dir, "road.tpl");
             string[] rows = null;
+            bool drawn = false;
             desktop.Invoke(() =>
             {
                 ctlTransect page = new ctlTransect();
@@ -240,7 +242,13 @@ namespace ElviTor.Tests.Jobs.Road
                 Click(page, "btSave_Click");
                 Ui.Dialogs(() => Click(page, "btView_Click"), DialogResult.OK, form =>
                 {
-                    Click(form, "BtFullscreen_Click");
+                    Control map = Get<Control>(form, "mapCE1");
+                    for (int i = 0; i < 100 && !drawn; i++)
+                    {
+                        Application.DoEvents();
+                        System.Threading.Thread.Sleep(20);
+                        drawn = !Get<bool>(map, "_drawing") && Enumerable.Range(0, map.Width).Any(x => Get<Bitmap>(map, "_bkImage").GetPixel(x, map.Height / 2).ToArgb() == Color.Blue.ToArgb());
+                    }
                     Click(form, "buttonOK_Click");
                 });
 
@@ -253,6 +261,7 @@ namespace ElviTor.Tests.Jobs.Road
             });
             Assert.Equal(new[] { "Transections:", "3.5,-0.02,1,-0.04", "3.5,-0.02,1,-0.04" }, File.ReadAllLines(file));
             Assert.Equal(new[] { "3.5,-2", "1,-4" }, rows);
+            Assert.True(drawn);
             Assert.Equal(file, Document.SurveySet.RoadTransectsFilePath);
             double h = 0;
             Document.SurveySet.RoadTransect.MileStoneH = "100";
