@@ -105,10 +105,11 @@ namespace ElviTor
 			comboBoxDirection.Name = "comboBoxDirection";
 			resources.ApplyResources(cbR1, "cbR1");
 			cbR1.Name = "cbR1";
-			cbR1.CheckStateChanged += new System.EventHandler(cbR1_CheckStateChanged);
+			// CheckedChanged: Mono raises CheckStateChanged only on a click, not when the code sets Checked.
+			cbR1.CheckedChanged += new System.EventHandler(cbR1_CheckStateChanged);
 			resources.ApplyResources(cbR2, "cbR2");
 			cbR2.Name = "cbR2";
-			cbR2.CheckStateChanged += new System.EventHandler(cbR2_CheckStateChanged);
+			cbR2.CheckedChanged += new System.EventHandler(cbR2_CheckStateChanged);
 			resources.ApplyResources(textBoxR1, "textBoxR1");
 			textBoxR1.BorderStyle = System.Windows.Forms.BorderStyle.Fixed3D;
 			textBoxR1.CaptionText = "";

@@ -139,6 +139,44 @@ namespace ElviTor.Tests.Jobs.Road
             return start;
         }
 
+        /// <summary>A spiral into a straight (end radius infinite) opens in the editor as it is, and OK keeps it.</summary>
+        [Fact]
+        public void EditingASpiralIntoAStraightKeepsIt()
+        {
+            string[] before = null, after = null;
+            List<string> boxes = null;
+            Form host = desktop.Show(() => new Form());
+            desktop.Invoke(() =>
+            {
+                ctlCenterLine page = new ctlCenterLine();
+                host.Controls.Add(page);
+                Click(page, "btSection_Click");
+                Answer<frmCenterLineEditor2>(editor =>
+                {
+                    Get<RadioButton>(editor, "rbSpiral").Checked = true;
+                    Type(editor, "textBoxR1", "50");
+                    Call(Get<CheckBox>(editor, "cbR2"), "OnClick", EventArgs.Empty);
+                    Type(editor, "textBoxLS", "30");
+                    Click(editor, "buttonOK_Click");
+                });
+                Click(page, "buttonAdd_Click");
+                ListView rows = Get<ListView>(page, "listViewBlock");
+                before = rows.Items[0].SubItems.Cast<ListViewItem.ListViewSubItem>().Select(c => c.Text).ToArray();
+                rows.Items[0].Selected = true;
+                boxes = Ui.Dialogs(() => Click(page, "buttonEdit_Click"), DialogResult.OK, editor =>
+                {
+                    Click(editor, "buttonOK_Click");
+                    if (editor.DialogResult != DialogResult.OK)
+                        Click(editor, "btCancel_Click");
+                });
+                after = rows.Items[0].SubItems.Cast<ListViewItem.ListViewSubItem>().Select(c => c.Text).ToArray();
+                host.Close();
+            });
+            Assert.Equal(new[] { "Spiral", "50", "2147483647", "30", "Right" }, before);
+            Assert.Empty(boxes);
+            Assert.Equal(before, after);
+        }
+
         /// <summary>
         /// Loading unsaved rows saves them first; an import of that file goes on from where its
         /// last element ends.
