@@ -39,6 +39,8 @@ namespace ElviTor
             if (ra != null)
             {
                 roadAlignment.Sections = ra.Sections;
+                // The PIs go along too: the map draws them (IsDrawJDs) and the detail lists them.
+                roadAlignment.JDdata = ra.JDdata;
                 if (roadAlignment.Sections != null)
                 {
                     // The map is anchored at the first section's start point before the draw

@@ -211,27 +211,28 @@ namespace ElviTor.Tests.Jobs.Road
         }
 
         /// <summary>
-        /// The view of the elements gives the point 5 m right of station 150 and, on Yes, adds it
-        /// to the stake library; its detail lists the elements.
+        /// The view of the PI line of RoadTests gives the point 5 m right of station 150 (on the
+        /// straight east, past the curve's tangent of 50 m) and, on Yes, adds it to the stake
+        /// library; its detail lists the PIs with their curves and the key stations.
         /// </summary>
         [Fact]
         public void AStationAndOffsetOnTheViewedLineBecomeAStakePoint()
         {
-            string[] curve = null;
+            string[] jd = null;
+            string key = null;
             List<string> boxes = null;
             desktop.Invoke(() =>
             {
                 ctlCenterLine page = new ctlCenterLine();
-                Click(page, "btSection_Click");
-                foreach (string box in new[] { "textBoxX", "textBoxY", "textBoxL0", "textBoxA" })
-                    Type(page, box, "0");
-                AddElement(page, "rbLine", null, "100");
-                AddElement(page, "rbCurve", "50", "78.5398");
+                ListView rows = Get<ListView>(page, "listViewNode");
+                foreach (string pi in new[] { "JD0,0,0,0,0", "JD1,0,100,0,50", "JD2,0,100,100,0" })
+                    rows.Items.Add(new ListViewItem((pi + ",0,0").Split(',')));
                 boxes = Ui.Dialogs(() => Click(page, "btView_Click"), DialogResult.Yes, form =>
                 {
                     if (form is frmViewCenterLineDetail)
                     {
-                        curve = Get<ListView>(form, "listViewBlock").Items[1].SubItems.Cast<ListViewItem.ListViewSubItem>().Select(c => c.Text).ToArray();
+                        jd = Get<ListView>(form, "listViewNode").Items[1].SubItems.Cast<ListViewItem.ListViewSubItem>().Select(c => c.Text).ToArray();
+                        key = Get<ListView>(form, "listViewKeystations").Items[0].Text;
                         Click(form, "buttonOK_Click");
                         return;
                     }
@@ -244,12 +245,12 @@ namespace ElviTor.Tests.Jobs.Road
             });
             StakePoint stake = Document.ProjectData.ListStake[Document.ProjectData.ListStake.Count - 1];
             Assert.Equal("1505", stake.PointName);
-            Assert.Equal(100 + 45 * Math.Sin(1), stake.Xyh.x, 3);
-            Assert.Equal(50 - 45 * Math.Cos(1), stake.Xyh.y, 3);
-            Assert.Contains(stake.Xyh.x.ToString("F3"), Assert.Single(boxes));
+            Assert.Equal(95, stake.Xyh.x, 3);
+            Assert.Equal(50 + 150 - 50 - 25 * Math.PI, stake.Xyh.y, 3);
+            Assert.Contains(stake.Xyh.y.ToString("F3"), Assert.Single(boxes));
             Assert.StartsWith("1505,", File.ReadLines(Document.ProjectData.ListStake.FileFullPath).Last());
-            Assert.Equal(new[] { "100.0000", "0.0000", "100.0000" }, curve.Skip(1).Take(3));
-            Assert.Equal("50.0000", curve[5]);
+            Assert.Equal(new[] { "JD1", "50.0000", "50.0000" }, jd.Take(1).Concat(jd.Skip(10).Take(2)));
+            Assert.Equal("JD1." + Properties.Resources.Txt_HY, key);
         }
 
         /// <summary>
