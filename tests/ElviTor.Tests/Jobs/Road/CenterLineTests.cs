@@ -83,7 +83,7 @@ namespace ElviTor.Tests.Jobs.Road
             desktop.Invoke(() => host.Controls.Add(page));
             desktop.Invoke(() => Click(page, "btSection_Click"));
             Control x = Get<Control>(page, "textBoxX");
-            desktop.Click(x, new System.Drawing.Point(5, 5));
+            desktop.Click(x, new Point(5, 5));
             Assert.True(desktop.Invoke(() => x.Focused));
             desktop.Invoke(() => host.Close());
         }
