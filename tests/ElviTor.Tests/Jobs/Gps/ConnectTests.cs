@@ -15,13 +15,29 @@ using static ElviTor.Tests.Jobs.Ui;
 namespace ElviTor.Tests.Jobs.Gps
 {
     [Collection("Receiver")]
-    public class ConnectTests : IClassFixture<StandIn>
+    public class ConnectTests : IClassFixture<StandIn>, IDisposable
     {
         readonly StandIn receiver;
+        readonly string cable = Path.GetTempFileName();
+        readonly DallaRia old = Document.EnvironmentSet.Gps;
+        readonly bool messageMode = Document.EnvironmentSet.MessageMode, showConfig = Document.EnvironmentSet.IsShowHpcConfig;
 
         public ConnectTests(StandIn receiver)
         {
             this.receiver = receiver;
+        }
+
+        /// <summary>The receiver and the settings (which a connect saves to Config.ini) as they were.</summary>
+        public void Dispose()
+        {
+            Document.EnvironmentSet.Gps.Close();
+            Document.GpsMsg.Time.GetNewData -= Program.GetTime;
+            Document.EnvironmentSet.Gps = old;
+            Document.EnvironmentSet.MessageMode = messageMode;
+            Document.EnvironmentSet.IsShowHpcConfig = showConfig;
+            Document.EnvironmentSet.SaveConfig();
+            File.Delete(cable);
+            File.Delete("COM17");
         }
 
         /// <summary>
@@ -33,7 +49,6 @@ namespace ElviTor.Tests.Jobs.Gps
             Process.Start("ln", "-sfn " + cable + " " + Path.Combine(Environment.CurrentDirectory, "COM17")).WaitForExit();
             if (Program.MainFrame == null)
                 Program.MainFrame = new MainForm();
-            Document.EnvironmentSet.IsShowHpcConfig = true;
             CommLibGlobal.SerialPortType = SerialPortType.COMPlus;
             frmGPS form = (frmGPS)Activator.CreateInstance(typeof(frmGPS), true);
             Dialogs(() => Click(form, "menuItemConnect_Click"), answer: f =>
@@ -54,50 +69,47 @@ namespace ElviTor.Tests.Jobs.Gps
         /// <summary>
         /// The connect item opens the receiver and reads its ID; the receiver's time then meets
         /// the registration check, which tells the user and stops the reading. The same item,
-        /// once confirmed, disconnects.
+        /// once confirmed, disconnects; with the handheld's dialog off it connects again.
+        /// In normal mode the notice would wait on the port's reading thread with the reading
+        /// marked busy, and Close waits for that to end: a test that misses the notice hangs.
         /// </summary>
         [Fact]
         public void ConnectReadsTheReceiverTheExpiredRegistrationStopsItAndDisconnectCloses()
         {
-            DallaRia old = Document.EnvironmentSet.Gps;
-            bool messageMode = Document.EnvironmentSet.MessageMode;
             // Soft settings' message mode: the receiver's data is analysed where the main window
             // takes its data message (Program.GlobalMsgFilter), on the screens' thread.
             Document.EnvironmentSet.MessageMode = true;
-            try
-            {
-                frmGPS form = Connect(receiver.Pty, null);
-                DallaRia gps = Document.EnvironmentSet.Gps;
-                Assert.NotSame(old, gps);
-                Assert.True(gps.IsConnected);
-                Assert.Equal("QD0001", Coord.ReceiverID);
+            Document.EnvironmentSet.IsShowHpcConfig = true;
+            frmGPS form = Connect(receiver.Pty, null);
+            DallaRia gps = Document.EnvironmentSet.Gps;
+            Assert.NotSame(old, gps);
+            Assert.True(gps.IsConnected);
+            Assert.Equal("QD0001", Coord.ReceiverID);
 
-                List<string> notices = Dialogs(() => Assert.True(StandIn.Within(() =>
-                {
-                    gps.Dispatch();
-                    return gps.blOverDay;
-                }), "registration not checked"));
-                Assert.StartsWith(ElviTor.Properties.Resources.MSG_REGISTER_OVERDUE, Assert.Single(notices));
-
-                // Disconnecting asks first; No keeps the receiver.
-                Assert.Equal(new[] { ElviTor.Properties.Resources.Gps_Txt_CheckDisConnect },
-                    Dialogs(() => Click(form, "menuItemConnect_Click"), DialogResult.No));
-                Assert.True(gps.IsConnected);
-                Dialogs(() => Click(form, "menuItemConnect_Click"), DialogResult.Yes);
-                Assert.False(gps.IsConnected);
-                Assert.False(Document.Comm.IsOpen);
-                form.Close();
-            }
-            finally
+            List<string> notices = Dialogs(() => Assert.True(StandIn.Within(() =>
             {
-                Document.EnvironmentSet.Gps.Close();
-                Document.GpsMsg.Time.GetNewData -= Program.GetTime;
-                Document.EnvironmentSet.Gps = old;
-                Document.EnvironmentSet.MessageMode = messageMode;
-                File.Delete("COM17");
-            }
+                gps.Dispatch();
+                return gps.blOverDay;
+            }), "registration not checked"));
+            Assert.StartsWith(ElviTor.Properties.Resources.MSG_REGISTER_OVERDUE, Assert.Single(notices));
+
+            // Disconnecting asks first; No keeps the receiver.
+            Assert.Equal(new[] { ElviTor.Properties.Resources.Gps_Txt_CheckDisConnect },
+                Dialogs(() => Click(form, "menuItemConnect_Click"), DialogResult.No));
+            Assert.True(gps.IsConnected);
+            Dialogs(() => Click(form, "menuItemConnect_Click"), DialogResult.Yes);
+            Assert.False(gps.IsConnected);
+            Assert.False(Document.Comm.IsOpen);
+
+            // With the handheld's dialog turned off, the next connect takes the saved choice.
+            Document.EnvironmentSet.IsShowHpcConfig = false;
+            bool asked = false;
+            Dialogs(() => Click(form, "menuItemConnect_Click"), answer: f => asked |= f is FrmConnectSet);
+            Assert.False(asked);
+            Assert.True(Document.Gps.IsConnected);
+            form.Close();
         }
-    
+
         /// <summary>
         /// Behind the port nothing answers: the user cancels the receiver test, the port is
         /// closed and the receiver stays disconnected.
@@ -105,28 +117,17 @@ namespace ElviTor.Tests.Jobs.Gps
         [Fact]
         public void CancellingTheTestOfAReceiverThatDoesNotAnswerLeavesItDisconnected()
         {
-            string cable = Path.GetTempFileName();
-            DallaRia old = Document.EnvironmentSet.Gps;
-            try
+            Document.EnvironmentSet.IsShowHpcConfig = true;
+            Connect(cable, f =>
             {
-                Connect(cable, f =>
-                {
-                    // Once the version has been asked for.
-                    StandIn.Within(() => File.ReadAllText(cable).Contains("##GV"));
-                    Click(f, "picCancel_Click");
-                }).Close();
-                Assert.NotSame(old, Document.EnvironmentSet.Gps);
-                Assert.False(Document.EnvironmentSet.Gps.IsConnected);
-            }
-            finally
-            {
-                Document.GpsMsg.Time.GetNewData -= Program.GetTime;
-                Document.EnvironmentSet.Gps = old;
-                File.Delete(cable);
-                File.Delete("COM17");
-            }
+                // Once the version has been asked for.
+                StandIn.Within(() => File.ReadAllText(cable).Contains("##GV"));
+                Click(f, "picCancel_Click");
+            }).Close();
+            Assert.NotSame(old, Document.EnvironmentSet.Gps);
+            Assert.False(Document.EnvironmentSet.Gps.IsConnected);
         }
-    
+
         /// <summary>
         /// The module page of a rover asks the receiver for its settings every second (a stale
         /// work mode comes back as the receiver's); the stand-in reports no radio module, which
@@ -154,7 +155,7 @@ namespace ElviTor.Tests.Jobs.Gps
                 Assert.True(Get<MenuItem>(form, "miCommTest").Enabled);
             }
         }
-    
+
         /// <summary>
         /// The 10-second keep-alive (Program.LightTimerProc): an older receiver gets $PZHDDR, one
         /// from hardware version 8 the survey voice packet over a serial link, a closed link
@@ -163,31 +164,20 @@ namespace ElviTor.Tests.Jobs.Gps
         [Fact]
         public void KeepAliveWritesTheCommandOrTheVoicePacketWhileConnected()
         {
-            string cable = Path.GetTempFileName();
-            DallaRia old = Document.EnvironmentSet.Gps;
             CommLibGlobal.SerialPortType = SerialPortType.COMPlus;
             DallaRia gps = DallaRiaFactory.CreateDallaRia(GpsCfg.QUADATIA_Type.V8, GpsCfg.CommType.Serial, GpsCfg.OEM_Type.NovAtel);
             Action tick = () => typeof(Program).GetMethod("LightTimerProc", BindingFlags.Static | BindingFlags.NonPublic).Invoke(null, new object[] { null });
-            try
-            {
-                Assert.True(gps.Open(null, null, cable + ",115200", GpsCfg.CommType.Serial));
-                Document.EnvironmentSet.Gps = gps;
-                long start = new FileInfo(cable).Length;
-                tick();
-                gps.QuadatiaCmd.Setting.HardwareVersion = 8;
-                tick();
-                Assert.Equal("$PZHDDR\r\n$$IH\x01\x00\x02\x02\r\n", Encoding.ASCII.GetString(File.ReadAllBytes(cable).Skip((int)start).ToArray()));
-                gps.Close();
-                start = new FileInfo(cable).Length;
-                tick();
-                Assert.Equal(start, new FileInfo(cable).Length);
-            }
-            finally
-            {
-                gps.Close();
-                Document.EnvironmentSet.Gps = old;
-                File.Delete(cable);
-            }
+            Assert.True(gps.Open(null, null, cable + ",115200", GpsCfg.CommType.Serial));
+            Document.EnvironmentSet.Gps = gps;
+            long start = new FileInfo(cable).Length;
+            tick();
+            gps.QuadatiaCmd.Setting.HardwareVersion = 8;
+            tick();
+            Assert.Equal("$PZHDDR\r\n$$IH\x01\x00\x02\x02\r\n", Encoding.ASCII.GetString(File.ReadAllBytes(cable).Skip((int)start).ToArray()));
+            gps.Close();
+            start = new FileInfo(cable).Length;
+            tick();
+            Assert.Equal(start, new FileInfo(cable).Length);
         }
     }
 }

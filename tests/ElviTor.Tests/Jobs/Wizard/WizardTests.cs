@@ -166,8 +166,14 @@ namespace ElviTor.Tests.Jobs.Wizard
                 finally
                 {
                     Document.GpsMsg.Time.GetNewData -= Program.GetTime;
-                    Document.EnvironmentSet.MessageMode = mode;
                     Dialogs(() => Click(wizard, "btCancel_Click"), DialogResult.Yes);
+                    // The connect saved message mode to Config.ini.
+                    Document.EnvironmentSet.MessageMode = mode;
+                    Document.EnvironmentSet.SaveConfig();
+                    // The dialogs this step made are finalized now, while nothing draws: without
+                    // this the test host crashed (SIGSEGV in native code) about one run in three.
+                    GC.Collect();
+                    GC.WaitForPendingFinalizers();
                 }
             }
         }
@@ -201,6 +207,9 @@ namespace ElviTor.Tests.Jobs.Wizard
                 finally
                 {
                     Dialogs(() => Click(wizard, "btCancel_Click"), DialogResult.Yes);
+                    // As in the connect step.
+                    GC.Collect();
+                    GC.WaitForPendingFinalizers();
                 }
             }
         }
