@@ -159,6 +159,15 @@ namespace ElviTor
             }
         }
         /// <summary>
+        /// 新建断面点文件: an empty list saved with the header LoadFile reads.
+        /// </summary>
+        public override bool CreateFile(string varFileFullPath)
+        {
+            Clear();
+            FileFullPath = varFileFullPath;
+            return SaveFile();
+        }
+        /// <summary>
         /// 保存断面点文件，返回成功与否。
         /// </summary>
         public override bool SaveFile()
@@ -197,8 +206,9 @@ namespace ElviTor
             line = reader.ReadLine();
             Match m;
             // The version handed to TryParse is the digit run after fileIDString + "-", as SaveFile
-            // writes it. A header without that pattern rejects the file.
-            m = Regex.Match(line, "(?<=" + fileIDString + "-)[0-9]+");
+            // writes it, or after ",File Version:", as CreateFile writes it. A header without
+            // either pattern rejects the file.
+            m = Regex.Match(line, "(?<=" + fileIDString + "(-|,File Version:))[0-9]+");
             int Version50x = 0;
             if (m.Success)
                 Version50x = int.Parse(m.Value);
