@@ -19,22 +19,24 @@ namespace ElviTor.Tests.Jobs.Project
     public class LibraryTests : IDisposable
     {
         readonly Desktop desktop;
-        readonly string dir = Path.Combine(Path.GetTempPath(), "elvitor-lib-" + Guid.NewGuid().ToString("N"));
+        // Beside the program, not in /tmp, where other programs' folders come and go while the
+        // file dialog lists them.
+        readonly string dir = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "lib-" + Guid.NewGuid().ToString("N"));
         readonly string stake = Document.ProjectData.ListStake.FileFullPath;
         readonly string store = Document.ProjectData.ListStore.FileFullPath;
         readonly string cross = Document.ProjectData.ListCrossSection.FileFullPath;
-        readonly Form page;
+        readonly Form project;
 
         public LibraryTests(Desktop desktop)
         {
             this.desktop = desktop;
             Directory.CreateDirectory(dir);
-            page = desktop.Show(() => new Form());
+            project = desktop.Invoke(() => (Form)Activator.CreateInstance(typeof(frmProject), true));
         }
 
         public void Dispose()
         {
-            desktop.Invoke(() => page.Close());
+            desktop.Invoke(() => project.Dispose());
             ProjectDocument data = Document.ProjectData;
             data.ListStake.FileFullPath = stake;
             data.ListStake.LoadFile();
@@ -51,20 +53,19 @@ namespace ElviTor.Tests.Jobs.Project
             return "/" + dir.Substring(1).Replace('/', '\\') + "\\" + name;
         }
 
-        /// <summary>A page of the project screen on the test's form, shown once.</summary>
-        T Show<T>() where T : UserControlEx, new()
+        /// <summary>A library page as the project screen's menu opens it.</summary>
+        T Open<T>(string menuItem, string page)
         {
             return desktop.Invoke(() =>
             {
-                T lib = new T { Parent = page };
-                Ui.Call(lib, "Initialize");
-                return lib;
+                Ui.Call(project, "MenuItem_Click", Ui.Get<MenuItem>(project, menuItem), EventArgs.Empty);
+                return Ui.Get<T>(project, page);
             });
         }
 
         /// <summary>
-        /// Presses a button on the UI thread; the file dialog gets file (under filter), the stake
-        /// editor the point, message boxes Yes. Returns the message boxes' texts.
+        /// Presses a button on the UI thread; the file dialog gets file (under filter), the other
+        /// dialogs go to other, message boxes get Yes. Returns the message boxes' texts.
         /// </summary>
         List<string> Press(object screen, string handler, string file = null, int filter = 0, Action<Form> other = null)
         {
@@ -78,12 +79,21 @@ namespace ElviTor.Tests.Jobs.Project
         }
 
         /// <summary>
+        /// What a window manager's activation does to a dialog (FormEx.OnActivated): it initializes
+        /// once, so an activation that comes later leaves the user's input alone.
+        /// </summary>
+        static void Activate(Form dialog)
+        {
+            Ui.Call(dialog, "OnActivated", EventArgs.Empty);
+        }
+
+        /// <summary>
         /// Picks the file in the program's file dialog as a user does: the type, the folder unless
         /// the dialog keeps to its own, the name.
         /// </summary>
         static void Pick(MyFileDialog dialog, string file, int filter)
         {
-            Ui.Call(dialog, "Initialize");
+            Activate(dialog);
             Ui.Get<ComboBox>(dialog, "comboFilter").SelectedIndex = filter;
             List<string> path = file.Split('/').ToList();
             if (dialog.IsSave)
@@ -100,7 +110,7 @@ namespace ElviTor.Tests.Jobs.Project
         {
             return f =>
             {
-                Ui.Call(f, "Initialize");
+                Activate(f);
                 Ui.Get<QUADATIATextBox>(f, "textBoxName").Text = name;
                 Ui.Box(f, "textBoxX", x);
                 Ui.Box(f, "textBoxY", y);
@@ -108,6 +118,22 @@ namespace ElviTor.Tests.Jobs.Project
                 Ui.Box(f, "textBoxMilestone", milestone);
                 Ui.Click(f, "btOK_Click");
             };
+        }
+
+        /// <summary>Runs act with the program's main window there, which dialogs centre on (frmCrossPtSetting).</summary>
+        void OnMainWindow(Action act)
+        {
+            MainForm old = Program.MainFrame;
+            Program.MainFrame = desktop.Invoke(() => new MainForm());
+            try
+            {
+                act();
+            }
+            finally
+            {
+                desktop.Invoke(() => Program.MainFrame.Dispose());
+                Program.MainFrame = old;
+            }
         }
 
         static void Select(object screen, string list, int row)
@@ -119,7 +145,7 @@ namespace ElviTor.Tests.Jobs.Project
         public void StakePointsAreAddedInsertedEditedAndDeletedInTheLibraryFile()
         {
             Document.ProjectData.ListStake.CreateFile(Named("job.stp"));
-            ctl_Project_StakeLib lib = Show<ctl_Project_StakeLib>();
+            ctl_Project_StakeLib lib = Open<ctl_Project_StakeLib>("menuItemStakePointLibrary", "_ctlStakeLib");
             Press(lib, "btnAppend_Click", other: StakeEditor("S1", 100, 200, 5, 10));
             Press(lib, "btnAppend_Click", other: StakeEditor("S2", 110, 210, 6, 20));
             // Newest first: row 1 is S1; the inserted point follows it.
@@ -139,7 +165,7 @@ namespace ElviTor.Tests.Jobs.Project
         {
             // The dialog keeps to the project's point library; the user types the name.
             string name = "new" + Guid.NewGuid().ToString("N").Substring(0, 6) + ".stp", made = Document.EnvironmentSet.PointLibraryPath + "\\" + name;
-            ctl_Project_StakeLib lib = Show<ctl_Project_StakeLib>();
+            ctl_Project_StakeLib lib = Open<ctl_Project_StakeLib>("menuItemStakePointLibrary", "_ctlStakeLib");
             try
             {
                 Press(lib, "btnFileNew_Click", name);
@@ -165,7 +191,7 @@ namespace ElviTor.Tests.Jobs.Project
         {
             return f =>
             {
-                Ui.Call(f, "Initialize");
+                Activate(f);
                 Ui.Get<TextBox>(f, "tbSplitChar").Text = separator;
                 foreach (int i in fields)
                 {
@@ -183,7 +209,7 @@ namespace ElviTor.Tests.Jobs.Project
             HDPoint.Isxyh = true;
             StakePoint.StakeImportList = new List<int>();
             File.WriteAllLines(dir + "/in.gsp", new[] { "G1;2.5;300.25;500.5", "", "bad line", "G2;3;301;501" });
-            ctl_Project_StakeLib lib = Show<ctl_Project_StakeLib>();
+            ctl_Project_StakeLib lib = Open<ctl_Project_StakeLib>("menuItemStakePointLibrary", "_ctlStakeLib");
             // The file's columns: name, H, X, Y.
             List<string> boxes = Press(lib, "btnFileImport_Click", dir + "/in.gsp", other: Columns(";", 0, 3, 1, 2));
 
@@ -202,7 +228,7 @@ namespace ElviTor.Tests.Jobs.Project
             p.Xyh.y = 200;
             p.Xyh.h = 5;
             Document.ProjectData.ListStake.Add(p);
-            ctl_Project_StakeLib lib = Show<ctl_Project_StakeLib>();
+            ctl_Project_StakeLib lib = Open<ctl_Project_StakeLib>("menuItemStakePointLibrary", "_ctlStakeLib");
             Press(lib, "btnFileExport_Click", dir + "/out", 0);
             Press(lib, "btnFileExport_Click", dir + "/out", 1);
 
@@ -227,7 +253,7 @@ namespace ElviTor.Tests.Jobs.Project
                 StorePoint p = new StorePoint { PointName = n, Blh84 = new BLH { B = 0.52, L = 2.03, H = 60 } };
                 field.AppendFile(p);
             }
-            ctl_Project_StoreLib lib = Show<ctl_Project_StoreLib>();
+            ctl_Project_StoreLib lib = Open<ctl_Project_StoreLib>("menuItemStorePointLibrary", "_ctlStoreLib");
             try
             {
                 Press(lib, "btnFileLoad_Click", dir + "/" + name);
@@ -240,7 +266,7 @@ namespace ElviTor.Tests.Jobs.Project
                 desktop.Invoke(() => Select(lib, "listviewPoints", 0));
                 Press(lib, "btnUpdate_Click", other: f =>
                 {
-                    Ui.Call(f, "Initialize");
+                    Activate(f);
                     Ui.Get<QUADATIATextBox>(f, "tbPointFamilyName").Text = "TP80";
                     Ui.Click(f, "btnOK_Click");
                 });
@@ -279,7 +305,7 @@ namespace ElviTor.Tests.Jobs.Project
             field.FileFullPath = Named(name);
             field.AddRange(new[] { Section("C", 100, 0, 10), Section("L1", 100, -5, 10.5), Section("R1", 100, 3, 9.8) });
             field.SaveFile();
-            ctl_Project_CrossSectionTable table = Show<ctl_Project_CrossSectionTable>();
+            ctl_Project_CrossSectionTable table = Open<ctl_Project_CrossSectionTable>("menuItemCrossSectionLib", "_ctlCrossSectionTable");
             try
             {
                 // Opened, it is kept with the project's libraries; edits and deletions go there.
@@ -317,13 +343,15 @@ namespace ElviTor.Tests.Jobs.Project
             // Station 120 has no centre point: it is left out of the section formats.
             Document.ProjectData.ListCrossSection.AddRange(new[] { Section("C", 100, 0, 10), Section("R1", 100, 3, 9.8), Section("L1", 100, -5, 10.5), Section("N1", 120, 2, 11) });
             new CrossSectionPoint().IndexList = new List<int>();
-            ctl_Project_CrossSectionTable table = Show<ctl_Project_CrossSectionTable>();
+            ctl_Project_CrossSectionTable table = Open<ctl_Project_CrossSectionTable>("menuItemCrossSectionLib", "_ctlCrossSectionTable");
             // 2: one "station,offset,H" line a point.
-            List<string> boxes = Press(table, "btnFileExport_Click", dir + "/sections", 2, f =>
+            List<string> boxes = null;
+            OnMainWindow(() => boxes = Press(table, "btnFileExport_Click", dir + "/sections", 2, f =>
             {
+                Activate(f);
                 Ui.Get<RadioButton>(f, "rbBH").Checked = true;
                 Ui.Click(f, "btOK_Click");
-            });
+            }));
             Assert.False(Document.SurveySet.IsReCountCrossPtByStation);
             Assert.Equal(new[] { "100,-5.000,10.500", "100,0.000,10.000", "100,3.000,9.800" }, File.ReadAllLines(dir + "/sections.csv"));
             Assert.Equal(ElviTor.Properties.Resources.Msg_WriteFileSucceed, boxes.Single());
@@ -331,7 +359,7 @@ namespace ElviTor.Tests.Jobs.Project
             // 4: the columns the user picks (name, station, offset), to one decimal.
             Press(table, "btnFileExport_Click", dir + "/custom", 4, f =>
             {
-                Ui.Call(f, "Initialize");
+                Activate(f);
                 Ui.Get<TextBox>(f, "tbSplitChar").Text = ",";
                 Ui.Get<ComboBox>(f, "cbBoxPrecesion").SelectedIndex = 1;
                 foreach (int i in new[] { 1, 21, 22 })
@@ -361,18 +389,7 @@ namespace ElviTor.Tests.Jobs.Project
             Document.EnvironmentSet.IsUpdataControlPtLib = true;
             try
             {
-                List<string> boxes = desktop.Invoke(() =>
-                {
-                    Form project = (Form)Activator.CreateInstance(typeof(frmProject), true);
-                    try
-                    {
-                        return Ui.Dialogs(() => Ui.Click(project, "menuItemUpdateLib_Click"), DialogResult.Yes);
-                    }
-                    finally
-                    {
-                        project.Dispose();
-                    }
-                });
+                List<string> boxes = Press(project, "menuItemUpdateLib_Click");
                 Assert.Equal(ElviTor.Properties.Resources.MSG_PRO_UPDATEDONE, boxes.Last());
                 XYH grid = new XYH();
                 Document.BLH2XYh(blh, ref grid);
@@ -389,6 +406,112 @@ namespace ElviTor.Tests.Jobs.Project
                 data.truckpt = truck;
                 Document.EnvironmentSet.IsUpdataControlPtLib = control;
             }
+        }
+
+        [Fact]
+        public void AStakePointWithoutANameIsRefused()
+        {
+            Document.ProjectData.ListStake.CreateFile(Named("job.stp"));
+            ctl_Project_StakeLib lib = Open<ctl_Project_StakeLib>("menuItemStakePointLibrary", "_ctlStakeLib");
+            List<string> boxes = desktop.Invoke(() => Ui.Dialogs(() => Ui.Click(lib, "btnAppend_Click"), DialogResult.No, f =>
+            {
+                StakeEditor("", 1, 2, 3, 0)(f);
+                // Still open: the user gives up, and does not keep the changes.
+                Ui.Click(f, "btnCancel_Click");
+            }));
+            Assert.Equal(ElviTor.Properties.Resources.Msg_InvalidInput, boxes[0]);
+            Assert.Empty(Document.ProjectData.ListStake);
+            Assert.Single(File.ReadAllLines(dir + "/job.stp"));
+        }
+
+        [Fact]
+        public void ANewStakeLibraryDoesNotReplaceAnExistingFile()
+        {
+            Document.ProjectData.ListStake.CreateFile(Named("job.stp"));
+            string existing = Document.EnvironmentSet.PointLibraryPath + "\\" + Document.ProjectData.ListStake.DefaultFileName;
+            string before = File.ReadAllText(existing);
+            ctl_Project_StakeLib lib = Open<ctl_Project_StakeLib>("menuItemStakePointLibrary", "_ctlStakeLib");
+            // The dialog asks whether to replace it (Yes); the library page refuses all the same.
+            List<string> boxes = Press(lib, "btnFileNew_Click", Document.ProjectData.ListStake.DefaultFileName);
+            Assert.Equal(ElviTor.Properties.Resources.Msg_StakePoint, boxes.Last());
+            Assert.Equal("job.stp", Document.ProjectData.ListStake.FileName);
+            Assert.Equal(before, File.ReadAllText(existing));
+        }
+
+        [Fact]
+        public void AFileThatIsNoStoreLibraryIsNotOpened()
+        {
+            string name = "b" + Guid.NewGuid().ToString("N").Substring(0, 6) + ".zdz";
+            File.WriteAllText(dir + "/" + name, "not a library\r\n");
+            ctl_Project_StoreLib lib = Open<ctl_Project_StoreLib>("menuItemStorePointLibrary", "_ctlStoreLib");
+            try
+            {
+                List<string> boxes = Press(lib, "btnFileLoad_Click", dir + "/" + name);
+                Assert.Equal(ElviTor.Properties.Resources.MSG_ERROR_OPEN_STORELIB, boxes.Single());
+                Assert.Empty(Document.ProjectData.ListStore);
+            }
+            finally
+            {
+                File.Delete(Document.EnvironmentSet.PointLibraryPath + "\\" + name);
+            }
+        }
+
+        [Fact]
+        public void EditingOnAnEarlierPageOfTheStoreLibraryReachesThePointShown()
+        {
+            StorePointCollection store = Document.ProjectData.ListStore;
+            store.CreateFile(Named("job.zdz"));
+            for (int i = 0; i < 150; i++)
+                store.Add(new StorePoint { PointName = "P" + i, Blh84 = new BLH { B = 0.52, L = 2.03, H = 60 } });
+            ctl_Project_StoreLib lib = Open<ctl_Project_StoreLib>("menuItemStorePointLibrary", "_ctlStoreLib");
+            // It opens on the last page (P149 to P100); the page before shows P99 to P0, newest first.
+            desktop.Invoke(() => Ui.Click(lib, "buttonPrevious_Click"));
+            Press(lib, "btnUpdate_Click", other: f =>
+            {
+                Activate(f);
+                Ui.Get<QUADATIATextBox>(f, "tbPointFamilyName").Text = "Q99";
+                Ui.Click(f, "btnOK_Click");
+            });
+            store.LoadFile();
+            Assert.Equal("Q99", store[99].PointName);
+            Assert.Equal(149, store.Count(p => p.PointName.StartsWith("P")));
+        }
+
+        [Fact]
+        public void AStationsSecondCentrePointIsRefused()
+        {
+            Document.ProjectData.ListCrossSection.CreateFile(Named("job.pF2Cs"));
+            Document.ProjectData.ListCrossSection.AddRange(new[] { Section("C", 100, 0, 10), Section("N1", 120, 2, 11) });
+            ctl_Project_CrossSectionTable table = Open<ctl_Project_CrossSectionTable>("menuItemCrossSectionLib", "_ctlCrossSectionTable");
+            desktop.Invoke(() => Select(table, "lvCS", 1));
+            List<string> boxes = Press(table, "btnUpdate_Click", other: f =>
+            {
+                // N1 made the centre of station 100, which has one.
+                Ui.Get<CheckBox>(f, "cbIsCenterPoint").Checked = true;
+                Ui.Get<QUADATIATextBox>(f, "tbCrossSectionStation").Text = "100";
+                Ui.Click(f, "btSave_Click");
+                Ui.Click(f, "btCancel_Click");
+            });
+            Assert.Equal(ElviTor.Properties.Resources.MSG_CROSS_STATION_CENTER_ALREADY_EXIST, boxes.Single());
+            CrossSectionPoint n1 = Document.ProjectData.ListCrossSection[1];
+            Assert.Equal(120, n1.Station);
+            Assert.Equal(2, n1.DistanceOfCenter);
+        }
+
+        [Fact]
+        public void ACrossSectionExportCancelledInItsSettingsWritesNothing()
+        {
+            Document.ProjectData.ListCrossSection.CreateFile(Named("job.pF2Cs"));
+            Document.ProjectData.ListCrossSection.Add(Section("C", 100, 0, 10));
+            ctl_Project_CrossSectionTable table = Open<ctl_Project_CrossSectionTable>("menuItemCrossSectionLib", "_ctlCrossSectionTable");
+            List<string> boxes = null;
+            OnMainWindow(() => boxes = Press(table, "btnFileExport_Click", dir + "/sections", 0, f =>
+            {
+                Activate(f);
+                Ui.Click(f, "btCancel_Click");
+            }));
+            Assert.Equal(ElviTor.Properties.Resources.Msg_WriteFileFailed, boxes.Single());
+            Assert.False(File.Exists(dir + "/sections.dmx"));
         }
     }
 }

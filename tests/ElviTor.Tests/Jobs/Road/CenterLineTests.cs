@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
@@ -82,7 +83,7 @@ namespace ElviTor.Tests.Jobs.Road
             desktop.Invoke(() => host.Controls.Add(page));
             desktop.Invoke(() => Click(page, "btSection_Click"));
             Control x = Get<Control>(page, "textBoxX");
-            desktop.Click(x, new System.Drawing.Point(5, 5));
+            desktop.Click(x, new Point(5, 5));
             Assert.True(desktop.Invoke(() => x.Focused));
             desktop.Invoke(() => host.Close());
         }
@@ -138,6 +139,44 @@ namespace ElviTor.Tests.Jobs.Road
             return start;
         }
 
+        /// <summary>A spiral into a straight (end radius infinite) opens in the editor as it is, and OK keeps it.</summary>
+        [Fact]
+        public void EditingASpiralIntoAStraightKeepsIt()
+        {
+            string[] before = null, after = null;
+            List<string> boxes = null;
+            Form host = desktop.Show(() => new Form());
+            desktop.Invoke(() =>
+            {
+                ctlCenterLine page = new ctlCenterLine();
+                host.Controls.Add(page);
+                Click(page, "btSection_Click");
+                Answer<frmCenterLineEditor2>(editor =>
+                {
+                    Get<RadioButton>(editor, "rbSpiral").Checked = true;
+                    Type(editor, "textBoxR1", "50");
+                    Call(Get<CheckBox>(editor, "cbR2"), "OnClick", EventArgs.Empty);
+                    Type(editor, "textBoxLS", "30");
+                    Click(editor, "buttonOK_Click");
+                });
+                Click(page, "buttonAdd_Click");
+                ListView rows = Get<ListView>(page, "listViewBlock");
+                before = rows.Items[0].SubItems.Cast<ListViewItem.ListViewSubItem>().Select(c => c.Text).ToArray();
+                rows.Items[0].Selected = true;
+                boxes = Ui.Dialogs(() => Click(page, "buttonEdit_Click"), DialogResult.OK, editor =>
+                {
+                    Click(editor, "buttonOK_Click");
+                    if (editor.DialogResult != DialogResult.OK)
+                        Click(editor, "btCancel_Click");
+                });
+                after = rows.Items[0].SubItems.Cast<ListViewItem.ListViewSubItem>().Select(c => c.Text).ToArray();
+                host.Close();
+            });
+            Assert.Equal(new[] { "Spiral", "50", "2147483647", "30", "Right" }, before);
+            Assert.Empty(boxes);
+            Assert.Equal(before, after);
+        }
+
         /// <summary>
         /// Loading unsaved rows saves them first; an import of that file goes on from where its
         /// last element ends.
@@ -172,27 +211,28 @@ namespace ElviTor.Tests.Jobs.Road
         }
 
         /// <summary>
-        /// The view of the elements gives the point 5 m right of station 150 and, on Yes, adds it
-        /// to the stake library; its detail lists the elements.
+        /// The view of the PI line of RoadTests gives the point 5 m right of station 150 (on the
+        /// straight east, past the curve's tangent of 50 m) and, on Yes, adds it to the stake
+        /// library; its detail lists the PIs with their curves and the key stations.
         /// </summary>
         [Fact]
         public void AStationAndOffsetOnTheViewedLineBecomeAStakePoint()
         {
-            string[] curve = null;
+            string[] jd = null;
+            string key = null;
             List<string> boxes = null;
             desktop.Invoke(() =>
             {
                 ctlCenterLine page = new ctlCenterLine();
-                Click(page, "btSection_Click");
-                foreach (string box in new[] { "textBoxX", "textBoxY", "textBoxL0", "textBoxA" })
-                    Type(page, box, "0");
-                AddElement(page, "rbLine", null, "100");
-                AddElement(page, "rbCurve", "50", "78.5398");
+                ListView rows = Get<ListView>(page, "listViewNode");
+                foreach (string pi in new[] { "JD0,0,0,0,0", "JD1,0,100,0,50", "JD2,0,100,100,0" })
+                    rows.Items.Add(new ListViewItem((pi + ",0,0").Split(',')));
                 boxes = Ui.Dialogs(() => Click(page, "btView_Click"), DialogResult.Yes, form =>
                 {
                     if (form is frmViewCenterLineDetail)
                     {
-                        curve = Get<ListView>(form, "listViewBlock").Items[1].SubItems.Cast<ListViewItem.ListViewSubItem>().Select(c => c.Text).ToArray();
+                        jd = Get<ListView>(form, "listViewNode").Items[1].SubItems.Cast<ListViewItem.ListViewSubItem>().Select(c => c.Text).ToArray();
+                        key = Get<ListView>(form, "listViewKeystations").Items[0].Text;
                         Click(form, "buttonOK_Click");
                         return;
                     }
@@ -205,12 +245,12 @@ namespace ElviTor.Tests.Jobs.Road
             });
             StakePoint stake = Document.ProjectData.ListStake[Document.ProjectData.ListStake.Count - 1];
             Assert.Equal("1505", stake.PointName);
-            Assert.Equal(100 + 45 * Math.Sin(1), stake.Xyh.x, 3);
-            Assert.Equal(50 - 45 * Math.Cos(1), stake.Xyh.y, 3);
-            Assert.Contains(stake.Xyh.x.ToString("F3"), Assert.Single(boxes));
+            Assert.Equal(95, stake.Xyh.x, 3);
+            Assert.Equal(50 + 150 - 50 - 25 * Math.PI, stake.Xyh.y, 3);
+            Assert.Contains(stake.Xyh.y.ToString("F3"), Assert.Single(boxes));
             Assert.StartsWith("1505,", File.ReadLines(Document.ProjectData.ListStake.FileFullPath).Last());
-            Assert.Equal(new[] { "100.0000", "0.0000", "100.0000" }, curve.Skip(1).Take(3));
-            Assert.Equal("50.0000", curve[5]);
+            Assert.Equal(new[] { "JD1", "50.0000", "50.0000" }, jd.Take(1).Concat(jd.Skip(10).Take(2)));
+            Assert.Equal("JD1." + Properties.Resources.Txt_HY, key);
         }
 
         /// <summary>
@@ -222,6 +262,7 @@ namespace ElviTor.Tests.Jobs.Road
         {
             string file = Path.Combine(dir, "road.tpl");
             string[] rows = null;
+            bool drawn = false;
             desktop.Invoke(() =>
             {
                 ctlTransect page = new ctlTransect();
@@ -240,7 +281,13 @@ namespace ElviTor.Tests.Jobs.Road
                 Click(page, "btSave_Click");
                 Ui.Dialogs(() => Click(page, "btView_Click"), DialogResult.OK, form =>
                 {
-                    Click(form, "BtFullscreen_Click");
+                    Control map = Get<Control>(form, "mapCE1");
+                    for (int i = 0; i < 100 && !drawn; i++)
+                    {
+                        Application.DoEvents();
+                        System.Threading.Thread.Sleep(20);
+                        drawn = !Get<bool>(map, "_drawing") && Enumerable.Range(0, map.Width).Any(x => Get<Bitmap>(map, "_bkImage").GetPixel(x, map.Height / 2).ToArgb() == Color.Blue.ToArgb());
+                    }
                     Click(form, "buttonOK_Click");
                 });
 
@@ -253,11 +300,71 @@ namespace ElviTor.Tests.Jobs.Road
             });
             Assert.Equal(new[] { "Transections:", "3.5,-0.02,1,-0.04", "3.5,-0.02,1,-0.04" }, File.ReadAllLines(file));
             Assert.Equal(new[] { "3.5,-2", "1,-4" }, rows);
+            Assert.True(drawn);
             Assert.Equal(file, Document.SurveySet.RoadTransectsFilePath);
             double h = 0;
             Document.SurveySet.RoadTransect.MileStoneH = "100";
             Document.SurveySet.RoadTransect.GetSideHeighAtD(4, 1, ref h);
             Assert.Equal(99.91, h, 9);
+        }
+
+        /// <summary>Runs the page's Add with its editor answered by fill, then cancelled; returns the messages shown.</summary>
+        List<string> AddRefused(ctlCenterLine page, string tab, Action<Form> fill)
+        {
+            return desktop.Invoke(() =>
+            {
+                Click(page, tab);
+                return Ui.Dialogs(() => Click(page, "buttonAdd_Click"), DialogResult.OK, editor =>
+                {
+                    fill(editor);
+                    Click(editor, "buttonOK_Click");
+                    Click(editor, "btCancel_Click");
+                });
+            });
+        }
+
+        [Fact]
+        public void ACurveWithoutARadiusOrAnArcShorterThanItsChordIsRefused()
+        {
+            ctlCenterLine page = desktop.Invoke(() => new ctlCenterLine());
+            foreach (string box in new[] { "textBoxCX", "textBoxCY", "textBoxCL0" })
+                desktop.Invoke(() => Type(page, box, "0"));
+            List<string> curve = AddRefused(page, "btSection_Click", editor =>
+            {
+                Get<RadioButton>(editor, "rbCurve").Checked = true;
+                Type(editor, "textBoxLS", "50");
+            });
+            List<string> arc = AddRefused(page, "btCoordinate_Click", editor =>
+            {
+                Get<RadioButton>(editor, "rbCurve").Checked = true;
+                Type(editor, "textBoxR1", "50");
+                Type(editor, "tbex", "200");
+                Type(editor, "tbey", "0");
+            });
+            Assert.Equal(new[] { Properties.Resources.Msg_InvalidInput }, curve);
+            Assert.Equal(new[] { Properties.Resources.Msg_InvalidInput }, arc);
+            Assert.Equal(0, desktop.Invoke(() => Get<ListView>(page, "listViewBlock").Items.Count + Get<ListView>(page, "listViewClock").Items.Count));
+        }
+
+        /// <summary>A template file that does not parse is refused and the rows on the page stay.</summary>
+        [Fact]
+        public void ATemplateThatDoesNotParseLeavesTheRows()
+        {
+            string file = Path.Combine(dir, "bad.tpl");
+            File.WriteAllLines(file, new[] { "Transections:", "3.5,-0.02", "wide,-0.02" });
+            List<string> boxes = null;
+            string[] rows = null;
+            desktop.Invoke(() =>
+            {
+                ctlTransect page = new ctlTransect();
+                ListView left = Get<ListView>(page, "lvLeftSurface");
+                left.Items.Add(new ListViewItem(new[] { "7", "-1.5" }));
+                Open(file);
+                boxes = Ui.Dialogs(() => Click(page, "btLoad_Click"));
+                rows = left.Items.Cast<ListViewItem>().Select(i => i.Text).ToArray();
+            });
+            Assert.Equal(new[] { Properties.Resources.Msg_ReadFileFailed }, boxes);
+            Assert.Equal(new[] { "7" }, rows);
         }
     }
 }

@@ -179,14 +179,11 @@ namespace ElviTor.Tests.Jobs.Survey
         }
 
         /// <summary>
-        /// The simulator walks north 4 m a second; the path screen stores the first fix and then
-        /// the first one at least the store interval (10 m on the grid) on, named on from the typed
-        /// name and ID.
+        /// Records the path on the path screen, started with the typed walking speed, while the
+        /// simulator walks north 4 m a second.
         /// </summary>
-        [Fact]
-        public void WalkedPathIsRecordedAtTheStoreInterval()
+        void Walk(string walkingSpeed, Action job)
         {
-            int count = Document.ProjectData.ListStore.Count;
             double speed = DemoMessage.Speed, range = DemoMessage.Range;
             DemoMessage.DirectionMode = DemoMessage.EmDirectionMode.Map;
             DemoMessage.DirectionMap = DemoMessage.EmDirectionMap.N;
@@ -203,21 +200,46 @@ namespace ElviTor.Tests.Jobs.Survey
                         Type(dialog, "tbPointID", "10");
                         Type(dialog, "tbpace", "20");
                         Type(dialog, "tbStorePace", "10");
-                        Type(dialog, "tbSpeed", "5");
+                        Type(dialog, "tbSpeed", walkingSpeed);
                         Click(dialog, "btSave_Click");
                     });
                     Click(path, "btNext_Click");
                 });
-                Assert.True(desktop.WaitFor(() => Document.ProjectData.ListStore.Count >= count + 2));
+                job();
                 desktop.Invoke(() => Click(path, "btNext_Click"));
             });
             DemoMessage.DirectionMode = DemoMessage.EmDirectionMode.Random;
             DemoMessage.Speed = speed;
             DemoMessage.Range = range;
+        }
+
+        /// <summary>
+        /// The path screen stores the first fix and then the first one at least the store interval
+        /// (10 m on the grid) on, named on from the typed name and ID.
+        /// </summary>
+        [Fact]
+        public void WalkedPathIsRecordedAtTheStoreInterval()
+        {
+            int count = Document.ProjectData.ListStore.Count;
+            Walk("5", () => Assert.True(desktop.WaitFor(() => Document.ProjectData.ListStore.Count >= count + 2)));
             StorePoint first = Document.ProjectData.ListStore[count], second = Document.ProjectData.ListStore[count + 1];
             Assert.Equal("PW11", first.PointName);
             Assert.Equal("PW12", second.PointName);
             Assert.InRange(Math.Sqrt(Math.Pow(second.Xyh.x - first.Xyh.x, 2) + Math.Pow(second.Xyh.y - first.Xyh.y, 2)), 10, 20);
+        }
+
+        /// <summary>Fixes farther apart than twice the typed walking speed are jumps: none is stored.</summary>
+        [Fact]
+        public void PathRecordSkipsFixesThatJumpFartherThanTwiceTheWalkingSpeed()
+        {
+            int count = Document.ProjectData.ListStore.Count;
+            Walk("1", () =>
+            {
+                // Two fixes more (4 m north is 6.3e-7 rad): the first after the start is never stored.
+                double b = Document.GpsMsg.Position.Data.Blh84.B;
+                Assert.True(desktop.WaitFor(() => Document.GpsMsg.Position.Data.Blh84.B > b + 1.2e-6));
+            });
+            Assert.Equal(count, Document.ProjectData.ListStore.Count);
         }
 
         /// <summary>
@@ -334,6 +356,39 @@ namespace ElviTor.Tests.Jobs.Survey
             Assert.Equal(new[] { "100.000", "110.000" }, steps);
         }
 
+        /// <summary>
+        /// Standing at the start of a line due east, a stake 2 m to its left at station 0 lies
+        /// 2 m north, and the screen says to go left 2 m.
+        /// </summary>
+        [Fact]
+        public void SideStakeToTheLeftIsShownToTheLeft()
+        {
+            SurveyTests.HoldDemo();
+            XYH here = SurveyTests.Here();
+            Document.SurveySet.StakingSection.Sections = new[] { new RoadAlgorithm.RoadSection { XA = here.x, YA = here.y, aA = Math.PI / 2, Length = 100 } };
+            Document.SurveySet.IsStakeLineDefined = true;
+            Document.SurveySet.IsStakeStringByNorthEast = false;
+            Work<ctlStakeSection>("miStakeSection", "_ctlStakeSection", stake =>
+            {
+                desktop.Invoke(() =>
+                {
+                    Answer<frmStakeSamplePoint>(sample =>
+                    {
+                        Call(sample, "Initialize");
+                        Type(sample, "tbStation", "0");
+                        Type(sample, "tbOffest", "2");
+                        Get<RadioButton>(sample, "rbLeft").Checked = true;
+                        Click(sample, "buttonOK_Click");
+                    });
+                    Click(stake, "btNext_Click");
+                });
+                Assert.Equal(here.x + 2, Document.SurveySet.StakingPointLine.Xyh.x, 6);
+                Assert.Equal(here.y, Document.SurveySet.StakingPointLine.Xyh.y, 6);
+                Assert.True(desktop.WaitFor(() => Get<Label>(stake, "lbNavDY").Text == ElviTor.Properties.Resources.label_Text_Left + "2.000"));
+            });
+            Document.SurveySet.IsStakeStringByNorthEast = true;
+        }
+
         /// <summary>A store interval of 0 is refused and leaves the settings as they were.</summary>
         [Fact]
         public void PathRecordRefusesAZeroStoreInterval()
@@ -351,6 +406,25 @@ namespace ElviTor.Tests.Jobs.Survey
             Assert.Equal(pace, Document.SurveySet.AutoRecordPace);
         }
 
+        /// <summary>Loads a file of the given text on the background screen, then runs act there.</summary>
+        void OnBackground(string text, Action<frmDXF> act)
+        {
+            string file = Path.Combine(Path.GetTempPath(), "survB-" + Guid.NewGuid().ToString("N") + ".dxf");
+            File.WriteAllText(file, text);
+            desktop.Invoke(() =>
+            {
+                Answer<frmDXF>(dxf =>
+                {
+                    Pick(file);
+                    act(dxf);
+                    Click(dxf, "btCancel_Click");
+                });
+                frmDXF.Instance.ShowDialog(null);
+            });
+            SurveyTests.Forget(desktop, typeof(frmDXF));
+            File.Delete(file);
+        }
+
         /// <summary>
         /// A file that is no ASCII DXF is refused with its reader's message; an empty background
         /// stays in place, which the map's drawing and tap still use.
@@ -358,24 +432,28 @@ namespace ElviTor.Tests.Jobs.Survey
         [Fact]
         public void BackgroundThatDoesNotReadLeavesAnEmptyOne()
         {
-            string file = Path.Combine(Path.GetTempPath(), "survB-" + Guid.NewGuid().ToString("N") + ".dxf");
-            File.WriteAllText(file, "AutoCAD Binary DXF\r\n\u001a\0");
             System.Collections.Generic.List<string> boxes = null;
-            desktop.Invoke(() =>
-            {
-                Answer<frmDXF>(dxf =>
-                {
-                    Pick(file);
-                    boxes = Ui.Dialogs(() => Click(dxf, "btLoadDxf_Click"));
-                    Click(dxf, "btCancel_Click");
-                });
-                frmDXF.Instance.ShowDialog(null);
-            });
-            SurveyTests.Forget(desktop, typeof(frmDXF));
-            File.Delete(file);
+            OnBackground("AutoCAD Binary DXF\r\n\u001a\0", dxf => boxes = Ui.Dialogs(() => Click(dxf, "btLoadDxf_Click")));
             Assert.Single(boxes);
             Assert.IsType<AutoDXF.DXF>(Document.SurveySet.dxf);
             Assert.Null(Document.SurveySet.dxf.fPath);
+        }
+
+        /// <summary>A layer unticked in the background's list is hidden, and shown again when ticked.</summary>
+        [Fact]
+        public void UntickedLayerIsHidden()
+        {
+            bool[] visible = new bool[2];
+            OnBackground("0\r\nSECTION\r\n2\r\nENTITIES\r\n0\r\nLINE\r\n8\r\nROAD\r\n10\r\n0\r\n20\r\n0\r\n11\r\n10\r\n21\r\n0\r\n0\r\nENDSEC\r\n0\r\nEOF\r\n", dxf =>
+            {
+                Click(dxf, "btLoadDxf_Click");
+                ListViewItem road = Get<ListView>(dxf, "lvLayers").Items[0];
+                road.Checked = false;
+                visible[0] = Document.SurveySet.dxf.ListLayer()[0].IsLayerVisible;
+                road.Checked = true;
+                visible[1] = Document.SurveySet.dxf.ListLayer()[0].IsLayerVisible;
+            });
+            Assert.Equal(new[] { false, true }, visible);
         }
     }
 }
