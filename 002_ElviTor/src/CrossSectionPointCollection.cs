@@ -159,6 +159,15 @@ namespace ElviTor
             }
         }
         /// <summary>
+        /// 新建断面点文件: an empty list saved with the header LoadFile reads.
+        /// </summary>
+        public override bool CreateFile(string varFileFullPath)
+        {
+            Clear();
+            FileFullPath = varFileFullPath;
+            return SaveFile();
+        }
+        /// <summary>
         /// 保存断面点文件，返回成功与否。
         /// </summary>
         public override bool SaveFile()
