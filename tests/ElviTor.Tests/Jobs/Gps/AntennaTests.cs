@@ -38,9 +38,9 @@ namespace ElviTor.Tests.Jobs.Gps
                 Assert.True(GpsAntenna.TryParse(Document.GetField(config, "[Base]Antenna"), out saved));
                 Assert.Equal(height, saved.PoleVerticalHeight, 9);
                 Assert.False(saved.Isbase);
-                // The page takes the slant height back, to its three decimals.
+                // The page takes the slant height back, to its three decimals, and the base antenna from it.
                 Assert.Equal(saved.PoleSlantHeight.ToString("F3"), Get<QUADATIATextBox>(page, "tbAntH").Text);
-                Assert.Equal(height, Document.EnvironmentSet.AntBase.PoleVerticalHeight, 2);
+                Assert.Equal(height, Document.EnvironmentSet.AntBase.PoleVerticalHeight, 0.001);
             }
         }
     }
