@@ -27,11 +27,15 @@ namespace ElviTor.Tests.Jobs.Gps
             this.receiver = receiver;
         }
 
-        /// <summary>The receiver and the settings (which a connect saves to Config.ini) as they were.</summary>
+        /// <summary>
+        /// The receiver and the settings (which a connect saves to Config.ini) as they were. The
+        /// registration check goes first: closing resets the receiver's data, which raises its
+        /// time again (after an earlier demo, a time past the registration: a notice nobody answers).
+        /// </summary>
         public void Dispose()
         {
-            Document.EnvironmentSet.Gps.Close();
             Document.GpsMsg.Time.GetNewData -= Program.GetTime;
+            Document.EnvironmentSet.Gps.Close();
             Document.EnvironmentSet.Gps = old;
             Document.EnvironmentSet.MessageMode = messageMode;
             Document.EnvironmentSet.IsShowHpcConfig = showConfig;
