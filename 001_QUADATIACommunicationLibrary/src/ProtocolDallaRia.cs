@@ -222,6 +222,17 @@ namespace QUADATIA.CommunicationLibrary
             Setting.IsUsingSC = ToBool(f[6]);
             Setting.IsHaveMsg = ToBool(f[7]);
             Setting.GpsFirmWare = f[8];
+            // Then the radio module: type, status, hardware and firmware version, power, signal-to-noise.
+            if (f.Length >= 15)
+            {
+                V30Module m = Setting.V30CurrentModule;
+                m.Type = (V30Module.ModuleAllType)ToInt(f[9]);
+                m.StatusMark = (V30Module.ErrorMark)ToInt(f[10]);
+                m.HardwareVersion = ToDouble(f[11]);
+                m.FirmwareVersion = ToDouble(f[12]);
+                m.Power = (V30Module.RadioPower)ToInt(f[13]);
+                Setting.RadioSignalToNoise = ToDouble(f[14]);
+            }
             return true;
         }
 

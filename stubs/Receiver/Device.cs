@@ -25,6 +25,9 @@ namespace Receiver
 
         // Vendor settings, as GT/ST, GI/SK, GG/SP, GD/SL read and write them.
         private const string Id = "QD0001", HardwareVersion = "6.0", FirmwareVersion = "3.9", BoardFirmware = "3.900";
+        // Its radio module (type 7, a 400 MHz radio with channels, reported working at middle power).
+        private const int ModuleType = 7;
+        private const string ModuleHardware = "2.0", ModuleFirmware = "1.2";
         private int workMode = 1, dataLink, radioChannel = 1, speaker = 1;
         private string[] irtk = { "0", "0", "1", "0", "0", "127.0.0.1", "3800" };
         private string[] gpsSetting;
@@ -97,7 +100,8 @@ namespace Receiver
                         return Reply(code, data.Length == 42 && Ansi(data, 1, 9) == o.User && Ansi(data, 10, 32) == Md5(o.Password) ? 0 : 1, "");
                     case "GV": return Reply(code, 0, Join(Id, HardwareVersion, FirmwareVersion));
                     case "GE": return Reply(code, 0, RegisteredUntil.ToString("yyyy-MM-dd", Inv));
-                    case "GT": return Reply(code, 0, Join(0, workMode, dataLink, radioChannel, speaker, F(Voltage()), 1, 0, BoardFirmware));
+                    case "GT": return Reply(code, 0, Join(0, workMode, dataLink, radioChannel, speaker, F(Voltage()), 1, 0, BoardFirmware,
+                        ModuleType, 0, ModuleHardware, ModuleFirmware, 129, F(RadioSignalToNoise())));
                     case "ST":
                         workMode = int.Parse(f[0], Inv);
                         dataLink = int.Parse(f[1], Inv);
@@ -208,6 +212,12 @@ namespace Receiver
         /// <summary>
         /// The battery drops 0.1 V an hour from 8.2 V, and stays at 6.8 V.
         /// </summary>
+        /// <summary>The radio's signal-to-noise in dB, lower the more noise the stand-in is given.</summary>
+        private double RadioSignalToNoise()
+        {
+            return Math.Round(Math.Max(0, 42 - 6 * o.Noise + random.NextDouble() * 2), 1);
+        }
+
         private double Voltage()
         {
             return Math.Round(Math.Max(6.8, 8.2 - (DateTime.UtcNow - started).TotalHours * 0.1), 2);

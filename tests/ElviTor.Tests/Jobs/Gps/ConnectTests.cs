@@ -133,9 +133,9 @@ namespace ElviTor.Tests.Jobs.Gps
         }
 
         /// <summary>
-        /// The module page of a rover asks the receiver for its settings every second (a stale
-        /// work mode comes back as the receiver's); the stand-in reports no radio module, which
-        /// the page names, and which keeps the menu's module item off.
+        /// The module page of a rover shows the receiver's radio module and asks the receiver for
+        /// its settings every second (a stale work mode comes back as the receiver's); a reported
+        /// module turns the menu's module item on.
         /// </summary>
         [Fact]
         public void ModulePageOfARoverAsksTheReceiverEachSecond()
@@ -147,15 +147,18 @@ namespace ElviTor.Tests.Jobs.Gps
                 ctlModuleInfo page = new ctlModuleInfo();
                 host.Controls.Add(page);
                 host.Show();
-                Assert.Equal(ElviTor.Properties.Resources.TxtModualRadio_Unknown, Get<Label>(page, "lab_Type").Text);
-                Assert.Equal(ElviTor.Properties.Resources.TxtModualErrorMark_None, Get<Label>(page, "lab_ErrMark").Text);
+                Assert.Equal("GL330E-400M", Get<Label>(page, "lab_Type").Text);
+                Assert.Equal(ElviTor.Properties.Resources.TxtModualErrorMark_Normal, Get<Label>(page, "lab_ErrMark").Text);
+                Assert.Equal(Document.GpsQuadatiaMsg.RadioChannel.ToString(), Get<Label>(page, "lab_Channel").Text);
+                Assert.Equal("1.2", Get<Label>(page, "lab_FW").Text);
+                Assert.InRange(int.Parse(Get<Label>(page, "lab_Power").Text), 42, 44);
                 Document.GpsQuadatiaMsg.WorkMode = WorkMode.Static;
                 Assert.True(StandIn.Within(() => Document.GpsQuadatiaMsg.WorkMode == WorkMode.Move), "not asked");
                 host.Controls.Remove(page);
 
                 frmGPS form = (frmGPS)Activator.CreateInstance(typeof(frmGPS), true);
                 Call(form, "contextMenu1_Popup", null, EventArgs.Empty);
-                Assert.False(Get<MenuItem>(form, "miModInfo").Enabled);
+                Assert.True(Get<MenuItem>(form, "miModInfo").Enabled);
                 Assert.True(Get<MenuItem>(form, "miCommTest").Enabled);
             }
         }
