@@ -209,15 +209,15 @@ namespace Receiver
             return (int)((DateTime.Now - recordStart).TotalSeconds / Math.Max(staticInterval, 1)) * 2048;
         }
 
-        /// <summary>
-        /// The battery drops 0.1 V an hour from 8.2 V, and stays at 6.8 V.
-        /// </summary>
         /// <summary>The radio's signal-to-noise in dB, lower the more noise the stand-in is given.</summary>
         private double RadioSignalToNoise()
         {
             return Math.Round(Math.Max(0, 42 - 6 * o.Noise + random.NextDouble() * 2), 1);
         }
 
+        /// <summary>
+        /// The battery drops 0.1 V an hour from 8.2 V, and stays at 6.8 V.
+        /// </summary>
         private double Voltage()
         {
             return Math.Round(Math.Max(6.8, 8.2 - (DateTime.UtcNow - started).TotalHours * 0.1), 2);

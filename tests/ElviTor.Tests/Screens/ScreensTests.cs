@@ -64,6 +64,24 @@ namespace ElviTor.Tests.Screens
             Application.Idle += idle;
         }
 
+        /// <summary>Types text into a box of the program's own kind, through its input checks as its keyboard does.</summary>
+        internal static void Type(object form, string box, string text)
+        {
+            Get<QUADATIATextBox>(form, box).Text = text;
+        }
+
+        /// <summary>Picks the file in the program's file dialog when it comes, under the format filter given.</summary>
+        internal static void Pick(string path, int filter = 0)
+        {
+            Answer<MyFileDialog>(dialog =>
+            {
+                Call(dialog, "Initialize");
+                Get<ComboBox>(dialog, "comboFilter").SelectedIndex = filter;
+                typeof(MyFileDialog).GetField("selectedFilePath", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(dialog, path);
+                Click(dialog, "btnOK_Click");
+            });
+        }
+
         [Fact]
         public void ClosingAsksAndPassesTheHandheldChoiceOn()
         {

@@ -49,23 +49,6 @@ namespace ElviTor.Tests.Jobs.Road
             Click(page, "buttonAdd_Click");
         }
 
-        /// <summary>Types the text into the box, through its input checks as a key would.</summary>
-        static void Type(object form, string box, string text)
-        {
-            Get<QUADATIATextBox>(form, box).Text = text;
-        }
-
-        /// <summary>Opens the file in the program's file dialog.</summary>
-        static void Open(string path)
-        {
-            Answer<MyFileDialog>(dialog =>
-            {
-                Call(dialog, "Initialize");
-                dialog.GetType().GetField("selectedFilePath", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).SetValue(dialog, path);
-                Click(dialog, "btnOK_Click");
-            });
-        }
-
         static void AssertOnTheQuarterCircle()
         {
             double x = 0, y = 0;
@@ -106,7 +89,7 @@ namespace ElviTor.Tests.Jobs.Road
 
                 ctlCenterLine imported = new ctlCenterLine();
                 Click(imported, "btSection_Click");
-                Open(file);
+                Pick(file);
                 Click(imported, "btImport_Click");
                 rows = Get<ListView>(imported, "listViewBlock").Items.Cast<ListViewItem>().Select(i => string.Join(",", i.SubItems.Cast<ListViewItem.ListViewSubItem>().Select(s => s.Text))).ToArray();
                 CloseMessage();
@@ -200,7 +183,7 @@ namespace ElviTor.Tests.Jobs.Road
 
                 ctlCenterLine imported = new ctlCenterLine();
                 Click(imported, "btCoordinate_Click");
-                Open(file);
+                Pick(file);
                 Click(imported, "btImport_Click");
                 next = AddByCoordinates(imported, "150", "150", null);
             });
@@ -292,7 +275,7 @@ namespace ElviTor.Tests.Jobs.Road
                 });
 
                 ctlTransect opened = new ctlTransect();
-                Open(file);
+                Pick(file);
                 Click(opened, "btLoad_Click");
                 rows = Get<ListView>(opened, "lvRightSurface").Items.Cast<ListViewItem>().Select(i => i.Text + "," + i.SubItems[1].Text).ToArray();
                 CloseMessage();
@@ -359,7 +342,7 @@ namespace ElviTor.Tests.Jobs.Road
                 ctlTransect page = new ctlTransect();
                 ListView left = Get<ListView>(page, "lvLeftSurface");
                 left.Items.Add(new ListViewItem(new[] { "7", "-1.5" }));
-                Open(file);
+                Pick(file);
                 boxes = Ui.Dialogs(() => Click(page, "btLoad_Click"));
                 rows = left.Items.Cast<ListViewItem>().Select(i => i.Text).ToArray();
             });

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
-using System.Reflection;
 using System.Windows.Forms;
 using ElviTor.Tests.UIControls;
 using QUADATIA.Data;
@@ -59,13 +58,7 @@ namespace ElviTor.Tests.Jobs.Road
         /// <summary>Loads a file from the road-data dialog's button, read as the file dialog's format filter.</summary>
         static void Load(frmRoadData data, string button, string path, int filter = 0)
         {
-            Answer<MyFileDialog>(dialog =>
-            {
-                Call(dialog, "Initialize");
-                Get<ComboBox>(dialog, "comboFilter").SelectedIndex = filter;
-                dialog.GetType().GetField("selectedFilePath", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(dialog, path);
-                Click(dialog, "btnOK_Click");
-            });
+            Pick(path, filter);
             Click(data, button);
         }
 

@@ -30,23 +30,6 @@ namespace ElviTor.Tests.Jobs.Survey
             Document.SurveySet.IsStakeLineDefined = false;
         }
 
-        /// <summary>Types text into a box of the program's own kind, as its keyboard does.</summary>
-        static void Type(object form, string box, string text)
-        {
-            Get<QUADATIATextBox>(form, box).Text = text;
-        }
-
-        /// <summary>Picks the file in the program's file dialog, when it comes.</summary>
-        static void Pick(string file)
-        {
-            Answer<MyFileDialog>(dialog =>
-            {
-                Call(dialog, "Initialize");
-                dialog.GetType().GetField("selectedFilePath", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).SetValue(dialog, file);
-                Click(dialog, "btnOK_Click");
-            });
-        }
-
         /// <summary>Runs a job on a work control of frmSurvey's menu, then lets the screen go.</summary>
         void Work<T>(string menuItem, string field, Action<T> job) where T : Control
         {

@@ -80,18 +80,6 @@ namespace ElviTor.Tests.Jobs.Survey
             });
         }
 
-        /// <summary>Picks the file in the program's file dialog, as it gives a folder and a name.</summary>
-        static void Pick(string file, int filter)
-        {
-            Answer<MyFileDialog>(dialog =>
-            {
-                Call(dialog, "Initialize");
-                Get<ComboBox>(dialog, "comboFilter").SelectedIndex = filter;
-                SetField(dialog, "selectedFilePath", file);
-                Click(dialog, "btnOK_Click");
-            });
-        }
-
         [Fact]
         public void AveragedPointIsStoredAtTheMeanOfItsEpochs()
         {
@@ -296,10 +284,10 @@ namespace ElviTor.Tests.Jobs.Survey
                     });
                     Click(screen, "btnAdd_Click");
                 }
-                Pick(file, 0);
+                Screens.ScreensTests.Pick(file, 0);
                 Click(screen, "btnSave_Click");
                 area.Clear();
-                Pick(file, 0);
+                Screens.ScreensTests.Pick(file, 0);
                 Click(screen, "btnLoad_Click");
                 rows = Get<ListView>(screen, "pointlist").Items.Count;
             });
@@ -366,7 +354,7 @@ namespace ElviTor.Tests.Jobs.Survey
                     AnswerMessage(text => shown = text);
                     Click(import, "btnOK_Click");
                 });
-                Pick(file, 1);
+                Screens.ScreensTests.Pick(file, 1);
                 Click(screen, "btnLoad_Click");
             });
             File.Delete(file);
