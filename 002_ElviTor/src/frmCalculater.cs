@@ -503,7 +503,7 @@ namespace ElviTor
 
                 if (sender == this.btSqrt)
                 {
-                    functionRecord = functionKeyCollection[7];
+                    functionRecord = functionKeyCollection[5];
                 }
                 else if (sender == this.btSquare)
                 {
@@ -511,7 +511,7 @@ namespace ElviTor
                 }
                 else if (sender == this.btReciprocal)
                 {
-                    functionRecord = functionKeyCollection[9];
+                    functionRecord = functionKeyCollection[4];
                 }
 
                 // The unary keys act on resultRecord, the number currently shown. Resetting the
@@ -578,7 +578,6 @@ namespace ElviTor
         //清空
         private void btCE_Click(object sender, System.EventArgs e)
         {
-            // "0" is skipped by TextChanged, so resultRecord is cleared only by Initial.
             this.tbResult.Text = "0";
             this.Initial();
         }
@@ -634,6 +633,16 @@ namespace ElviTor
                             this.isWrong = true;
                         }
                         break;
+                    case "square":
+                        result = resultRecord * resultRecord;
+                        this.tbResult.Text = _in = result.ToString();
+                        this.isHaveCal = true;
+                        break;
+                    case "1/x":
+                        result = 1 / resultRecord;
+                        this.tbResult.Text = _in = result.ToString();
+                        this.isHaveCal = true;
+                        break;
                     case "sin":
                         result = Math.Sin(resultRecord);
                         this.tbResult.Text = _in = result.ToString();
@@ -670,10 +679,10 @@ namespace ElviTor
         private void tbResult_TextChanged(object sender, System.EventArgs e)
         {
             // Every numeric text shown in tbResult is parsed into resultRecord here, so operands
-            // reach Calculate through the display rather than through _in. A text of "0" (or the
-            // two signed-zero forms) leaves resultRecord at its last value.
-            if (this.tbResult.Text != "0" && this.tbResult.Text != "十 0" && this.tbResult.Text != " - 0")
-                resultRecord = double.Parse(this.tbResult.Text);
+            // reach Calculate through the display rather than through _in. The two signed-zero
+            // forms leave resultRecord at its last value; a message such as "Not for 0" sets it to 0.
+            if (this.tbResult.Text != "十 0" && this.tbResult.Text != " - 0")
+                double.TryParse(this.tbResult.Text, out resultRecord);
         }
 
         // 确认

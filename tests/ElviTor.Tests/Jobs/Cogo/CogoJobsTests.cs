@@ -126,6 +126,24 @@ namespace ElviTor.Tests.Jobs.Cogo
         }
 
         [Fact]
+        public void CalculatorKeysGiveTheirResults()
+        {
+            frmCalculater calc = new frmCalculater();
+            Call(calc, "Initialize");
+            Func<string, string> keys = names =>
+            {
+                foreach (string name in ("btCE " + names).Split(' '))
+                    ((QUADATIAButton)calc.Controls.Find(name, true)[0]).PerformClick(null, EventArgs.Empty);
+                return Get<QUADATIATextBox>(calc, "tbResult").Text;
+            };
+            Assert.Equal("3", keys("bt9 btSqrt"));
+            Assert.Equal("0.25", keys("bt4 btReciprocal"));
+            Assert.Equal("144", keys("bt1 bt2 btSquare"));
+            Assert.Equal("0", keys("bt8 btMultiply bt0 btEqual"));
+            Assert.Equal("Not for 0", keys("bt7 btDivide bt0 btEqual"));
+        }
+
+        [Fact]
         public void IndirectAIntersectsTwoLinesAndStoresThePoint()
         {
             frmIndirectA form = new frmIndirectA();
