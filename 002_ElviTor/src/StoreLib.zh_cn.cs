@@ -465,9 +465,9 @@ namespace ElviTor
 
                     for (; j < this.listPoints.Count; j++)
                     {
-                        sw1.Write("POINT %s\n", r);
+                        sw1.Write("POINT {0}\n", r);
                         // Coordinates are written as y, x, h.
-                        sw1.Write("(%.3f,%.3f,%.3f)\n0\n", this.listPoints[j].Xyh.y, this.listPoints[j].Xyh.x, this.listPoints[j].Xyh.h);
+                        sw1.Write("({0:F3},{1:F3},{2:F3})\n0\n", this.listPoints[j].Xyh.y, this.listPoints[j].Xyh.x, this.listPoints[j].Xyh.h);
                         r++;
                         if (listPoints[j].PointName.Length > 0)
                         {
@@ -475,11 +475,11 @@ namespace ElviTor
                             // name gets no TEXT record.
                             if (listPoints[j].Description.Length > 0) s = listPoints[j].PointName.Replace("@", string.Empty) + " " + listPoints[j].Description.Replace("@", string.Empty) + "\n";
                             else s = listPoints[j].PointName.Replace("@", string.Empty);
-                            sw1.Write("TEXT %s\n", r);
+                            sw1.Write("TEXT {0}\n", r);
                             // The label sits 0.5 further along the first coordinate than its
                             // point.
-                            sw1.Write("(%.3f,%.3f,%.3f)\n0\n", this.listPoints[j].Xyh.y + 0.5, this.listPoints[j].Xyh.x, this.listPoints[j].Xyh.h);
-                            sw1.Write("\"%s\"\n0\n", s);
+                            sw1.Write("({0:F3},{1:F3},{2:F3})\n0\n", this.listPoints[j].Xyh.y + 0.5, this.listPoints[j].Xyh.x, this.listPoints[j].Xyh.h);
+                            sw1.Write("\"{0}\"\n0\n", s);
                             sw1.Write("ANGLE 0\nHEIGHT 0\nROTATE 0\nSIZE 100,100\nSIZE_ANGLE 0\n");
                             sw1.Write("FLOW LEFT_RIGHT\nCLOSED 0\nFIELDS 1\nT__AUTO_1\nPATH_STYLE PLAIN\n");
                             r++;
@@ -642,14 +642,14 @@ namespace ElviTor
                     // each get their own line form, so a single point is written twice.
                     if (listPoints.Count > 0)
                     {
-                        sr.WriteLine("%s,%s,,,,,,,1,1,0,,,0,", (listPoints[0]).Xyh.x, (listPoints[0]).Xyh.y);
+                        sr.WriteLine("{0},{1},,,,,,,1,1,0,,,0,", (listPoints[0]).Xyh.x, (listPoints[0]).Xyh.y);
                         for (int i = 1; i < listPoints.Count - 1; i++)
                         {
                             // Middle lines carry the loop index first. The loop skips the first
                             // and the last point.
-                            sr.WriteLine("%s,%s,%s,,,,,,1,1,0,,,0,", i, listPoints[i].Xyh.x, listPoints[i].Xyh.y);
+                            sr.WriteLine("{0},{1},{2},,,,,,1,1,0,,,0,", i, listPoints[i].Xyh.x, listPoints[i].Xyh.y);
                         }
-                        sr.WriteLine("%s,%s,%s,,,,,,1,1,0,,,0,NewSurveyControl=finished", listPoints[listPoints.Count - 1].Xyh.x, listPoints[listPoints.Count - 1].Xyh.y);
+                        sr.WriteLine("{0},{1},{2},,,,,,1,1,0,,,0,NewSurveyControl=finished", listPoints.Count - 1, listPoints[listPoints.Count - 1].Xyh.x, listPoints[listPoints.Count - 1].Xyh.y);
                     }
                     sr.Flush();
                     sr.Close();

@@ -36,8 +36,8 @@ namespace ElviTor.Tests.Jobs.Project
             t.GetMethod(method, Any | BindingFlags.DeclaredOnly).Invoke(o, args);
         }
 
-        [Fact]
-        public void MeasuredPointsGoOutAsNamedCoordinates()
+        /// <summary>Adds E1 to the store library, exports the library in the dialog's format index and returns the file's lines.</summary>
+        string[] Export(int format, string extension)
         {
             StorePoint point = new StorePoint { PointName = "E1", Description = "kerb" };
             point.Xyh.x = 2560123.456;
@@ -61,18 +61,14 @@ namespace ElviTor.Tests.Jobs.Project
                     tree.Nodes[0].Expand();
                     tree.SelectedNode = tree.Nodes[0].Nodes.Cast<TreeNode>().First(n => n.Text == "tmp");
                     Get<TextBox>(dialog, "tbFileName").Text = name;
-                    // 3: CSV of name and coordinates.
-                    Get<ComboBox>(dialog, "comboFilter").SelectedIndex = 3;
+                    Get<ComboBox>(dialog, "comboFilter").SelectedIndex = format;
                     Call(dialog, "btnOK_Click", null, EventArgs.Empty);
                 });
                 Form done = null;
                 Assert.True(desktop.WaitFor(() => (done = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "MessageBoxForm")) != null));
                 desktop.Invoke(() => done.Close());
-                written = "/tmp/" + name + ".csv";
-                // Points stored by earlier tests in this project go out too, one line each.
-                string[] lines = File.ReadAllLines(written);
-                Assert.Equal(Document.ProjectData.ListStore.Count, lines.Length);
-                Assert.Equal("E1,438765.43200000,2560123.45600000,12.5000,kerb", lines.Last());
+                written = "/tmp/" + name + extension;
+                return File.ReadAllLines(written);
             }
             finally
             {
@@ -81,6 +77,27 @@ namespace ElviTor.Tests.Jobs.Project
                     File.Delete(written);
                 desktop.Invoke(() => page.Close());
             }
+        }
+
+        [Fact]
+        public void MeasuredPointsGoOutAsNamedCoordinates()
+        {
+            // 3: CSV of name and coordinates. Points stored by earlier tests in this project go out too, one line each.
+            string[] lines = Export(3, ".csv");
+            Assert.Equal(Document.ProjectData.ListStore.Count + 1, lines.Length);
+            Assert.Equal("E1,438765.43200000,2560123.45600000,12.5000,kerb", lines.Last());
+        }
+
+        [Fact]
+        public void DrawingScriptAndHdlExportsHoldTheValues()
+        {
+            // 0: drawing script, y x h to three decimals and the label half a metre along y.
+            string script = string.Join("\n", Export(0, ".txt"));
+            Assert.Contains("(438765.432,2560123.456,12.500)\n0\n", script);
+            Assert.Contains("(438765.932,2560123.456,12.500)\n0\n\"E1 kerb\n\"", script);
+            // 9: HDL, the last point's line carries its index, x and y.
+            string[] hdl = Export(9, ".txt");
+            Assert.Equal(Document.ProjectData.ListStore.Count + ",2560123.456,438765.432,,,,,,1,1,0,,,0,NewSurveyControl=finished", hdl.Last());
         }
     }
 }
