@@ -1109,6 +1109,7 @@ namespace ElviTor
             // Kept in memory first, then appended to the file.
             Document.ProjectData.ListStore.Add(sp);
             Document.ProjectData.ListStore.AppendFile(sp);
+            Save_StakeRoad_StorePoint(sp, Dist);
 
             mapCE1.BeginDraw();
 
@@ -1124,9 +1125,8 @@ namespace ElviTor
             if (Document.SurveySet.IsRoadProjection && Document.SurveySet.RoadAlignment.Sections != null)
             {
                 string filename = Document.SurveySet.RoadAlignmentFilePath;
-                // Keeps the file name between the last '\\' and the last '.'. The path needs a '.'
-                // after the last '\\', or Substring gets a negative length and throws.
-                filename = filename.Substring(filename.LastIndexOf('\\') + 1, filename.LastIndexOf('.') - filename.LastIndexOf('\\') - 1);
+                // Keeps the file name without its folder ('\\' or '/') and extension.
+                filename = System.IO.Path.GetFileNameWithoutExtension(filename.Replace('\\', '/'));
                 // Zero offset goes to the right-side file.
                 if (dist >= 0)
                     filename += "右幅0+原桩号";
@@ -1232,6 +1232,7 @@ namespace ElviTor
 
                 Document.ProjectData.ListStore.Add(sp);
                 Document.ProjectData.ListStore.AppendFile(sp);
+                Save_StakeRoad_StorePoint(sp, Dist);
 
                 mapCE1.BeginDraw();
 

@@ -177,6 +177,11 @@ namespace ElviTor.Tests.Jobs.Road
             StorePoint p = Document.ProjectData.ListStore[stored];
             Assert.Equal(here.x, p.Xyh.x, 6);
             Assert.Equal(here.y, p.Xyh.y, 6);
+            // The demo stands right of the centre line: its row, at the station staked, goes to the right side's file.
+            string side = Path.Combine(Document.EnvironmentSet.PointLibraryPath, "road右幅0+原桩号.csv");
+            string[] rows = File.ReadAllLines(side);
+            File.Delete(side);
+            Assert.StartsWith(p.ToString() + ",33.000,", rows[rows.Length - 1]);
         }
 
         /// <summary>
