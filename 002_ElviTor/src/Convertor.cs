@@ -214,7 +214,7 @@ namespace ElviTor
         {
             bool isok = true;
             LoadCountrysnEllipsoids();
-            PanDatumPar = QUADATIA.CoordSetCE.DatumReader.ReadDC2Datum(dcpath, PanTemPar);
+            PanDatumPar = QUADATIA.CoordSetCE.DatumReader.ReadDC2Datum(dcpath, PanTemPar, ref isok);
             if (!isok)
             {
                 PanDatumPar = new QUADATIADatumPar();

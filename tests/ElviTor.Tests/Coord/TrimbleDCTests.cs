@@ -75,13 +75,5 @@ namespace ElviTor.Tests.Coords
             Assert.Equal(hh, h, 6);
             File.Delete(file);
         }
-
-        [Fact]
-        public void JobWithoutCoordinateSystemRecordsIsRefused()
-        {
-            string file = WriteDC("08KI" + "P1".PadLeft(16) + "3380000.00000".PadLeft(16) + "520000.00000".PadLeft(16));
-            Assert.Throws<NotSupportedException>(() => LoadedConvertor().LoadTrimbleDC(file));
-            File.Delete(file);
-        }
     }
 }

@@ -197,9 +197,22 @@ namespace QUADATIA.CoordSetCE
         /// 50 水平校正（存为 TFPs）：原点北、东，北、东平移，旋转（东北平面内逆时针为正），比例；
         /// 81 垂直校正：原点北、东，常数，北向、东向倾斜（ppm），h = H + 常数 + 北倾·ΔN + 东倾·ΔE，
         ///    ΔN、ΔE 为水平校正后的坐标与原点之差。
-        /// 一条也没有、椭球不在列表中或投影不是横轴墨卡托时抛出 NotSupportedException。
+        /// 一条也没有、椭球不在列表中或投影不是横轴墨卡托时，与字段不是数值时一样，ok 为 false，返回缺省基准。
         /// </summary>
-        public static QUADATIADatumPar ReadDC2Datum(string dcPath, QUADATIATempPar tempPar)
+        public static QUADATIADatumPar ReadDC2Datum(string dcPath, QUADATIATempPar tempPar, ref bool ok)
+        {
+            try
+            {
+                return ReadDC2Datum(dcPath, tempPar);
+            }
+            catch (Exception e) when (e is NotSupportedException || e is FormatException)
+            {
+                ok = false;
+                return new QUADATIADatumPar();
+            }
+        }
+
+        private static QUADATIADatumPar ReadDC2Datum(string dcPath, QUADATIATempPar tempPar)
         {
             double[] ell = null, datum = null, proj = null, hor = null, ver = null;
             char projType = ' ';

@@ -307,19 +307,22 @@ namespace ElviTor.Tests.Jobs.Setting
             Assert.Equal(0, conv.PanDatumPar.SPs.DX);
         }
 
-        [Fact]
-        public void ADatumFileThatDoesNotParseIsRefused()
+        /// <summary>A .dam, or a Trimble .dc without coordinate-system records, that does not parse.</summary>
+        [Theory]
+        [InlineData("Bad.dam", "PPs=not,a,number")]
+        [InlineData("Bad.dc", "08KI              P1")]
+        public void ADatumFileThatDoesNotParseIsRefused(string name, string text)
         {
             string master = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Data", "Master");
             Directory.CreateDirectory(master);
-            File.WriteAllText(Path.Combine(master, "Bad.dam"), "PPs=not,a,number\r\n");
+            File.WriteAllText(Path.Combine(master, name), text + "\r\n");
             string shown = null;
             try
             {
                 Answer<MyListFileDialog>(dialog =>
                 {
                     Call(dialog, "Initialize");
-                    Get<ListView>(dialog, "ListViewFile").Items.Cast<ListViewItem>().Single(f => f.Text == "Bad.dam").Selected = true;
+                    Get<ListView>(dialog, "ListViewFile").Items.Cast<ListViewItem>().Single(f => f.Text == name).Selected = true;
                     Click(dialog, "ListViewFile_ItemActivate");
                     AnswerMessage(text => shown = text);
                     Click(dialog, "btnOK_Click");
@@ -330,7 +333,7 @@ namespace ElviTor.Tests.Jobs.Setting
             }
             finally
             {
-                File.Delete(Path.Combine(master, "Bad.dam"));
+                File.Delete(Path.Combine(master, name));
                 File.Delete(DatumReader.DatumFile(conv.ProjectPath, "Bad"));
             }
         }
