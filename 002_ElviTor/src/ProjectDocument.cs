@@ -45,7 +45,8 @@ namespace ElviTor
         #region IProjectData
         /// <summary>
         /// Makes a new project in projectPath with empty libraries. The coordinate system and
-        /// the corrections in memory are kept: the datum in memory is saved under datumName.
+        /// the corrections in memory are kept: the datum in memory is saved under datumName, or
+        /// under the project's name when datumName is empty.
         /// A folder that already holds a project is left alone and false returned.
         /// </summary>
         public bool Create(string project, string projectPath, string dataPath)
@@ -64,10 +65,12 @@ namespace ElviTor
                 Directory.CreateDirectory(projectPath);
                 Directory.CreateDirectory(dataPath);
 
-                if (datumName != string.Empty)
+                // A project made without a datum name gives its datum the project's name, as 另存为 does.
+                if (datumName == string.Empty)
                 {
-                    DatumReader.SaveProjectDatumPar(projectPath, datumName, PosConvert.PanDatumPar);
+                    datumName = project;
                 }
+                DatumReader.SaveProjectDatumPar(projectPath, datumName, PosConvert.PanDatumPar);
                 SetPaths(projectPath);
                 PosConvert.DatumName = datumName;
                 PosConvert.Load();

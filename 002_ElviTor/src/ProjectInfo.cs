@@ -278,7 +278,7 @@ namespace ElviTor
                     return;
                 }
 
-                // Cleared so the new project is created with an empty datum name.
+                // Cleared so the new project's datum takes the project's name.
                 Document.ProjectData.PosConvert.DatumName = string.Empty;
                 Document.EnvironmentSet.ProjectName = MyInputBox.InputText;
                 Document.ProjectData.Create(Document.EnvironmentSet.ProjectName, Document.EnvironmentSet.ProjectPath,

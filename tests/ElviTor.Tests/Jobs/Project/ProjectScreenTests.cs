@@ -3,8 +3,10 @@ using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
+using ElviTor.Tests.Jobs.Setting;
 using ElviTor.Tests.UIControls;
 using ICSharpCode.SharpZipLib.Zip;
+using QUADATIA.CoordSetCE;
 using QUADATIA.UI.Controls;
 using Xunit;
 
@@ -58,6 +60,18 @@ namespace ElviTor.Tests.Jobs.Project
                 Assert.True(desktop.WaitFor(() => env.ProjectName == name));
                 Assert.True(File.Exists(env.ProjectRoot + "/" + name + "/Project.prj"));
                 Assert.Equal(name, env.HistoryPrjList[0]);
+                // Its coordinate system, edited on the setting page (central meridian), is kept in its datum.
+                desktop.Invoke(() =>
+                {
+                    ctl_Setting_Survey survey = new ctl_Setting_Survey();
+                    ScreenDriver.Call(survey, "Initialize");
+                    TabControl tabs = ScreenDriver.Get<CoordSetCE>(survey, "coordSetCE1").Controls.OfType<TabControl>().First();
+                    tabs.TabPages[1].Controls.OfType<QUADATIATextBox>().First().data = 114 * Math.PI / 180;
+                    ScreenDriver.AnswerMessage(text => { }, DialogResult.Yes);
+                    Assert.True(survey.CloseCheck());
+                });
+                bool ok = false;
+                Assert.Equal(114 * Math.PI / 180, DatumReader.ReadProjectDatumPar(null, env.ProjectPath, name, ref ok).PPs.Lo, 9);
 
                 // The open project cannot go; with the old one open again it can, and No keeps a zip of it.
                 desktop.Invoke(() =>
