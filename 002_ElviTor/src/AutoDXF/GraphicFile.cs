@@ -31,13 +31,14 @@ namespace AutoDXF
         private Brush pickBrush = new SolidBrush(Color.Red);
 
         // 缓冲图：视图（中心、比例、旋转、大小、轴向）和画笔颜色不变时直接贴上次画好的图。
-        private bool isDrawBuffer = true;
+        private bool isDrawBuffer = false;
         private Bitmap buffer;
         private ScreenPointConvertor bufferView;
         private Color bufferColor;
 
         /// <summary>
-        /// 为 true 时经缓冲图绘制；选图对话框中关掉，图层开关和点选随即可见。每次设置都丢弃缓冲图。
+        /// 为 true 时经缓冲图绘制；新读入的文件和选图对话框中为 false，图层开关和点选随即可见，
+        /// 页面在对话框关闭后打开它。每次设置都丢弃缓冲图。
         /// </summary>
         public bool IsDrawBuffer
         {

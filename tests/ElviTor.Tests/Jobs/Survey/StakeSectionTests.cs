@@ -422,21 +422,36 @@ namespace ElviTor.Tests.Jobs.Survey
             Assert.Null(Document.SurveySet.dxf.fPath);
         }
 
-        /// <summary>A layer unticked in the background's list is hidden, and shown again when ticked.</summary>
+        /// <summary>Waits for the background's map to draw; true when the ROAD line's middle (north 0, east 5) shows on it.</summary>
+        static bool RoadShown(frmDXF dxf)
+        {
+            MapCE map = Get<MapCE>(dxf, "mapCE1");
+            for (int i = 0; i < 100 && (i < 10 || Get<bool>(map, "_drawing")); i++)
+            {
+                Application.DoEvents();
+                System.Threading.Thread.Sleep(20);
+            }
+            int px = 0, py = 0;
+            map.PosConvertor.ToClientPoint(0, 5, ref px, ref py);
+            return Get<System.Drawing.Bitmap>(map, "_bkImage").GetPixel(px, py).R < 128;
+        }
+
+        /// <summary>A layer unticked in the background's list goes from its map at once, and comes back when ticked.</summary>
         [Fact]
         public void UntickedLayerIsHidden()
         {
-            bool[] visible = new bool[2];
+            bool[] shown = new bool[3];
             OnBackground("0\r\nSECTION\r\n2\r\nENTITIES\r\n0\r\nLINE\r\n8\r\nROAD\r\n10\r\n0\r\n20\r\n0\r\n11\r\n10\r\n21\r\n0\r\n0\r\nENDSEC\r\n0\r\nEOF\r\n", dxf =>
             {
                 Click(dxf, "btLoadDxf_Click");
+                shown[0] = RoadShown(dxf);
                 ListViewItem road = Get<ListView>(dxf, "lvLayers").Items[0];
                 road.Checked = false;
-                visible[0] = Document.SurveySet.dxf.ListLayer()[0].IsLayerVisible;
+                shown[1] = RoadShown(dxf);
                 road.Checked = true;
-                visible[1] = Document.SurveySet.dxf.ListLayer()[0].IsLayerVisible;
+                shown[2] = RoadShown(dxf);
             });
-            Assert.Equal(new[] { false, true }, visible);
+            Assert.Equal(new[] { true, false, true }, shown);
         }
     }
 }
