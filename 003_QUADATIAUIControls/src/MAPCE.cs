@@ -293,12 +293,13 @@ namespace QUADATIA.UI.Controls
         protected override void OnPaint(PaintEventArgs e)
         {
 
-            // On the first paint, the bitmap is created lazily if no parent change has done it
-            // yet.
-            if (!isInitial)
+            // On the first paint the bitmap is made again at the control's laid-out size, not while
+            // a render draws into the old one, and the view is rendered into the new one.
+            if (!isInitial && !_drawing)
             {
                 isInitial = true;
                 Initial();
+                BeginDraw();
             }
             // Without a PaintMapCE subscriber, only the default background is painted. The
             // OnPaintBackground override below is empty, so that is the only place it runs.

@@ -1,4 +1,6 @@
+using System;
 using System.Drawing;
+using System.Linq;
 using System.Windows.Forms;
 using ElviTor.Tests.UIControls;
 using QUADATIA.Data;
@@ -17,6 +19,42 @@ namespace ElviTor.Tests.Jobs.Cogo
         public AreaInViewTests(Desktop desktop)
         {
             this.desktop = desktop;
+        }
+
+        /// <summary>
+        /// Ten first openings from the COGO menu of a project with many points: each map shows the
+        /// point at its centre (the first paint made the map's picture anew while the render still
+        /// drew into the old one, which ended the program, or after it, which left the map blank).
+        /// </summary>
+        [Fact]
+        public void EachFirstOpeningDrawsTheProjectsPoints()
+        {
+            StorePoint[] points = Enumerable.Range(0, 3000).Select(i => new StorePoint { PointName = "G" + i }).ToArray();
+            for (int i = 0; i < points.Length; i++)
+            {
+                points[i].Xyh.x = 5000 + i % 60 * 2;
+                points[i].Xyh.y = 7000 + i / 60 * 2;
+            }
+            Document.ProjectData.ListStore.AddRange(points);
+            try
+            {
+                for (int n = 0; n < 10; n++)
+                {
+                    frmCOGO cogo = desktop.Show(() => new frmCOGO());
+                    desktop.Invoke(() => Call(cogo, "MenuClick", Get<MenuItem>(cogo, "menuItemAreaInView"), EventArgs.Empty));
+                    MapCE map = Get<MapCE>(Get<ctlAreaInView>(cogo, "_ctlAreaInView"), "mapCE");
+                    Assert.True(desktop.WaitFor(() => map.Isinitial && !Get<bool>(map, "_drawing")));
+                    StorePoint centre = Document.ProjectData.ListStore[Document.ProjectData.ListStore.Count / 2];
+                    int x = 0, y = 0;
+                    map.PosConvertor.ToClientPoint(centre.Xyh.x, centre.Xyh.y, ref x, ref y);
+                    Assert.Equal(Color.Black.ToArgb(), desktop.Invoke(() => Get<Bitmap>(map, "_bkImage").GetPixel(x, y).ToArgb()));
+                    desktop.Invoke(() => cogo.Close());
+                }
+            }
+            finally
+            {
+                Document.ProjectData.ListStore.RemoveAll(p => points.Contains(p));
+            }
         }
 
         [Fact]
