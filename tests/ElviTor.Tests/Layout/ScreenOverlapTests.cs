@@ -1,9 +1,12 @@
 using System;
 using System.Collections.Generic;
+using System.ComponentModel;
 using System.Drawing;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Resources;
 using System.Runtime.CompilerServices;
 using System.Windows.Forms;
 using Xunit;
@@ -12,9 +15,8 @@ namespace ElviTor.Tests.Layout
 {
     public class ScreenOverlapTests
     {
-        // Their designer code takes the resource names from hidden strings, so by DESIGN.md their
-        // controls keep the default layout.
-        static readonly string[] HiddenNames = { "frmCustomImport", "ctl_Project_ControlLib", "ctlSetStatic", "frmIRTKCfgDetail" };
+        // Its designer code takes the resource names from hidden strings, and no job reaches it.
+        static readonly string[] HiddenNames = { "frmIRTKCfgDetail" };
 
         static readonly PropertyInfo OwnVisible = typeof(Control).Assembly
             .GetType("System.Windows.Forms.Layout.IArrangedElement").GetProperty("Visible");
@@ -79,21 +81,40 @@ namespace ElviTor.Tests.Layout
             return Parts(a).Any(x => Parts(b).Any(y => x.IntersectsWith(y)));
         }
 
+        /// <summary>
+        /// A screen whose layout gives its own size has that size (a layout that its designer code
+        /// cannot reach leaves the default).
+        /// </summary>
+        static void CheckOwnSize(Control screen, List<string> faults)
+        {
+            ResourceSet layout = new ComponentResourceManager(screen.GetType()).GetResourceSet(CultureInfo.InvariantCulture, true, true);
+            object size = layout.GetObject("$this.Size");
+            if (size != null && screen.Size != (Size)size)
+                faults.Add(screen.GetType().Name + " " + screen.Size + " not " + size);
+        }
+
         [Fact]
         public void EveryScreenShowsItsControlsApartAndInside()
         {
-            string src = Path.Combine(Path.GetDirectoryName(Here()), "..", "..", "..", "002_ElviTor", "src");
-            Assembly elvitor = typeof(MainForm).Assembly;
+            string root = Path.Combine(Path.GetDirectoryName(Here()), "..", "..", "..");
             List<string> faults = new List<string>();
             // Every screen opens from the main window, and some size themselves after it.
             if (Program.MainFrame == null)
                 Program.MainFrame = new MainForm();
-            foreach (string file in Directory.GetFiles(src, "*.resx"))
+            var folders = new[]
             {
-                Type type = elvitor.GetType("ElviTor." + Path.GetFileNameWithoutExtension(file));
+                Tuple.Create(Path.Combine(root, "002_ElviTor", "src"), "ElviTor.", typeof(MainForm).Assembly),
+                Tuple.Create(Path.Combine(root, "006_QUADATIA", "src", "QUADATIA", "UI", "Controls"), "QUADATIA.UI.Controls.", typeof(QUADATIA.UI.Controls.ctlReceiverBatteryStatusIndicator).Assembly)
+            };
+            foreach (var folder in folders)
+            foreach (string file in Directory.GetFiles(folder.Item1, "*.resx"))
+            {
+                Type type = folder.Item3.GetType(folder.Item2 + Path.GetFileNameWithoutExtension(file));
                 if (type == null || !typeof(Control).IsAssignableFrom(type) || HiddenNames.Contains(type.Name))
                     continue;
-                Check(Open(type), type.Name, faults);
+                Control screen = Open(type);
+                CheckOwnSize(screen, faults);
+                Check(screen, type.Name, faults);
             }
             Assert.True(faults.Count == 0, string.Join("\n", faults));
         }
