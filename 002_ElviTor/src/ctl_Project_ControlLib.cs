@@ -72,6 +72,8 @@ namespace ElviTor
             this.listviewPoints.GridLine = true;
             this.listviewPoints.IsShowScrollbar = true;
             resources.ApplyResources ( this.listviewPoints, global::SuE2vCbawhOowkovDA.B4eSPuE92vRcdUdF5N.E9VEmTJ6Q ( 61264 ) );
+            this.listviewPoints.Location = new System.Drawing.Point ( 2, 108 );
+            this.listviewPoints.Size = new System.Drawing.Size ( 236, 184 );
             this.listviewPoints.Name = global::SuE2vCbawhOowkovDA.B4eSPuE92vRcdUdF5N.E9VEmTJ6Q ( 61296 );
             // -1 means no row is selected. CheckButtonEnabled compares SelectRowIndex against -1
             // to enable the row buttons.
@@ -126,6 +128,8 @@ namespace ElviTor
             this.panelEx1.Controls.Add ( this.btnFileLoad );
             this.panelEx1.Controls.Add ( this.btnUpdate );
             resources.ApplyResources ( this.panelEx1, global::SuE2vCbawhOowkovDA.B4eSPuE92vRcdUdF5N.E9VEmTJ6Q ( 61376 ) );
+            this.panelEx1.Location = new System.Drawing.Point ( 2, 2 );
+            this.panelEx1.Size = new System.Drawing.Size ( 236, 102 );
             this.panelEx1.Name = global::SuE2vCbawhOowkovDA.B4eSPuE92vRcdUdF5N.E9VEmTJ6Q ( 61396 );
             // 
             // btnFileExport
@@ -142,6 +146,8 @@ namespace ElviTor
             this.btnFileExport.DialogResult = System.Windows.Forms.DialogResult.None;
             this.btnFileExport.FlatApperance = false;
             resources.ApplyResources ( this.btnFileExport, global::SuE2vCbawhOowkovDA.B4eSPuE92vRcdUdF5N.E9VEmTJ6Q ( 61480 ) );
+            this.btnFileExport.Location = new System.Drawing.Point ( 2, 76 );
+            this.btnFileExport.Size = new System.Drawing.Size ( 55, 22 );
             this.btnFileExport.Name = global::SuE2vCbawhOowkovDA.B4eSPuE92vRcdUdF5N.E9VEmTJ6Q ( 61510 );
             this.btnFileExport.Click += new System.EventHandler ( this.btnFileExport_Click );
             // 
@@ -149,6 +155,8 @@ namespace ElviTor
             // 
             this.PtLibPath.BackColor = System.Drawing.Color.White;
             resources.ApplyResources ( this.PtLibPath, global::SuE2vCbawhOowkovDA.B4eSPuE92vRcdUdF5N.E9VEmTJ6Q ( 61540 ) );
+            this.PtLibPath.Location = new System.Drawing.Point ( 4, 4 );
+            this.PtLibPath.Size = new System.Drawing.Size ( 226, 20 );
             this.PtLibPath.Name = global::SuE2vCbawhOowkovDA.B4eSPuE92vRcdUdF5N.E9VEmTJ6Q ( 61562 );
             // 
             // btnSearch
@@ -165,6 +173,8 @@ namespace ElviTor
             this.btnSearch.DialogResult = System.Windows.Forms.DialogResult.None;
             this.btnSearch.FlatApperance = false;
             resources.ApplyResources ( this.btnSearch, global::SuE2vCbawhOowkovDA.B4eSPuE92vRcdUdF5N.E9VEmTJ6Q ( 61640 ) );
+            this.btnSearch.Location = new System.Drawing.Point ( 173, 52 );
+            this.btnSearch.Size = new System.Drawing.Size ( 55, 22 );
             this.btnSearch.Name = global::SuE2vCbawhOowkovDA.B4eSPuE92vRcdUdF5N.E9VEmTJ6Q ( 61662 );
             this.btnSearch.Click += new System.EventHandler ( this.btnSearch_Click );
             // 
@@ -182,6 +192,8 @@ namespace ElviTor
             this.btnInsert.DialogResult = System.Windows.Forms.DialogResult.None;
             this.btnInsert.FlatApperance = false;
             resources.ApplyResources ( this.btnInsert, global::SuE2vCbawhOowkovDA.B4eSPuE92vRcdUdF5N.E9VEmTJ6Q ( 61740 ) );
+            this.btnInsert.Location = new System.Drawing.Point ( 116, 52 );
+            this.btnInsert.Size = new System.Drawing.Size ( 55, 22 );
             this.btnInsert.Name = global::SuE2vCbawhOowkovDA.B4eSPuE92vRcdUdF5N.E9VEmTJ6Q ( 61762 );
             this.btnInsert.Click += new System.EventHandler ( this.btnInsert_Click );
             // 
@@ -199,6 +211,8 @@ namespace ElviTor
             this.btnAppend.DialogResult = System.Windows.Forms.DialogResult.None;
             this.btnAppend.FlatApperance = false;
             resources.ApplyResources ( this.btnAppend, global::SuE2vCbawhOowkovDA.B4eSPuE92vRcdUdF5N.E9VEmTJ6Q ( 61840 ) );
+            this.btnAppend.Location = new System.Drawing.Point ( 59, 52 );
+            this.btnAppend.Size = new System.Drawing.Size ( 55, 22 );
             this.btnAppend.Name = global::SuE2vCbawhOowkovDA.B4eSPuE92vRcdUdF5N.E9VEmTJ6Q ( 61862 );
             this.btnAppend.Click += new System.EventHandler ( this.btnAppend_Click );
             // 
@@ -216,6 +230,8 @@ namespace ElviTor
             this.btnRemove.DialogResult = System.Windows.Forms.DialogResult.None;
             this.btnRemove.FlatApperance = false;
             resources.ApplyResources ( this.btnRemove, global::SuE2vCbawhOowkovDA.B4eSPuE92vRcdUdF5N.E9VEmTJ6Q ( 61940 ) );
+            this.btnRemove.Location = new System.Drawing.Point ( 2, 52 );
+            this.btnRemove.Size = new System.Drawing.Size ( 55, 22 );
             this.btnRemove.Name = global::SuE2vCbawhOowkovDA.B4eSPuE92vRcdUdF5N.E9VEmTJ6Q ( 61962 );
             this.btnRemove.Click += new System.EventHandler ( this.btnRemove_Click );
             // 
@@ -233,6 +249,8 @@ namespace ElviTor
             this.btnFileNew.DialogResult = System.Windows.Forms.DialogResult.None;
             this.btnFileNew.FlatApperance = false;
             resources.ApplyResources ( this.btnFileNew, global::SuE2vCbawhOowkovDA.B4eSPuE92vRcdUdF5N.E9VEmTJ6Q ( 62042 ) );
+            this.btnFileNew.Location = new System.Drawing.Point ( 173, 28 );
+            this.btnFileNew.Size = new System.Drawing.Size ( 55, 22 );
             this.btnFileNew.Name = global::SuE2vCbawhOowkovDA.B4eSPuE92vRcdUdF5N.E9VEmTJ6Q ( 62066 );
             this.btnFileNew.Click += new System.EventHandler ( this.btnFileNew_Click );
             // 
@@ -250,6 +268,8 @@ namespace ElviTor
             this.btnFileImport.DialogResult = System.Windows.Forms.DialogResult.None;
             this.btnFileImport.FlatApperance = false;
             resources.ApplyResources ( this.btnFileImport, global::SuE2vCbawhOowkovDA.B4eSPuE92vRcdUdF5N.E9VEmTJ6Q ( 62154 ) );
+            this.btnFileImport.Location = new System.Drawing.Point ( 116, 28 );
+            this.btnFileImport.Size = new System.Drawing.Size ( 55, 22 );
             this.btnFileImport.Name = global::SuE2vCbawhOowkovDA.B4eSPuE92vRcdUdF5N.E9VEmTJ6Q ( 62184 );
             this.btnFileImport.Click += new System.EventHandler ( this.btnFileImport_Click );
             // 
@@ -267,6 +287,8 @@ namespace ElviTor
             this.btnFileLoad.DialogResult = System.Windows.Forms.DialogResult.None;
             this.btnFileLoad.FlatApperance = false;
             resources.ApplyResources ( this.btnFileLoad, global::SuE2vCbawhOowkovDA.B4eSPuE92vRcdUdF5N.E9VEmTJ6Q ( 62274 ) );
+            this.btnFileLoad.Location = new System.Drawing.Point ( 59, 28 );
+            this.btnFileLoad.Size = new System.Drawing.Size ( 55, 22 );
             this.btnFileLoad.Name = global::SuE2vCbawhOowkovDA.B4eSPuE92vRcdUdF5N.E9VEmTJ6Q ( 62300 );
             this.btnFileLoad.Click += new System.EventHandler ( this.btnFileLoad_Click );
             // 
@@ -284,6 +306,8 @@ namespace ElviTor
             this.btnUpdate.DialogResult = System.Windows.Forms.DialogResult.None;
             this.btnUpdate.FlatApperance = false;
             resources.ApplyResources ( this.btnUpdate, global::SuE2vCbawhOowkovDA.B4eSPuE92vRcdUdF5N.E9VEmTJ6Q ( 62382 ) );
+            this.btnUpdate.Location = new System.Drawing.Point ( 2, 28 );
+            this.btnUpdate.Size = new System.Drawing.Size ( 55, 22 );
             this.btnUpdate.Name = global::SuE2vCbawhOowkovDA.B4eSPuE92vRcdUdF5N.E9VEmTJ6Q ( 62404 );
             this.btnUpdate.Click += new System.EventHandler ( this.btnUpdate_Click );
             // 
@@ -295,6 +319,7 @@ namespace ElviTor
             this.Controls.Add ( this.panelEx1 );
             this.Name = global::SuE2vCbawhOowkovDA.B4eSPuE92vRcdUdF5N.E9VEmTJ6Q ( 62426 );
             resources.ApplyResources ( this, global::SuE2vCbawhOowkovDA.B4eSPuE92vRcdUdF5N.E9VEmTJ6Q ( 62474 ) );
+            this.Size = new System.Drawing.Size ( 240, 294 );
             this.panelEx1.ResumeLayout ( false );
             this.ResumeLayout ( false );
 

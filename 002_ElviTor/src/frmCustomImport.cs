@@ -416,40 +416,54 @@ namespace ElviTor
                                                 // label1
                                                 // 
                                                 resources.ApplyResources(this.label1, SuE2vCbawhOowkovDA.B4eSPuE92vRcdUdF5N.E9VEmTJ6Q(11480));
+                                                this.label1.Location = new System.Drawing.Point(2, 4);
+                                                this.label1.Size = new System.Drawing.Size(42, 18);
                                                 this.label1.Name = SuE2vCbawhOowkovDA.B4eSPuE92vRcdUdF5N.E9VEmTJ6Q(11496);
                                                 // 
                                                 // tbSplitChar
                                                 // 
                                                 resources.ApplyResources(this.tbSplitChar, SuE2vCbawhOowkovDA.B4eSPuE92vRcdUdF5N.E9VEmTJ6Q(11512));
+                                                this.tbSplitChar.Location = new System.Drawing.Point(46, 2);
+                                                this.tbSplitChar.Size = new System.Drawing.Size(50, 20);
                                                 this.tbSplitChar.Name = SuE2vCbawhOowkovDA.B4eSPuE92vRcdUdF5N.E9VEmTJ6Q(11538);
                                                 this.tbSplitChar.TextChanged += new System.EventHandler(this.tbSplitChar_TextChanged);
                                                 // 
                                                 // label2
                                                 // 
                                                 resources.ApplyResources(this.label2, SuE2vCbawhOowkovDA.B4eSPuE92vRcdUdF5N.E9VEmTJ6Q(11564));
+                                                this.label2.Location = new System.Drawing.Point(2, 48);
+                                                this.label2.Size = new System.Drawing.Size(115, 18);
                                                 this.label2.Name = SuE2vCbawhOowkovDA.B4eSPuE92vRcdUdF5N.E9VEmTJ6Q(11580);
                                                 // 
                                                 // listBoxIn
                                                 // 
                                                 resources.ApplyResources(this.listBoxIn, SuE2vCbawhOowkovDA.B4eSPuE92vRcdUdF5N.E9VEmTJ6Q(11596));
+                                                this.listBoxIn.Location = new System.Drawing.Point(2, 68);
+                                                this.listBoxIn.Size = new System.Drawing.Size(115, 160);
                                                 this.listBoxIn.Name = SuE2vCbawhOowkovDA.B4eSPuE92vRcdUdF5N.E9VEmTJ6Q(11618);
                                                 this.listBoxIn.SelectedIndexChanged += new System.EventHandler(this.listBoxIn_SelectedIndexChanged);
                                                 // 
                                                 // listBoxOut
                                                 // 
                                                 resources.ApplyResources(this.listBoxOut, SuE2vCbawhOowkovDA.B4eSPuE92vRcdUdF5N.E9VEmTJ6Q(11640));
+                                                this.listBoxOut.Location = new System.Drawing.Point(121, 68);
+                                                this.listBoxOut.Size = new System.Drawing.Size(117, 160);
                                                 this.listBoxOut.Name = SuE2vCbawhOowkovDA.B4eSPuE92vRcdUdF5N.E9VEmTJ6Q(11664);
                                                 this.listBoxOut.SelectedIndexChanged += new System.EventHandler(this.listBoxOut_SelectedIndexChanged);
                                                 // 
                                                 // textBoxExample
                                                 // 
                                                 resources.ApplyResources(this.textBoxExample, SuE2vCbawhOowkovDA.B4eSPuE92vRcdUdF5N.E9VEmTJ6Q(11688));
+                                                this.textBoxExample.Location = new System.Drawing.Point(46, 24);
+                                                this.textBoxExample.Size = new System.Drawing.Size(192, 20);
                                                 this.textBoxExample.Name = SuE2vCbawhOowkovDA.B4eSPuE92vRcdUdF5N.E9VEmTJ6Q(11720);
                                                 this.textBoxExample.ReadOnly = true;
                                                 // 
                                                 // btnCancel
                                                 // 
                                                 resources.ApplyResources(this.btnCancel, SuE2vCbawhOowkovDA.B4eSPuE92vRcdUdF5N.E9VEmTJ6Q(11752));
+                                                this.btnCancel.Location = new System.Drawing.Point(61, 268);
+                                                this.btnCancel.Size = new System.Drawing.Size(57, 24);
                                                 this.btnCancel.AsSwitch = false;
                                                 this.btnCancel.ButtonBackground = ((System.Drawing.Image)(resources.GetObject(SuE2vCbawhOowkovDA.B4eSPuE92vRcdUdF5N.E9VEmTJ6Q(11774))));
                                                 this.btnCancel.ButtonBorder = true;
@@ -468,6 +482,8 @@ namespace ElviTor
                                                 // btnOK
                                                 // 
                                                 resources.ApplyResources(this.btnOK, SuE2vCbawhOowkovDA.B4eSPuE92vRcdUdF5N.E9VEmTJ6Q(11878));
+                                                this.btnOK.Location = new System.Drawing.Point(2, 268);
+                                                this.btnOK.Size = new System.Drawing.Size(57, 24);
                                                 this.btnOK.AsSwitch = false;
                                                 this.btnOK.ButtonBackground = ((System.Drawing.Image)(resources.GetObject(SuE2vCbawhOowkovDA.B4eSPuE92vRcdUdF5N.E9VEmTJ6Q(11892))));
                                                 this.btnOK.ButtonBorder = true;
@@ -487,26 +503,36 @@ namespace ElviTor
                                                 // label3
                                                 // 
                                                 resources.ApplyResources(this.label3, SuE2vCbawhOowkovDA.B4eSPuE92vRcdUdF5N.E9VEmTJ6Q(11980));
+                                                this.label3.Location = new System.Drawing.Point(121, 48);
+                                                this.label3.Size = new System.Drawing.Size(117, 18);
                                                 this.label3.Name = SuE2vCbawhOowkovDA.B4eSPuE92vRcdUdF5N.E9VEmTJ6Q(11996);
                                                 // 
                                                 // label4
                                                 // 
                                                 resources.ApplyResources(this.label4, SuE2vCbawhOowkovDA.B4eSPuE92vRcdUdF5N.E9VEmTJ6Q(12012));
+                                                this.label4.Location = new System.Drawing.Point(121, 236);
+                                                this.label4.Size = new System.Drawing.Size(57, 18);
                                                 this.label4.Name = SuE2vCbawhOowkovDA.B4eSPuE92vRcdUdF5N.E9VEmTJ6Q(12028);
                                                 // 
                                                 // label5
                                                 // 
                                                 resources.ApplyResources(this.label5, SuE2vCbawhOowkovDA.B4eSPuE92vRcdUdF5N.E9VEmTJ6Q(12044));
+                                                this.label5.Location = new System.Drawing.Point(180, 236);
+                                                this.label5.Size = new System.Drawing.Size(58, 18);
                                                 this.label5.Name = SuE2vCbawhOowkovDA.B4eSPuE92vRcdUdF5N.E9VEmTJ6Q(12060);
                                                 // 
                                                 // label6
                                                 // 
                                                 resources.ApplyResources(this.label6, SuE2vCbawhOowkovDA.B4eSPuE92vRcdUdF5N.E9VEmTJ6Q(12076));
+                                                this.label6.Location = new System.Drawing.Point(2, 26);
+                                                this.label6.Size = new System.Drawing.Size(42, 18);
                                                 this.label6.Name = SuE2vCbawhOowkovDA.B4eSPuE92vRcdUdF5N.E9VEmTJ6Q(12092);
                                                 // 
                                                 // btnAdd
                                                 // 
                                                 resources.ApplyResources(this.btnAdd, SuE2vCbawhOowkovDA.B4eSPuE92vRcdUdF5N.E9VEmTJ6Q(12108));
+                                                this.btnAdd.Location = new System.Drawing.Point(2, 232);
+                                                this.btnAdd.Size = new System.Drawing.Size(57, 24);
                                                 this.btnAdd.AsSwitch = false;
                                                 this.btnAdd.ButtonBackground = ((System.Drawing.Image)(resources.GetObject(SuE2vCbawhOowkovDA.B4eSPuE92vRcdUdF5N.E9VEmTJ6Q(12124))));
                                                 this.btnAdd.ButtonBorder = true;
@@ -524,6 +550,8 @@ namespace ElviTor
                                                 // btnDelete
                                                 // 
                                                 resources.ApplyResources(this.btnDelete, SuE2vCbawhOowkovDA.B4eSPuE92vRcdUdF5N.E9VEmTJ6Q(12190));
+                                                this.btnDelete.Location = new System.Drawing.Point(61, 232);
+                                                this.btnDelete.Size = new System.Drawing.Size(57, 24);
                                                 this.btnDelete.AsSwitch = false;
                                                 this.btnDelete.ButtonBackground = ((System.Drawing.Image)(resources.GetObject(SuE2vCbawhOowkovDA.B4eSPuE92vRcdUdF5N.E9VEmTJ6Q(12212))));
                                                 this.btnDelete.ButtonBorder = true;
@@ -541,6 +569,8 @@ namespace ElviTor
                                                 // btnList
                                                 // 
                                                 resources.ApplyResources(this.btnList, SuE2vCbawhOowkovDA.B4eSPuE92vRcdUdF5N.E9VEmTJ6Q(12290));
+                                                this.btnList.Location = new System.Drawing.Point(98, 2);
+                                                this.btnList.Size = new System.Drawing.Size(24, 20);
                                                 this.btnList.Name = SuE2vCbawhOowkovDA.B4eSPuE92vRcdUdF5N.E9VEmTJ6Q(12308);
                                                 this.btnList.Click += new System.EventHandler(this.btnList_Click);
                                                 // 
@@ -575,6 +605,8 @@ namespace ElviTor
                                                 // buttonFileOpen
                                                 // 
                                                 resources.ApplyResources(this.buttonFileOpen, SuE2vCbawhOowkovDA.B4eSPuE92vRcdUdF5N.E9VEmTJ6Q(12414));
+                                                this.buttonFileOpen.Location = new System.Drawing.Point(120, 268);
+                                                this.buttonFileOpen.Size = new System.Drawing.Size(57, 24);
                                                 this.buttonFileOpen.BackColor = System.Drawing.Color.White;
                                                 this.buttonFileOpen.BorderColor = System.Drawing.Color.Black;
                                                 this.buttonFileOpen.BorderStyle = QUADATIA.UI.Controls.ImageButton.BorderStyleType.Single;
@@ -598,6 +630,8 @@ namespace ElviTor
                                                 // buttonFileSave
                                                 // 
                                                 resources.ApplyResources(this.buttonFileSave, SuE2vCbawhOowkovDA.B4eSPuE92vRcdUdF5N.E9VEmTJ6Q(12604));
+                                                this.buttonFileSave.Location = new System.Drawing.Point(179, 268);
+                                                this.buttonFileSave.Size = new System.Drawing.Size(57, 24);
                                                 this.buttonFileSave.BackColor = System.Drawing.Color.White;
                                                 this.buttonFileSave.BorderColor = System.Drawing.Color.Black;
                                                 this.buttonFileSave.BorderStyle = QUADATIA.UI.Controls.ImageButton.BorderStyleType.Single;
@@ -621,11 +655,15 @@ namespace ElviTor
                                                 // label7
                                                 // 
                                                 resources.ApplyResources(this.label7, SuE2vCbawhOowkovDA.B4eSPuE92vRcdUdF5N.E9VEmTJ6Q(12794));
+                                                this.label7.Location = new System.Drawing.Point(124, 4);
+                                                this.label7.Size = new System.Drawing.Size(40, 18);
                                                 this.label7.Name = SuE2vCbawhOowkovDA.B4eSPuE92vRcdUdF5N.E9VEmTJ6Q(12810);
                                                 // 
                                                 // comboBoxDMS
                                                 // 
                                                 resources.ApplyResources(this.comboBoxDMS, SuE2vCbawhOowkovDA.B4eSPuE92vRcdUdF5N.E9VEmTJ6Q(12826));
+                                                this.comboBoxDMS.Location = new System.Drawing.Point(166, 2);
+                                                this.comboBoxDMS.Size = new System.Drawing.Size(72, 20);
                                                 this.comboBoxDMS.Items.AddRange(new object[] {
             AngleType.DMS,
             AngleType.dmm,
@@ -641,6 +679,7 @@ namespace ElviTor
                                                 this.AutoScaleDimensions = new System.Drawing.SizeF(96F, 96F);
                                                 this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Dpi;
                                                 resources.ApplyResources(this, SuE2vCbawhOowkovDA.B4eSPuE92vRcdUdF5N.E9VEmTJ6Q(13156));
+                                                this.ClientSize = new System.Drawing.Size(240, 320);
                                                 this.ControlBox = false;
                                                 this.Controls.Add(this.comboBoxDMS);
                                                 this.Controls.Add(this.label7);

@@ -106,6 +106,7 @@ namespace QUADATIA.UI.Controls
             base.AutoScaleMode = AutoScaleMode.Dpi;
             base.Name = SuE2vCbawhOowkovDA.B4eSPuE92vRcdUdF5N.E9VEmTJ6Q(0x262);
             resources.ApplyResources(this, SuE2vCbawhOowkovDA.B4eSPuE92vRcdUdF5N.E9VEmTJ6Q(0x2a8));
+            base.Size = new Size(16, 32);
             base.Click += new EventHandler(this.ctlReceiverBatteryStatusIndicator_Click);
             base.ResumeLayout(false);
         }
