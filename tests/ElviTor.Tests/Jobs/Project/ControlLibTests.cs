@@ -60,10 +60,26 @@ namespace ElviTor.Tests.Jobs.Project
             Page<ctl_Project_ControlLib>(job);
         }
 
+        /// <summary>
+        /// Taps the screen's button (or menu item) that handler serves, as the user does: their
+        /// names are among the hidden strings, so it is found by its field.
+        /// </summary>
+        internal static void Tap(object screen, string handler)
+        {
+            object control = Ui.Get<object>(screen, handler.Substring(0, handler.Length - "_Click".Length));
+            if (control is MenuItem)
+            {
+                ((MenuItem)control).PerformClick();
+                return;
+            }
+            Assert.True(((Control)control).Enabled, handler);
+            Ui.Call(control, "PerformClick", control, EventArgs.Empty);
+        }
+
         /// <summary>Presses a button; each message box is answered with box, each other dialog by answer.</summary>
         static List<string> Press(object page, string handler, Action<Form> answer, DialogResult box = DialogResult.OK)
         {
-            return Ui.Dialogs(() => Ui.Click(page, handler), box, f =>
+            return Ui.Dialogs(() => Tap(page, handler), box, f =>
             {
                 // Activated as a window manager would, so that Initialize has run before the answer.
                 Ui.Call(f, "OnActivated", EventArgs.Empty);
@@ -259,15 +275,15 @@ namespace ElviTor.Tests.Jobs.Project
                     while (chosen.Items.Count > 0)
                     {
                         chosen.SelectedIndex = 0;
-                        Ui.Click(f, "btnDelete_Click");
+                        Tap(f, "btnDelete_Click");
                     }
                     for (int i = 0; i < 8; i++)
                     {
                         fields.SelectedIndex = i;
-                        Ui.Click(f, "btnAdd_Click");
+                        Tap(f, "btnAdd_Click");
                     }
                     Ui.Get<TextBox>(f, "tbSplitChar").Text = ",";
-                    Ui.Click(f, "btnOK_Click");
+                    Tap(f, "btnOK_Click");
                 });
             });
             ControlPoint[] read = Document.ProjectData.ListControl.ToArray();

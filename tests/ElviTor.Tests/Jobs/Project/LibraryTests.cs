@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
@@ -64,12 +65,12 @@ namespace ElviTor.Tests.Jobs.Project
         }
 
         /// <summary>
-        /// Presses a button on the UI thread; the file dialog gets file (under filter), the other
+        /// Taps a button on the UI thread; the file dialog gets file (under filter), the other
         /// dialogs go to other, message boxes get Yes. Returns the message boxes' texts.
         /// </summary>
         List<string> Press(object screen, string handler, string file = null, int filter = 0, Action<Form> other = null)
         {
-            return desktop.Invoke(() => Ui.Dialogs(() => Ui.Click(screen, handler), DialogResult.Yes, f =>
+            return desktop.Invoke(() => Ui.Dialogs(() => ControlLibTests.Tap(screen, handler), DialogResult.Yes, f =>
             {
                 if (f is MyFileDialog)
                     Pick((MyFileDialog)f, file, filter);
@@ -160,11 +161,70 @@ namespace ElviTor.Tests.Jobs.Project
                 File.ReadAllLines(dir + "/job.stp"));
         }
 
+        /// <summary>The nodes of the file dialog's tree that show: those whose folders are open.</summary>
+        static IEnumerable<TreeNode> Shown(TreeNodeCollection nodes)
+        {
+            return nodes.Cast<TreeNode>().SelectMany(n => new[] { n }.Concat(n.IsExpanded ? Shown(n.Nodes) : Enumerable.Empty<TreeNode>()));
+        }
+
+        /// <summary>Taps the node of the tree with this text, scrolled into sight.</summary>
+        void TapNode(TreeView tree, string text)
+        {
+            Rectangle at = desktop.Invoke(() =>
+            {
+                TreeNode node = Shown(tree.Nodes).First(n => n.Text == text);
+                node.EnsureVisible();
+                // The project's folders lie deep: the tree is scrolled across to the node too.
+                ScrollBar across = Ui.Get<ScrollBar>(tree, "hbar");
+                if (across.Visible)
+                    across.Value = Math.Min(Math.Max(0, node.Bounds.X + across.Value - 20), across.Maximum - across.LargeChange + 1);
+                return node.Bounds;
+            });
+            desktop.Click(tree, new Point(at.X + at.Width / 2, at.Y + at.Height / 2));
+        }
+
+        /// <summary>
+        /// Opens a library as the user does: taps open; in the file dialog's tree, which shows the
+        /// point library's folder, taps the folder, opens it with the Right key, taps the file, then OK.
+        /// </summary>
+        void OpenFromTheTree(object screen, string folder, string file)
+        {
+            // The dialog takes the project screen's place, which the desktop puts in sight.
+            desktop.Invoke(() => project.Location = new Point(40, 40));
+            desktop.Start(() => Ui.Dialogs(() => ControlLibTests.Tap(screen, "btnFileLoad_Click"), DialogResult.Yes, Activate));
+            MyFileDialog dialog = null;
+            Assert.True(desktop.WaitFor(() => (dialog = Application.OpenForms.OfType<MyFileDialog>().FirstOrDefault(f => f.Visible)) != null
+                && Ui.Get<TreeView>(dialog, "treeFolder").SelectedNode != null));
+            TreeView tree = Ui.Get<TreeView>(dialog, "treeFolder");
+            try
+            {
+                TapNode(tree, folder);
+                Assert.True(desktop.WaitFor(() => tree.SelectedNode.Text == folder));
+                desktop.Press(tree, 0xff53); // XK_Right
+                TapNode(tree, file);
+                Assert.True(desktop.WaitFor(() => tree.SelectedNode.Text == file));
+                Control ok = Ui.Get<Control>(dialog, "btnOK");
+                desktop.Click(ok, new Point(ok.Width / 2, ok.Height / 2));
+                Assert.True(desktop.WaitFor(() => !dialog.Visible));
+            }
+            finally
+            {
+                desktop.Invoke(() =>
+                {
+                    if (dialog.Visible)
+                        dialog.DialogResult = DialogResult.Cancel;
+                });
+            }
+            // The library is read on the UI thread before this runs.
+            desktop.Invoke(() => { });
+        }
+
         [Fact]
         public void ANewStakeLibraryIsMadeAndAnotherOpened()
         {
             // The dialog keeps to the project's point library; the user types the name.
             string name = "new" + Guid.NewGuid().ToString("N").Substring(0, 6) + ".stp", made = Document.EnvironmentSet.PointLibraryPath + "\\" + name;
+            string other = "o" + Guid.NewGuid().ToString("N").Substring(0, 6), folder = Document.EnvironmentSet.PointLibraryPath + "\\" + other;
             ctl_Project_StakeLib lib = Open<ctl_Project_StakeLib>("menuItemStakePointLibrary", "_ctlStakeLib");
             try
             {
@@ -172,17 +232,21 @@ namespace ElviTor.Tests.Jobs.Project
                 Assert.Equal(name, Document.ProjectData.ListStake.FileName);
                 Assert.Equal(new[] { "#StakePoints,File Version:1,Item Count:0" }, File.ReadAllLines(made));
 
-                // A library from elsewhere is read, and a copy of it kept with the project's.
+                // A library from a folder of its own is picked in the tree, read, and a copy of it
+                // kept with the project's.
                 File.Delete(made);
-                File.WriteAllLines(dir + "/" + name, new[] { "#StakePoints,File Version:1", "K1,1.000000,2.000000,3.000000,1,40" });
-                Press(lib, "btnFileLoad_Click", dir + "/" + name);
+                Directory.CreateDirectory(folder);
+                File.WriteAllLines(folder + "\\" + name, new[] { "#StakePoints,File Version:1", "K1,1.000000,2.000000,3.000000,1,40" });
+                OpenFromTheTree(lib, other, name);
                 Assert.Equal("K1", Document.ProjectData.ListStake.Single().PointName);
                 Assert.True(Document.ProjectData.ListStake.Single().IsStaked);
-                Assert.Equal(File.ReadAllLines(dir + "/" + name), File.ReadAllLines(made));
+                Assert.Equal(File.ReadAllLines(folder + "\\" + name), File.ReadAllLines(made));
             }
             finally
             {
                 File.Delete(made);
+                if (Directory.Exists(folder))
+                    Directory.Delete(folder, true);
             }
         }
 
@@ -196,9 +260,9 @@ namespace ElviTor.Tests.Jobs.Project
                 foreach (int i in fields)
                 {
                     Ui.Get<ListBox>(f, "listBoxIn").SelectedIndex = i;
-                    Ui.Click(f, "btnAdd_Click");
+                    ControlLibTests.Tap(f, "btnAdd_Click");
                 }
-                Ui.Click(f, "btnOK_Click");
+                ControlLibTests.Tap(f, "btnOK_Click");
             };
         }
 
