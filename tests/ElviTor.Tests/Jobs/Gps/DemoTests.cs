@@ -45,5 +45,33 @@ namespace ElviTor.Tests.Jobs.Gps
                 Assert.False(gps.IsDemo);
             }
         }
+
+        /// <summary>Each mode the user picks by its caption is the walk the simulator runs (a road is loaded).</summary>
+        [Theory]
+        [InlineData("沿道路", DemoMessage.EmDirectionMode.Road)]
+        [InlineData("固定方向", DemoMessage.EmDirectionMode.Map)]
+        [InlineData("自定义角度", DemoMessage.EmDirectionMode.User)]
+        [InlineData("随机方向", DemoMessage.EmDirectionMode.Random)]
+        public void EachModeRunsTheWalkItsCaptionNames(string caption, DemoMessage.EmDirectionMode mode)
+        {
+            RoadAlgorithm.RoadSection[] road = Document.SurveySet.RoadAlignment.Sections;
+            Document.SurveySet.RoadAlignment.Sections = new[] { new RoadAlgorithm.RoadSection { XA = 1000, YA = 2000, Length = 100 } };
+            using (Form host = new Form())
+            {
+                ctl_Gps_Demo demo = new ctl_Gps_Demo();
+                host.Controls.Add(demo);
+                try
+                {
+                    Get<ComboBox>(demo, "comboBoxAzi").SelectedItem = caption;
+                    Dialogs(() => Click(demo, "buttonStart_Click"));
+                    Assert.Equal(mode, DemoMessage.DirectionMode);
+                }
+                finally
+                {
+                    DemoMessage.End();
+                    Document.SurveySet.RoadAlignment.Sections = road;
+                }
+            }
+        }
     }
 }
