@@ -101,6 +101,30 @@ namespace ElviTor.Tests.Jobs.Road
             AssertOnTheQuarterCircle();
         }
 
+        /// <summary>The turn the user picks by its caption is the turn the element is saved with.</summary>
+        [Theory]
+        [InlineData("右偏", "Right")]
+        [InlineData("左偏", "Left")]
+        public void TheTurnPickedByItsCaptionIsSaved(string caption, string turn)
+        {
+            string saved = desktop.Invoke(() =>
+            {
+                ctlCenterLine page = new ctlCenterLine();
+                Click(page, "btSection_Click");
+                Answer<frmCenterLineEditor2>(editor =>
+                {
+                    Get<RadioButton>(editor, "rbCurve").Checked = true;
+                    Type(editor, "textBoxR1", "50");
+                    Type(editor, "textBoxLS", "78.5398");
+                    Get<ComboBox>(editor, "comboBoxDirection").SelectedItem = caption;
+                    Click(editor, "buttonOK_Click");
+                });
+                Click(page, "buttonAdd_Click");
+                return Get<ListView>(page, "listViewBlock").Items[0].SubItems[4].Text;
+            });
+            Assert.Equal(turn, saved);
+        }
+
         /// <summary>Adds one element on the coordinates page, from where the last one ends to (x, y).</summary>
         static string AddByCoordinates(ctlCenterLine page, string x, string y, string radius)
         {
