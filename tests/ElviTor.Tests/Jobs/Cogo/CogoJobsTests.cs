@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using System.Windows.Forms;
 using QUADATIA.Data;
 using QUADATIA.UI.Controls;
@@ -62,6 +63,33 @@ namespace ElviTor.Tests.Jobs.Cogo
             Click(area, "buttonCount_Click");
             Assert.Contains("600.000", shown);
             Assert.Contains("120.000", shown);
+        }
+
+        /// <summary>Each order button of the area screen, found by its caption, moves the selected point (C of A-E) as it says.</summary>
+        [Theory]
+        [InlineData("上移", "ACBDE")]
+        [InlineData("下移", "ABDCE")]
+        [InlineData("置顶", "CABDE")]
+        [InlineData("置底", "ABDEC")]
+        public void AreaScreenOrderButtonsMoveThePointAsCaptioned(string caption, string order)
+        {
+            using (Form host = new Form())
+            {
+                ctlArea area = new ctlArea { Parent = host };
+                host.Show();
+                ListView rows = Get<ListView>(area, "lvCalArea");
+                foreach (char name in "ABCDE")
+                {
+                    Type(area, "textBoxName", name.ToString());
+                    Type(area, "textBoxX", "0");
+                    Type(area, "textBoxY", "0");
+                    Click(area, "buttonAdd_Click");
+                }
+                rows.Items[2].Selected = true;
+                QUADATIAButton button = area.Controls.OfType<QUADATIAButton>().Single(b => b.Text == caption);
+                Assert.Empty(Ui.Dialogs(() => button.PerformClick(null, EventArgs.Empty)));
+                Assert.Equal(order, string.Concat(rows.Items.Cast<ListViewItem>().Select(i => i.Text)));
+            }
         }
 
         [Fact]
