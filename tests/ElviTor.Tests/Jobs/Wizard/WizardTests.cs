@@ -58,6 +58,57 @@ namespace ElviTor.Tests.Jobs.Wizard
         }
 
         /// <summary>
+        /// Taps one of the wizard's own buttons where it is drawn: the tap reaches it only when
+        /// no step's page lies over it. Returns the texts of the message boxes it shows.
+        /// </summary>
+        static List<string> Tap(frmFrameWizard wizard, string button, DialogResult box = DialogResult.OK)
+        {
+            ImageButton b = Get<ImageButton>(wizard, button);
+            Assert.Same(b, wizard.GetChildAtPoint(new System.Drawing.Point(b.Left + b.Width / 2, b.Top + b.Height / 2)));
+            return Dialogs(() => b.PerformClick(null, EventArgs.Empty), box);
+        }
+
+        /// <summary>
+        /// Every step, from the new project to Finish, goes on with the wizard's own buttons: the
+        /// receiver's page (step 3) leaves them free.
+        /// </summary>
+        [Fact]
+        public void WizardGoesFromTheProjectToFinishThroughItsOwnButtons()
+        {
+            using (Use(receiver))
+            {
+                frmFrameWizard wizard = new frmFrameWizard();
+                wizard.Show();
+                Get<QUADATIATextBox>(Get<ctlCreateProject>(wizard, "_ctlCreateProject"), "New_ProjectName").Text = "WF" + DateTime.Now.Ticks % 1000000;
+                Tap(wizard, "buttonNext", DialogResult.No);
+                Assert.Equal("ctlGpsInfo", wizard.CurrentControl.Name);
+                Get<RadioButton>(wizard.CurrentControl, "radioSetBase").Checked = true;
+                Tap(wizard, "buttonNext");
+                ctlSetBaseWizard step = Get<ctlSetBaseWizard>(wizard, "_ctlBase");
+                Assert.True(StandIn.Within(() => Get<bool>(step, "IsUndulationValid")), "no position");
+                ctlBaseLocationWizard location = Get<ctlBaseLocationWizard>(step, "_ctlLocation");
+                Get<QUADATIATextBox>(location, "tbName").Text = "BASEF";
+                Box(location, "tbB", 31.3 * Math.PI / 180);
+                Box(location, "tbL", 121.4 * Math.PI / 180);
+                Box(location, "tbH", 12);
+                Get<QUADATIATextBox>(location, "tbAntH").Text = "1.5";
+                try
+                {
+                    Tap(wizard, "buttonNext");
+                    Assert.Equal("ctl_Setting_SurveyWizard", wizard.CurrentControl.Name);
+                    Tap(wizard, "buttonNext");
+                    Assert.Equal("ctlConnectSet", wizard.CurrentControl.Name);
+                    Tap(wizard, "buttonFinish");
+                    Assert.False(wizard.Visible);
+                }
+                finally
+                {
+                    Get<ctlCreateProject>(wizard, "_ctlCreateProject").ProjectRollBack();
+                }
+            }
+        }
+
+        /// <summary>
         /// Steps 3 and 4: choosing base on the receiver page, then the typed base position goes
         /// to the receiver and into the new project's control library, and the wizard goes on to
         /// the coordinate system.
