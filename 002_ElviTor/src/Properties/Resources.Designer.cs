@@ -515,7 +515,7 @@ namespace ElviTor.Properties {
         }
         
         /// <summary>
-        ///   查找类似 接收机已断开，是否重新连接？ 的本地化字符串。
+        ///   查找类似 是否断开接收机？ 的本地化字符串。
         /// </summary>
         internal static string Gps_Txt_CheckDisConnect {
             get {

@@ -97,9 +97,10 @@ namespace ElviTor.Tests.Jobs.Gps
             }), "registration not checked"));
             Assert.StartsWith(ElviTor.Properties.Resources.MSG_REGISTER_OVERDUE, Assert.Single(notices));
 
-            // Disconnecting asks first; No keeps the receiver.
+            // Disconnecting asks first, in the words of the menu's 断开接收机; No keeps the receiver.
             Assert.Equal(new[] { ElviTor.Properties.Resources.Gps_Txt_CheckDisConnect },
                 Dialogs(() => Click(form, "menuItemConnect_Click"), DialogResult.No));
+            Assert.Contains(ElviTor.Properties.Resources.Gps_frm_MenuTxt_DisConnectGps, ElviTor.Properties.Resources.Gps_Txt_CheckDisConnect);
             Assert.True(gps.IsConnected);
             Dialogs(() => Click(form, "menuItemConnect_Click"), DialogResult.Yes);
             Assert.False(gps.IsConnected);
