@@ -141,14 +141,14 @@ namespace QUADATIA.CommunicationLibrary
         #endregion
 
         /// <summary>
-        /// 参考站服务类型
+        /// 参考站服务类型(按RefType的顺序,板卡INTERFACEMODE所报的名称)
         /// </summary>
         public static readonly string[] RefTypeStrings = new string[] { 
-        "省略",
-        "标准",
-        "网络",
-        "电台",
-        "参考站"};
+        "CMR",
+        "RTCAO",
+        "RTCM",
+        "RTCM3",
+        "NOVATELX"};
     }
 
 }

@@ -35,7 +35,7 @@ namespace QUADATIA.CommunicationLibrary
         private static readonly string[] refTypeNames = new string[] { "CMR", "RTCA", "RTCM23", "RTCM30", "NovAtel" };
         public static string RefType2Str(RefType type)
         {
-            return refTypeNames[(int)type];
+            return (int)type >= 0 && (int)type < refTypeNames.Length ? refTypeNames[(int)type] : type.ToString();
         }
 
         /// <summary>

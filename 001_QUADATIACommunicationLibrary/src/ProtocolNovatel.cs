@@ -1233,7 +1233,7 @@ namespace QUADATIA.CommunicationLibrary
         public bool LogRefType()
         {
             WriteLine("");
-            Match match = SendCommand("log INTERFACEMODE ONCE", "COM1 (?<InType>\\S)+ (?<OutType>\\S)+ .+;\\s" + "COM2 (?<Bard>\\d)+ .+;", RegexOptions.None, 2, 1000);
+            Match match = SendCommand("log INTERFACEMODE ONCE", "COM1 (?<InType>\\S+) (?<OutType>\\S+) .+;\\s" + "COM2 (?<Bard>\\d+) .+;", RegexOptions.None, 2, 1000);
             if (match.Success)
             {
                 try

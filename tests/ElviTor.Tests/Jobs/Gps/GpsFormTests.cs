@@ -47,6 +47,37 @@ namespace ElviTor.Tests.Jobs.Gps
         }
 
         /// <summary>
+        /// The base and rover differential pages open on the formats the board reports for its
+        /// port: what it sends as a base, what it takes as a rover.
+        /// </summary>
+        [Fact]
+        public void DifferencePagesShowTheBoardsFormats()
+        {
+            using (Use(receiver))
+            using (Form boss = new Form())
+            {
+                Document.Analyzer.WriteLine("INTERFACEMODE COM1 RTCM3 RTCM ON");
+                GpsInformation board = new GpsInformation();
+                Assert.True(Ask(() => Document.Analyzer.GetBoardInformation(ref board)));
+                frmGPS form = (frmGPS)Activator.CreateInstance(typeof(frmGPS), true);
+                form.Boss = boss;
+                form.Show();
+                Call(form, "Initialize");
+
+                Call(form, "MenuClick", Get<MenuItem>(form, "miSetBase"), EventArgs.Empty);
+                ctlSetBase setBase = form.Controls.OfType<ctlSetBase>().Single();
+                Click(setBase, "buttonDifference_Click");
+                Assert.Equal("RTCM23", Get<ctlBaseDifference>(setBase, "_ctlDifference").cbRefType.Text);
+                Call(form, "MenuClick", Get<MenuItem>(form, "miSetRover"), EventArgs.Empty);
+                ctlSetRover setRover = form.Controls.OfType<ctlSetRover>().Single();
+                Click(setRover, "buttonDifference_Click");
+                Assert.Equal("RTCM30", Get<RoverDifference>(setRover, "_ctlDifference").cbRefType.Text);
+                form.Close();
+                Document.Analyzer.WriteLine("INTERFACEMODE COM1 RTCM3 NONE ON");
+            }
+        }
+
+        /// <summary>
         /// Reconnecting the last Bluetooth receiver needs the saved link file: without it the
         /// user is told and the receiver stays as it was.
         /// </summary>
