@@ -100,7 +100,8 @@ namespace Receiver
                         return Reply(code, data.Length == 42 && Ansi(data, 1, 9) == o.User && Ansi(data, 10, 32) == Md5(o.Password) ? 0 : 1, "");
                     case "GV": return Reply(code, 0, Join(Id, HardwareVersion, FirmwareVersion));
                     case "GE": return Reply(code, 0, RegisteredUntil.ToString("yyyy-MM-dd", Inv));
-                    case "GT": return Reply(code, 0, Join(0, workMode, dataLink, radioChannel, speaker, F(Voltage()), 1, 0, BoardFirmware,
+                    // The settings give the voltage in tenths of a volt, GB in volts.
+                    case "GT": return Reply(code, 0, Join(0, workMode, dataLink, radioChannel, speaker, F(Math.Round(Voltage() * 10, 1)), 1, 0, BoardFirmware,
                         ModuleType, 0, ModuleHardware, ModuleFirmware, 129, F(RadioSignalToNoise())));
                     case "ST":
                         workMode = int.Parse(f[0], Inv);

@@ -37,6 +37,8 @@ namespace ElviTor.Tests.Jobs.Gps
                 Assert.Contains(info, form.Controls.Cast<Control>());
                 info.Refresh();
                 Assert.Equal("QD0001", Get<Label>(info, "lbStatus").Text);
+                // The receiver's voltage, in volts (its battery between 6.8 and 8.2 V).
+                Assert.InRange(double.Parse(Get<Label>(info, "lb33").Text.Split(' ')[1]), 6.8, 8.2);
                 Assert.True(info.Setbase.Enabled);
 
                 Click(info, "Setbase_Click");
