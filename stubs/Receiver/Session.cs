@@ -22,7 +22,7 @@ namespace Receiver
         {
             public string Port;
             public string Name;
-            public double Period;   // 0: once; -1: on change
+            public double Period;   // 0: once; -1: on change and with each second's corrections
             public DateTime Next;
         }
 
@@ -165,9 +165,10 @@ namespace Receiver
                             continue;
                         if (l.Period == -1)
                         {
-                            if (refVersion != device.RefVersion)
+                            if (refVersion != device.RefVersion || now >= l.Next)
                             {
                                 refVersion = device.RefVersion;
+                                l.Next = now.AddSeconds(1);
                                 due.Add(l.Name);
                             }
                         }

@@ -224,6 +224,12 @@ namespace ElviTor.Tests.Jobs.Gps
                 host.Controls.Add(page);
                 host.Show();
                 Assert.True(StandIn.Within(() => Math.Abs(Get<BLH>(page, "baseBLH").B * 180 / Math.PI - StandIn.Lat) < 1e-6), "no base position");
+                // Longer than the 3 s the program keeps a receiver's data: the base stays shown,
+                // a few metres from the rover.
+                Ask(() => { System.Threading.Thread.Sleep(4000); return true; });
+                CustomListView rows = Get<CustomListView>(page, "listviewDetials");
+                Assert.StartsWith("31°12′00", rows[0, 1]);
+                Assert.InRange(double.Parse(rows[3, 1].TrimEnd('m')), 0, 5);
                 string name = "BI" + DateTime.Now.Ticks % 100000;
 
                 Dialogs(() => Click(page, "btnSave_Click"), answer: f =>
