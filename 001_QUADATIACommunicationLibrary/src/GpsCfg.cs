@@ -41,7 +41,8 @@ namespace QUADATIA.CommunicationLibrary
             Magellan,
             Trimble,
             Oem_SOUTH,
-            NoType
+            // 未指定:按缺省板卡创建,连接测试时换成接收机所报的板卡
+            NoType = NovAtel
         }
 
         /// <summary>

@@ -405,9 +405,8 @@ namespace QUADATIA.CommunicationLibrary
 
         public bool GetConfig()
         {
-            string path = System.Reflection.Assembly.GetExecutingAssembly().GetName().CodeBase;
-            // Keeps the assembly's directory, including the trailing backslash.
-            path = path.Substring(0, path.LastIndexOf('\\') + 1);
+            // The program folder, where frmBTSearch saves the choice.
+            string path = QUADATIA_IO.CurrentPath;
             if (!File.Exists(path + SettingFile.GPSFname))
                 return false;
 

@@ -1,6 +1,7 @@
 // The controller's Bluetooth module as the stand-in receiver answers it over the same link: the
 // IC module's bare codes (frmBTSearch, BTSerial.Open_IC: 100C, 2704#98, 2902#10, 2801#address,
-// 260C), the Stollmann module's codes and BT4: lines (frmBTSearch_STM) and the no-UI AT+BTCON.
+// 260C), the Stollmann module's codes and BT4: lines (frmBTSearch_STM), the no-UI AT+BTCON and
+// the IC module's no-UI AT+FK codes (BTSerialNoUI.Open_IC, the reconnect to the last receiver).
 // The one device it finds is this receiver.
 using System;
 using System.Collections.Generic;
@@ -11,7 +12,7 @@ namespace Receiver
 {
     public partial class Device
     {
-        private static readonly Regex ModuleCode = new Regex(@"^(100C|260C|2704#98|2902#10|2801#[0-9A-Fa-f]{12}|0C05|1C05|2C05)");
+        private static readonly Regex ModuleCode = new Regex(@"^(100C|260C|2704#98|2902#10|2801#[0-9A-Fa-f]{12}|0C05|1C05|2C05|AT\+FK0131201000036\\r\\n|AT\+FK042D::05:[0-9A-Fa-f]{12}|AT\+FK023D008000100000000000000000)");
 
         /// <summary>The receiver's Bluetooth address: 0017E9 and the hex of its ID's last 3 characters.</summary>
         private static readonly string Address = "0017E9" + BitConverter.ToString(Encoding.ASCII.GetBytes(Id.Substring(Id.Length - 3))).Replace("-", "");
@@ -22,10 +23,23 @@ namespace Receiver
         /// </summary>
         public int Module(List<byte> buf, Session session)
         {
-            int n = Math.Min(buf.Count, 20);
+            int n = Math.Min(buf.Count, 40);
             Match m = ModuleCode.Match(Encoding.ASCII.GetString(buf.GetRange(0, n).ToArray()));
             if (!m.Success)
                 return 0;
+            if (m.Value.StartsWith("AT+FK"))
+            {
+                // The IC module's no-UI codes (BTSerialNoUI.Open_IC: wake up, connect to the
+                // address, data mode), acknowledged as that path reads them, with a literal \r.
+                string code = m.Value.Substring(5, 4);
+                if (code == "0131")
+                    session.Send(Encoding.ASCII.GetBytes(@"AT+OK=0x01E7\r\n"));
+                else if (code == "023D")
+                    session.Send(Encoding.ASCII.GetBytes(@"AT+OK=0x001D\r"));
+                else if (m.Value.EndsWith(Address))
+                    session.Send(Encoding.ASCII.GetBytes(@"AT+OK=0x0091\r"));
+                return m.Length;
+            }
             switch (m.Value.Substring(0, 4))
             {
                 case "100C":

@@ -71,6 +71,20 @@ namespace ElviTor.Tests.Jobs.Gps
         }
 
         /// <summary>
+        /// The receiver's time, analysed where the main window takes its data message, meets the
+        /// registration check, which tells the user once and stops the reading.
+        /// </summary>
+        static void MeetsTheExpiredRegistration(DallaRia gps)
+        {
+            List<string> notices = Dialogs(() => Assert.True(StandIn.Within(() =>
+            {
+                gps.Dispatch();
+                return gps.blOverDay;
+            }), "registration not checked"));
+            Assert.StartsWith(ElviTor.Properties.Resources.MSG_REGISTER_OVERDUE, Assert.Single(notices));
+        }
+
+        /// <summary>
         /// The connect item opens the receiver and reads its ID; the receiver's time then meets
         /// the registration check, which tells the user and stops the reading. The same item,
         /// once confirmed, disconnects; with the handheld's dialog off it connects again.
@@ -90,12 +104,7 @@ namespace ElviTor.Tests.Jobs.Gps
             Assert.True(gps.IsConnected);
             Assert.Equal("QD0001", Coord.ReceiverID);
 
-            List<string> notices = Dialogs(() => Assert.True(StandIn.Within(() =>
-            {
-                gps.Dispatch();
-                return gps.blOverDay;
-            }), "registration not checked"));
-            Assert.StartsWith(ElviTor.Properties.Resources.MSG_REGISTER_OVERDUE, Assert.Single(notices));
+            MeetsTheExpiredRegistration(gps);
 
             // Disconnecting asks first; No keeps the receiver.
             Assert.Equal(new[] { ElviTor.Properties.Resources.Gps_Txt_CheckDisConnect },
@@ -112,6 +121,40 @@ namespace ElviTor.Tests.Jobs.Gps
             Assert.False(asked);
             Assert.True(Document.Gps.IsConnected);
             form.Close();
+        }
+
+        /// <summary>
+        /// Reconnecting the last Bluetooth receiver, with the handheld's saved link and the
+        /// Bluetooth module's choice (the receiver's address and the port it came on), opens the
+        /// link through the module without a window, tests the receiver and meets the registration
+        /// check.
+        /// </summary>
+        [Fact]
+        public void ConnectLastReachesTheReceiverOverBluetoothAndItsExpiredRegistration()
+        {
+            string saved = Document.EnvironmentSet.ApplicationPath + "data/stkConfig.dat", choice = Document.EnvironmentSet.ApplicationPath + "BluetoothConfig";
+            Directory.CreateDirectory(Path.GetDirectoryName(saved));
+            File.WriteAllText(saved, "");
+            File.WriteAllLines(choice, new[] { "IC", "0017E9303031", receiver.Pty + ",115200" });
+            Document.EnvironmentSet.MessageMode = true;
+            if (Program.MainFrame == null)
+                Program.MainFrame = new MainForm();
+            CommLibGlobal.SerialPortType = SerialPortType.COMPlus;
+            try
+            {
+                frmGPS form = (frmGPS)Activator.CreateInstance(typeof(frmGPS), true);
+                Assert.Empty(Dialogs(() => Click(form, "miConnectLast_Click")));
+                DallaRia gps = Document.EnvironmentSet.Gps;
+                Assert.True(gps.IsConnected);
+                Assert.Equal("QD0001", Coord.ReceiverID);
+                MeetsTheExpiredRegistration(gps);
+                form.Close();
+            }
+            finally
+            {
+                File.Delete(saved);
+                File.Delete(choice);
+            }
         }
 
         /// <summary>
