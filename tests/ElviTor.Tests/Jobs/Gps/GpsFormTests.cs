@@ -37,12 +37,45 @@ namespace ElviTor.Tests.Jobs.Gps
                 Assert.Contains(info, form.Controls.Cast<Control>());
                 info.Refresh();
                 Assert.Equal("QD0001", Get<Label>(info, "lbStatus").Text);
+                // The receiver's voltage, in volts (its battery between 6.8 and 8.2 V).
+                Assert.InRange(double.Parse(Get<Label>(info, "lb33").Text.Split(' ')[1]), 6.8, 8.2);
                 Assert.True(info.Setbase.Enabled);
 
                 Click(info, "Setbase_Click");
                 Assert.Single(form.Controls.OfType<ctlSetBase>());
                 Assert.DoesNotContain(info, form.Controls.Cast<Control>());
                 form.Close();
+            }
+        }
+
+        /// <summary>
+        /// The base and rover differential pages open on the formats the board reports for its
+        /// port: what it sends as a base, what it takes as a rover.
+        /// </summary>
+        [Fact]
+        public void DifferencePagesShowTheBoardsFormats()
+        {
+            using (Use(receiver))
+            using (Form boss = new Form())
+            {
+                Document.Analyzer.WriteLine("INTERFACEMODE COM1 RTCM3 RTCM ON");
+                GpsInformation board = new GpsInformation();
+                Assert.True(Ask(() => Document.Analyzer.GetBoardInformation(ref board)));
+                frmGPS form = (frmGPS)Activator.CreateInstance(typeof(frmGPS), true);
+                form.Boss = boss;
+                form.Show();
+                Call(form, "Initialize");
+
+                Call(form, "MenuClick", Get<MenuItem>(form, "miSetBase"), EventArgs.Empty);
+                ctlSetBase setBase = form.Controls.OfType<ctlSetBase>().Single();
+                Click(setBase, "buttonDifference_Click");
+                Assert.Equal("RTCM23", Get<ctlBaseDifference>(setBase, "_ctlDifference").cbRefType.Text);
+                Call(form, "MenuClick", Get<MenuItem>(form, "miSetRover"), EventArgs.Empty);
+                ctlSetRover setRover = form.Controls.OfType<ctlSetRover>().Single();
+                Click(setRover, "buttonDifference_Click");
+                Assert.Equal("RTCM30", Get<RoverDifference>(setRover, "_ctlDifference").cbRefType.Text);
+                form.Close();
+                Document.Analyzer.WriteLine("INTERFACEMODE COM1 RTCM3 NONE ON");
             }
         }
 
