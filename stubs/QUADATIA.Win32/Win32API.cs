@@ -7,7 +7,9 @@
 // through System.IO.Ports (Win32API.Comm.cs), and the device-only calls (input panel) do nothing.
 using System;
 using System.Collections.Generic;
+using System.Reflection;
 using System.Runtime.InteropServices;
+using System.Threading;
 using System.Windows.Forms;
 
 namespace QUADATIA.Win32
@@ -123,9 +125,27 @@ namespace QUADATIA.Win32
 
         class ProcFilter : IMessageFilter
         {
+            /// <summary>Mono's list of message filters, which it keeps locked while a filter runs.</summary>
+            static readonly object filters = typeof(Application).GetField("message_filters", BindingFlags.Static | BindingFlags.NonPublic).GetValue(null);
+
+            /// <summary>
+            /// A window procedure runs without that lock, as on Windows CE: one that shows a modal
+            /// dialog would otherwise hold it, and another thread's Application.DoEvents would wait for it.
+            /// </summary>
             public bool PreFilterMessage(ref Message m)
             {
-                return Dispatch(ref m);
+                bool held = Monitor.IsEntered(filters);
+                if (held)
+                    Monitor.Exit(filters);
+                try
+                {
+                    return Dispatch(ref m);
+                }
+                finally
+                {
+                    if (held)
+                        Monitor.Enter(filters);
+                }
             }
         }
 
