@@ -22,9 +22,9 @@ namespace QUADATIA.StaticMethod
 				throw new NullReferenceException();
 
 			// Removing an existing hook first means the saved procedure is never MessageProc
-			// itself, and Add below never meets a duplicate key.
-			if (MsgFilterMap.ContainsKey(host.Handle))
-				UnInstallMe(host);
+			// itself, and Add below never meets a duplicate key; it is looked for by the control
+			// too, whose hook may sit under a handle Mono has since made anew.
+			UnInstallMe(host);
 
 			AddMF(host, host.Handle);
 		}
