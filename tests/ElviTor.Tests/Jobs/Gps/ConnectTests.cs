@@ -47,14 +47,15 @@ namespace ElviTor.Tests.Jobs.Gps
         /// <summary>
         /// Connects through GPS setup's connect item: the connection dialog's serial port 17 is the
         /// file COM17 in the working folder, here a link to cable; answer takes the other dialogs.
+        /// form is the GPS setup screen that connects (a new one when none is given).
         /// </summary>
-        static frmGPS Connect(string cable, Action<Form> answer)
+        internal static frmGPS Connect(string cable, Action<Form> answer, frmGPS form = null)
         {
             Process.Start("ln", "-sfn " + cable + " " + Path.Combine(Environment.CurrentDirectory, "COM17")).WaitForExit();
             if (Program.MainFrame == null)
                 Program.MainFrame = new MainForm();
             CommLibGlobal.SerialPortType = SerialPortType.COMPlus;
-            frmGPS form = (frmGPS)Activator.CreateInstance(typeof(frmGPS), true);
+            form = form ?? (frmGPS)Activator.CreateInstance(typeof(frmGPS), true);
             Dialogs(() => Click(form, "menuItemConnect_Click"), answer: f =>
             {
                 if (f is FrmConnectSet)
