@@ -101,7 +101,10 @@ namespace QUADATIA.UI.Controls
                 // twice.
                 UnregistMe();
                 RegistAccelerator();
-                InstallMessageFilter();
+                // Made before its parent's, the window of a control that starts hidden would stay
+                // under Mono's parking window: the filter (which makes the window) waits for it.
+                if (Parent.IsHandleCreated)
+                    InstallMessageFilter();
                 // Reset before Initialize so a later detach tears down again.
                 released = false;
                 Initialize();
@@ -109,5 +112,16 @@ namespace QUADATIA.UI.Controls
             base.OnParentChanged(e);
         }
         protected bool released = false;
+
+        /// <summary>
+        /// The filter comes with the window, also when it is made after the control came to its
+        /// parent or made anew.
+        /// </summary>
+        protected override void OnHandleCreated(EventArgs e)
+        {
+            base.OnHandleCreated(e);
+            if (Parent != null)
+                InstallMessageFilter();
+        }
     }
 }
