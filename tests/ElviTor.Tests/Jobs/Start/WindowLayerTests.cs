@@ -54,6 +54,29 @@ namespace ElviTor.Tests.Jobs.Start
             }
             desktop.Invoke(() => main.Dispose());
         }
+
+
+        /// <summary>
+        /// Parameter, colour scheme, custom: the editor, hidden until then, shows in its panel and
+        /// takes a click on its list of elements.
+        /// </summary>
+        [Fact]
+        public void CustomColourSchemeEditorShowsAndTakesClicks()
+        {
+            MainForm main = desktop.Show(() => new MainForm());
+            desktop.Invoke(() => main.ShowSubForm<frmParameter>());
+            frmParameter parameter = Shown<frmParameter>(desktop);
+            desktop.Invoke(() => Get<MenuItem>(parameter, "menuItemColorScheme").PerformClick());
+            ctlColorSchemeViewer viewer = desktop.Invoke(() => parameter.Controls.OfType<ctlColorSchemeViewer>().Single());
+            RadioButton custom = Get<RadioButton>(viewer, "optCustom");
+            desktop.Click(custom, new System.Drawing.Point(8, custom.Height / 2));
+            ListBox elements = Get<ListBox>(Get<ctlCustomScheme>(viewer, "ctlCustomScheme"), "lstCustomElements");
+            Assert.True(desktop.Invoke(() => custom.Checked && elements.Visible));
+
+            desktop.Click(elements, new System.Drawing.Point(20, elements.ItemHeight * 3 / 2));
+            Assert.Equal(1, desktop.Invoke(() => elements.SelectedIndex));
+            desktop.Invoke(() => { parameter.Close(); main.Dispose(); });
+        }
     }
 
     /// <summary>
