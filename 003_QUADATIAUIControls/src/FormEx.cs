@@ -151,6 +151,25 @@ namespace QUADATIA.UI.Controls
         protected override void OnActivated(EventArgs e)
         {
             base.OnActivated(e);
+            TakePlace();
+        }
+
+        /// <summary>
+        /// Mono raises Activated only when the window manager gives the form the focus, which one
+        /// may refuse to a form shown as another closes: once shown, the form takes its place all
+        /// the same.
+        /// </summary>
+        protected override void OnVisibleChanged(EventArgs e)
+        {
+            base.OnVisibleChanged(e);
+            if (Visible)
+                BeginInvoke(new MethodInvoker(TakePlace));
+        }
+
+        private void TakePlace()
+        {
+            if (!Visible)
+                return;
 
             // On first activation the form takes the place of Boss by hiding it. ResetControl
             // re-arms this.
