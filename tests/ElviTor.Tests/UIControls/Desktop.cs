@@ -21,6 +21,9 @@ namespace ElviTor.Tests.UIControls
         Control marshal;
         Thread wm;
         volatile bool closing;
+
+        /// <summary>While set, requests to activate a form are refused, as a window manager may.</summary>
+        public volatile bool RefusesFocus;
         readonly Thread thread;
         readonly IntPtr display = XOpenDisplay(null);
 
@@ -63,7 +66,7 @@ namespace ElviTor.Tests.UIControls
                 }
                 XNextEvent(d, ev);
                 // ClientMessage (33): window at word 4, message_type at word 5
-                if ((int)ev[0] == 33 && ev[5] == active)
+                if ((int)ev[0] == 33 && ev[5] == active && !RefusesFocus)
                 {
                     IntPtr[] window = { ev[4] };
                     XChangeProperty(d, root, active, (IntPtr)33, 32, 0, window, 1); // XA_WINDOW, PropModeReplace

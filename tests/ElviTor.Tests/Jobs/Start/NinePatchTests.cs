@@ -30,13 +30,7 @@ namespace ElviTor.Tests.Jobs.Start
                 {
                     main.ShowSubForm<frmParameter>();
                     frmParameter parameter = Application.OpenForms.OfType<frmParameter>().Single();
-                    Action<OneofNinePatch> tap = cell => Dialogs(() => Call(parameter, "ShowNinePatch", null, EventArgs.Empty), answer: grid =>
-                    {
-                        NinePatchMenu menu = Get<NinePatchMenu>(grid, "NPM");
-                        menu.SelectedItem.Press = false;
-                        menu.Items[(int)cell].Press = true;
-                        Click(grid, "NPM_Click");
-                    });
+                    Action<OneofNinePatch> tap = cell => Tap(parameter, cell);
 
                     tap(OneofNinePatch.Parameter);
                     Assert.True(parameter.Visible);
@@ -50,6 +44,46 @@ namespace ElviTor.Tests.Jobs.Start
                     cogo.Close();
                 }
             });
+        }
+
+        /// <summary>Esc in Parameter, then the cell in the nine-patch grid.</summary>
+        static void Tap(frmParameter parameter, OneofNinePatch cell)
+        {
+            Dialogs(() => Call(parameter, "ShowNinePatch", null, EventArgs.Empty), answer: grid =>
+            {
+                if (!(grid is frmNinePatch))
+                    return;
+                NinePatchMenu menu = Get<NinePatchMenu>(grid, "NPM");
+                menu.SelectedItem.Press = false;
+                menu.Items[(int)cell].Press = true;
+                Click(grid, "NPM_Click");
+            });
+        }
+
+        /// <summary>
+        /// The jump opens 工程 as Parameter closes; a window manager may then refuse 工程 the
+        /// focus: 工程 still shows its page in place of the main window.
+        /// </summary>
+        [Fact]
+        public void JumpToProjectShowsItsPageWithoutTheFocus()
+        {
+            MainForm main = desktop.Show(() => new MainForm());
+            desktop.Invoke(() => main.ShowSubForm<frmParameter>());
+            frmParameter parameter = WindowLayerTests.Shown<frmParameter>(desktop);
+            desktop.RefusesFocus = true;
+            try
+            {
+                desktop.Start(() => Tap(parameter, OneofNinePatch.Project));
+                frmProject project = WindowLayerTests.Shown<frmProject>(desktop);
+                Assert.True(desktop.WaitFor(() => project.Controls.OfType<ProjectInfo>().Any() && !main.Visible));
+                desktop.Invoke(() => project.Close());
+            }
+            finally
+            {
+                desktop.RefusesFocus = false;
+            }
+            Assert.True(desktop.WaitFor(() => main.Visible));
+            desktop.Invoke(() => main.Dispose());
         }
     }
 }
