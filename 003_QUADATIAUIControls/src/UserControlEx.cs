@@ -101,9 +101,10 @@ namespace QUADATIA.UI.Controls
                 // twice.
                 UnregistMe();
                 RegistAccelerator();
-                // Made before its parent's, the window of a control that starts hidden would stay
-                // under Mono's parking window: the filter (which makes the window) waits for it.
-                if (Parent.IsHandleCreated)
+                // Made before a form holds it, the window of a control that starts hidden would
+                // stay under Mono's parking window: the filter (which makes the window) then waits
+                // for the control that brings it into a form, which installs its children's.
+                if (FindForm() != null)
                     InstallMessageFilter();
                 // Reset before Initialize so a later detach tears down again.
                 released = false;
@@ -112,16 +113,5 @@ namespace QUADATIA.UI.Controls
             base.OnParentChanged(e);
         }
         protected bool released = false;
-
-        /// <summary>
-        /// The filter comes with the window, also when it is made after the control came to its
-        /// parent or made anew.
-        /// </summary>
-        protected override void OnHandleCreated(EventArgs e)
-        {
-            base.OnHandleCreated(e);
-            if (Parent != null)
-                InstallMessageFilter();
-        }
     }
 }
