@@ -156,13 +156,13 @@ namespace QUADATIA.UI.Controls
 
         /// <summary>
         /// Mono raises Activated only when the window manager gives the form the focus, which one
-        /// may refuse to a form shown as another closes: once shown, the form takes its place all
-        /// the same.
+        /// may refuse to a form shown as another closes: once shown by ShowDialog, the form takes
+        /// its place all the same.
         /// </summary>
         protected override void OnVisibleChanged(EventArgs e)
         {
             base.OnVisibleChanged(e);
-            if (Visible)
+            if (Visible && _isMode)
                 BeginInvoke(new MethodInvoker(TakePlace));
         }
 
