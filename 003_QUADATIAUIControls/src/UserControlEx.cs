@@ -101,7 +101,11 @@ namespace QUADATIA.UI.Controls
                 // twice.
                 UnregistMe();
                 RegistAccelerator();
-                InstallMessageFilter();
+                // Made before a form holds it, the window of a control that starts hidden would
+                // stay under Mono's parking window: the filter (which makes the window) then waits
+                // for the control that brings it into a form, which installs its children's.
+                if (FindForm() != null)
+                    InstallMessageFilter();
                 // Reset before Initialize so a later detach tears down again.
                 released = false;
                 Initialize();
