@@ -69,49 +69,10 @@ namespace ElviTor.Tests.Jobs.Wizard
         }
 
         /// <summary>
-        /// Every step, from the new project to Finish, goes on with the wizard's own buttons: the
-        /// receiver's page (step 3) leaves them free.
-        /// </summary>
-        [Fact]
-        public void WizardGoesFromTheProjectToFinishThroughItsOwnButtons()
-        {
-            using (Use(receiver))
-            {
-                frmFrameWizard wizard = new frmFrameWizard();
-                wizard.Show();
-                Get<QUADATIATextBox>(Get<ctlCreateProject>(wizard, "_ctlCreateProject"), "New_ProjectName").Text = "WF" + DateTime.Now.Ticks % 1000000;
-                Tap(wizard, "buttonNext", DialogResult.No);
-                Assert.Equal("ctlGpsInfo", wizard.CurrentControl.Name);
-                Get<RadioButton>(wizard.CurrentControl, "radioSetBase").Checked = true;
-                Tap(wizard, "buttonNext");
-                ctlSetBaseWizard step = Get<ctlSetBaseWizard>(wizard, "_ctlBase");
-                Assert.True(StandIn.Within(() => Get<bool>(step, "IsUndulationValid")), "no position");
-                ctlBaseLocationWizard location = Get<ctlBaseLocationWizard>(step, "_ctlLocation");
-                Get<QUADATIATextBox>(location, "tbName").Text = "BASEF";
-                Box(location, "tbB", 31.3 * Math.PI / 180);
-                Box(location, "tbL", 121.4 * Math.PI / 180);
-                Box(location, "tbH", 12);
-                Get<QUADATIATextBox>(location, "tbAntH").Text = "1.5";
-                try
-                {
-                    Tap(wizard, "buttonNext");
-                    Assert.Equal("ctl_Setting_SurveyWizard", wizard.CurrentControl.Name);
-                    Tap(wizard, "buttonNext");
-                    Assert.Equal("ctlConnectSet", wizard.CurrentControl.Name);
-                    Tap(wizard, "buttonFinish");
-                    Assert.False(wizard.Visible);
-                }
-                finally
-                {
-                    Get<ctlCreateProject>(wizard, "_ctlCreateProject").ProjectRollBack();
-                }
-            }
-        }
-
-        /// <summary>
         /// Steps 3 and 4: choosing base on the receiver page, then the typed base position goes
-        /// to the receiver and into the new project's control library, and the wizard goes on to
-        /// the coordinate system.
+        /// to the receiver and into the new project's control library, and the wizard goes on
+        /// through the coordinate system to Finish, every step with the wizard's own buttons (the
+        /// receiver's page, step 3, leaves them free).
         /// </summary>
         [Fact]
         public void BaseStepSetsTheReceiverAsBase()
@@ -121,9 +82,9 @@ namespace ElviTor.Tests.Jobs.Wizard
                 frmFrameWizard wizard = new frmFrameWizard();
                 wizard.Show();
                 Get<QUADATIATextBox>(Get<ctlCreateProject>(wizard, "_ctlCreateProject"), "New_ProjectName").Text = "WB" + DateTime.Now.Ticks % 1000000;
-                Dialogs(() => Click(wizard, "buttonNext_Click"), DialogResult.No);
+                Tap(wizard, "buttonNext", DialogResult.No);
                 Get<RadioButton>(wizard.CurrentControl, "radioSetBase").Checked = true;
-                Click(wizard, "buttonNext_Click");
+                Tap(wizard, "buttonNext");
                 ctlSetBaseWizard step = Get<ctlSetBaseWizard>(wizard, "_ctlBase");
                 Assert.Same(step, wizard.CurrentControl);
                 Assert.True(StandIn.Within(() => Get<bool>(step, "IsUndulationValid")), "no position");
@@ -136,17 +97,21 @@ namespace ElviTor.Tests.Jobs.Wizard
 
                 try
                 {
-                    Assert.Empty(Dialogs(() => Click(wizard, "buttonNext_Click")));
+                    Assert.Empty(Tap(wizard, "buttonNext"));
                     Assert.Equal("ctl_Setting_SurveyWizard", wizard.CurrentControl.Name);
                     Assert.True(Document.Gps.QuadatiaCmd.GetSetting());
                     Assert.Equal(WorkMode.BaseStation, Document.GpsQuadatiaMsg.WorkMode);
                     ControlPoint stored = Document.ProjectData.ListControl.Cast<ControlPoint>().Single(c => c.PointName == "BASE1");
                     Assert.Equal(12, stored.Blh.H, 9);
                     Assert.Equal(31.3, stored.Blh.B * 180 / Math.PI, 9);
+                    Tap(wizard, "buttonNext");
+                    Assert.Equal("ctlConnectSet", wizard.CurrentControl.Name);
+                    Tap(wizard, "buttonFinish");
+                    Assert.False(wizard.Visible);
                 }
                 finally
                 {
-                    Dialogs(() => Click(wizard, "btCancel_Click"), DialogResult.Yes);
+                    Get<ctlCreateProject>(wizard, "_ctlCreateProject").ProjectRollBack();
                 }
             }
         }
