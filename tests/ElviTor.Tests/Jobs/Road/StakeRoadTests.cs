@@ -157,12 +157,13 @@ namespace ElviTor.Tests.Jobs.Road
                     Assert.EndsWith((here.y + 1.5).ToString("f3"), Get<Label>(page, "label_StakePtY").Text);
                     Assert.EndsWith("100.590", Get<Label>(page, "label_StakePtH").Text);
                 });
-                Assert.True(desktop.WaitFor(() => Get<Label>(page, "lbNavDY").Text.EndsWith("1.500")));
+                // A fix may come while the page sets the stake point's height after its plane position: wait for both.
+                Assert.True(desktop.WaitFor(() => Get<Label>(page, "lbNavDY").Text.EndsWith("1.500") &&
+                    Get<Label>(page, "lbNavDH").Text.EndsWith((here.h - 100.59).ToString("f3"))));
                 Run(() =>
                 {
                     Assert.Equal(along, Get<Label>(page, "lbNavDX").Text);
                     Assert.Equal(across, Get<Label>(page, "lbNavDY").Text);
-                    Assert.EndsWith((here.h - 100.59).ToString("f3"), Get<Label>(page, "lbNavDH").Text);
                     Answer<frmStorePointEditor>(editor =>
                     {
                         Call(editor, "Initialize");
