@@ -53,8 +53,7 @@ namespace ElviTor.Tests.Jobs.Survey
         /// <summary>Waits for the modal dialog T that a handler started on the desktop opened, and initializes it.</summary>
         T Opened<T>() where T : Form
         {
-            T dialog = null;
-            Assert.True(desktop.WaitFor(() => (dialog = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible)) != null));
+            T dialog = Start.WindowLayerTests.Shown<T>(desktop);
             desktop.Invoke(() => Call(dialog, "OnActivated", EventArgs.Empty));
             return dialog;
         }
