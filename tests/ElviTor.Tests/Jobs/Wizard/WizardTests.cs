@@ -68,6 +68,54 @@ namespace ElviTor.Tests.Jobs.Wizard
             return Dialogs(() => b.PerformClick(null, EventArgs.Empty), box);
         }
 
+        /// <summary>Asserts that c is what a tap at its middle reaches in the wizard.</summary>
+        static void Reaches(frmFrameWizard wizard, Control c)
+        {
+            System.Drawing.Point p = c.PointToScreen(new System.Drawing.Point(c.Width / 2, c.Height / 2));
+            Control hit = wizard;
+            for (Control next; (next = hit.GetChildAtPoint(hit.PointToClient(p), GetChildAtPointSkip.Invisible)) != null; )
+                hit = next;
+            Assert.Same(c, hit);
+        }
+
+        /// <summary>
+        /// Step 1, 另存为: the name box shows beside the project list; the name typed into it is
+        /// the new project's, and its folder's.
+        /// </summary>
+        [Fact]
+        public void NewAsTakesTheTypedName()
+        {
+            using (Use(receiver))
+            {
+                string name = "WN" + DateTime.Now.Ticks % 1000000;
+                frmFrameWizard wizard = new frmFrameWizard();
+                wizard.Show();
+                ctlCreateProject create = Get<ctlCreateProject>(wizard, "_ctlCreateProject");
+                RadioButton newAs = Get<RadioButton>(create, "NewAs");
+                Reaches(wizard, newAs);
+                newAs.PerformClick();
+                QUADATIATextBox box = Get<QUADATIATextBox>(create, "NewAs_ProjectName");
+                Reaches(wizard, box);
+                box.Focus();
+                box.SelectAll();
+                // The keys come as the window messages a keyboard sends (as InputFilterTests types).
+                foreach (char c in name)
+                    Call(box, "WndProc", Message.Create(box.Handle, 0x102, (IntPtr)c, IntPtr.Zero));
+                Assert.Equal(name, box.Text);
+
+                Tap(wizard, "buttonNext", DialogResult.No);
+                try
+                {
+                    Assert.Equal(name, Document.EnvironmentSet.ProjectName);
+                    Assert.True(File.Exists(Document.EnvironmentSet.ProjectRoot + "\\" + name + "\\Project.prj"));
+                }
+                finally
+                {
+                    Dialogs(() => Click(wizard, "btCancel_Click"), DialogResult.Yes);
+                }
+            }
+        }
+
         /// <summary>
         /// Steps 3 and 4: choosing base on the receiver page, then the typed base position goes
         /// to the receiver and into the new project's control library, and the wizard goes on
