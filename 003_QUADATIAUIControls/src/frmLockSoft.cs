@@ -50,6 +50,7 @@ namespace QUADATIA.UI.Controls
             // on the next show.
             this.lblPassword.Visible =
                 this.txtPassword.Visible = this.IsUseLockPW;
+            this.txtPassword.Text = string.Empty;
         }
 
         private void btnOK_Click(object sender, System.EventArgs e)
