@@ -7,8 +7,6 @@ namespace ElviTor
 {
     public partial class ctlSetRemoteBase : QUADATIA.UI.Controls.UserControlEx
     {
-        QUADATIA.CommunicationLibrary.DallaRia _Gps;
-
         public QUADATIA.CommunicationLibrary.BaseProperty OemBaseStationProperty = new QUADATIA.CommunicationLibrary.BaseProperty();
         string NorX, EorY, ZorH;
         BLH _blh = new BLH();
@@ -17,7 +15,6 @@ namespace ElviTor
         public ctlSetRemoteBase()
         {
             InitializeComponent();
-            _Gps = Document.EnvironmentSet.Gps;
             ComboBoxBaseType.SelectedIndex = 0;
             ComboBoxGPScutoff.SelectedIndex = 0;
             ComboBoxRefType.SelectedIndex = 0;
@@ -213,7 +210,7 @@ namespace ElviTor
             // The height sent to the receiver is the entered H plus the base antenna's AntH. For
             // example, H 50.0000 and AntH 1.8000 send 51.8000.
             OemBaseStationProperty.BLH84.H += Document.EnvironmentSet.AntBase.AntH;
-            (_Gps.DataAnalyzer as QUADATIA.CommunicationLibrary.ProtocolNovatel).SetRemoteBase(OemBaseStationProperty);
+            (Document.EnvironmentSet.Gps.DataAnalyzer as QUADATIA.CommunicationLibrary.ProtocolNovatel).SetRemoteBase(OemBaseStationProperty);
             // A null sender means a call from code, so no message box is shown.
             if (sender != null)
             {

@@ -126,6 +126,29 @@ namespace ElviTor.Tests.Jobs.Gps
         }
 
         /// <summary>
+        /// GPS setup keeps its remote base page; after a disconnect and a new connect the page's
+        /// 设置 reaches the receiver connected now.
+        /// </summary>
+        [Fact]
+        public void RemoteBaseSetsTheReceiverConnectedAgain()
+        {
+            Document.EnvironmentSet.MessageMode = true;
+            Document.EnvironmentSet.IsShowHpcConfig = true;
+            frmGPS form = Connect(receiver.Pty, null);
+            MenuItem remoteBase = Get<MenuItem>(form, "miSetBaseFarend");
+            Call(form, "MenuClick", remoteBase, EventArgs.Empty);
+            Dialogs(() => Click(form, "menuItemConnect_Click"), DialogResult.Yes);
+            Connect(receiver.Pty, null, form);
+            Call(form, "MenuClick", remoteBase, EventArgs.Empty);
+            ctlSetRemoteBase page = form.Controls.OfType<ctlSetRemoteBase>().Single();
+            Get<ComboBox>(page, "ComboBoxGPScutoff").Text = "15";
+
+            Assert.Equal(new[] { ElviTor.Properties.Resources.Msg_SetSucceed }, Dialogs(() => page.buttonSetRemoteBase_Click(page, EventArgs.Empty)));
+            Assert.Equal(15, Ask(() => Document.Analyzer.GetElevMask()));
+            form.Close();
+        }
+
+        /// <summary>
         /// Reconnecting the last Bluetooth receiver, with the handheld's saved link and the
         /// Bluetooth module's choice (the receiver's address and the port it came on), opens the
         /// link through the module without a window, tests the receiver and meets the registration
