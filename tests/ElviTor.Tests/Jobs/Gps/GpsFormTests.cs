@@ -114,6 +114,26 @@ namespace ElviTor.Tests.Jobs.Gps
         }
 
         /// <summary>
+        /// The navigation page's UTC line shows the date and the time whole.
+        /// </summary>
+        [Fact]
+        public void NavigationShowsTheWholeUtcLine()
+        {
+            using (Use(receiver))
+            using (Form host = new Form())
+            {
+                ctl_gps_Navigation page = new ctl_gps_Navigation();
+                host.Controls.Add(page);
+                host.Show();
+                Label utc = Get<Label>(page, "labelUTC");
+                Assert.True(StandIn.Within(() => utc.Text.StartsWith("UTC: ")), "no time shown");
+
+                Assert.True(TextRenderer.MeasureText(utc.Text, utc.Font).Width <= utc.Width && page.ClientRectangle.Contains(utc.Bounds),
+                    "\"" + utc.Text + "\" is wider than " + utc.Bounds);
+            }
+        }
+
+        /// <summary>
         /// The satellite screen records each satellite's signal to noise under the project, and
         /// will not write over a record of the same name.
         /// </summary>

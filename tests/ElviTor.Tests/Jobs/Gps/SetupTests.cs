@@ -106,6 +106,31 @@ namespace ElviTor.Tests.Jobs.Gps
         }
 
         /// <summary>
+        /// A satellite south of the station is drawn inside the sky plot, whose sky is a square as
+        /// wide as the plot.
+        /// </summary>
+        [Fact]
+        public void SkyPlotShowsTheSouthernSky()
+        {
+            using (Use(receiver))
+            using (Form host = new Form())
+            {
+                ctlGpsStatus page = new ctlGpsStatus();
+                host.Controls.Add(page);
+                host.Show();
+                Click(page, "btSkyview_Click");
+                ctlSkyPloter plot = Get<ctlSkyPloter>(page, "ctlSkyPloter1");
+                satellite south = null;
+                Assert.True(StandIn.Within(() => (south = plot.Ephemeris.Find(s => s.Elevation >= plot.LimitedElevation && s.Azimuth > 135 && s.Azimuth < 225)) != null), "no satellite in the south");
+
+                double x = 0, y = 0;
+                plot.AzinEle2XY(south.Azimuth, south.Elevation, plot.Width, ref x, ref y);
+                Assert.True(plot.ClientRectangle.Contains((int)x, (int)y) && plot.Parent.ClientRectangle.Contains(plot.Bounds),
+                    "satellite " + south.Prn + " at " + (int)x + "," + (int)y + " outside the plot " + plot.Bounds);
+            }
+        }
+
+        /// <summary>
         /// A command typed in the console reaches the board, and the console shows what the
         /// receiver sends.
         /// </summary>
