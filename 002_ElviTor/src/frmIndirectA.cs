@@ -27,8 +27,7 @@ namespace ElviTor
 		private QUADATIA.Data.StorePoint _stpP;
 
 		/// <summary>
-		/// Result of the last successful computation. It is the same object that gets added to the
-		/// store list.
+		/// Result of the last successful computation. The store list gets a copy of it.
 		/// </summary>
 		public QUADATIA.Data.StorePoint StpP
 		{
@@ -458,7 +457,7 @@ namespace ElviTor
 				this._stpP.StoreTime[0] = (this._stpP.StoreTime[1] = Document.GpsMsg.Time.Data.ToString("yyyy-MM-dd HH:mm:ss"));
 				// Added to the in-memory list and appended to the project file. Both are needed
 				// for the point to appear now and to persist.
-				Document.ProjectData.ListStore.Add(this._stpP);
+				Document.ProjectData.ListStore.Add(this._stpP.Clone() as QUADATIA.Data.StorePoint);
 				Document.ProjectData.ListStore.AppendFile(this._stpP);
 				// Prevents the same result from being appended twice. A new computation is needed
 				// before storing again.

@@ -332,7 +332,7 @@ namespace ElviTor
 
             // The point is added to the in-memory list and appended to the project file, so the
             // two stay in step.
-            Document.ProjectData.ListStore.Add(_stpP);
+            Document.ProjectData.ListStore.Add(_stpP.Clone() as StorePoint);
             Document.ProjectData.ListStore.AppendFile(_stpP);
 
             buttonStore.Enabled = false;

@@ -355,7 +355,7 @@ namespace ElviTor
             {
                 // Both store time entries get the receiver's current time.
                 StpP.StoreTime[ 0 ] = StpP.StoreTime[ 1 ] = Document.GpsMsg.Time.Data.ToString( "yyyy-MM-dd hh:mm:ss" );
-                Document.ProjectData.ListStore.Add( StpP );
+                Document.ProjectData.ListStore.Add( StpP.Clone() as StorePoint );
 
                 //实时保存
                 Document.ProjectData.ListStore.AppendFile( StpP );

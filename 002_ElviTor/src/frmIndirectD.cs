@@ -339,7 +339,7 @@ namespace ElviTor
             // second.
             this._stpP.StoreTime[0] = this._stpP.StoreTime[1] = Document.GpsMsg.Time.Data.ToString("yyyy-MM-dd HH:mm:ss.f");
             // The point is added to the in-memory list and also appended to the project file.
-            Document.ProjectData.ListStore.Add(this._stpP);
+            Document.ProjectData.ListStore.Add(this._stpP.Clone() as StorePoint);
             Document.ProjectData.ListStore.AppendFile(this._stpP);
             // Disabling Store prevents the same result from being saved twice; a new solve is
             // required first.

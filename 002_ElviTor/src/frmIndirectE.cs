@@ -185,7 +185,7 @@ namespace ElviTor
 			if (frmStorePointEditor.Instance.ShowDialog(_stpP, this) == DialogResult.OK)
 			{
 				_stpP.StoreTime[0] = (_stpP.StoreTime[1] = Document.GpsMsg.Time.Data.ToString("yyyy-MM-dd HH:mm:ss"));
-				Document.ProjectData.ListStore.Add(_stpP);
+				Document.ProjectData.ListStore.Add(_stpP.Clone() as StorePoint);
 				Document.ProjectData.ListStore.AppendFile(_stpP);
 				buttonStore.Enabled = false;
 			}

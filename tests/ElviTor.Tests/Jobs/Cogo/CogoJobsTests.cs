@@ -249,5 +249,33 @@ namespace ElviTor.Tests.Jobs.Cogo
             Click(form, "buttonCompute_Click");
             Assert.Equal(new[] { "100.0000", "210.0000", "5.0000" }, Result(form));
         }
+
+        // Issue 32: the next computation of the form leaves the point stored before it as it was.
+        [Fact]
+        public void IndirectFKeepsEachStoredPointWhenItComputesTheNext()
+        {
+            frmIndirectF form = new frmIndirectF();
+            Type(form, "textBoxX", "100");
+            Type(form, "textBoxY", "200");
+            Type(form, "textBoxH", "5");
+            Get<QUADATIATextBox>(form, "angleInputA").data = Math.PI / 2;
+            Document.ProjectData.truckpt = new TruckPoint();
+            StorePointCollection store = Document.ProjectData.ListStore;
+            foreach (string l1 in new[] { "10", "20" })
+            {
+                Type(form, "textBoxL1", l1);
+                Click(form, "buttonCompute_Click");
+                Answer<frmStorePointEditor>(editor =>
+                {
+                    Call(editor, "Initialize");
+                    Get<TextBox>(editor, "tbPointFamilyName").Text = "IF" + l1;
+                    Click(editor, "btnOK_Click");
+                });
+                Click(form, "buttonStore_Click");
+            }
+            Assert.Equal("IF10", store[store.Count - 2].PointName);
+            Assert.Equal(210.0, store[store.Count - 2].Xyh.y, 6);
+            Assert.Equal(220.0, store[store.Count - 1].Xyh.y, 6);
+        }
     }
 }
