@@ -57,24 +57,8 @@ namespace ElviTor.Tests.UIControls
             desktop.Invoke(() => password.Text = UserLogin.PW);
             desktop.Click(ok, middle);
             Assert.True(desktop.WaitFor(() => !lockForm.Visible && form.Visible));
-            desktop.Invoke(() => form.Close());
-        }
 
-        [Fact]
-        public void LockShownAgainRefusesAnEmptyPassword()
-        {
-            KeyForm form = desktop.Show(() => new KeyForm());
-            frmLockSoft lockForm = desktop.Invoke(() => frmLockSoft.Instance);
-            TextBox password = (TextBox)desktop.Invoke(() => lockForm.Controls.Find("txtPassword", true)[0]);
-            Control ok = desktop.Invoke(() => lockForm.Controls.Find("btnOK", true)[0]);
-            Point middle = desktop.Invoke(() => new Point(ok.Width / 2, ok.Height / 2));
-
-            desktop.Press(form, XK_Pause);
-            Assert.True(desktop.WaitFor(() => lockForm.Visible));
-            desktop.Invoke(() => password.Text = UserLogin.PW);
-            desktop.Click(ok, middle);
-            Assert.True(desktop.WaitFor(() => !lockForm.Visible && form.Visible));
-
+            // Shown again, the box is empty: 确定 alone does not unlock.
             desktop.Press(form, XK_Pause);
             Assert.True(desktop.WaitFor(() => lockForm.Visible));
             desktop.Click(ok, middle);

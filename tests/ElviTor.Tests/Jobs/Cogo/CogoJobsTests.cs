@@ -237,22 +237,9 @@ namespace ElviTor.Tests.Jobs.Cogo
             Assert.Equal(new[] { "5.0000", "-5.0000", "10.0000" }, Result(form));
         }
 
+        /// <summary>F goes out from A by distance and angle; a stored point keeps its values when the form computes the next.</summary>
         [Fact]
         public void IndirectFGoesOutByDistanceAndAngle()
-        {
-            frmIndirectF form = new frmIndirectF();
-            Type(form, "textBoxX", "100");
-            Type(form, "textBoxY", "200");
-            Type(form, "textBoxH", "5");
-            Type(form, "textBoxL1", "10");
-            Get<QUADATIATextBox>(form, "angleInputA").data = Math.PI / 2;
-            Click(form, "buttonCompute_Click");
-            Assert.Equal(new[] { "100.0000", "210.0000", "5.0000" }, Result(form));
-        }
-
-        // Issue 32: the next computation of the form leaves the point stored before it as it was.
-        [Fact]
-        public void IndirectFKeepsEachStoredPointWhenItComputesTheNext()
         {
             frmIndirectF form = new frmIndirectF();
             Type(form, "textBoxX", "100");
@@ -273,6 +260,7 @@ namespace ElviTor.Tests.Jobs.Cogo
                 });
                 Click(form, "buttonStore_Click");
             }
+            Assert.Equal(new[] { "100.0000", "220.0000", "5.0000" }, Result(form));
             Assert.Equal("IF10", store[store.Count - 2].PointName);
             Assert.Equal(210.0, store[store.Count - 2].Xyh.y, 6);
             Assert.Equal(220.0, store[store.Count - 1].Xyh.y, 6);
