@@ -403,11 +403,11 @@ namespace QUADATIA.CommunicationLibrary
                     break;
                 case LogType.interval:
                     if (FromNmea)
-                        SiRFMixLog(SiRFLogType.GSV, (int)intervalSecond);
+                        SiRFMixLog(SiRFLogType.GSA, (int)intervalSecond);
                     break;
                 case LogType.cancel:
                     if (FromNmea)
-                        SiRFMixLog(SiRFLogType.GSV, 0);
+                        SiRFMixLog(SiRFLogType.GSA, 0);
                     break;
                 default:
                     break;
@@ -430,7 +430,7 @@ namespace QUADATIA.CommunicationLibrary
                     WriteLine("$log gll onchanged");
                     break;
                 case LogType.interval:
-                    WriteLine(string.Format("log gll ontime {0:0.000}", intervalSecond));
+                    WriteLine(string.Format("$log gll ontime {0:0.000}", intervalSecond));
                     break;
                 case LogType.cancel:
                     WriteLine("$log gll off");
