@@ -152,6 +152,7 @@ namespace QUADATIA.CommunicationLibrary
             // to the connect command below.
             rs = RunState.Connect;
             buf.Remove(0, buf.Length);
+            connected = false;
 
             _comm.DataReceived += new DataReceiveEventHandler(OnCommIC);
             Thread.Sleep(1000);
@@ -250,6 +251,8 @@ namespace QUADATIA.CommunicationLibrary
             }
             else
             {
+                _comm.DataReceived -= new DataReceiveEventHandler(OnCommSTM);
+                status = SearchStatus.none;
                 return false;
             }
         }
@@ -326,6 +329,7 @@ namespace QUADATIA.CommunicationLibrary
                         end = strCache.IndexOf(@"BT0OFFLIN", start);
                         if (end != -1)
                         {
+                            buf.Remove(end, @"BT0OFFLIN".Length);
                             tryTimes++;
                             // The ninth offline report gives up. This stops the wait in
                             // Open_STM_BT through overtime and detaches the handler.
