@@ -70,15 +70,15 @@ namespace QUADATIA.CommunicationLibrary
         private void Host_KeyUp(object sender, KeyEventArgs e)
         {
             object function = null;
-            // The bare key code is tried before the code combined with modifiers. If both Keys.S
-            // and Keys.S | Keys.Control are mapped, Ctrl+S runs the Keys.S entry.
-            if (hotKeyMap.ContainsKey(e.KeyCode))
-            {
-                function = hotKeyMap[e.KeyCode];
-            }
-            else if (hotKeyMap.ContainsKey(e.KeyCode | e.Modifiers))
+            // The code combined with modifiers is tried before the bare key code. If both Keys.S
+            // and Keys.S | Keys.Control are mapped, Ctrl+S runs the Keys.S | Keys.Control entry.
+            if (hotKeyMap.ContainsKey(e.KeyCode | e.Modifiers))
             {
                 function = hotKeyMap[e.KeyCode | e.Modifiers];
+            }
+            else if (hotKeyMap.ContainsKey(e.KeyCode))
+            {
+                function = hotKeyMap[e.KeyCode];
             }
             else
             {
