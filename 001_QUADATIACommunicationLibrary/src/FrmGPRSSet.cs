@@ -275,6 +275,11 @@ namespace QUADATIA.CommunicationLibrary
                             UpdataUI = UpdateUIProOK;
                             this.BeginInvoke(UpdataUI, "queding");
                         }
+                        else
+                        {
+                            UpdataUI = UpdateUIProOK;
+                            this.BeginInvoke(UpdataUI, "error");
+                        }
                     }
                     else
                     {
@@ -734,6 +739,7 @@ namespace QUADATIA.CommunicationLibrary
             try
             {
                 IPAddress.Parse(tbIP.Text);
+                new IPEndPoint(IPAddress.Any, int.Parse(tbPort.Text));
             }
             catch
             {
