@@ -118,7 +118,7 @@ namespace QUADATIA.CommunicationLibrary
         /// <param name="whichFlag"></param>
         /// <param name="setting"></param>
         /// <param name="dcb"></param>
-        public static void SetDcbFlag(int whichFlag, int setting, Win32API.DCB dcb)
+        public static void SetDcbFlag(int whichFlag, int setting, ref Win32API.DCB dcb)
         {
             // Bits 4 and 12 are two-bit fields and bit 15 starts a 17-bit field; the rest are
             // single bits. Example: (12, 2) clears bits 12-13 and sets 0x2000. A setting wider
@@ -184,18 +184,18 @@ namespace QUADATIA.CommunicationLibrary
             dcb.StopBits = 0;//stop bit
             dcb.Parity = 0;//没有校验位
 
-            SetDcbFlag(0, 1, dcb);
-            SetDcbFlag(1, 0, dcb);           //奇偶校验使能
-            SetDcbFlag(2, 0, dcb);      //CTS发送的流控
-            SetDcbFlag(3, 0, dcb);      //DSR发送的流控
-            SetDcbFlag(4, 0, dcb);      //DTR输出设定：0-下降， 1-上升， 2-握手
-            SetDcbFlag(6, 0, dcb);  //对DSR接收的灵敏度
-            SetDcbFlag(9, 1, dcb);             //XON/XOFF接收的流控
-            SetDcbFlag(8, 0, dcb);              //XON/XOFF发送的流控
-            SetDcbFlag(10, 0, dcb);        //使用ErrorChar替代无效的工作字符
-            SetDcbFlag(11, 0, dcb);             //空字符清除
-            SetDcbFlag(12, 0, dcb);      //RTS设定：2-握手， 1-置高， 0-置低
-            SetDcbFlag(14, 0, dcb);     //通讯发生错误时终止读写
+            SetDcbFlag(0, 1, ref dcb);
+            SetDcbFlag(1, 0, ref dcb);           //奇偶校验使能
+            SetDcbFlag(2, 0, ref dcb);      //CTS发送的流控
+            SetDcbFlag(3, 0, ref dcb);      //DSR发送的流控
+            SetDcbFlag(4, 0, ref dcb);      //DTR输出设定：0-下降， 1-上升， 2-握手
+            SetDcbFlag(6, 0, ref dcb);  //对DSR接收的灵敏度
+            SetDcbFlag(9, 1, ref dcb);             //XON/XOFF接收的流控
+            SetDcbFlag(8, 0, ref dcb);              //XON/XOFF发送的流控
+            SetDcbFlag(10, 0, ref dcb);        //使用ErrorChar替代无效的工作字符
+            SetDcbFlag(11, 0, ref dcb);             //空字符清除
+            SetDcbFlag(12, 0, ref dcb);      //RTS设定：2-握手， 1-置高， 0-置低
+            SetDcbFlag(14, 0, ref dcb);     //通讯发生错误时终止读写
             dcb.wReserved = 0;            //未使用，必须设为0
             dcb.XonLim = 0;               //接收缓冲区XON字符发送前的最小可用数量
             dcb.XoffLim = 0;              //接收缓冲区XOFF字符发送前的最小可用数量
