@@ -165,6 +165,7 @@ namespace QUADATIA.CommunicationLibrary
             // is sent and ackFindIndex is left as the caller passed it.
             if (!WaitCommSingel(500))
             {
+                CTS.Mode = CommTransStatus.RunMode.Data;
                 return false;
             }
             ackFindIndex = -1;
@@ -183,6 +184,7 @@ namespace QUADATIA.CommunicationLibrary
                 //检测串口是否可用
                 if (!_comm.IsOpen)
                 {
+                    CTS.Mode = CommTransStatus.RunMode.Data;
                     return false;
                 }
 
@@ -271,6 +273,7 @@ namespace QUADATIA.CommunicationLibrary
                 if (!_comm.IsOpen)
                 {
                     // A closed port returns a Match whose Success is false.
+                    CTS.Mode = CommTransStatus.RunMode.Data;
                     return Result;
                 }
 
@@ -388,6 +391,7 @@ namespace QUADATIA.CommunicationLibrary
                 //检测串口是否可用
                 if (!_comm.IsOpen)
                 {
+                    CTS.Mode = CommTransStatus.RunMode.Data;
                     return false;
                 }
 
@@ -431,7 +435,7 @@ namespace QUADATIA.CommunicationLibrary
                             {
                                 if (ackReaded.Count - j < ack[k].Length)
                                 {
-                                    break;
+                                    continue;
                                 }
                                 bool pass = true;
                                 for (int m = 0; m < ack[k].Length; m++)
