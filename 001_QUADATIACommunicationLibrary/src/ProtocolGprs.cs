@@ -252,6 +252,7 @@ namespace QUADATIA.CommunicationLibrary
                     break;
                 }
             }
+            CTS.Mode = cts;
             if (!Running)
             {
                 CallNotify(Properties.Resources.TXT_GPRS_CANCEL, true, false);
@@ -318,6 +319,7 @@ namespace QUADATIA.CommunicationLibrary
                     break;
                 }
             }
+            CTS.Mode = cts;
             if (!Running)
             {
                 CallNotify(Properties.Resources.TXT_GPRS_CANCEL, true, false);
