@@ -249,7 +249,7 @@ namespace QUADATIA.CommunicationLibrary
                 }
                 // Field 9 is height above the geoid, and the undulation is added below to give
                 // ellipsoidal height. For example, 38.430 + 2.1 = 40.530.
-                Msg.Position.Data.Blh84.H = sGgaTime[9] == string.Empty ? 0 : double.Parse(sGgaTime[9]);
+                Msg.Position.Data.Blh84.H = sGgaTime[9] == string.Empty ? 0 : double.Parse(sGgaTime[9], System.Globalization.CultureInfo.InvariantCulture);
 
                 // Codes 1 and 3 both map to single, and 4 and 7 both map to fixed RTK. Any other
                 // value, including an empty field, gives unknown.

@@ -567,14 +567,15 @@ namespace QUADATIA.CommunicationLibrary
         public double MyParse(string field)
         {
             // Null, empty and unparseable fields all give 0, so a 0 cannot tell a missing value
-            // from a real zero. Parsing follows the current culture's number format.
+            // from a real zero. Parsing uses the invariant culture, so a period is the decimal
+            // separator.
             if (field == null || field == string.Empty)
             {
                 return 0;
             }
             try
             {
-                return double.Parse(field);
+                return double.Parse(field, System.Globalization.CultureInfo.InvariantCulture);
             }
             catch
             {

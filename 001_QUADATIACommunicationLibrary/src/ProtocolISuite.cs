@@ -423,9 +423,9 @@ namespace QUADATIA.CommunicationLibrary
                         this.Msg.Position.Data.Blh84.L *= -1;
                 }
 
-                // An empty height field gives 0. Other text goes through double.Parse, so it
-                // follows the current culture's decimal separator.
-                this.Msg.Position.Data.Blh84.H = gga[9] == string.Empty ? 0 : double.Parse(gga[9]);
+                // An empty height field gives 0. Other text goes through double.Parse with the
+                // invariant culture, so a period is the decimal separator.
+                this.Msg.Position.Data.Blh84.H = gga[9] == string.Empty ? 0 : double.Parse(gga[9], System.Globalization.CultureInfo.InvariantCulture);
 
 
                 // 2, 5 and 7 all map to NarrowFloat, and any code not listed maps to
@@ -436,7 +436,7 @@ namespace QUADATIA.CommunicationLibrary
                         this.Msg.Position.Data.PositionType = GpsPositionType.Autonomous;
                         break;
                     case "1":
-                        this.Msg.Position.Data.PositionType=GpsPositionType.RTKFloat;
+                        this.Msg.Position.Data.PositionType=GpsPositionType.Autonomous;
                         break;
                     case "2":
                         this.Msg.Position.Data.PositionType=GpsPositionType.NarrowFloat;

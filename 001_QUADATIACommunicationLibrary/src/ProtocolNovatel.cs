@@ -623,7 +623,7 @@ namespace QUADATIA.CommunicationLibrary
             // parse, the wait is skipped with no error.
             try
             {
-                double dFirmWareVersion = double.Parse(Msg.GpsInformation.Data.Firmware);
+                double dFirmWareVersion = double.Parse(Msg.GpsInformation.Data.Firmware, System.Globalization.CultureInfo.InvariantCulture);
                 if (dFirmWareVersion <= 3)
                 {
                     System.Threading.Thread.Sleep(1000);
