@@ -1090,8 +1090,8 @@ namespace QUADATIA.CommunicationLibrary
             }
             GpsInfo.Firmware = ma.Groups["Firmware"].Value;
             GpsInfo.SN = ma.Groups["Key"].Value;
-            GpsInfo.CanBeRover = (ma.Groups["Type"].Value[1] == 'J');
-            GpsInfo.CanBeBase = (ma.Groups["Type"].Value[2] == 'K');
+            GpsInfo.CanBeRover = (ma.Groups["Type"].Value[0] == 'J');
+            GpsInfo.CanBeBase = (ma.Groups["Type"].Value[1] == 'K');
             // Key characters 5 and 6 flag SBAS and GLONASS, so Key must be at least 7 characters
             // long.
             GpsInfo.Sbas = (ma.Groups["Key"].Value[5] == 'Y');
@@ -1260,7 +1260,7 @@ namespace QUADATIA.CommunicationLibrary
                 }
             }
             this.CTS.Mode = CommTransStatus.RunMode.Data;
-            return true;
+            return false;
         }
 
         /// <summary>
@@ -1353,11 +1353,11 @@ namespace QUADATIA.CommunicationLibrary
                         ma = Regex.Match(buffer, @"\+INTERFACEMODE:\s+com1\s+\w+\s+\w+");
                         if (ma.Success)
                         {
-                            if (!Regex.Match(ma.Value, "RTCM").Success)
+                            if (Regex.Match(ma.Value, "RTCM").Success)
                             {
                                 GpsInfo.OutType = RefType.RTCM23;
                             }
-                            if (!Regex.Match(ma.Value, "RTCM").Success)
+                            if (Regex.Match(ma.Value, "RTCM").Success)
                             {
                                 GpsInfo.InType = RefType.RTCM23;
                             }
@@ -1365,11 +1365,11 @@ namespace QUADATIA.CommunicationLibrary
                         ma = Regex.Match(buffer, "\\+INTERFACEMODE:\\s+com2\\s+\\w+\\s+\\w+");
                         if (ma.Success)
                         {
-                            if (!Regex.Match(ma.Value, "RTCM3").Success)
+                            if (Regex.Match(ma.Value, "RTCM3").Success)
                             {
                                 GpsInfo.OutType = RefType.RTCM30;
                             }
-                            if (!Regex.Match(ma.Value, "RTCM3").Success)
+                            if (Regex.Match(ma.Value, "RTCM3").Success)
                             {
                                 GpsInfo.InType = RefType.RTCM30;
                             }
@@ -1377,11 +1377,11 @@ namespace QUADATIA.CommunicationLibrary
                         ma = Regex.Match(buffer, "\\+INTERFACEMODE:\\s+com3\\s+\\w+\\s+\\w+");
                         if (ma.Success)
                         {
-                            if (!Regex.Match(ma.Value, "CMR").Success)
+                            if (Regex.Match(ma.Value, "CMR").Success)
                             {
                                 GpsInfo.OutType = RefType.CMR;
                             }
-                            if (!Regex.Match(ma.Value, "CMR").Success)
+                            if (Regex.Match(ma.Value, "CMR").Success)
                             {
                                 GpsInfo.InType = RefType.CMR;
                             }
@@ -1390,11 +1390,11 @@ namespace QUADATIA.CommunicationLibrary
                         ma = Regex.Match(buffer, "\\+INTERFACEMODE:\\s+nmea\\s+\\w+\\s+\\w+");
                         if (ma.Success)
                         {
-                            if (!Regex.Match(ma.Value, "CMR").Success)
+                            if (Regex.Match(ma.Value, "CMR").Success)
                             {
                                 GpsInfo.OutType = RefType.CMR;
                             }
-                            if (!Regex.Match(ma.Value, "CMR").Success)
+                            if (Regex.Match(ma.Value, "CMR").Success)
                             {
                                 GpsInfo.InType = RefType.CMR;
                             }
