@@ -109,8 +109,8 @@ namespace QUADATIA.CommunicationLibrary
             {
                 // The ports are opened before the timer is created. The timer fires at once, and
                 // its first callback already writes to the angle port.
-                anglePro = new ProtocolTSAngle(new TSAngleData(), anglePort);
-                distPro = new ProtocolTSDistance(new TSDistData(), distPort);
+                anglePro = new ProtocolTSAngle(angleData, anglePort);
+                distPro = new ProtocolTSDistance(distData, distPort);
                 anglePort.Open();
                 distPort.Open();
             }
