@@ -64,6 +64,7 @@ namespace QUADATIA.CommunicationLibrary
             if (oneMsg != string.Empty)
             {
                 Msg.ObsType = TSObsdataType.Valid;
+                allTxt = string.Empty;
             }
             else
             {
