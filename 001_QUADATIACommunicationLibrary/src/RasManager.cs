@@ -215,6 +215,8 @@ namespace QUADATIA.CommunicationLibrary
                 {
                     return rs;
                 }
+                RasHangUp(this.rasSession);
+                this.rasSession = 0;
             }
 
             // The entry name must be in the buffer before the lookup, because the API reads it
@@ -247,6 +249,11 @@ namespace QUADATIA.CommunicationLibrary
 
             if (SUCCESS != Answer)
             {
+                if (this.rasSession != 0)
+                {
+                    RasHangUp(this.rasSession);
+                    this.rasSession = 0;
+                }
                 rs = 3;
                 return rs;
             }
