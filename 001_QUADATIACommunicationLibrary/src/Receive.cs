@@ -270,26 +270,31 @@ namespace QUADATIA.CommunicationLibrary
             // the port until the next event.
             if (!AreMessage.WaitOne(500, false))
                 return;
-            
-            // Coarse overflow guard: any partial frame still in the buffer is lost.
-            if (_bzBuffer.Count > 3500)
-                _bzBuffer.Clear();
-            // Loops because more bytes can arrive during the sleep below.
-            while (Comm.IsOpen && Comm.BytesToRead > 0)
+            try
             {
-                int nCount = Comm.BytesToRead;
-                byte[] data = new byte[nCount];
-                Comm.Read(data, 0, nCount);
-                RaiseEventOnData(data);
-                _bzBuffer.AddRange(data);
-                //让信号状态灯能够正常点亮
-                System.Threading.Thread.Sleep(30);
+                // Coarse overflow guard: any partial frame still in the buffer is lost.
+                if (_bzBuffer.Count > 3500)
+                    _bzBuffer.Clear();
+                // Loops because more bytes can arrive during the sleep below.
+                while (Comm.IsOpen && Comm.BytesToRead > 0)
+                {
+                    int nCount = Comm.BytesToRead;
+                    byte[] data = new byte[nCount];
+                    Comm.Read(data, 0, nCount);
+                    RaiseEventOnData(data);
+                    _bzBuffer.AddRange(data);
+                    //让信号状态灯能够正常点亮
+                    System.Threading.Thread.Sleep(30);
+                }
+                // The window is notified only after the buffer is filled. The token is released
+                // after the post.
+                QUADATIA.Win32.Win32API.PostMessage(nMessageHandle, 1280, 0, 0);
             }
-            // The window is notified only after the buffer is filled. The token is released after
-            // the post.
-            QUADATIA.Win32.Win32API.PostMessage(nMessageHandle, 1280, 0, 0);
-            //通知后台线程开始搜索数据
-            AreMessage.Set();
+            finally
+            {
+                //通知后台线程开始搜索数据
+                AreMessage.Set();
+            }
         }
         /// <summary>
         /// Searches and analyzes the shared buffer while holding the token. If the token is not
