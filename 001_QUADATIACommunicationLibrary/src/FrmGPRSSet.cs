@@ -830,8 +830,8 @@ namespace QUADATIA.CommunicationLibrary
                             catch
                             {
                             }
-                            socket.Close();
                         }
+                        socket.Close();
                     }
                 }
                 else
@@ -850,8 +850,8 @@ namespace QUADATIA.CommunicationLibrary
                         catch
                         {
                         }
-                        socket.Close();
                     }
+                    socket.Close();
                 }
             }
             else

@@ -946,9 +946,16 @@ namespace QUADATIA.CommunicationLibrary
         {
             try
             {
-                // Shutdown throws on a socket that is not connected; the socket reference is
-                // dropped either way, and false only reports that.
-                _innerSocket.Shutdown(SocketShutdown.Both);
+                // Shutdown throws on a socket that is not connected; that is ignored and the
+                // socket is still closed. The reference is dropped either way, and false reports
+                // any other failure.
+                try
+                {
+                    _innerSocket.Shutdown(SocketShutdown.Both);
+                }
+                catch (SocketException)
+                {
+                }
                 _innerSocket.Close();
                 _innerSocket = null;
                 return true;
