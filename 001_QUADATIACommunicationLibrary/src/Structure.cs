@@ -138,11 +138,11 @@ namespace QUADATIA.CommunicationLibrary
         {
             GpsPoint o = new GpsPoint();
             o.Blh84 = this.Blh84;
-            // RMS values are copied through the getters, so the clone stores them as they are
-            // currently reported.
-            o.XRms = this.XRms;
-            o.YRms = this.YRms;
-            o.HRms = this.HRms;
+            // RMS values are copied from the stored fields, so the clone scales them the same way
+            // on read.
+            o.m_dXRms = this.m_dXRms;
+            o.m_dYRms = this.m_dYRms;
+            o.m_dHRms = this.m_dHRms;
             o.log = this.log;
             o.PositionType = this.PositionType;
             o.ReferenceStationID = this.ReferenceStationID;
@@ -157,6 +157,7 @@ namespace QUADATIA.CommunicationLibrary
             o.TrackNum[1] = this.TrackNum[1];
             o.undulation = this.undulation;
             o.UseGlonass = this.UseGlonass;
+            o.IsVerified = this.IsVerified;
             return o;
         }
     }
@@ -279,6 +280,7 @@ namespace QUADATIA.CommunicationLibrary
         {
             satellite sat = new satellite(this.Prn, this.Azimuth, this.Elevation,
                 this.SignalToNoiseL1, this.SignalToNoiseL2);
+            sat.Status = this.Status;
             return sat;
         }
     }
