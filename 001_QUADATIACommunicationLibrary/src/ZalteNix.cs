@@ -241,8 +241,8 @@ namespace QUADATIA.CommunicationLibrary
             gskypic.DrawString("E", this.Font, myBrush, w - 10, hG); //East
             gskypic.DrawString("W", this.Font, myBrush, 2, hG); //West
             gskypic.DrawString("S", this.Font, myBrush, hG + 2, w - 15); //South
-            gskypic.DrawString("75", this.Font, myBrush, hG + w / 3 + 2, hG);
-            gskypic.DrawString("75", this.Font, myBrush, hG + w / 6 + 2, hG);
+            gskypic.DrawString("30", this.Font, myBrush, hG + w / 3 + 2, hG);
+            gskypic.DrawString("60", this.Font, myBrush, hG + w / 6 + 2, hG);
         }
 
         /// <summary>
@@ -494,7 +494,7 @@ namespace QUADATIA.CommunicationLibrary
         public QuadatiaTS(SerialPort comm, ProtocolTS mp)
         {
             m_comm = comm;
-            m_comm.NewLine = "rn";
+            m_comm.NewLine = "\r\n";
             m_comm.WriteTimeout = 1000;
             m_comm.ReadTimeout = 3000;
             _mainProtocol = mp;
