@@ -47,8 +47,8 @@ namespace QUADATIA.CommunicationLibrary
             GpsCfg.CommType _commType = this.usingCT;
             int _port = this.usingPort;
             this.cbHpc.SelectedIndex = new List<string>(this.names).IndexOf(this.usingName);
-            this.usingCT = _commType;
             this.RefreshHpc((int)_commType);
+            this.usingCT = _commType;
             try
             {
                 // The cbOEM index layout is: board types first, then one separator slot, then OEM
@@ -111,9 +111,10 @@ namespace QUADATIA.CommunicationLibrary
                 this.DefaultHpcConfig();
                 return;
             }
+            StreamReader sr = null;
             try
             {
-                StreamReader sr = File.OpenText(path);
+                sr = File.OpenText(path);
                 // Line format: name,oemType,commType,baud,port,quadatiaType,1|0. An empty file or
                 // fewer than seven fields throws and is caught. Enum casts accept any integer, and
                 // anything other than "1" in the last field counts as false.
@@ -134,6 +135,11 @@ namespace QUADATIA.CommunicationLibrary
                 this.usingOemType = GpsCfg.OEM_Type.NovAtel;
                 this.usingBaudRate = 19200;
                 this.DefaultHpcConfig();
+            }
+            finally
+            {
+                if (sr != null)
+                    sr.Close();
             }
         }
 
@@ -431,6 +437,8 @@ namespace QUADATIA.CommunicationLibrary
             this.cbConnectType.Items.Clear();
             switch (usingName)
             {
+                case "HPC-Q5105":
+                case "HPC-Unknow":
                 case "HPC-General":
                     this.hpcImage = Properties.Resources.HPC_General;
                     this.hpcDescription = Properties.Resources.Txt_HPC_General;
@@ -466,6 +474,7 @@ namespace QUADATIA.CommunicationLibrary
             {
                 case "HPC-Q5105":
                 case "HPC-Recon":
+                case "HPC-Unknow":
                 case "HPC-General":
                     usingCT = GpsCfg.CommType.Serial;
                     // Ports 1 to 17 are listed, followed by a Bluetooth entry.
