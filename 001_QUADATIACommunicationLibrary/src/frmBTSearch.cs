@@ -363,12 +363,12 @@ namespace QUADATIA.CommunicationLibrary
                             }
                             catch { }
                         }
-                        // Everything up to the end of the last full record is removed from buf, so
-                        // these records are not matched again on the next event. str was copied
-                        // from buf with nothing appended since, so the match offsets still apply
-                        // to buf.
+                        // Everything up to the end of the last full record is removed from buf and
+                        // the start marker is put back in front, so these records are not matched
+                        // again on the next event. str was copied from buf with nothing appended
+                        // since, so the match offsets still apply to buf.
                         Match m1 = mc[mc.Count - 1];
-                        buf.Remove(0, m1.Index + m1.Length);
+                        buf.Remove(0, m1.Index + m1.Length).Insert(0, "2804#98");
                     }
                 }
 
@@ -376,6 +376,7 @@ namespace QUADATIA.CommunicationLibrary
                 // re-enabled on the UI thread.
                 if (Regex.Match(str, "2806#10").Success)
                 {
+                    rs = RunState.SearchComplete;
                     EventHandler deleProc = delegate
                     {
                         CheckButtons();
@@ -388,7 +389,6 @@ namespace QUADATIA.CommunicationLibrary
                     catch { }
 
                     Cursor.Current = Cursors.Default;
-                    rs = RunState.SearchComplete;
                     buf.Remove(0, buf.Length);
                 }
             }
