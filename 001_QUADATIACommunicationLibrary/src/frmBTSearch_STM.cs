@@ -235,6 +235,7 @@ namespace QUADATIA.CommunicationLibrary
         private void SaveBTConfig()
         {
             string dir = Assembly.GetExecutingAssembly().GetName().CodeBase;
+            dir = Regex.Match(dir, "file:///(.*)").Groups[1].Value.Replace("/", @"\");
             dir = dir.Substring(0, dir.LastIndexOf('\\') + 1);
             // Overwrites the file. Line two holds the address and line three the first
             // ';'-separated field of DeviceSetting.
