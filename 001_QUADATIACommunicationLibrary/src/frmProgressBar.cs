@@ -178,7 +178,11 @@ namespace QUADATIA.CommunicationLibrary
             {
                 // The timer calls back on a thread-pool thread, so label changes go to the UI
                 // thread through Invoke. Any exception is shown in a message box instead of ending
-                // the callback.
+                // the callback. Ticks that arrive before the window handle exists are skipped.
+                if (!base.IsHandleCreated)
+                {
+                    return;
+                }
                 EventHandler method = delegate
                 {
                     if (this.Index == 10)
