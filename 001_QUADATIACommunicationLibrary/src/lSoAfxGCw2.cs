@@ -138,14 +138,13 @@ namespace QUADATIA.CommunicationLibrary
                                             // CR.
                                             data = new byte[i - startPos];
                                             buf.CopyTo(startPos, data, 0, i - startPos);
-                                            // Removes everything before the CR, including any
-                                            // noise skipped ahead of '$'. The CR itself stays at
-                                            // index 0.
-                                            buf.RemoveRange(0, i);
+                                            // Removes the sentence from '$' up to the CR. The CR
+                                            // itself stays at startPos.
+                                            buf.RemoveRange(startPos, i - startPos);
                                             confirmState = 0;
-                                            // After the loop increment, scanning starts again at
-                                            // the beginning of the shortened buffer.
-                                            i = -1;
+                                            // After the loop increment, scanning resumes at the
+                                            // CR in the shortened buffer.
+                                            i = startPos - 1;
                                             // data[3..5] is the sentence type, because data[0] is
                                             // '$' and data[1..2] is the talker.
                                             if (data[3] == 'H' && data[4] == 'D' && data[5] == 'T')
@@ -191,21 +190,23 @@ namespace QUADATIA.CommunicationLibrary
         }
         public override void Analyze()
         {
-            // The stored sentence is not cleared here, so every call parses the last one received
-            // again and sets GetNew again.
+            // The stored sentence is cleared once parsed, so each one received sets GetNew only
+            // once.
             if (this.nmeaHDT != null)
             {
                 string nmea = System.Text.Encoding.ASCII.GetString(this.nmeaHDT, 0, this.nmeaHDT.Length);
+                this.nmeaHDT = null;
                 string[] sHDT = nmea.Split(',');
                 // Field 1 holds the value. An empty field gives 0 but still sets GetNew.
-                this.Msg.AziDegree.Data = (sHDT[1] == string.Empty) ? 0f : double.Parse(sHDT[1]);
+                this.Msg.AziDegree.Data = (sHDT[1] == string.Empty) ? 0f : double.Parse(sHDT[1], System.Globalization.CultureInfo.InvariantCulture);
                 this.Msg.AziDegree.GetNew = true;
             }
             if (this.nmeaROT != null)
             {
                 string nmea = System.Text.Encoding.ASCII.GetString(this.nmeaROT, 0, this.nmeaROT.Length);
+                this.nmeaROT = null;
                 string[] sROT = nmea.Split(',');
-                this.Msg.Rot.Data = (sROT[1] == string.Empty) ? 0f : double.Parse(sROT[1]);
+                this.Msg.Rot.Data = (sROT[1] == string.Empty) ? 0f : double.Parse(sROT[1], System.Globalization.CultureInfo.InvariantCulture);
                 this.Msg.Rot.GetNew = true;
             }
             base.Analyze();
