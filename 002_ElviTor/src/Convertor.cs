@@ -105,9 +105,8 @@ namespace ElviTor
 
         public void Btox(double B, double L, ref double H, ref double x, ref double y)
         {
-            // This uses fixed WGS-84 ellipsoid values (a = 6378137 m, 1/f ≈ 298.2572236), whereas
-            // xtoB reads the source ellipsoid from PanTemPar.
-            Coord.Btox((Coord.ProjectionEnum)PanDatumPar.ProjModel, 6378137.0, 298.2572236, PanDatumPar.PPs, B, L, ref H, ref x, ref y, PanDatumPar.PPs.North, PanDatumPar.PPs.Eath);
+            // This reads the source ellipsoid from PanTemPar, as xtoB does.
+            Coord.Btox((Coord.ProjectionEnum)PanDatumPar.ProjModel, PanTemPar.pEllipser[PanDatumPar.SouceEllips].A, PanTemPar.pEllipser[PanDatumPar.SouceEllips].F, PanDatumPar.PPs, B, L, ref H, ref x, ref y, PanDatumPar.PPs.North, PanDatumPar.PPs.Eath);
         }
         public void xtoB(double x, double y, ref double B, ref double L)
         {
