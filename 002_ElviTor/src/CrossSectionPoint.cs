@@ -88,12 +88,12 @@ namespace ElviTor
             // latitude/longitude/height, or the reverse. Both arrays hold 25 entries.
             if (Document.SurveySet.IsShowXYH)
             {
-                string[] values = { "", "点名", "E", "N", "H", "纬度", "经度", "高程", ElviTor.Properties.Resources.Txt_AntH, "Hrms", "E向Rms", "N向Rms", "平面Rms", ElviTor.Properties.Resources.Txt_Solution, ElviTor.Properties.Resources.Txt_StoreTime1, ElviTor.Properties.Resources.Txt_StoreTime2, ElviTor.Properties.Resources.Txt_Decrip, ElviTor.Properties.Resources.Txt_DiffAge, ElviTor.Properties.Resources.TXT_SVS, ElviTor.Properties.Resources.TXT_SVS_Shared, "PDOP", ElviTor.Properties.Resources.Txt_Station, ElviTor.Properties.Resources.Txt_Offset, ElviTor.Properties.Resources.Txt_H, ElviTor.Properties.Resources.Txt_EmptyString };
+                string[] values = { "", "点名", "E", "N", "H", "纬度", "经度", "高程", ElviTor.Properties.Resources.Txt_AntH, "E向Rms", "N向Rms", "平面Rms", "Hrms", ElviTor.Properties.Resources.Txt_Solution, ElviTor.Properties.Resources.Txt_StoreTime1, ElviTor.Properties.Resources.Txt_StoreTime2, ElviTor.Properties.Resources.Txt_Decrip, ElviTor.Properties.Resources.Txt_DiffAge, ElviTor.Properties.Resources.TXT_SVS, ElviTor.Properties.Resources.TXT_SVS_Shared, "PDOP", ElviTor.Properties.Resources.Txt_Station, ElviTor.Properties.Resources.Txt_Offset, ElviTor.Properties.Resources.Txt_H, ElviTor.Properties.Resources.Txt_EmptyString };
                 list.AddRange(values);
             }
             else
             {
-                string[] values = { "", "点名", "纬度", "经度", "高程", "E", "N", "H", ElviTor.Properties.Resources.Txt_AntH, "Hrms", "E向Rms", "N向Rms", "平面Rms", ElviTor.Properties.Resources.Txt_Solution, ElviTor.Properties.Resources.Txt_StoreTime1, ElviTor.Properties.Resources.Txt_StoreTime2, ElviTor.Properties.Resources.Txt_Decrip, ElviTor.Properties.Resources.Txt_DiffAge, ElviTor.Properties.Resources.TXT_SVS, ElviTor.Properties.Resources.TXT_SVS_Shared, "PDOP", ElviTor.Properties.Resources.Txt_Station, ElviTor.Properties.Resources.Txt_Offset, ElviTor.Properties.Resources.Txt_H, ElviTor.Properties.Resources.Txt_EmptyString };
+                string[] values = { "", "点名", "纬度", "经度", "高程", "E", "N", "H", ElviTor.Properties.Resources.Txt_AntH, "E向Rms", "N向Rms", "平面Rms", "Hrms", ElviTor.Properties.Resources.Txt_Solution, ElviTor.Properties.Resources.Txt_StoreTime1, ElviTor.Properties.Resources.Txt_StoreTime2, ElviTor.Properties.Resources.Txt_Decrip, ElviTor.Properties.Resources.Txt_DiffAge, ElviTor.Properties.Resources.TXT_SVS, ElviTor.Properties.Resources.TXT_SVS_Shared, "PDOP", ElviTor.Properties.Resources.Txt_Station, ElviTor.Properties.Resources.Txt_Offset, ElviTor.Properties.Resources.Txt_H, ElviTor.Properties.Resources.Txt_EmptyString };
                 list.AddRange(values);
             }
             return list;
