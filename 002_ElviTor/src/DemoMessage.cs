@@ -197,7 +197,8 @@ namespace ElviTor
                     }
                     else
                     {
-                        if (Document.SurveySet.StakingSection.Sections == null)
+                        if (Document.SurveySet.StakingSection.Sections == null ||
+                            Document.SurveySet.StakingSection.Sections.Length == 0)
                         {
                             DallaRia.DefaultGnp(ref B, ref L, ref H);
                             return;
