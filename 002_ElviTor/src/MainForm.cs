@@ -256,7 +256,7 @@ namespace ElviTor
             UnregistMe();
             if (confirm.ShowDialog() != DialogResult.OK)
             {
-                timerUpdate.Enabled = false;
+                timerUpdate.Enabled = true;
                 // Cancelling the close gives the keys back, since they were released before the
                 // confirmation dialog.
                 RegistAccelerator();
