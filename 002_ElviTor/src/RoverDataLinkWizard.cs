@@ -96,6 +96,8 @@ namespace ElviTor
 			
 			tbCityNumer.Text = Document.EnvironmentSet.QuadatiaRoverSet.WirelessSetting.CityNumberString;
 			tbWorkGroup.Text = Document.EnvironmentSet.QuadatiaRoverSet.WirelessSetting.WorkGroup.ToString();
+			tbNetUser.Text = Document.EnvironmentSet.QuadatiaRoverSet.WirelessSetting.VPNUserName;
+			tbNetPassword.Text = Document.EnvironmentSet.QuadatiaRoverSet.WirelessSetting.VPNPassword;
 			switch (Document.EnvironmentSet.QuadatiaRoverSet.WirelessSetting.Server)
 			{
 				case WirelessSetting.ServerType.CORS:
