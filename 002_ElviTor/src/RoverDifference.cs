@@ -250,11 +250,14 @@ namespace ElviTor
         {
             //rover
             Document.EnvironmentSet.OemRoverSet.RefType_Out = QUADATIA.CommunicationLibrary.ProtocolGps.Str2RefType(cbRefType.Text);
-            // int.Parse throws a FormatException if the combo text is not a plain integer.
-            Document.EnvironmentSet.OemRoverSet.ecutoff = int.Parse(cbGPScutoff.Text);
+            // Empty or non-numeric text keeps the previous stored number.
+            int parsed;
+            if (int.TryParse(cbGPScutoff.Text, out parsed))
+                Document.EnvironmentSet.OemRoverSet.ecutoff = parsed;
             Document.EnvironmentSet.OemRoverSet.IsUsingGlonass = cbIsUsingGlonassRef.Checked;
             Document.EnvironmentSet.OemRoverSet.GgaNeed = cbIsLogGGA.Checked;
-            Document.EnvironmentSet.OemRoverSet.GgaInterval = int.Parse(cbGGAfrequency.Text);
+            if (int.TryParse(cbGGAfrequency.Text, out parsed))
+                Document.EnvironmentSet.OemRoverSet.GgaInterval = parsed;
 
             // Every save puts the receiver in rover mode with the normal RTK type.
             Document.Gps.QuadatiaCmd.Setting.GpsProperty.IsBase = false;

@@ -82,32 +82,19 @@ namespace ElviTor
 
         public bool GetViewData()
         {
-            // The index maps to the type by position, so the list must be ordered None, RTCM, RD,
-            // QUADATIA, RTD. Index -1 or above 4 keeps the previous RefType_Out.
-            switch (this.cbRefType.SelectedIndex)
-            {
-                case 0:
-                    Document.EnvironmentSet.OemRoverSet.RefType_Out = QUADATIA.CommunicationLibrary.RefType.None;
-                    break;
-                case 1:
-                    Document.EnvironmentSet.OemRoverSet.RefType_Out = QUADATIA.CommunicationLibrary.RefType.RTCM;
-                    break;
-                case 2:
-                    Document.EnvironmentSet.OemRoverSet.RefType_Out = QUADATIA.CommunicationLibrary.RefType.RD;
-                    break;
-                case 3:
-                    Document.EnvironmentSet.OemRoverSet.RefType_Out = QUADATIA.CommunicationLibrary.RefType.QUADATIA;
-                    break;
-                case 4:
-                    Document.EnvironmentSet.OemRoverSet.RefType_Out = QUADATIA.CommunicationLibrary.RefType.RTD;
-                    break;
-            }
+            // The index maps to the type by its position in SupportRefType, the order the list was
+            // filled in. Index -1 keeps the previous RefType_Out.
+            if (this.cbRefType.SelectedIndex >= 0)
+                Document.EnvironmentSet.OemRoverSet.RefType_Out = Document.Analyzer.SupportRefType[this.cbRefType.SelectedIndex];
 
-            // Empty or non-numeric text makes int.Parse throw before any later setting is stored.
-            Document.EnvironmentSet.OemRoverSet.ecutoff = int.Parse(cbGPScutoff.Text);
+            // Empty or non-numeric text keeps the previous stored number.
+            int parsed;
+            if (int.TryParse(cbGPScutoff.Text, out parsed))
+                Document.EnvironmentSet.OemRoverSet.ecutoff = parsed;
             Document.EnvironmentSet.OemRoverSet.IsUsingGlonass = this.cbIsUsingGlonassRef.Checked;
             Document.EnvironmentSet.OemRoverSet.GgaNeed = this.cbIsLogGGA.Checked;
-            Document.EnvironmentSet.OemRoverSet.GgaInterval = int.Parse(cbGGAfrequency.Text);
+            if (int.TryParse(cbGGAfrequency.Text, out parsed))
+                Document.EnvironmentSet.OemRoverSet.GgaInterval = parsed;
 
             Document.Gps.QuadatiaCmd.Setting.GpsProperty.IsBase = false;
             Document.Gps.QuadatiaCmd.Setting.GpsProperty.RTKType = QUADATIA.CommunicationLibrary.BaseType.None;
