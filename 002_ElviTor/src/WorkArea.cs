@@ -181,10 +181,7 @@ namespace ElviTor
         public override void AddRange(IEnumerable<WorkAreaPoint> collection)
         {
             base.AddRange(collection);
-            // Rescans every point, not only the new ones; because bounds only widen here, the
-            // result is the same.
-            foreach (WorkAreaPoint wap in this)
-                GetBound(wap);
+            GetBound();
         }
 
         public override void Insert(int index, WorkAreaPoint item)
@@ -228,6 +225,7 @@ namespace ElviTor
         {
             base.RemoveAll(match);
             xmax = xmin = ymax = ymin = 0;
+            GetBound();
         }
 
         /// <summary>
