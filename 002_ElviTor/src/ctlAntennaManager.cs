@@ -78,10 +78,10 @@ namespace ElviTor
 
              tbAntennaR.data = temp.Radius;
              
-            // The height comes from the saved configuration, less BaseToPhase when it is
-            // base-mounted.
-            tbAntennaHeight.data = Document.EnvironmentSet.AntCurrent.PoleVerticalHeight -
-            (Document.EnvironmentSet.AntCurrent.Isbase ? Document.EnvironmentSet.AntCurrent.AntSet.BaseToPhase : 0);
+            // The height comes from the edited antenna in the selected mode, less BaseToPhase
+            // for a base-mounted vertical height.
+            tbAntennaHeight.data = rbAntHeight.Checked ? Ant.PoleSlantHeight : Ant.PoleVerticalHeight -
+            (Ant.Isbase ? Ant.AntSet.BaseToPhase : 0);
             tbAntennaR.Enabled = (index >= 3);
             this.tbAntennaPhaseHeight.Enabled = (index >= 3);
         }
