@@ -647,13 +647,13 @@ namespace ElviTor
                 }
                 _listSelectPoint.Clear();
             }
+            _dArea = 0;
+            _dAcreage = 0;
+            _dPerimeter = 0;
             int num = _listForCount.Count;
             // Totals are computed only once at least three vertices form a polygon.
             if (num >= 3)
             {
-                _dArea = 0;
-                _dAcreage = 0;
-                _dPerimeter = 0;
                 for (int j = 0; j<num; j++)
                 {
                     // This is the shoelace sum, with (j + 1) % num closing the ring from the last
@@ -671,6 +671,7 @@ namespace ElviTor
                 _dAcreage = _dArea * 0.0015;
             }
             label1.Text = String.Format(Resources.Txt_Area+"  "+Resources.Txt_Length, _dArea, _dPerimeter, _dAcreage);
+            this.mapCE.BeginDraw();
 		}
 
         #region 面积计算
