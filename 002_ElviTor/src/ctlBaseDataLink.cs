@@ -76,6 +76,8 @@ namespace ElviTor
             this.tbServerPort.Text = Document.EnvironmentSet.QuadatiaBaseSet.WirelessSetting.Port.ToString();
             this.tbCityNumer.Text = Document.EnvironmentSet.QuadatiaBaseSet.WirelessSetting.CityNumberString;
             this.tbWorkGroup.Text = Document.EnvironmentSet.QuadatiaBaseSet.WirelessSetting.WorkGroup.ToString();
+            this.tbNetUser.Text = Document.EnvironmentSet.QuadatiaBaseSet.WirelessSetting.VPNUserName;
+            this.tbNetPassword.Text = Document.EnvironmentSet.QuadatiaBaseSet.WirelessSetting.VPNPassword;
             switch (Document.EnvironmentSet.QuadatiaBaseSet.WirelessSetting.Server)
             {
                 // Any other server type leaves cbNetWork without a selection.

@@ -76,6 +76,8 @@ namespace ElviTor
             tbServerPort.Text = Document.EnvironmentSet.QuadatiaBaseSet.WirelessSetting.Port.ToString();
             tbCityNumer.Text = Document.EnvironmentSet.QuadatiaBaseSet.WirelessSetting.CityNumberString;
             tbWorkGroup.Text = Document.EnvironmentSet.QuadatiaBaseSet.WirelessSetting.WorkGroup.ToString();
+            tbNetUser.Text = Document.EnvironmentSet.QuadatiaBaseSet.WirelessSetting.VPNUserName;
+            tbNetPassword.Text = Document.EnvironmentSet.QuadatiaBaseSet.WirelessSetting.VPNPassword;
 
             // Any other server type leaves cbNetWork without a selection. GetViewData then keeps
             // the stored Server value.
@@ -259,8 +261,8 @@ namespace ElviTor
                     Document.EnvironmentSet.QuadatiaBaseSet.WirelessSetting.Server = WirelessSetting.ServerType.Cors;
                     break;
             }
-            // VPN text is always written back, but it is loaded from the document only when CORS
-            // is selected.
+            // VPN text is always written back. It is loaded from the document in Initialize and
+            // again when CORS is selected.
             Document.EnvironmentSet.QuadatiaBaseSet.WirelessSetting.VPNUserName = tbNetUser.Text;
             Document.EnvironmentSet.QuadatiaBaseSet.WirelessSetting.VPNPassword = tbNetPassword.Text;
 
