@@ -126,10 +126,12 @@ namespace ElviTor
 
             Document.EnvironmentSet.OemBaseSet.RefType_Out = ProtocolGps.Str2RefType(this.cbRefType.Text);
 
-            // Non-numeric text makes int.Parse throw. Empty text falls back to 10.
+            // Non-numeric text keeps the previous value. Empty text falls back to 10.
+            int cutoff;
             if (cbGPScutoff.Text.Length > 0)
             {
-                Document.EnvironmentSet.OemBaseSet.ecutoff = int.Parse(cbGPScutoff.Text);
+                if (int.TryParse(cbGPScutoff.Text, out cutoff))
+                    Document.EnvironmentSet.OemBaseSet.ecutoff = cutoff;
             }
             else
             {

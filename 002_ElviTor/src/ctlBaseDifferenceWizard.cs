@@ -90,10 +90,11 @@ namespace ElviTor
 				break;
 			}
 			Document.EnvironmentSet.OemBaseSet.RefType_Out = QUADATIA.CommunicationLibrary.ProtocolGps.Str2RefType(this.cbRefType.Text);
-			// An empty cutoff keeps the previous value; non-numeric text makes int.Parse throw.
-			if (this.cbGPScutoff.Text.Length > 0)
+			// An empty or non-numeric cutoff keeps the previous value.
+			int cutoff;
+			if (this.cbGPScutoff.Text.Length > 0 && int.TryParse(this.cbGPScutoff.Text, out cutoff))
 			{
-				Document.EnvironmentSet.OemBaseSet.ecutoff = int.Parse(this.cbGPScutoff.Text);
+				Document.EnvironmentSet.OemBaseSet.ecutoff = cutoff;
 			}
 			// A disabled box always saves false, even when checked.
 			Document.EnvironmentSet.OemBaseSet.IsUsingGlonassRef = (this.cbIsUsingGlonassRef.Checked && this.cbIsUsingGlonassRef.Enabled);
