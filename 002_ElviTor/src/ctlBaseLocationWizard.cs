@@ -471,7 +471,7 @@ namespace ElviTor
                 return;
             }
 
-            GpsAntenna tempanENU = new GpsAntenna();
+            GpsAntenna tempanENU = Document.EnvironmentSet.AntBase;
 
             tempanENU.PoleSlantHeight = tbAntH.data;
             // This records the AntH that goes with the current slant height, so later antenna
