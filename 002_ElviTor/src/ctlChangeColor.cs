@@ -400,6 +400,12 @@ namespace ElviTor
         /// <param name="e">事件参数</param>
         private void trackRGB_ValueChanged(object sender, EventArgs e)
         {
+            ColorTracker tracker = sender as ColorTracker;
+            if (tracker != null && tracker.UnderControl)
+            {
+                return;
+            }
+
             // The three-argument FromArgb always gives alpha 255.
             Color c = Color.FromArgb(trackR.Value, trackG.Value, trackB.Value);
             hsb = HSBColor.FromRGB(c);
