@@ -271,6 +271,7 @@ namespace ElviTor
                         ElviTor.Document.ProjectData.Open(ElviTor.Document.EnvironmentSet.ProjectName,
                             Document.EnvironmentSet.ProjectPath,
                             Document.EnvironmentSet.PointLibraryPath);
+                        return false;
                     }
 
                     ElviTor.Document.EnvironmentSet.ProjectName = this.NewAs_ProjectName.Text;
@@ -284,6 +285,10 @@ namespace ElviTor
                     if (!bSucess1)
                     {
                         MessageBox.Show(Properties.Resources.TxtNewAsFailed);
+                        ElviTor.Document.EnvironmentSet.ProjectName = strPreProjectName;
+                        ElviTor.Document.ProjectData.Open(ElviTor.Document.EnvironmentSet.ProjectName,
+                            Document.EnvironmentSet.ProjectPath,
+                            Document.EnvironmentSet.PointLibraryPath);
                         return false;
                     }
 
