@@ -731,18 +731,18 @@ namespace ElviTor
                 CrossSectionPoint pt = new CrossSectionPoint();
                 pt.PointName = frmCrossSectionPointInfo.Instance.PointName; //点名
                 pt.Station = frmCrossSectionPointInfo.Instance.Station;
-                // The projection and the centre offset below use x, y before the truckpt shift.
-                // Moving the shift above them changes both results.
+                // The projection and the centre offset below use x, y with the truckpt shift
+                // applied, as the displayed position does.
                 if (Document.SurveySet.RoadAlignment.Sections != null)
                 {
                     double station = 0.0, rX = 0.0, rY = 0.0;
-                    Document.SurveySet.RoadAlignment.Projection(x, y, Document.SurveySet.RoadProjectionGoal,
+                    Document.SurveySet.RoadAlignment.Projection(x - Document.ProjectData.truckpt.Dx, y - Document.ProjectData.truckpt.Dy, Document.SurveySet.RoadProjectionGoal,
                           ref station, ref rX, ref rY);
                     pt.xyhToStation = station;
                 }
                 //到横断面中桩的距离
                 pt.DistanceOfCenter = Geometry.GetPerDistanceByXYAzi(Document.MySet.RoadCrossSectionX, Document.MySet.RoadCrossSectionY,
-                    Document.MySet.RoadCrossSectionTangentLineAzimuth, x, y);
+                    Document.MySet.RoadCrossSectionTangentLineAzimuth, x - Document.ProjectData.truckpt.Dx, y - Document.ProjectData.truckpt.Dy);
                 if (frmCrossSectionPointInfo.Instance.IsCenterPoint)
                 {
                     pt.DistanceOfCenter = 0.0;
@@ -828,15 +828,15 @@ namespace ElviTor
                     pt.Station = frmCrossSectionPointInfo.Instance.Station;
                     //到横断面中桩的距离
                     pt.DistanceOfCenter = Geometry.GetPerDistanceByXYAzi(Document.MySet.RoadCrossSectionX, Document.MySet.RoadCrossSectionY,
-                        Document.MySet.RoadCrossSectionTangentLineAzimuth, X, Y);
+                        Document.MySet.RoadCrossSectionTangentLineAzimuth, frmAverage.Instance.AverageXYH.x, frmAverage.Instance.AverageXYH.y);
                     if (frmCrossSectionPointInfo.Instance.IsCenterPoint)
                     {
                         pt.DistanceOfCenter = 0.0;
                     }
-                    pt.Blh84.B = B;
-                    pt.Blh84.L = L;
-                    pt.Blh84.H = H;
-                    Document.BLH2XYh(pt.Blh84, ref pt.Xyh);
+                    pt.Blh84.B = frmAverage.Instance.AverageBLH.B;
+                    pt.Blh84.L = frmAverage.Instance.AverageBLH.L;
+                    pt.Blh84.H = frmAverage.Instance.AverageBLH.H;
+                    pt.Xyh = frmAverage.Instance.AverageXYH;
 
                     pt.AntHeight = Document.EnvironmentSet.AntCurrent.AntH; //天线高
                     pt.Solution = (int)frmAverage.Instance.PositionType;//卫星数目 先用解状态替换
