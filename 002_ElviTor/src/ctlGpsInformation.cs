@@ -73,11 +73,13 @@ namespace ElviTor
 
             if (System.Globalization.CultureInfo.CurrentCulture.Name.StartsWith("zh-"))
             {
-                e.Graphics.DrawImage(Program.scale > 1 ? Properties.Resources.ImageGps_Big : Properties.Resources.ImageGps_QUADATIA, rectDisplay, 0, 0, rectImage.Width, rectImage.Height, GraphicsUnit.Pixel, ia);
+                using (Image img = Program.scale > 1 ? Properties.Resources.ImageGps_Big : Properties.Resources.ImageGps_QUADATIA)
+                    e.Graphics.DrawImage(img, rectDisplay, 0, 0, rectImage.Width, rectImage.Height, GraphicsUnit.Pixel, ia);
             }
             else
             {
-                e.Graphics.DrawImage(Properties.Resources.ImageGps_LanteRia, rectDisplay, 0, 0, rectImage.Width, rectImage.Height, GraphicsUnit.Pixel, ia);
+                using (Image img = Properties.Resources.ImageGps_LanteRia)
+                    e.Graphics.DrawImage(img, rectDisplay, 0, 0, rectImage.Width, rectImage.Height, GraphicsUnit.Pixel, ia);
             }
             Font font = new Font(this.Font.Name, 9, System.Drawing.FontStyle.Bold);
             string str="";
