@@ -1420,8 +1420,8 @@ private void btCoordinate_Click(object sender, EventArgs e)
 
 /// <summary>
 /// Returns true when the caller may go on and false to cancel. It asks only when some list has rows
-/// and IsSaved is false. Yes saves every non-empty list and returns true even if those file dialogs
-/// are cancelled. No discards the changes and returns true. Cancel returns false.
+/// and IsSaved is false. Yes saves every non-empty list and returns whether a save completed. No
+/// discards the changes and returns true. Cancel returns false.
 /// </summary>
 public bool CloseCheck()
 {
@@ -1447,7 +1447,7 @@ public bool CloseCheck()
                 {
                     btSaveC_Click(this, args);
                 }
-                return true;
+                return IsSaved;
             }
             if (DialogResult.No == answer)
             {

@@ -289,8 +289,8 @@ namespace ElviTor
         {
             try
             {
-                // CloseCheck returns false only when the user cancels its prompt, which aborts the
-                // import. With unsaved rows it may offer to save first.
+                // CloseCheck returns false when the user cancels its prompt or the save, which aborts
+                // the import. With unsaved rows it may offer to save first.
                 if (lvProfile.Items.Count > 0 && !CloseCheck())
                     return;
 
@@ -377,7 +377,7 @@ namespace ElviTor
         #region IClosecheckable 成员
 
         /// <summary>
-        /// Yes runs the save and returns true, No discards, and Cancel returns false. An empty list
+        /// Yes runs the save and returns whether it completed, No discards, and Cancel returns false. An empty list
         /// or saved rows return true without asking.
         /// </summary>
         public bool CloseCheck()
@@ -389,7 +389,7 @@ namespace ElviTor
                 {
                     EventArgs a = new EventArgs();
                     btSave_Click(this, a);
-                    return true;
+                    return IsSaved;
                 }
                 if (DialogResult.No == result)
                 {

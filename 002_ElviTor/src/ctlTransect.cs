@@ -413,8 +413,8 @@ namespace ElviTor
         {
             try
             {
-                // CloseCheck returns false only when the user cancels, and in that case the open
-                // is abandoned with the current rows kept.
+                // CloseCheck returns false when the user cancels the prompt or the save, and in
+                // that case the open is abandoned with the current rows kept.
                 if (lvLeftSurface.Items.Count > 0 && !CloseCheck())
                 {
                     return;
@@ -482,9 +482,9 @@ namespace ElviTor
         }
 
         /// <summary>
-        /// This returns false only when the user cancels the prompt. Yes saves first and No
-        /// discards, and both return true. If the left list is empty or already saved, it returns
-        /// true without asking. The default button is No.
+        /// This returns false when the user cancels the prompt or the save. Yes saves first and
+        /// returns whether the save completed, and No discards and returns true. If the left list
+        /// is empty or already saved, it returns true without asking. The default button is No.
         /// </summary>
         public bool CloseCheck()
         {
@@ -497,9 +497,8 @@ namespace ElviTor
                     if (DialogResult.Yes == r)
                     {
                         EventArgs e = new EventArgs();
-                        // This returns true even if the save dialog is then cancelled.
                         btSave_Click(this, e);
-                        return true;
+                        return IsSaved;
                     }
                     else if (DialogResult.No == r)
                     {
