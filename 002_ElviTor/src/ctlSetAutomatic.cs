@@ -48,6 +48,7 @@ namespace ElviTor
             // delegates compare equal when they have the same target and method.
             Document.GpsMsg.BasePos.GetNewData += new RealTimeData<BasePoint>.GetNewDataHandler(BasePos_GetNewData);
             InitiaNEZ();
+            tbAntennaHeight.Text = (Document.EnvironmentSet.AntBase.PoleVerticalHeight).ToString("F3");
         }
         protected override void Release()
         {
