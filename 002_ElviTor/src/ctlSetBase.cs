@@ -74,8 +74,8 @@ namespace ElviTor
             // The sender is ignored, so opening this screen always starts on the position page.
             buttonPosition_Click(buttonDataLink, new EventArgs());
 
-            // Stays false until at least one position message arrives after subscribing, and the
-            // set-base step refuses to run until then.
+            // Stays false until at least one position message with a usable solution arrives after
+            // subscribing, and the set-base step refuses to run until then.
             IsUndulationValid = false;
         }
 
@@ -340,9 +340,10 @@ namespace ElviTor
         private void Position_GetNewData(QUADATIA.CommunicationLibrary.GpsPoint m)
         {
 
-            // Only these solution types copy the undulation into both the base setting and the
-            // receiver command setting.
-            if (m.PositionType == QUADATIA.GpsPositionType.RTKFix ||
+            // Only these solution types, or the fixed position of a receiver already working as a
+            // base, copy the undulation into both the base setting and the receiver command setting.
+            if (m.PositionType == QUADATIA.GpsPositionType.Fixed ||
+                    m.PositionType == QUADATIA.GpsPositionType.RTKFix ||
                     m.PositionType == QUADATIA.GpsPositionType.RTKFloat ||
                     m.PositionType == QUADATIA.GpsPositionType.PSRDIFF ||
                     m.PositionType == QUADATIA.GpsPositionType.SINGLE ||
@@ -353,9 +354,9 @@ namespace ElviTor
                 Document.EnvironmentSet.OemBaseSet.UndulationHeight = m.undulation;
 
                 Document.Gps.QuadatiaCmd.Setting.GpsProperty.UndulationHeight = m.undulation;
-            }
 
-            IsUndulationValid = true;
+                IsUndulationValid = true;
+            }
         }
         //确认天线配置信息
         private void btOK_Click(object sender, EventArgs e)
