@@ -1058,15 +1058,13 @@ namespace ElviTor
                 }
             }
 
-            // currentStation grows by dd on every accepted fix, whether or not a point is stored
-            // below.
-            currentStation += dd;
+            // currentStation grows by dd only when a point is stored below.
 
             // This is the distance left to the next multiple of PathRecordPace. For example, pace
             // 20 and station 47 give 47 % 20 = 7, so 13 remains. With a pace of zero the remainder
             // is NaN, every comparison below is false, and no sound plays.
-            double distance = Document.SurveySet.PathRecordPace - currentStation % (Document.SurveySet.PathRecordPace);
-            this.ShowPathStakeInfo(distance);
+            double distance = Document.SurveySet.PathRecordPace - (currentStation + dd) % (Document.SurveySet.PathRecordPace);
+            this.ShowPathStakeInfo(currentStation + dd, distance);
 
             // The tighter StakeTolerance is tested first, so inside it the near sound wins over
             // the reminder. StakeReminderTolerance only matters when it is the larger of the two.
@@ -1107,6 +1105,8 @@ namespace ElviTor
                 return;
             }
 
+            currentStation += dd;
+
             // PointID is advanced before the name is built, so an auto-stored point takes the next
             // number. The manual store paths use the current number unchanged.
             ++Document.SurveySet.PointID;
@@ -1144,11 +1144,11 @@ namespace ElviTor
         /// Label writes are marshalled with Invoke so they run on the control's thread. Invoke
         /// failures, such as after the handle is gone, are ignored.
         /// </summary>
-        private void ShowPathStakeInfo(double d)
+        private void ShowPathStakeInfo(double station, double d)
         {
             EventHandler eh = delegate
             {
-                this.lbNavDX.Text = Resources.Txt_PathStake_Station + currentStation.ToString("0.000");
+                this.lbNavDX.Text = Resources.Txt_PathStake_Station + station.ToString("0.000");
                 this.lbNavDY.Text = Resources.Txt_PathStake_AwayFrom + d.ToString("0.000");
             };
 
@@ -1251,6 +1251,7 @@ namespace ElviTor
                 Document.SurveySet.StakingSection.Sections = new RoadSection[1];
                 Document.SurveySet.StakingSection.Sections[0] = road;
                 Document.SurveySet.StakingSection.InitSectionBoundBox();
+                Document.SurveySet.IsStakeLineDefined = true;
                 Document.SurveySet.RoadStakePtSamplingStation = Document.SurveySet.StakingSection.Sections[0].L0;
                 Document.SurveySet.StakingSection.GetPosAtL(road.L0, ref Document.SurveySet.StakingPointLine.Xyh.x, ref Document.SurveySet.StakingPointLine.Xyh.y);
             }
@@ -1268,6 +1269,7 @@ namespace ElviTor
                 Document.SurveySet.StakingSection.Sections = new RoadSection[1];
                 Document.SurveySet.StakingSection.Sections[0] = road;
                 Document.SurveySet.StakingSection.InitSectionBoundBox();
+                Document.SurveySet.IsStakeLineDefined = true;
                 Document.SurveySet.RoadStakePtSamplingStation = Document.SurveySet.StakingSection.Sections[0].L0;
                 Document.SurveySet.StakingSection.GetPosAtL(road.L0, ref Document.SurveySet.StakingPointLine.Xyh.x, ref Document.SurveySet.StakingPointLine.Xyh.y);
             }
