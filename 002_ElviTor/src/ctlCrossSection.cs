@@ -1255,7 +1255,11 @@ namespace ElviTor
                 || Document.EnvironmentSet.Gps.IsDemo == true)
             {
                 XYH XYHRover = new XYH();
-                Document.BLH2XYh(Document.GpsMsg.Position.Data.Blh84, ref XYHRover);
+                Document.BLH2XYh(Document.GpsMsg.Position.Data.Blh84.B - Document.ProjectData.Regulate.Db,
+                    Document.GpsMsg.Position.Data.Blh84.L - Document.ProjectData.Regulate.Dl,
+                    Document.GpsMsg.Position.Data.Blh84.H - Document.ProjectData.Regulate.Dh - Document.EnvironmentSet.AntCurrent.AntH, ref XYHRover.x, ref XYHRover.y, ref XYHRover.h);
+                XYHRover.x -= Document.ProjectData.truckpt.Dx;
+                XYHRover.y -= Document.ProjectData.truckpt.Dy;
                 if (boolflag == false)
                 {
                     maxx = minx = XYHRover.x;

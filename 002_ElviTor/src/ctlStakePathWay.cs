@@ -926,7 +926,11 @@ namespace ElviTor
             if (Document.EnvironmentSet.Gps.IsConnected && (Document.GpsMsg.Position.Data.PositionType != GpsPositionType.None) || Document.EnvironmentSet.Gps.IsDemo)
             {
                 XYH xyh = new XYH();
-                Document.BLH2XYh(Document.GpsMsg.Position.Data.Blh84, ref xyh);
+                Document.BLH2XYh(Document.GpsMsg.Position.Data.Blh84.B - Document.ProjectData.Regulate.Db,
+                    Document.GpsMsg.Position.Data.Blh84.L - Document.ProjectData.Regulate.Dl,
+                    Document.GpsMsg.Position.Data.Blh84.H - Document.ProjectData.Regulate.Dh - Document.EnvironmentSet.AntCurrent.AntH, ref xyh.x, ref xyh.y, ref xyh.h);
+                xyh.x -= Document.ProjectData.truckpt.Dx;
+                xyh.y -= Document.ProjectData.truckpt.Dy;
                 if (!IsValidData)
                 {
                     maxx = minx = xyh.x;

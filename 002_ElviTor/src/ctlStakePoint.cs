@@ -1290,6 +1290,7 @@ namespace ElviTor
             if (frmPointFromGraph.Instance.ShowDialog(this) == DialogResult.OK)
             {
                 Document.SurveySet.IsStakePointDefined = true;
+                curStakePtIndex = -1;
                 Document.SurveySet.StakingPointPoint.PointName = frmPointFromGraph.Instance.SelectPt.PointName;
                 Document.SurveySet.StakingPointPoint.Xyh.x = frmPointFromGraph.Instance.SelectPt.Xyh.x;
                 Document.SurveySet.StakingPointPoint.Xyh.y = frmPointFromGraph.Instance.SelectPt.Xyh.y;
@@ -1371,7 +1372,15 @@ namespace ElviTor
                 Document.EnvironmentSet.Gps.IsDemo == true)  // 若已连接GPS接收机，初始化完成，且移动坐标已获得，才添加GPS点
             {
                 XYH gpsCoord = new XYH();
-                Document.BLH2XYh(Document.GpsMsg.Position.Data.Blh84, ref gpsCoord);
+                double gpsB = Document.GpsMsg.Position.Data.Blh84.B - Document.ProjectData.Regulate.Db;
+                double gpsL = Document.GpsMsg.Position.Data.Blh84.L - Document.ProjectData.Regulate.Dl;
+                double gpsH = Document.GpsMsg.Position.Data.Blh84.H - Document.ProjectData.Regulate.Dh;
+                gpsH -= Document.EnvironmentSet.AntCurrent.AntH;
+                double gpsX = 0, gpsY = 0, gpsHeight = 0;
+                Document.BLH2XYh(gpsB, gpsL, gpsH, ref gpsX, ref gpsY, ref gpsHeight);
+                gpsCoord.x = gpsX - Document.ProjectData.truckpt.Dx;
+                gpsCoord.y = gpsY - Document.ProjectData.truckpt.Dy;
+                gpsCoord.h = gpsHeight - Document.ProjectData.truckpt.Dh;
                 if (initelized == false)
                 {
                     maxX = minX = gpsCoord.x;
@@ -1499,6 +1508,7 @@ namespace ElviTor
             if (frmDXF.Instance.SelectedPoint != null)
             {
                 // A CAD pick is named as a design point and not by any point in the lists.
+                curStakePtIndex = -1;
                 Document.SurveySet.StakingPointPoint.PointName = Resources.Label_Txt_DesignPoint;
                 Document.SurveySet.StakingPointPoint.Xyh.x = frmDXF.Instance.SelectedPoint.x;
                 Document.SurveySet.StakingPointPoint.Xyh.y = frmDXF.Instance.SelectedPoint.y;

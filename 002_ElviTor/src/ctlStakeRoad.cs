@@ -1889,7 +1889,11 @@ namespace ElviTor
             if ((Document.EnvironmentSet.Gps.IsConnected && Document.GpsMsg.Position.Data.PositionType != QUADATIA.GpsPositionType.LostSignal) || Document.EnvironmentSet.Gps.IsDemo)
             {
                 XYH p1 = new XYH();
-                Document.BLH2XYh(Document.GpsMsg.Position.Data.Blh84, ref p1);
+                Document.BLH2XYh(Document.GpsMsg.Position.Data.Blh84.B - Document.ProjectData.Regulate.Db,
+                    Document.GpsMsg.Position.Data.Blh84.L - Document.ProjectData.Regulate.Dl,
+                    Document.GpsMsg.Position.Data.Blh84.H - Document.ProjectData.Regulate.Dh - Document.EnvironmentSet.AntCurrent.AntH, ref p1.x, ref p1.y, ref p1.h);
+                p1.x -= Document.ProjectData.truckpt.Dx;
+                p1.y -= Document.ProjectData.truckpt.Dy;
                 if (!IsPtsPrintAvailable)
                 {
                     maxX = minX = p1.x;

@@ -1492,7 +1492,11 @@ namespace ElviTor
             if ((Document.EnvironmentSet.Gps.IsConnected && Document.GpsMsg.Position.Data.PositionType != QUADATIA.GpsPositionType.None) || Document.EnvironmentSet.Gps.IsDemo)
             {
                 XYH XYcurrent = new XYH();
-                Document.BLH2XYh(Document.GpsMsg.Position.Data.Blh84, ref XYcurrent);
+                Document.BLH2XYh(Document.GpsMsg.Position.Data.Blh84.B - Document.ProjectData.Regulate.Db,
+                    Document.GpsMsg.Position.Data.Blh84.L - Document.ProjectData.Regulate.Dl,
+                    Document.GpsMsg.Position.Data.Blh84.H - Document.ProjectData.Regulate.Dh - Document.EnvironmentSet.AntCurrent.AntH, ref XYcurrent.x, ref XYcurrent.y, ref XYcurrent.h);
+                XYcurrent.x -= Document.ProjectData.truckpt.Dx;
+                XYcurrent.y -= Document.ProjectData.truckpt.Dy;
                 if (!haspt)
                 {
                     xmax = xmin = XYcurrent.x;

@@ -1419,7 +1419,11 @@ namespace ElviTor
 			if ((Document.EnvironmentSet.Gps.IsConnected && (Document.GpsMsg.Position.Data.PositionType != QUADATIA.GpsPositionType.FIXED)) || Document.EnvironmentSet.Gps.IsDemo)
 			{
 				XYH tmp = new XYH();
-				Document.BLH2XYh(Document.GpsMsg.Position.Data.Blh84, ref tmp);
+				Document.BLH2XYh(Document.GpsMsg.Position.Data.Blh84.B - Document.ProjectData.Regulate.Db,
+					Document.GpsMsg.Position.Data.Blh84.L - Document.ProjectData.Regulate.Dl,
+					Document.GpsMsg.Position.Data.Blh84.H - Document.ProjectData.Regulate.Dh - Document.EnvironmentSet.AntCurrent.AntH, ref tmp.x, ref tmp.y, ref tmp.h);
+				tmp.x -= Document.ProjectData.truckpt.Dx;
+				tmp.y -= Document.ProjectData.truckpt.Dy;
 				if (!calc)
 				{
 					xmax = xmin = tmp.x;
