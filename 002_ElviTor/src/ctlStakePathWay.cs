@@ -947,10 +947,10 @@ namespace ElviTor
             }
             if (Document.SurveySet.dxf.fPath != null && Document.SurveySet.IsEnableDXFbg)
             {
-                minx = Math.Min(minx, Document.SurveySet.dxf.Boundbox.Xmin);
-                maxx = Math.Max(maxx, Document.SurveySet.dxf.Boundbox.Xmax);
-                miny = Math.Min(miny, Document.SurveySet.dxf.Boundbox.Ymin);
-                maxy = Math.Max(maxy, Document.SurveySet.dxf.Boundbox.Ymax);
+                minx = IsValidData ? Math.Min(minx, Document.SurveySet.dxf.Boundbox.Xmin) : Document.SurveySet.dxf.Boundbox.Xmin;
+                maxx = IsValidData ? Math.Max(maxx, Document.SurveySet.dxf.Boundbox.Xmax) : Document.SurveySet.dxf.Boundbox.Xmax;
+                miny = IsValidData ? Math.Min(miny, Document.SurveySet.dxf.Boundbox.Ymin) : Document.SurveySet.dxf.Boundbox.Ymin;
+                maxy = IsValidData ? Math.Max(maxy, Document.SurveySet.dxf.Boundbox.Ymax) : Document.SurveySet.dxf.Boundbox.Ymax;
             }
 
             this.mapCE1.AutoAdjustView(minx, maxx, miny, maxy);

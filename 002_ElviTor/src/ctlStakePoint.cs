@@ -1398,10 +1398,10 @@ namespace ElviTor
             if (Document.SurveySet.dxf.fPath != null &&
                     Document.SurveySet.IsEnableDXFbg == true)
             {
-                minX = Math.Min(minX, Document.SurveySet.dxf.Boundbox.Xmin);
-                maxX = Math.Max(maxX, Document.SurveySet.dxf.Boundbox.Xmax);
-                minY = Math.Min(minY, Document.SurveySet.dxf.Boundbox.Ymin);
-                maxY = Math.Max(maxY, Document.SurveySet.dxf.Boundbox.Ymax);
+                minX = initelized ? Math.Min(minX, Document.SurveySet.dxf.Boundbox.Xmin) : Document.SurveySet.dxf.Boundbox.Xmin;
+                maxX = initelized ? Math.Max(maxX, Document.SurveySet.dxf.Boundbox.Xmax) : Document.SurveySet.dxf.Boundbox.Xmax;
+                minY = initelized ? Math.Min(minY, Document.SurveySet.dxf.Boundbox.Ymin) : Document.SurveySet.dxf.Boundbox.Ymin;
+                maxY = initelized ? Math.Max(maxY, Document.SurveySet.dxf.Boundbox.Ymax) : Document.SurveySet.dxf.Boundbox.Ymax;
             }
             #endregion
             // 调整显示

@@ -1514,10 +1514,10 @@ namespace ElviTor
 
             if (Document.SurveySet.dxf.fPath != null && Document.SurveySet.IsEnableDXFbg)
             {
-                xmin = Math.Min(xmin, Document.SurveySet.dxf.Boundbox.Xmin);
-                xmax = Math.Max(xmax, Document.SurveySet.dxf.Boundbox.Xmax);
-                ymin = Math.Min(ymin, Document.SurveySet.dxf.Boundbox.Ymin);
-                ymax = Math.Max(ymax, Document.SurveySet.dxf.Boundbox.Ymax);
+                xmin = haspt ? Math.Min(xmin, Document.SurveySet.dxf.Boundbox.Xmin) : Document.SurveySet.dxf.Boundbox.Xmin;
+                xmax = haspt ? Math.Max(xmax, Document.SurveySet.dxf.Boundbox.Xmax) : Document.SurveySet.dxf.Boundbox.Xmax;
+                ymin = haspt ? Math.Min(ymin, Document.SurveySet.dxf.Boundbox.Ymin) : Document.SurveySet.dxf.Boundbox.Ymin;
+                ymax = haspt ? Math.Max(ymax, Document.SurveySet.dxf.Boundbox.Ymax) : Document.SurveySet.dxf.Boundbox.Ymax;
             }
             this.mapCE1.AutoAdjustView(xmin, xmax, ymin, ymax);
             this.mapCE1.BeginDraw();
@@ -1619,6 +1619,7 @@ namespace ElviTor
                 Document.SurveySet.StakingSection.Sections = new RoadSection[1];
                 Document.SurveySet.StakingSection.Sections[0] = section;
                 Document.SurveySet.StakingSection.InitSectionBoundBox();
+                Document.SurveySet.IsStakeLineDefined = true;
                 Document.SurveySet.RoadStakePtSamplingStation = Document.SurveySet.StakingSection.Sections[0].L0;
                 Document.SurveySet.StakingSection.GetPosAtL(section.L0, ref ((HDPoint)Document.SurveySet.StakingPointLine).Xyh.x, ref ((HDPoint)Document.SurveySet.StakingPointLine).Xyh.y);
             }
@@ -1635,6 +1636,7 @@ namespace ElviTor
                 Document.SurveySet.StakingSection.Sections = new RoadSection[1];
                 Document.SurveySet.StakingSection.Sections[0] = section;
                 Document.SurveySet.StakingSection.InitSectionBoundBox();
+                Document.SurveySet.IsStakeLineDefined = true;
                 Document.SurveySet.RoadStakePtSamplingStation = Document.SurveySet.StakingSection.Sections[0].L0;
                 Document.SurveySet.StakingSection.GetPosAtL(section.L0, ref ((HDPoint)Document.SurveySet.StakingPointLine).Xyh.x, ref ((HDPoint)Document.SurveySet.StakingPointLine).Xyh.y);
             }

@@ -1438,14 +1438,12 @@ namespace ElviTor
 					ymin = System.Math.Min(ymin, tmp.y);
 				}
 			}
-			// If no earlier source set the bounds, they start at 0, so the box is stretched to
-			// include the origin.
 			if (Document.SurveySet.dxf.fPath != null && Document.SurveySet.IsEnableDXFbg)
 			{
-				xmin = System.Math.Min(xmin, Document.SurveySet.dxf.Boundbox.Xmin);
-				xmax = System.Math.Max(xmax, Document.SurveySet.dxf.Boundbox.Xmax);
-				ymin = System.Math.Min(ymin, Document.SurveySet.dxf.Boundbox.Ymin);
-				ymax = System.Math.Max(ymax, Document.SurveySet.dxf.Boundbox.Ymax);
+				xmin = calc ? System.Math.Min(xmin, Document.SurveySet.dxf.Boundbox.Xmin) : Document.SurveySet.dxf.Boundbox.Xmin;
+				xmax = calc ? System.Math.Max(xmax, Document.SurveySet.dxf.Boundbox.Xmax) : Document.SurveySet.dxf.Boundbox.Xmax;
+				ymin = calc ? System.Math.Min(ymin, Document.SurveySet.dxf.Boundbox.Ymin) : Document.SurveySet.dxf.Boundbox.Ymin;
+				ymax = calc ? System.Math.Max(ymax, Document.SurveySet.dxf.Boundbox.Ymax) : Document.SurveySet.dxf.Boundbox.Ymax;
 			}
 
 			// The bounds are grid X and Y; the DXF box is mixed in with plain min and max.
