@@ -797,9 +797,9 @@ namespace ElviTor
 							Document.GpsMsg.Position.GetNewData += new RealTimeData<GpsPoint>.GetNewDataHandler(this.AutoRecord);
 							break;
 						case 2:
-							// The pace is truncated before it is scaled, so 2.5 gives 2000 ms, not
-							// 2500. The designer's 1000 ms is always replaced here.
-							timerAutoRecord.Interval = (int)Document.SurveySet.AutoRecordPace * 1000;
+							// The pace is scaled to milliseconds before truncation, so 2.5 gives
+							// 2500 ms. The designer's 1000 ms is always replaced here.
+							timerAutoRecord.Interval = (int)(Document.SurveySet.AutoRecordPace * 1000);
 							timerAutoRecord.Enabled = true;
 							break;
 						default:
