@@ -350,8 +350,9 @@ namespace ElviTor
                             {
                                 strLeft = strLeft + transectTransectionDatas2[j].distance.ToString() + "," + transectTransectionDatas2[j].slope.ToString() + ",";
                             }
-                            strLeft = strLeft + transectTransectionDatas2[transectTransectionDatas2.Length - 1].distance.ToString()
-                                                    + "," + transectTransectionDatas2[transectTransectionDatas2.Length - 1].slope.ToString();
+                            if (transectTransectionDatas2.Length > 0)
+                                strLeft = strLeft + transectTransectionDatas2[transectTransectionDatas2.Length - 1].distance.ToString()
+                                                        + "," + transectTransectionDatas2[transectTransectionDatas2.Length - 1].slope.ToString();
                             writer.WriteLine(strLeft);
                             writer.Close();
                             IsSaved = true;
