@@ -197,12 +197,17 @@ namespace ElviTor
                     // BLH. A repeat selection keeps what the user typed.
                     if (this.borderedPanelPos.Text != Resources.Gps_Demo_StartPos_BLH)
                     {
+                        BLH blhPos = StartPosAsBLH();
                         this.borderedPanelPos.Text = Resources.Gps_Demo_StartPos_BLH;
                         labelXorL.Text = "B";
                         labely.Text = "L";
                         labelh.Text = "H";
                         tbXorL.InputType = InputType.Lat;
                         tbY.InputType = InputType.Lon;
+                        tbH.InputType = InputType.Meter;
+                        tbXorL.data = blhPos.B;
+                        tbY.data = blhPos.L;
+                        tbH.data = blhPos.H;
                     }
                     break;
                 case DemoMessage.EmDirectionMode.Map:
@@ -218,12 +223,17 @@ namespace ElviTor
 
                     if (this.borderedPanelPos.Text != Resources.Gps_Demo_StartPos_BLH)
                     {
+                        BLH blhPos = StartPosAsBLH();
                         this.borderedPanelPos.Text = Resources.Gps_Demo_StartPos_BLH;
                         labelXorL.Text = "B";
                         labely.Text = "L";
                         labelh.Text = "H";
                         tbXorL.InputType = InputType.Lat;
                         tbY.InputType = InputType.Lon;
+                        tbH.InputType = InputType.Meter;
+                        tbXorL.data = blhPos.B;
+                        tbY.data = blhPos.L;
+                        tbH.data = blhPos.H;
                     }
                     break;
                 default:
@@ -240,12 +250,17 @@ namespace ElviTor
 
                     if (this.borderedPanelPos.Text != Resources.Gps_Demo_StartPos_BLH)
                     {
+                        BLH blhPos = StartPosAsBLH();
                         this.borderedPanelPos.Text = Resources.Gps_Demo_StartPos_BLH;
                         labelXorL.Text = "B";
                         labely.Text = "L";
                         labelh.Text = "H";
                         tbXorL.InputType = InputType.Lat;
                         tbY.InputType = InputType.Lon;
+                        tbH.InputType = InputType.Meter;
+                        tbXorL.data = blhPos.B;
+                        tbY.data = blhPos.L;
+                        tbH.data = blhPos.H;
                     }
                     break;
             }
@@ -450,6 +465,31 @@ namespace ElviTor
                 tbY.data = blhNew.L;
                 tbH.data = blhNew.H;
             }
+        }
+
+        /// <summary>
+        /// Returns the start point as B/L/H. Plane coordinates in the fields are converted;
+        /// otherwise (a mileage) the stored B/L/H is used.
+        /// </summary>
+        private BLH StartPosAsBLH()
+        {
+            BLH blh = new BLH();
+            if (borderedPanelPos.Text == Resources.Gps_Demo_StartPos_xyh ||
+                borderedPanelPos.Text == Resources.Gps_Demo_StartPos_NEZ)
+            {
+                XYH xyh = new XYH();
+                xyh.x = tbXorL.data;
+                xyh.y = tbY.data;
+                xyh.h = tbH.data;
+                Document.xyh2BLH(xyh, ref blh);
+            }
+            else
+            {
+                blh.B = DemoMessage.Blh.B;
+                blh.L = DemoMessage.Blh.L;
+                blh.H = DemoMessage.Blh.H;
+            }
+            return blh;
         }
 
         private void InitiaNEZ()
