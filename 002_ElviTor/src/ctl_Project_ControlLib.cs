@@ -420,9 +420,10 @@ namespace ElviTor
             frmPointEditor.EditPoint = new QUADATIA.Data.ControlPoint();
             if (frmPointEditor.ShowDialog() == DialogResult.OK)
             {
-                // The same index is used for the library and for listPoints. The whole file is
+                // The point goes just after the selected one, in the library and in listPoints,
+                // which a filter may have made fewer than the library. The whole file is
                 // rewritten afterwards, because an insert in the middle cannot simply be appended.
-                Document.ProjectData.ListControl.Insert(selectIndex + 1, frmPointEditor.EditPoint);
+                Document.ProjectData.ListControl.Insert(Document.ProjectData.ListControl.IndexOf(listPoints[selectIndex]) + 1, frmPointEditor.EditPoint);
                 listPoints.Insert(selectIndex + 1, frmPointEditor.EditPoint);
                 listviewPoints.Insert(listviewPoints.SelectRowIndex, this.newItem(frmPointEditor.EditPoint));
                 Document.ProjectData.ListControl.SaveFile();
@@ -433,7 +434,8 @@ namespace ElviTor
         {
             int selectIndex = listviewPoints.LvItemCount - 1 - listviewPoints.SelectRowIndex;
             // The editor works on the listed object itself, so a copy is taken first. On cancel
-            // the copy is put back at the same index, which undoes any changes made in the dialog.
+            // the copy is put back in its place, in listPoints and in the library, which undoes any
+            // changes made in the dialog.
             QUADATIA.Data.ControlPoint oldPoint = listPoints[selectIndex].Clone() as QUADATIA.Data.ControlPoint;
             frmControlPointEditor frmPointEditor = new frmControlPointEditor();
             frmPointEditor.LabelCaption = Properties.Resources.TxtDescription_Edit + "-" + Properties.Resources.Txt_ControlPoint;
@@ -449,6 +451,7 @@ namespace ElviTor
             }
             else
             {
+                Document.ProjectData.ListControl[Document.ProjectData.ListControl.IndexOf(listPoints[selectIndex])] = oldPoint;
                 listPoints.RemoveAt(selectIndex);
                 listPoints.Insert(selectIndex, oldPoint);
                 return;

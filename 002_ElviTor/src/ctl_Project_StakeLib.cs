@@ -370,10 +370,10 @@ namespace ElviTor
             if (frmStakePointEditor.Instance.ShowDialog(sp, str, this) == DialogResult.OK)
             {
                 frmStakePointEditor.Instance.EditPoint.IsStaked = false;
-                // Inserting at data index + 1 puts the point after the selected one in list order,
+                // The point goes just after the selected one, in the library and in listPoints,
                 // which is the row above it on screen. This is why the view insert below uses the
                 // selected row itself.
-                Document.ProjectData.ListStake.Insert(index + 1, frmStakePointEditor.Instance.EditPoint);
+                Document.ProjectData.ListStake.Insert(Document.ProjectData.ListStake.IndexOf(listPoints[index]) + 1, frmStakePointEditor.Instance.EditPoint);
                 listPoints.Insert(index + 1, frmStakePointEditor.Instance.EditPoint);
                 listviewPoints.Insert(listviewPoints.SelectRowIndex, newItem(frmStakePointEditor.Instance.EditPoint));
                 Document.ProjectData.ListStake.SaveFile();
@@ -396,8 +396,9 @@ namespace ElviTor
             }
             else
             {
-                // On cancel, the clone taken before the dialog replaces the entry in listPoints.
-                // Any change the editor left on the shared object is dropped from this list.
+                // On cancel, the clone taken before the dialog replaces the entry in listPoints
+                // and in the library, which stay the same objects for insert and delete.
+                Document.ProjectData.ListStake[Document.ProjectData.ListStake.IndexOf(listPoints[index])] = p;
                 listPoints.RemoveAt(index);
                 listPoints.Insert(index, p);
             }
@@ -421,7 +422,7 @@ namespace ElviTor
             for (int i = 0; i < listviewPoints.SelectRowIndexList.Count; i++)
             {
                 index = listviewPoints.LvItemCount - 1 - listviewPoints.SelectRowIndexList[i];
-                lPt.Add(Document.ProjectData.ListStake[index]);
+                lPt.Add(listPoints[index]);
             }
             foreach (QUADATIA.Data.StakePoint p in lPt)
             {
@@ -539,7 +540,7 @@ namespace ElviTor
                 {
                     case 0:
                         {
-                            Document.ProjectData.ListStake.FileFullPath = selectedValue.SelectedFileFullPath;
+                            Document.ProjectData.ListStake.FileFullPath = SourceFile;
                             Document.ProjectData.ListStake.LoadFile();
                             break;
                         }
