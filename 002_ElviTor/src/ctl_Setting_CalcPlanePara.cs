@@ -345,6 +345,7 @@ namespace ElviTor
             if (calFourList.Count < 2)
             {
                 MessageBox.Show(Properties.Resources.Msg_PointNumLess);
+                Document.ProjectData.PosConvert.Load();
                 return;
             }
 
@@ -520,7 +521,7 @@ namespace ElviTor
             if (File.Exists(calPath) == true)
             {
                 //从文件读取,用","把字符分开 
-                StreamReader sr = File.OpenText(calPath);
+                StreamReader sr = new StreamReader(calPath, Encoding.Default);
                 string inText = string.Empty;
                 QUADATIACalusFour calusFour = new QUADATIACalusFour();
                 List<bool> lvcheck = new List<bool>();

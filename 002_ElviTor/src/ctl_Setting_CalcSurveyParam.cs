@@ -1151,7 +1151,7 @@ namespace ElviTor
             string strFilePath = Document.EnvironmentSet.ProjectPath + @"\七参数.txt";
             if (File.Exists(strFilePath))
             {
-                StreamReader sr = File.OpenText(strFilePath);
+                StreamReader sr = new StreamReader(strFilePath, System.Text.Encoding.Default);
                 string strPointInfo = string.Empty;
                 QUADATIACalusSeven CalSeven = new QUADATIACalusSeven();
                 List<bool> checkStates = new List<bool>();
