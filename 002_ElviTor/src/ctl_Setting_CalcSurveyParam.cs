@@ -468,6 +468,7 @@ namespace ElviTor
                     if (calFourPointList.Count < 3)
                     {
                         MessageBox.Show(ElviTor.Properties.Resources.Msg_PointNumLess);
+                        Document.ProjectData.PosConvert.Load();//代替参数还原
                         return;
                     }
                     if (QUADATIA.CoordLib.Coord.GetSevenPar(calFourPointList.ToArray(), Coord.ConvertEnum.地心与站心,
@@ -529,6 +530,11 @@ namespace ElviTor
                                 Document.ProjectData.PosConvert.PanDatumPar.HeightModel = 0;
                                 Document.ProjectData.PosConvert.PanDatumPar.PaneModel = 0;
                             }
+                            else
+                            {
+                                Document.ProjectData.PosConvert.PanDatumPar.HeightModel = intOldHC;
+                                Document.ProjectData.PosConvert.PanDatumPar.PaneModel = intOldPT;
+                            }
                             Document.ProjectData.PosConvert.Set(this);
                             IsSaveCal4 = true;
                             path = path + "七参数.sav";
@@ -556,6 +562,7 @@ namespace ElviTor
                     if (calFourPointList.Count < 3)
                     {
                         MessageBox.Show(ElviTor.Properties.Resources.Msg_PointNumLess);
+                        Document.ProjectData.PosConvert.Load();//代替参数还原
                         return;
                     }
 
@@ -867,12 +874,13 @@ namespace ElviTor
             if (!IsSaveCal4) return;
             using (StreamWriter writer = File.CreateText(path))
             {
-                for (int i = 0; i < calFourPointList.Count; i++)
+                for (int i = 0, j = 0; i < calFourPointList.Count; i++, j++)
                 {
+                    while (!this.lvCal7.Items[j].Checked) j++;
                     writer.WriteLine("{0},{1},{2},{3},{4},{5},{6},{7},{8}",
                         pointNames[i], calFourPointList[i].B, calFourPointList[i].L, calFourPointList[i].H,
                             calFourPointList[i].x, calFourPointList[i].y, calFourPointList[i].h,
-                        this.lvCal7.Items[i].SubItems[7].Text, this.lvCal7.Items[i].SubItems[8].Text);
+                        this.lvCal7.Items[j].SubItems[7].Text, this.lvCal7.Items[j].SubItems[8].Text);
                 }
             }
         }
