@@ -136,15 +136,15 @@ namespace ElviTor
             this.listviewDetials[1] = Resources.TXT_GPSINFO_DATA;
             this.listviewDetials.ItemsClear();
 
-            var li = new CustomListViewItem("北  坐  标");
+            var li = new CustomListViewItem(this.rbBLH.Checked ? "纬  度  " : "北  坐  标");
             li.SubItems.Add(new Item(""));
             this.listviewDetials.Add(li);
 
-            li = new CustomListViewItem("东  坐  标");
+            li = new CustomListViewItem(this.rbBLH.Checked ? "经  度  " : "东  坐  标");
             li.SubItems.Add(new Item(""));
             this.listviewDetials.Add(li);
 
-            li = new CustomListViewItem("高  程");
+            li = new CustomListViewItem(this.rbBLH.Checked ? "大地高  " : "高  程  ");
             li.SubItems.Add(new Item(""));
             this.listviewDetials.Add(li);
 
@@ -173,6 +173,8 @@ namespace ElviTor
         /// </summary>
         protected override void Release()
         {
+            Document.GpsMsg.BasePos.GetNewData -= new RealTimeData<BasePoint>.GetNewDataHandler(this.BasePos_GetNewData);
+            Document.GpsMsg.Position.GetNewData -= new RealTimeData<GpsPoint>.GetNewDataHandler(this.Position_GetNewData);
             RequestLog[] logs = new RequestLog[]
             {
                 new RequestLog(LogData.Base,LogType.Onchanged,1,false),
