@@ -1027,13 +1027,13 @@ namespace ElviTor
                 return false;
             }
 
-            // File byte 0 is replaced with the mode picked on screen before sending, so a saved
+            // File byte 1 is replaced with the mode picked on screen before sending, so a saved
             // base setup can be sent as rover and the other way round. The change stays in memory
             // and the file on disk is not rewritten.
-            this.cfgFileData[0] = (byte)GetRadioCheckedState(type);
+            this.cfgFileData[1] = (byte)GetRadioCheckedState(type);
             // File byte 2 holds the board type. A rover load with a Java board is sent as NovAtel
             // instead, because the software does not support Java boards in rover mode.
-            if (this.cfgFileData[0] == (byte)RTKReceverMode.Rover && this.cfgFileData[2] == (byte)GPSBordType.Java)//目前软件暂不支持流动站下的JAVA板卡
+            if (this.cfgFileData[1] == (byte)RTKReceverMode.Rover && this.cfgFileData[2] == (byte)GPSBordType.Java)//目前软件暂不支持流动站下的JAVA板卡
             {
                 this.cfgFileData[2] = (byte)GPSBordType.NovAtel;
             }
