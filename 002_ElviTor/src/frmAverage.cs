@@ -402,14 +402,13 @@ namespace ElviTor
                 ap.xyh.h -= Document.ProjectData.truckpt.Dh;
                 // The time comes from the current time message, not from the position message.
                 ap.DT=Document.GpsMsg.Time.Data;
-                // The reading is added here on the thread that raises GetNewData. The matching
-                // list row and chart point are added only when processResult runs, so apc is one
-                // ahead of them until Invoke returns.
-                apc.Add(ap);
+                // The reading is added to apc in processResult on the form's thread, together with
+                // the matching list row and chart point.
 
                 #region 各种事件
                 processResult = delegate
                     {
+                        apc.Add(ap);
                         this.btStart.Text = apc.Count.ToString() + "  " + ElviTor.Properties.Resources.Average_btText_Stop;
 
                         tbResultX.Text = apc.AverageXYH.x.ToString();
@@ -581,7 +580,7 @@ namespace ElviTor
                 if (limit.TimeCount < 1) limit.TimeCount = 1;
 
                 limit.IsEachPosType = checkType.Checked;
-                limit.LowType = ListTypes[comboType.SelectedIndex];
+                if (comboType.SelectedIndex >= 0) limit.LowType = ListTypes[comboType.SelectedIndex];
 
                 limit.IsReachRMS = checkRMS.Checked;
                 limit.DeltaX = tbRMSx.data;

@@ -579,7 +579,7 @@ namespace ElviTor
             condition.IsReachTime = true;
             condition.TimeCount = (int)tbTimes.data;
             condition.IsEachPosType = checkType.Checked;
-            if (condition.IsEachPosType)
+            if (condition.IsEachPosType && comboType.SelectedIndex >= 0)
                 condition.LowType = ListTypes[comboType.SelectedIndex];
             condition.IsReachRMS = checkRMS.Checked;
             // When the box is unchecked, the previous RMS limits are left unchanged in the
