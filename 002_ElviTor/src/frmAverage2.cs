@@ -495,9 +495,9 @@ namespace ElviTor
                 //刷新数据
                 EventHandler step1Collect = new EventHandler((b, c) =>
                 {
-                    // The first epoch of a new round clears the previous round's detail rows and
-                    // chart points.
-                    if (apc.Count == 1)
+                    // A just-finished round and the first epoch of a new round clear the previous
+                    // round's detail rows and chart points.
+                    if (apc.Count <= 1)
                     {
                         listDetail.Items.Clear();
                         ctlRmsChart1.Points.Clear();
