@@ -57,6 +57,7 @@ namespace ElviTor
 
         protected override void Release()
         {
+            Testing = false;
             // Set once a fetch or test has started. Only then is the modem stopped and direct mode
             // left.
             if (blNeedCloseGprs)
@@ -303,8 +304,8 @@ namespace ElviTor
                 {
                     this.Invoke(new EventHandler(delegate
                     {
-                        this.btGetNodesList.Enabled = true;
-                        this.btTestNode.Enabled = true;
+                        this.btGetNodesList.Enabled = false;
+                        this.btTestNode.Enabled = false;
                         // Stop stays enabled because the test stream keeps running until it is
                         // pressed.
                         this.buttonStop.Enabled = true;
@@ -358,6 +359,18 @@ namespace ElviTor
                 }
                 Document.Gps.CTS.Mode = CommTransStatus.RunMode.Send232;
                 Document.EnvironmentSet.Gps.QuadatiaCmd.SetDirect(false);
+                try
+                {
+                    this.Invoke(new EventHandler(delegate
+                    {
+                        this.btGetNodesList.Enabled = true;
+                        this.btTestNode.Enabled = true;
+                        this.buttonStop.Enabled = false;
+                    }));
+                }
+                catch
+                {
+                }
             }
             catch
             {
