@@ -467,7 +467,7 @@ namespace ElviTor
             }
             else
             {
-                rbBLH.Checked = false;
+                rbXYH.Checked = true;
             }
             cbIsPrintStorePtLib.Checked = Document.SurveySet.IsPrintStorePtLib;
             cbIsPrintControlPtLib.Checked = Document.SurveySet.IsPrintControlPtLib;
