@@ -328,9 +328,18 @@ namespace ElviTor
             NorX = NEZcoordinate.XtoN(Document.SurveySet.IsShowXYH);
             EorY = NEZcoordinate.YtoE(Document.SurveySet.IsShowXYH);
             ZorH = NEZcoordinate.HtoZ(Document.SurveySet.IsShowXYH);
-            labelX.Text = NorX;
-            labelY.Text = EorY;
-            labelH.Text = ZorH;
+            if (rbBLH.Checked)
+            {
+                labelX.Text = "B";
+                labelY.Text = "L";
+                labelH.Text = "H";
+            }
+            else
+            {
+                labelX.Text = NorX;
+                labelY.Text = EorY;
+                labelH.Text = ZorH;
+            }
             rbXYH.Text = NEZcoordinate.xyhOrNEZ(Document.SurveySet.IsShowXYH);
         }
     }
