@@ -288,7 +288,8 @@ namespace ElviTor
             cbIsCenterPoint.Enabled = true;
 
             // A point is the centre point exactly when its distance from centre is 0.
-            IsCenterPoint = cbIsCenterPoint.Checked = (EditPt.DistanceOfCenter == 0);
+            IsCenterPoint = (EditPt.DistanceOfCenter == 0);
+            cbIsCenterPoint.Checked = IsCenterPoint;
 
             //假如不是中心点，并且已经存在当前桩号的中心点，则不允许修改当前为中心点
             if (!IsCenterPoint)
