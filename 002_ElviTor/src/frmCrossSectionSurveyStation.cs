@@ -65,8 +65,11 @@ namespace ElviTor
 
         private void btStationMinus_Click(object sender, EventArgs e)
         {
-            double num = double.Parse(this.tbStation.Text);
-            double num2 = double.Parse(this.tbStationInterval.Text);
+            double num, num2;
+            if (!double.TryParse(this.tbStation.Text, out num) || !double.TryParse(this.tbStationInterval.Text, out num2))
+            {
+                return;
+            }
             // The station moves back by one interval, and nothing bounds the result.
             num -= num2;
             this.tbStation.Text = num.ToString();
@@ -74,8 +77,11 @@ namespace ElviTor
 
         private void btStationPlus_Click(object sender, EventArgs e)
         {
-            double num = double.Parse(this.tbStation.Text);
-            double num2 = double.Parse(this.tbStationInterval.Text);
+            double num, num2;
+            if (!double.TryParse(this.tbStation.Text, out num) || !double.TryParse(this.tbStationInterval.Text, out num2))
+            {
+                return;
+            }
             num += num2;
             this.tbStation.Text = num.ToString();
         }

@@ -189,8 +189,11 @@ namespace ElviTor
         /// </summary>
         private void btSationPlus_Click(object sender, EventArgs e)
         {
-            double currentStation = double.Parse(tbStation.Text);
-            double staInterval = double.Parse(tbStationInterval.Text);
+            double currentStation, staInterval;
+            if (!double.TryParse(tbStation.Text, out currentStation) || !double.TryParse(tbStationInterval.Text, out staInterval))
+            {
+                return;
+            }
             if (Boss.Name.Equals(StakingSectionBossName))
             {
                 double sectionStart = Document.SurveySet.StakingSection.Sections[0].L0;
@@ -281,8 +284,11 @@ namespace ElviTor
         /// </summary>
         private void btSationMinus_Click(object sender, EventArgs e)
         {
-            double currentStation = double.Parse(tbStation.Text);
-            double staInterval = double.Parse(tbStationInterval.Text);
+            double currentStation, staInterval;
+            if (!double.TryParse(tbStation.Text, out currentStation) || !double.TryParse(tbStationInterval.Text, out staInterval))
+            {
+                return;
+            }
 
             if (Boss.Name.Equals(StakingSectionBossName))
             {
@@ -369,8 +375,11 @@ namespace ElviTor
         /// </summary>
         private void btOffsetMinus_Click(object sender, EventArgs e)
         {
-            double currentOffest = double.Parse(tbOffest.Text);
-            double offestInterval = double.Parse(tbOffestIncrement.Text);
+            double currentOffest, offestInterval;
+            if (!double.TryParse(tbOffest.Text, out currentOffest) || !double.TryParse(tbOffestIncrement.Text, out offestInterval))
+            {
+                return;
+            }
             currentOffest = currentOffest - offestInterval;
             tbOffest.Text = currentOffest.ToString();
         }
@@ -380,8 +389,11 @@ namespace ElviTor
         /// </summary>
         private void btOffsetPlus_Click(object sender, EventArgs e)
         {
-            double currentOffest = double.Parse(tbOffest.Text);
-            double offestInterval = double.Parse(tbOffestIncrement.Text);
+            double currentOffest, offestInterval;
+            if (!double.TryParse(tbOffest.Text, out currentOffest) || !double.TryParse(tbOffestIncrement.Text, out offestInterval))
+            {
+                return;
+            }
             currentOffest = currentOffest + offestInterval;
             tbOffest.Text = currentOffest.ToString();
         }
