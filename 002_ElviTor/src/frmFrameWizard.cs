@@ -472,9 +472,9 @@ namespace ElviTor
                         else
                             return;
                     }
-                    SwitchControl(ctlConnectSet);
-                    Caption = Properties.Resources.TxtConnectConfig;
-                    CurrentControl = ctlConnectSet;
+                    SwitchControl(Document.EnvironmentSet.RoverMode ? (Control)ctlRover : ctlSettingSurveyWizard);
+                    Caption = Document.EnvironmentSet.RoverMode ? Properties.Resources.TxtSetRover : Properties.Resources.TxtCoord;
+                    CurrentControl = Document.EnvironmentSet.RoverMode ? (Control)ctlRover : ctlSettingSurveyWizard;
                     break;
                 case "ctlGpsInfo":
                     SwitchControl(ctlGpsInfo);
@@ -494,9 +494,9 @@ namespace ElviTor
                     CurrentControl = ctlGpsInfo;
                     break;
                 case "ctl_Setting_SurveyWizard":
-                    SwitchControl(ctlSettingSurveyWizard);
-                    Caption = Properties.Resources.TxtCoord;
-                    CurrentControl = ctlSettingSurveyWizard;
+                    SwitchControl(ctlBase);
+                    Caption = Properties.Resources.TxtSetBase;
+                    CurrentControl = ctlBase;
                     break;
                 default:
                     this.PreControl();
