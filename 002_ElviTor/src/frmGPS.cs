@@ -520,6 +520,7 @@ namespace ElviTor
                         Document.Gps.ConnectLastGPS = true;
                         {
                             frmWaitTimer form1 = null;
+                            var formReady = new ManualResetEvent(false);
                             // The wait window runs on its own thread with its own message loop, so
                             // it keeps painting while Open blocks this thread. It is closed
                             // through Invoke on that thread.
@@ -527,9 +528,13 @@ namespace ElviTor
                             {
                                 form1 = new frmWaitTimer();
                                 form1.Msg = Properties.Resources.TXT_BTConnecting;
+                                var formHandle = form1.Handle;
+                                formReady.Set();
                                 Application.Run(form1);
                             });
                             t1.Start();
+                            formReady.WaitOne();
+                            formReady.Close();
                             if (!Document.Gps.Open(form, Document.ApplyColor))
                             {
                                 MessageBox.Show(Properties.Resources.TXT_BTConnectFailed);
