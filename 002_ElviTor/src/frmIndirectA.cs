@@ -417,11 +417,11 @@ namespace ElviTor
 				{
 					this._stpP.Xyh.x = myPoint.X;
 					this._stpP.Xyh.y = myPoint.Y;
-					// Height along AB at P is hB + (hA − hB)·|BP|/|AB|. Example: hA = 10, hB = 20,
-					// |AB| = 100, |BP| = 25 gives xA = −2.5 and a height of 17.5. Because |BP| is
-					// unsigned, the step is always taken toward A's height.
-					double xA = (this._stpA.Xyh.h - this._stpB.Xyh.h) * Geometry.Distance(this._stpB.Xyh.x, this._stpB.Xyh.y, myPoint.X, myPoint.Y) / Geometry.Distance(this._stpA.Xyh.x, this._stpA.Xyh.y, this._stpB.Xyh.x, this._stpB.Xyh.y);
-					double xB = (this._stpC.Xyh.h - this._stpD.Xyh.h) * Geometry.Distance(this._stpD.Xyh.x, this._stpD.Xyh.y, myPoint.X, myPoint.Y) / Geometry.Distance(this._stpC.Xyh.x, this._stpC.Xyh.y, this._stpD.Xyh.x, this._stpD.Xyh.y);
+					// Height along AB at P is hB + (hA − hB)·BP/AB, where BP/AB is a signed ratio,
+					// positive toward A. Example: hA = 10, hB = 20, |AB| = 100, |BP| = 25 toward A
+					// gives xA = −2.5 and a height of 17.5. Beyond B the ratio is negative.
+					double xA = (this._stpA.Xyh.h - this._stpB.Xyh.h) * ((myPoint.X - this._stpB.Xyh.x) * (this._stpA.Xyh.x - this._stpB.Xyh.x) + (myPoint.Y - this._stpB.Xyh.y) * (this._stpA.Xyh.y - this._stpB.Xyh.y)) / ((this._stpA.Xyh.x - this._stpB.Xyh.x) * (this._stpA.Xyh.x - this._stpB.Xyh.x) + (this._stpA.Xyh.y - this._stpB.Xyh.y) * (this._stpA.Xyh.y - this._stpB.Xyh.y));
+					double xB = (this._stpC.Xyh.h - this._stpD.Xyh.h) * ((myPoint.X - this._stpD.Xyh.x) * (this._stpC.Xyh.x - this._stpD.Xyh.x) + (myPoint.Y - this._stpD.Xyh.y) * (this._stpC.Xyh.y - this._stpD.Xyh.y)) / ((this._stpC.Xyh.x - this._stpD.Xyh.x) * (this._stpC.Xyh.x - this._stpD.Xyh.x) + (this._stpC.Xyh.y - this._stpD.Xyh.y) * (this._stpC.Xyh.y - this._stpD.Xyh.y));
 					// Mean of the heights interpolated on AB and on CD. Example: 17.5 on AB and
 					// 18.5 on CD gives 18.0.
 					this._stpP.Xyh.h = (this._stpB.Xyh.h + xA + this._stpD.Xyh.h + xB) / 2.0;
