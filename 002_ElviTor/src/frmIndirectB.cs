@@ -247,21 +247,36 @@ namespace ElviTor
         private void buttonCompute_Click(object sender, EventArgs e)
         {
             // The selected point is re-read from its text boxes so that typed edits count.
-            // double.Parse throws on empty or non-numeric text.
+            // Empty or non-numeric text is reported as invalid input.
             int i = comboBoxID.SelectedIndex;
             double dist;
+            double x, y, h;
             switch (i)
             {
                 case 0:
-                    _stpA.Xyh.x = double.Parse(textBoxX.Text);
-                    _stpA.Xyh.y = double.Parse(textBoxY.Text);
-                    _stpA.Xyh.h = double.Parse(textBoxH.Text);
+                    if (!double.TryParse(textBoxX.Text, out x)
+                        || !double.TryParse(textBoxY.Text, out y)
+                        || !double.TryParse(textBoxH.Text, out h))
+                    {
+                        MessageBox.Show(Properties.Resources.Msg_InvalidInput,Properties.Resources.Msg_Title_Warning);
+                        return;
+                    }
+                    _stpA.Xyh.x = x;
+                    _stpA.Xyh.y = y;
+                    _stpA.Xyh.h = h;
                     _stpA.PointName = "A";
                     break;
                 case 1:
-                    _stpB.Xyh.x = double.Parse(textBoxX.Text);
-                    _stpB.Xyh.y = double.Parse(textBoxY.Text);
-                    _stpB.Xyh.h = double.Parse(textBoxH.Text);
+                    if (!double.TryParse(textBoxX.Text, out x)
+                        || !double.TryParse(textBoxY.Text, out y)
+                        || !double.TryParse(textBoxH.Text, out h))
+                    {
+                        MessageBox.Show(Properties.Resources.Msg_InvalidInput,Properties.Resources.Msg_Title_Warning);
+                        return;
+                    }
+                    _stpB.Xyh.x = x;
+                    _stpB.Xyh.y = y;
+                    _stpB.Xyh.h = h;
                     _stpB.PointName = "B";
                     break;
                 default:
@@ -295,9 +310,9 @@ namespace ElviTor
                                              _L1, _L2,
                                              out _stpP.Xyh.x,
                                              out _stpP.Xyh.y);
-                // Each point's height is weighted by its own measured distance. For hA = 10, L1 =
-                // 30, hB = 20 and L2 = 70, the result is (300 + 1400) / 100 = 17.
-                _stpP.Xyh.h = (_stpA.Xyh.h * _L1 + _stpB.Xyh.h * _L2) / (_L1 + _L2);
+                // Each point's height is weighted by the other point's distance, so the nearer point
+                // counts more. For hA = 10, L1 = 30, hB = 20 and L2 = 70, the result is (700 + 600) / 100 = 13.
+                _stpP.Xyh.h = (_stpA.Xyh.h * _L2 + _stpB.Xyh.h * _L1) / (_L1 + _L2);
                 // This also fills the geodetic coordinates, so the stored point carries both
                 // forms.
                 Document.xyh2BLH(_stpP.Xyh, ref _stpP.Blh84);

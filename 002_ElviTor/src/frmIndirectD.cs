@@ -293,9 +293,9 @@ namespace ElviTor
                 // at B. Heights play no part in this distance.
                 tria.AngleSideAngle(_radianA, Geometry.Distance(this._stpA.Xyh.x, this._stpA.Xyh.y, this._stpB.Xyh.x, this._stpB.Xyh.y), _radianB);
                 Intersection.GetIntersection(this._stpA.Xyh.x, this._stpA.Xyh.y, this._stpB.Xyh.x, this._stpB.Xyh.y, tria.c, tria.b, out this._stpP.Xyh.x, out this._stpP.Xyh.y);
-                // P's height is A's height weighted by c plus B's height weighted by b. For
-                // example, hA = 10, hB = 20, c = 30, b = 10 gives (300 + 200) / 40 = 12.5.
-                this._stpP.Xyh.h = (this._stpA.Xyh.h * tria.c + this._stpB.Xyh.h * tria.b) / (tria.c + tria.b);
+                // c is AP and b is BP, so the nearer point's height counts more. For example, hA =
+                // 10, hB = 20, c = 30, b = 10 gives (100 + 600) / 40 = 17.5.
+                this._stpP.Xyh.h = (this._stpA.Xyh.h * tria.b + this._stpB.Xyh.h * tria.c) / (tria.c + tria.b);
 
                 // P also receives geodetic coordinates from its plane position, so the stored
                 // point carries both.
