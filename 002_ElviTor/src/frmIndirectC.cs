@@ -354,7 +354,7 @@ namespace ElviTor
                 DialogResult.OK )
             {
                 // Both store time entries get the receiver's current time.
-                StpP.StoreTime[ 0 ] = StpP.StoreTime[ 1 ] = Document.GpsMsg.Time.Data.ToString( "yyyy-MM-dd hh:mm:ss" );
+                StpP.StoreTime[ 0 ] = StpP.StoreTime[ 1 ] = Document.GpsMsg.Time.Data.ToString( "yyyy-MM-dd HH:mm:ss" );
                 Document.ProjectData.ListStore.Add( StpP.Clone() as StorePoint );
 
                 //实时保存
