@@ -91,8 +91,8 @@ namespace ElviTor
         {
             Cursor.Current = Cursors.WaitCursor;
 
-            // One instance serves every call. A later call updates only the sender and home
-            // module; size and icons stay as first built.
+            // One instance serves every call. A later call updates the sender and home module
+            // and refreshes the layout and pressed cell; the icons stay as first built.
             if (s_instance == null)
             {
                 s_instance = new frmNinePatch(sender, frmindex);
@@ -101,6 +101,7 @@ namespace ElviTor
             {
                 s_instance.obj_sender = sender;
                 s_instance.HomeSender = frmindex;
+                s_instance.UpdateNinePatchMenu();
             }
             Cursor.Current = Cursors.Default;//20100105:解决IDM中CursorS类不能引用
             return s_instance.Display();
