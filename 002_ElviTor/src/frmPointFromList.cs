@@ -347,7 +347,8 @@ namespace ElviTor
 
         private void DataChange()
         {
-            // The picked name's position is used as the index into the active source list.
+            // The picked name's position is mapped to its point in the active source list, which
+            // also holds the nameless points the name list leaves out.
             int index = comboxPointName.SelectedIndex;
 
 
@@ -358,13 +359,13 @@ namespace ElviTor
                     case 1:
                         // File points are cloned, so the caller gets a copy independent of the
                         // loaded list.
-                        ReturnPt = (HDPoint)_listFileStorePoint[index].Clone();
+                        ReturnPt = (HDPoint)_listFileStorePoint[ToListIndex(i => _listFileStorePoint[i].PointName, _listFileStorePoint.Count, index)].Clone();
                         break;
                     case 2:
-                        ReturnPt = (HDPoint)_listFileControlPoint[index].Clone();
+                        ReturnPt = (HDPoint)_listFileControlPoint[ToListIndex(i => _listFileControlPoint[i].PointName, _listFileControlPoint.Count, index)].Clone();
                         break;
                     case 3:
-                        ReturnPt = (HDPoint)_listFileStakePoint[index].Clone();
+                        ReturnPt = (HDPoint)_listFileStakePoint[ToListIndex(i => _listFileStakePoint[i].PointName, _listFileStakePoint.Count, index)].Clone();
                         break;
                 }
 
@@ -378,16 +379,16 @@ namespace ElviTor
                     case 0:
                         // Project points are handed out as the stored objects themselves, so
                         // changes the caller makes to ReturnPt reach the project data.
-                        ReturnPt = Document.ProjectData.ListStore[index];
+                        ReturnPt = Document.ProjectData.ListStore[ToListIndex(i => Document.ProjectData.ListStore[i].PointName, Document.ProjectData.ListStore.Count, index)];
                         break;
                     case 1:
-                        ReturnPt = Document.ProjectData.ListControl[index];
+                        ReturnPt = Document.ProjectData.ListControl[ToListIndex(i => Document.ProjectData.ListControl[i].PointName, Document.ProjectData.ListControl.Count, index)];
                         break;
                     case 2:
-                        ReturnPt = Document.ProjectData.ListStake[index];
+                        ReturnPt = Document.ProjectData.ListStake[ToListIndex(i => Document.ProjectData.ListStake[i].PointName, Document.ProjectData.ListStake.Count, index)];
                         break;
                     case 3:
-                        ReturnPt = Document.ProjectData.ListCrossSection[index];
+                        ReturnPt = Document.ProjectData.ListCrossSection[ToListIndex(i => Document.ProjectData.ListCrossSection[i].PointName, Document.ProjectData.ListCrossSection.Count, index)];
                         break;
                 }
 
@@ -398,6 +399,18 @@ namespace ElviTor
             UpdataUI();
 
 
+        }
+
+        /// <summary>
+        /// Maps a position in the name list to the point list position, skipping points without a name.
+        /// </summary>
+        private static int ToListIndex(Func<int, string> nameAt, int count, int nameIndex)
+        {
+            for (var i = 0; i < count; i++)
+            {
+                if (nameAt(i) != null && nameIndex-- == 0) return i;
+            }
+            return -1;
         }
 
         /// <summary>
@@ -528,6 +541,8 @@ namespace ElviTor
                         if (!_listFileStorePoint.LoadFile())
                         {
                             MessageBox.Show(Properties.Resources.Msg_ReadFileFailed);
+                            IsFromFile = false;
+                            comboBoxPointList_SelectedIndexChanged(comboxPointList, EventArgs.Empty);
                             return;
                         }
 
@@ -566,6 +581,8 @@ namespace ElviTor
                         if (!_listFileControlPoint.LoadFile())
                         {
                             MessageBox.Show(Properties.Resources.Msg_ReadFileFailed);
+                            IsFromFile = false;
+                            comboBoxPointList_SelectedIndexChanged(comboxPointList, EventArgs.Empty);
                             return;
                         }
 
@@ -600,6 +617,8 @@ namespace ElviTor
                         if (!_listFileStakePoint.LoadFile())
                         {
                             MessageBox.Show(Properties.Resources.Msg_ReadFileFailed);
+                            IsFromFile = false;
+                            comboBoxPointList_SelectedIndexChanged(comboxPointList, EventArgs.Empty);
                             return;
                         }
 
