@@ -311,6 +311,7 @@ namespace ElviTor
                         Document.xyh2BLH(point2.Xyh, ref point2.Blh);
 					}
 				}
+				Document.ProjectData.ListControl.SaveFile();
 			}
 			// This saves the store list once, after every point has been updated.
 			Document.ProjectData.ListStore.SaveFile();
