@@ -1058,11 +1058,12 @@ namespace ElviTor
 
         const string StrWriteFmt2 = "GPS Time={0},PRN={1:D},HeadingMeas={2:F04},ElevationMeas={3:F04},CN0={4:F04},CN1={5:F04}";
         /// <summary>
-        /// Toggles SNR recording. The connection and file name checks run on both start and stop.
+        /// Toggles SNR recording. The connection check runs on start only; the file name check
+        /// runs on both start and stop.
         /// </summary>
         private void btnStart_Click(object sender, EventArgs e)
         {
-            if (!Document.Gps.IsConnected && !Document.Gps.IsDemo)
+            if (!isRecordSNR && !Document.Gps.IsConnected && !Document.Gps.IsDemo)
             {
                 MessageBox.Show(Resources.Txt_Gps_Info_NotConnect);
                 return;
