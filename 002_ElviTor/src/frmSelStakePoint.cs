@@ -267,8 +267,8 @@ namespace ElviTor
                 else
                 {   
                     // When the coordinates are untouched, selectPtIndex must point at a valid
-                    // stake list entry. isstaked stays true after the warning is declined, so
-                    // later OK clicks go straight back to the warning.
+                    // stake list entry. isstaked is cleared once the warning is shown, so
+                    // later OK clicks check the currently selected point again.
                     if (this.isstaked == false)
                     {
                         this.isstaked = Document.ProjectData.ListStake[selectPtIndex].IsStaked;
@@ -295,6 +295,7 @@ namespace ElviTor
                 {
                     DialogResult dlgResult = MessageBox.Show(Properties.Resources.Msg_StakedThisPoint,
                         Properties.Resources.Msg_Title_Warning, MessageBoxButtons.YesNo, MessageBoxIcon.Information, MessageBoxDefaultButton.Button1);
+                    this.isstaked = false;
                     if (dlgResult == DialogResult.Yes)
                     {
                         this.PointName = tbPtName.Text;
