@@ -118,6 +118,10 @@ namespace ElviTor
                 {
                     s = mySR.ReadLine();
                     list = s.Split(new char[] { ':' });
+                    if (list.Length < 5)
+                    {
+                        continue;
+                    }
                     ListViewItem item = new ListViewItem();
                     // Only the exact culture name "en-US" reads field 0. Every other culture,
                     // including other English ones, reads field 1.
