@@ -202,7 +202,8 @@ namespace QUADATIA.CommunicationLibrary
                 return;
             }
 
-            CorsNodes.Clear();
+            lock (CorsNodes)
+                CorsNodes.Clear();
             CallNotify(Properties.Resources.TXT_GPRS_GETSOURCETABLE, false, false);
             string cmd = "GET / HTTP/1.0\r\n\r\n";
             // Stale bytes are discarded so an older reply is not matched.
@@ -247,7 +248,8 @@ namespace QUADATIA.CommunicationLibrary
                         cn.Name = m.Groups["name"].Value;
                         cn.RefTypeString = m.Groups["reftype"].Value;
                         cn.Description = m.Groups["desc"].Value;
-                        CorsNodes.Add(cn);
+                        lock (CorsNodes)
+                            CorsNodes.Add(cn);
                     }
                     break;
                 }

@@ -410,9 +410,12 @@ namespace ElviTor
             // One line per node, "Name,RefType,Description". A comma inside a field shifts the
             // fields when read back; for example, description "A,B" comes back as "A".
             StreamWriter OpenFile = File.CreateText(Result.SelectedFileFullPath);
-            foreach (CorsNode node in Document.EnvironmentSet.Gps.Gprs.CorsNodes)
+            lock (Document.EnvironmentSet.Gps.Gprs.CorsNodes)
             {
-                OpenFile.WriteLine(string.Format("{0},{1},{2}", node.Name, node.RefTypeString, node.Description));
+                foreach (CorsNode node in Document.EnvironmentSet.Gps.Gprs.CorsNodes)
+                {
+                    OpenFile.WriteLine(string.Format("{0},{1},{2}", node.Name, node.RefTypeString, node.Description));
+                }
             }
             OpenFile.Flush();
             OpenFile.Close();
@@ -435,15 +438,18 @@ namespace ElviTor
             // parses.
             if (PraseFile(Result.SelectedFileFullPath, ref ReadNodeList))
             {
-                Document.EnvironmentSet.Gps.Gprs.CorsNodes.Clear();
-                Document.EnvironmentSet.Gps.Gprs.CorsNodes.AddRange(ReadNodeList);
-                lvNodes.Items.Clear();
-                foreach (CorsNode node in Document.EnvironmentSet.Gps.Gprs.CorsNodes)
+                lock (Document.EnvironmentSet.Gps.Gprs.CorsNodes)
                 {
-                    ListViewItem nodeitem = new ListViewItem(node.Name);
-                    nodeitem.SubItems.Add(node.RefTypeString);
-                    nodeitem.SubItems.Add(node.Description);
-                    lvNodes.Items.Add(nodeitem);
+                    Document.EnvironmentSet.Gps.Gprs.CorsNodes.Clear();
+                    Document.EnvironmentSet.Gps.Gprs.CorsNodes.AddRange(ReadNodeList);
+                    lvNodes.Items.Clear();
+                    foreach (CorsNode node in Document.EnvironmentSet.Gps.Gprs.CorsNodes)
+                    {
+                        ListViewItem nodeitem = new ListViewItem(node.Name);
+                        nodeitem.SubItems.Add(node.RefTypeString);
+                        nodeitem.SubItems.Add(node.Description);
+                        lvNodes.Items.Add(nodeitem);
+                    }
                 }
                 this.btGetNodesList.Enabled = true;
                 this.btTestNode.Enabled = true;

@@ -145,10 +145,9 @@ namespace ElviTor
 
                 for (int i = 0; i < 1; i++)
                 {
-                    List<CorsNode> sourceTable = Document.EnvironmentSet.Gps.Gprs.CorsNodes;
-                    // The shared list is cleared and then filled in place by reference, so the
-                    // file save and ShowNodes see the fetched nodes.
-                    sourceTable.Clear();
+                    List<CorsNode> sourceTable = new List<CorsNode>();
+                    // The nodes are fetched into a local list and then copied into the shared list
+                    // under its lock, so the file save and ShowNodes see the fetched nodes.
                     if (!Document.EnvironmentSet.Gps.QuadatiaCmd.Gprs_GetSourcenodes(ref sourceTable))
                     {
                         //获取节点列表失败
@@ -159,6 +158,12 @@ namespace ElviTor
                         }
                         catch { }
                         return;
+                    }
+                    List<CorsNode> sharedNodes = Document.EnvironmentSet.Gps.Gprs.CorsNodes;
+                    lock (sharedNodes)
+                    {
+                        sharedNodes.Clear();
+                        sharedNodes.AddRange(sourceTable);
                     }
                 }
                 try
@@ -187,9 +192,12 @@ namespace ElviTor
             // Writes one "Name,RefType,Description" line per node, for example "N1,T,D". This is
             // the field order PraseFile reads back.
             StreamWriter swFile = File.CreateText(dr.SelectedFileFullPath);
-            foreach (var item in Document.EnvironmentSet.Gps.Gprs.CorsNodes)
+            lock (Document.EnvironmentSet.Gps.Gprs.CorsNodes)
             {
-                swFile.WriteLine(string.Format("{0},{1},{2}", item.Name, item.RefTypeString, item.Description));
+                foreach (var item in Document.EnvironmentSet.Gps.Gprs.CorsNodes)
+                {
+                    swFile.WriteLine(string.Format("{0},{1},{2}", item.Name, item.RefTypeString, item.Description));
+                }
             }
             swFile.Flush();
             swFile.Close();
@@ -211,17 +219,20 @@ namespace ElviTor
             // leaves the current nodes untouched.
             if (PraseFile(dr.SelectedFileFullPath, ref readNodeList))
             {
-                Document.EnvironmentSet.Gps.Gprs.CorsNodes.Clear();
-                Document.EnvironmentSet.Gps.Gprs.CorsNodes.AddRange(readNodeList);
-
-                lvNodes.Items.Clear();
-                ListViewItem lvi = null;
-                foreach (var item in Document.EnvironmentSet.Gps.Gprs.CorsNodes)
+                lock (Document.EnvironmentSet.Gps.Gprs.CorsNodes)
                 {
-                    lvi = new ListViewItem(item.Name);
-                    lvi.SubItems.Add(item.RefTypeString);
-                    lvi.SubItems.Add(item.Description);
-                    lvNodes.Items.Add(lvi);
+                    Document.EnvironmentSet.Gps.Gprs.CorsNodes.Clear();
+                    Document.EnvironmentSet.Gps.Gprs.CorsNodes.AddRange(readNodeList);
+
+                    lvNodes.Items.Clear();
+                    ListViewItem lvi = null;
+                    foreach (var item in Document.EnvironmentSet.Gps.Gprs.CorsNodes)
+                    {
+                        lvi = new ListViewItem(item.Name);
+                        lvi.SubItems.Add(item.RefTypeString);
+                        lvi.SubItems.Add(item.Description);
+                        lvNodes.Items.Add(lvi);
+                    }
                 }
                 btGetNodesList.Enabled = true;
 
@@ -295,12 +306,15 @@ namespace ElviTor
         {
             System.Windows.Forms.Cursor.Current = System.Windows.Forms.Cursors.Default;
             ListViewItem lvi = null;
-            foreach (var item in Document.EnvironmentSet.Gps.Gprs.CorsNodes)
+            lock (Document.EnvironmentSet.Gps.Gprs.CorsNodes)
             {
-                lvi = new ListViewItem(item.Name);
-                lvi.SubItems.Add(item.RefTypeString);
-                lvi.SubItems.Add(item.Description);
-                lvNodes.Items.Add(lvi);
+                foreach (var item in Document.EnvironmentSet.Gps.Gprs.CorsNodes)
+                {
+                    lvi = new ListViewItem(item.Name);
+                    lvi.SubItems.Add(item.RefTypeString);
+                    lvi.SubItems.Add(item.Description);
+                    lvNodes.Items.Add(lvi);
+                }
             }
             lbStatus.Text = "";
             btGetNodesList.Enabled = true;
