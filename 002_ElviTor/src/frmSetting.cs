@@ -308,7 +308,10 @@ namespace ElviTor
                         // renamed or the old file deleted. For example, datum "Local" and selected
                         // "Site.dam" give ProjectPath\Site.dam, DatumName "Site", and
                         // ProjectPath\Local.dam removed.
-                        File.Copy(SelFileFullPath, TargetSelFilePath, true);
+                        if (string.Compare(SelFileFullPath, TargetSelFilePath, true) != 0)
+                        {
+                            File.Copy(SelFileFullPath, TargetSelFilePath, true);
+                        }
                         if (string.Compare(CopiedFileName, OriginFileName, true) != 0)
                         {
                             Document.ProjectData.PosConvert.DatumName = Path.GetFileNameWithoutExtension(OriginFileName);
