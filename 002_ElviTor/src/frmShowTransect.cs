@@ -256,7 +256,7 @@ namespace ElviTor
             double minY = 0;
 
             // Left and right points go into one bounding box so the fit covers the whole section.
-            for (int i = 0; i < roadTransect.LeftData.Length; i++)
+            for (int i = 0; roadTransect.LeftData != null && i < roadTransect.LeftData.Length; i++)
             {
                 if (maxX < roadTransect.LeftData[i].X)
                 {
@@ -276,7 +276,7 @@ namespace ElviTor
                     minY = roadTransect.LeftData[i].Y;
                 }
             }
-            for (int i = 0; i < roadTransect.RightData.Length; i++)
+            for (int i = 0; roadTransect.RightData != null && i < roadTransect.RightData.Length; i++)
             {
                 if (maxX < roadTransect.RightData[i].X)
                 {
