@@ -301,18 +301,15 @@ namespace ElviTor
 		protected override void Initialize()
 		{
 			base.Initialize();
-			// The BLH copy is refreshed only when the caption is the edit caption; otherwise it
-			// keeps whatever this reused instance held before. BLH display and the BLH branch of
-			// Modified both read it.
-			if (LabelCaption == Properties.Resources.TxtDescription_Edit + Properties.Resources.Txt_StakePoint)
-			{
-				Document.xyh2BLH(editPoint.Xyh, ref editPointBLH);
-			}
+			// The BLH copy is refreshed from the point on every opening. BLH display and the BLH
+			// branch of Modified both read it.
+			Document.xyh2BLH(editPoint.Xyh, ref editPointBLH);
 			textBoxName.Text = EditPoint.PointName;
 			textBoxX.data = editPoint.Xyh.x;
 			textBoxY.data = editPoint.Xyh.y;
 			textBoxH.data = editPoint.Xyh.h;
 			textBoxMilestone.data = EditPoint.Milestone;
+			rbXYH.Checked = true;
 			btnGps.Enabled = Document.EnvironmentSet.Gps.IsConnected || Document.EnvironmentSet.Gps.IsDemo;
 			InitiaNEZ();
 		}
@@ -335,20 +332,22 @@ namespace ElviTor
 			blh.L -= Document.ProjectData.Regulate.Dl;
 			blh.H -= Document.ProjectData.Regulate.Dh;
 			blh.H -= Document.EnvironmentSet.AntCurrent.AntH;
-			// The fix is written straight into the edited point, not just into the text boxes.
-			Document.BLH2XYh(blh, ref editPoint.Xyh);
-			editPoint.Xyh.x -= Document.ProjectData.truckpt.Dx;
-			editPoint.Xyh.y -= Document.ProjectData.truckpt.Dy;
-			editPoint.Xyh.h -= Document.ProjectData.truckpt.Dh;
+			// The fix goes into the text boxes only; the edited point is written on save.
+			var xyh = editPoint.Xyh;
+			Document.BLH2XYh(blh, ref xyh);
+			xyh.x -= Document.ProjectData.truckpt.Dx;
+			xyh.y -= Document.ProjectData.truckpt.Dy;
+			xyh.h -= Document.ProjectData.truckpt.Dh;
 			if (rbXYH.Checked)
 			{
-				textBoxX.data = editPoint.Xyh.x;
-				textBoxY.data = editPoint.Xyh.y;
-				textBoxH.data = editPoint.Xyh.h;
+				textBoxX.data = xyh.x;
+				textBoxY.data = xyh.y;
+				textBoxH.data = xyh.h;
 			}
 			else
 			{
-				// BLH mode shows the corrected fix before the grid-only truckpt shift is applied.
+				// BLH mode shows the shifted grid position converted back to BLH.
+				Document.xyh2BLH(xyh, ref blh);
 				textBoxX.data = blh.B;
 				textBoxY.data = blh.L;
 				textBoxH.data = blh.H;
@@ -361,9 +360,9 @@ namespace ElviTor
 			frmPointFromList.Instance.IsShowBLH = false;
 			if (frmPointFromList.Instance.ShowDialog(this) == DialogResult.OK)
 			{
-				editPoint.Xyh = frmPointFromList.Instance.ReturnPt.Xyh;
+				var xyh = frmPointFromList.Instance.ReturnPt.Xyh;
 				BLH pB = default(BLH);
-				Document.xyh2BLH(editPoint.Xyh, ref pB);
+				Document.xyh2BLH(xyh, ref pB);
 				if (rbBLH.Checked)
 				{
 					textBoxX.data = pB.B;
@@ -372,9 +371,9 @@ namespace ElviTor
 				}
 				else
 				{
-					textBoxX.data = editPoint.Xyh.x;
-					textBoxY.data = editPoint.Xyh.y;
-					textBoxH.data = editPoint.Xyh.h;
+					textBoxX.data = xyh.x;
+					textBoxY.data = xyh.y;
+					textBoxH.data = xyh.h;
 				}
 			}
 		}
@@ -383,9 +382,9 @@ namespace ElviTor
 		{
 			if (frmPointFromGraph.Instance.ShowDialog(this) == DialogResult.OK)
 			{
-				editPoint.Xyh = frmPointFromGraph.Instance.SelectPt.Xyh;
+				var xyh = frmPointFromGraph.Instance.SelectPt.Xyh;
 				BLH pB = default(BLH);
-				Document.xyh2BLH(editPoint.Xyh, ref pB);
+				Document.xyh2BLH(xyh, ref pB);
 				if (rbBLH.Checked)
 				{
 					textBoxX.data = pB.B;
@@ -394,9 +393,9 @@ namespace ElviTor
 				}
 				else
 				{
-					textBoxX.data = editPoint.Xyh.x;
-					textBoxY.data = editPoint.Xyh.y;
-					textBoxH.data = editPoint.Xyh.h;
+					textBoxX.data = xyh.x;
+					textBoxY.data = xyh.y;
+					textBoxH.data = xyh.h;
 				}
 			}
 		}
