@@ -51,8 +51,8 @@ namespace ElviTor
             this.Height = 30;
             // Msg is read only here, so set it before the form loads.
             this.lbMsg.Text = Msg;
-            // Due time and period of -1 keep the timer stopped until Change is called.
-            timer = new System.Threading.Timer(CloseSelf,null,-1,-1);
+            // Fires once after Sec; with no Sec set, a due time of -1 keeps the timer stopped.
+            timer = new System.Threading.Timer(CloseSelf,null,Sec > 0 ? Sec : -1,-1);
         }
 
        public void CloseSelf(object NoUse)
