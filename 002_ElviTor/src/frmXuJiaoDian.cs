@@ -860,6 +860,7 @@ namespace ElviTor
             // Adds the point to the in-memory list and also appends it to the project file.
             Document.ProjectData.ListStore.Add(JD2);
             Document.ProjectData.ListStore.AppendFile(JD2);
+            JD2 = new StorePoint();
 
             Document.GpsMsg.Position.GetNew = false;
             btSave.Enabled = false;
