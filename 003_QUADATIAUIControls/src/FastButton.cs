@@ -670,6 +670,7 @@ namespace QUADATIA.UI.Controls
 		private Color backColor = Color.LightGray;
 		private Color foreColor = Color.Black;
 		private Font font = new Font("宋体", 10, FontStyle.Regular);
+		private Font _ownedFont;
 		private string tag = string.Empty;
 
 		/// <summary>
@@ -677,6 +678,7 @@ namespace QUADATIA.UI.Controls
 		/// </summary>
 		public FastButton()
 		{
+			_ownedFont=font;
 		}
 
 		/// <summary>
@@ -685,7 +687,7 @@ namespace QUADATIA.UI.Controls
 		~FastButton() 
 		{
 			//系统资源回收
-			font.Dispose();
+			if(font==_ownedFont)font.Dispose();
 		}
 
 		/// <summary>
@@ -931,7 +933,7 @@ namespace QUADATIA.UI.Controls
 						//图像覆盖
 						case Align.Center:
 						{
-							_rectImage=this.ButtonRectangle;
+							_rectImage=new Rectangle(0,0,Width,Height);
 							//文字区
 							//存储文字区域
 							_rectText.X=(int)((Width-sizeText.Width)/2+0.5);
