@@ -402,7 +402,7 @@ namespace QUADATIA.UI.Controls
         {
             KeyEventArgs ke = e as KeyEventArgs;
 
-            if (ke == null)
+            if (ke == null || this.buttons == null)
                 return;
 
             // Every button whose HotKey equals the key data is clicked, and focus ends on the last

@@ -350,7 +350,7 @@ namespace QUADATIA.UI.Controls
         private void DispatchHotKey(object sender, EventArgs e)
         {
             KeyEventArgs ke = e as KeyEventArgs;
-            if (ke == null)
+            if (ke == null || buttons == null)
             {
                 return;
             }
