@@ -76,6 +76,15 @@ namespace QUADATIA.UI.Controls
                     {
                         button.AppearanceChanged += new EventHandler(FastButton_AppearanceChanged);
                         button.RectangleChanged += new EventHandler(FastButton_RectangleChanged);
+                        if (this.Parent != null)
+                        {
+                            if (button.HotKey != System.Windows.Forms.Keys.None)
+                            {
+                                this.AddKey(this, button.HotKey, new EventHandler(DispatchHotKey), button.Text == string.Empty ? button.Description : button.Text);
+                            }
+                            button.DescriptionChanged += new EventHandler(btn_HotKeyOrDescriptionChanged);
+                            button.HotKeyChanged += new EventHandler(btn_HotKeyOrDescriptionChanged);
+                        }
                     }
                 }
                 Invalidate();
