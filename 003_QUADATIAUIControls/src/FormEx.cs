@@ -247,7 +247,7 @@ namespace QUADATIA.UI.Controls
             // Boss and initializes again when reactivated.
             if (!this.KeepWhenClosing)
             {
-                foreach (System.Windows.Forms.Control C in this.Controls)
+                foreach (System.Windows.Forms.Control C in new System.Collections.ArrayList(this.Controls))
                 {
                     if (!(C is Panel))
                     {
@@ -426,7 +426,7 @@ namespace QUADATIA.UI.Controls
             // A non-Panel child that implements IClosecheckable, is of a different type and
             // refuses CloseCheck stops the switch. A child of the same type as the new control
             // also returns false and leaves it shown. Other children are removed but not disposed.
-            foreach (System.Windows.Forms.Control c in this.Controls)
+            foreach (System.Windows.Forms.Control c in new System.Collections.ArrayList(this.Controls))
             {
                 if (!(c is Panel))
                 {
