@@ -612,7 +612,7 @@ namespace QUADATIA.UI.Controls
             }
             // Same order as keyBackgroundImages: one key, Shift and switch keys, Space, number
             // key, wide number keys.
-            int[] widthArr = new int[] { (int)width1, (int)(2 * width1), (int)(6 * width1), (int)width2, (int)(3 * width2 / 2.0 + 3 * scale) };
+            int[] widthArr = new int[] { (int)width1, 2 * (int)width1, 6 * (int)width1, (int)width2, (int)(3 * (int)width2 / 2.0 + 3 * scale) };
             for (int i = 0; i < widthArr.Length; i++)
             {
                 if (width == widthArr[i])
