@@ -292,7 +292,7 @@ namespace QUADATIA.UI.Controls
             switch (s_InputBox._inputType)
             {
                 case InputType.AngleAndDistance:
-                    ReturnTextBox.Text = "°′″";
+                    ReturnTextBox.Text = "+°′″";
                     break;
                 case InputType.Latitude:
                     ReturnTextBox.Text = "N.°′″";
