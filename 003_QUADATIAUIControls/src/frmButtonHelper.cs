@@ -209,9 +209,8 @@ namespace QUADATIA.UI.Controls
                     // lower, so it sits roughly centred on the icon.
                     g.DrawImage(imagebtn.ImageEnabled, new Rectangle(10, dY, 20, 20), new Rectangle(0, 0, imagebtn.ImageEnabled.Width, imagebtn.ImageEnabled.Height), GraphicsUnit.Pixel);
                     g.DrawString(imagebtn.Text, font, blackBrush, 50, dY + 4);
-                    // The row advances by the source image's height, not the drawn 20 px. A 20-px
-                    // image advances 22 px, which matches the height estimate.
-                    dY += imagebtn.ImageEnabled.Height + 2;
+                    // The row advances by the drawn 20 px plus 2, which matches the height estimate.
+                    dY += 20 + 2;
                 }
                 else
                 {
@@ -220,7 +219,7 @@ namespace QUADATIA.UI.Controls
                     {
                         g.DrawImage(zdhbtn.ButtonBackground, new Rectangle(10, dY, 20, 20), new Rectangle(0, 0, zdhbtn.ButtonBackground.Width, zdhbtn.ButtonBackground.Height), GraphicsUnit.Pixel);
                         g.DrawString(zdhbtn.Text, font, blackBrush, 50, dY + 4);
-                        dY += zdhbtn.ButtonBackground.Height + 2;
+                        dY += 20 + 2;
                     }
                 }
             }
