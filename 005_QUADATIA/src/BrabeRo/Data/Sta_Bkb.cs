@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using QUADATIA.Data;
 
 namespace BrabeRo.Data
@@ -45,10 +46,10 @@ namespace BrabeRo.Data
             // Field order: station name, H_TS, Site_ID, station X Y Z, backsight name, azimuth to
             // six decimals, Bsd. The backsight X Y Z are appended only when they differ from the
             // station's, giving 9 or 12 fields.
-            return this.StaName + "," + this.H_TS.ToString("F3") + "," + Site_ID
-                + "," + this.StaXyz.X.ToString("F3") + "," + this.StaXyz.Y.ToString("F3") + "," + this.StaXyz.Z.ToString("F3")
-                + "," + this.BksName + "," + this.Azimuth.ToString("F6") + "," + this.Bsd.ToString("F3")
-                + (this.BksXyz == this.StaXyz ? string.Empty : ("," + this.BksXyz.X.ToString("F3") + "," + this.BksXyz.Y.ToString("F3") + "," + this.BksXyz.Z.ToString("F3"))); ;
+            return this.StaName + "," + this.H_TS.ToString("F3", CultureInfo.InvariantCulture) + "," + Site_ID
+                + "," + this.StaXyz.X.ToString("F3", CultureInfo.InvariantCulture) + "," + this.StaXyz.Y.ToString("F3", CultureInfo.InvariantCulture) + "," + this.StaXyz.Z.ToString("F3", CultureInfo.InvariantCulture)
+                + "," + this.BksName + "," + this.Azimuth.ToString("F6", CultureInfo.InvariantCulture) + "," + this.Bsd.ToString("F3", CultureInfo.InvariantCulture)
+                + (this.BksXyz == this.StaXyz ? string.Empty : ("," + this.BksXyz.X.ToString("F3", CultureInfo.InvariantCulture) + "," + this.BksXyz.Y.ToString("F3", CultureInfo.InvariantCulture) + "," + this.BksXyz.Z.ToString("F3", CultureInfo.InvariantCulture))); ;
         }
 
         public static bool TryParse(int version, string line, out Sta_Bkb info)
@@ -60,21 +61,25 @@ namespace BrabeRo.Data
             {
                 case 1:
                     info.StaName = tmp[0];
-                    info.H_TS = double.Parse(tmp[1]);
+                    info.H_TS = double.Parse(tmp[1], CultureInfo.InvariantCulture);
                     info.Site_ID = tmp[2];
-                    info.StaXyz.X = double.Parse(tmp[3]);
-                    info.StaXyz.Y = double.Parse(tmp[4]);
-                    info.StaXyz.Z = double.Parse(tmp[5]);
+                    info.StaXyz.X = double.Parse(tmp[3], CultureInfo.InvariantCulture);
+                    info.StaXyz.Y = double.Parse(tmp[4], CultureInfo.InvariantCulture);
+                    info.StaXyz.Z = double.Parse(tmp[5], CultureInfo.InvariantCulture);
                     info.BksName = tmp[6];
-                    info.Azimuth = double.Parse(tmp[7]);
-                    info.Bsd = double.Parse(tmp[8]);
+                    info.Azimuth = double.Parse(tmp[7], CultureInfo.InvariantCulture);
+                    info.Bsd = double.Parse(tmp[8], CultureInfo.InvariantCulture);
                     // Reads the same order as ToString. Without the three extra fields, BksXyz
-                    // stays zero and is not copied from StaXyz.
+                    // is copied from StaXyz.
                     if (tmp.Length > 9)
                     {
-                        info.BksXyz.X = double.Parse(tmp[9]);
-                        info.BksXyz.Y = double.Parse(tmp[10]);
-                        info.BksXyz.Z = double.Parse(tmp[11]);
+                        info.BksXyz.X = double.Parse(tmp[9], CultureInfo.InvariantCulture);
+                        info.BksXyz.Y = double.Parse(tmp[10], CultureInfo.InvariantCulture);
+                        info.BksXyz.Z = double.Parse(tmp[11], CultureInfo.InvariantCulture);
+                    }
+                    else
+                    {
+                        info.BksXyz = info.StaXyz;
                     }
                     break;
             }

@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 
 namespace BrabeRo.Data
 {
@@ -25,8 +26,8 @@ namespace BrabeRo.Data
         /// </summary>
         public override string ToString()
         {
-            return (this.PointName + ",\t" + this.Xyh.x.ToString("0.000000") + "\t" + this.Xyh.y.ToString("0.000000")
-                + "\t" + this.Xyh.h.ToString("0.000000") + "," + this.Code.ToString() + "," + this.Order );
+            return (this.PointName + ",\t" + this.Xyh.x.ToString("0.000000", CultureInfo.InvariantCulture) + "\t" + this.Xyh.y.ToString("0.000000", CultureInfo.InvariantCulture)
+                + "\t" + this.Xyh.h.ToString("0.000000", CultureInfo.InvariantCulture) + "," + this.Code.ToString() + "," + this.Order );
         }
 
         /// <summary>
@@ -40,9 +41,9 @@ namespace BrabeRo.Data
             try
             {
                 newHDPoint.PointName = strs[0];
-                newHDPoint.Xyh.x = double.Parse(strs[1]);
-                newHDPoint.Xyh.y = double.Parse(strs[2]);
-                newHDPoint.Xyh.h = double.Parse(strs[3]);
+                newHDPoint.Xyh.x = double.Parse(strs[1], CultureInfo.InvariantCulture);
+                newHDPoint.Xyh.y = double.Parse(strs[2], CultureInfo.InvariantCulture);
+                newHDPoint.Xyh.h = double.Parse(strs[3], CultureInfo.InvariantCulture);
                 if (strs.Length > 4)
                     newHDPoint.Code = strs[4];
                 if (strs.Length > 5)

@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Windows.Forms;
 
 namespace BrabeRo.Data
@@ -51,8 +52,8 @@ namespace BrabeRo.Data
             {
                 isStaked = "0";
             }
-            return (this.PointName + ",\t" + this.Xyh.x.ToString("0.000000") + "\t" + this.Xyh.y.ToString("0.000000")
-                + "\t" + this.Xyh.h.ToString("0.000000") + "," + this.Code.ToString() 
+            return (this.PointName + ",\t" + this.Xyh.x.ToString("0.000000", CultureInfo.InvariantCulture) + "\t" + this.Xyh.y.ToString("0.000000", CultureInfo.InvariantCulture)
+                + "\t" + this.Xyh.h.ToString("0.000000", CultureInfo.InvariantCulture) + "," + this.Code.ToString() 
                 + "," + this.Order + "," + isStaked);
         }
         /// <summary>
@@ -62,8 +63,8 @@ namespace BrabeRo.Data
         public string ToCsvString()
         {
             // All fields are comma-separated with six decimals. The staked flag is not written.
-            return (this.PointName + "," + this.Xyh.x.ToString("0.000000") + "," + this.Xyh.y.ToString("0.000000")
-                + "," + this.Xyh.h.ToString("0.000000") + "," + this.Code.ToString() + "," + this.Order );
+            return (this.PointName + "," + this.Xyh.x.ToString("0.000000", CultureInfo.InvariantCulture) + "," + this.Xyh.y.ToString("0.000000", CultureInfo.InvariantCulture)
+                + "," + this.Xyh.h.ToString("0.000000", CultureInfo.InvariantCulture) + "," + this.Code.ToString() + "," + this.Order );
         }
         /// <summary>
         /// Name, x, y and h are required; code, order and the staked flag are optional. Only the
@@ -77,9 +78,9 @@ namespace BrabeRo.Data
             try
             {
                 newHDPoint.PointName = strs[0];
-                newHDPoint.Xyh.x = double.Parse(strs[1]);
-                newHDPoint.Xyh.y = double.Parse(strs[2]);
-                newHDPoint.Xyh.h = double.Parse(strs[3]);
+                newHDPoint.Xyh.x = double.Parse(strs[1], CultureInfo.InvariantCulture);
+                newHDPoint.Xyh.y = double.Parse(strs[2], CultureInfo.InvariantCulture);
+                newHDPoint.Xyh.h = double.Parse(strs[3], CultureInfo.InvariantCulture);
                 if (strs.Length > 4)
                     newHDPoint.Code = strs[4];
                 if (strs.Length > 5)
