@@ -35,8 +35,8 @@ namespace BrabeRo.Data
         /// </summary>
         public TSRawData RawData { get { return rawdata; } }
         /// <summary>
-        /// TryParse leaves this null for FS_SD and RS_SD points, so any member reading it needs a
-        /// non-null value.
+        /// TryParse leaves this null for FS_SD and RS_SD points, so any member reading it must
+        /// check for null.
         /// </summary>
         private TSRawData rawdata;
 
@@ -50,7 +50,7 @@ namespace BrabeRo.Data
         /// </summary>
         public int STAId
         {
-            get { return rawdata.STAID; }
+            get { return rawdata != null ? rawdata.STAID : -1; }
         }
 
         /// <summary>
@@ -128,9 +128,9 @@ namespace BrabeRo.Data
                 // appear only for SS_SD and SS_HV, so the column count varies with type.
                 // Description is always followed by a tab, even with no reference names after it.
                 return SurType + "\t" + PointName + "\t" + 
-                    rawdata.HR.ToString("0.000000") + "\t" +
-                    rawdata.V.ToString("0.000000") + "\t" +
-                    rawdata.SlopeDist.ToString("0.000000") + "\t" +
+                    (rawdata != null ? rawdata.HR : 0).ToString("0.000000") + "\t" +
+                    (rawdata != null ? rawdata.V : 0).ToString("0.000000") + "\t" +
+                    (rawdata != null ? rawdata.SlopeDist : 0).ToString("0.000000") + "\t" +
                     PrismH.ToString("0.000000") + "\t" +
                     Xyh.x.ToString("0.000") + "\t" + 
                     Xyh.y.ToString("0.000") + "\t" + 
@@ -241,9 +241,9 @@ namespace BrabeRo.Data
 
                 if (SurType == ObsType.SS_SD || SurType == ObsType.SS_HV)
                 {
+                    bss.Add(BitConverter.GetBytes(Relative));
                     if (Relative)
                     {
-                        bss.Add(BitConverter.GetBytes(Relative));
                         bss.Add(new byte[] { (byte)refptname1.Length });
                         bss.Add(refptname1);
                         bss.Add(new byte[] { (byte)refptname2.Length });
