@@ -37,7 +37,7 @@ namespace BrabeRo.Data
         public static bool TryParse(int version, string line, out TSControlPoint newHDPoint)
         {
             newHDPoint = new TSControlPoint();
-            string[] strs = line.Split(',');
+            string[] strs = line.Replace(",\t", ",").Replace('\t', ',').Split(',');
             try
             {
                 newHDPoint.PointName = strs[0];

@@ -74,7 +74,7 @@ namespace BrabeRo.Data
         public static bool TryParse(int version, string line, out TSStakePoint newHDPoint)
         {
             newHDPoint = new TSStakePoint();
-            string[] strs = line.Split(',');
+            string[] strs = line.Replace(",\t", ",").Replace('\t', ',').Split(',');
             try
             {
                 newHDPoint.PointName = strs[0];
