@@ -35,6 +35,7 @@ namespace BrabeRo.Data
             cloneMe.Code = this.Code;
             cloneMe.Order = this.Order;
             cloneMe.IsStaked = this.IsStaked;
+            cloneMe.Milestone = this.Milestone;
             return cloneMe;
         }
 
