@@ -167,8 +167,8 @@ namespace BrabeRo.Data
             }
 
             string line = sr.ReadLine();
-            // Takes the three digits directly after fileIDString as the file version.
-            Match m = Regex.Match(line, "(?<=" + fileIDString + ")\\d{3}");
+            // Takes the three digits directly after fileIDString and "1" as the file version.
+            Match m = Regex.Match(line, "(?<=" + fileIDString + "1)\\d{3}");
             int ver = 0;
             if (m.Success)
             {
@@ -277,7 +277,10 @@ namespace BrabeRo.Data
                                 TSStorePoint sp;
                                 if (TSStorePoint.TryParse(bytes, i - 4, out sp))
                                 {
-                                    this.Add(sp);
+                                    if (stations[sp.STAId] != null)
+                                        this.Add(sp);
+                                    else
+                                        errflag = true;
                                 }
 
                                 // With the loop's i++, scanning resumes at the first byte after
@@ -298,8 +301,10 @@ namespace BrabeRo.Data
                 }
                 catch (Exception ex)
                 {
-                    // An exception, e.g. from Add when the station is unknown, is shown and the
-                    // scan continues with the next byte.
+                    // An exception is shown, the file is marked as faulty and the scan continues
+                    // with the next byte.
+                    errflag = true;
+                    flag = 0;
                     MessageBox.Show(ex.Message);
                 }
             }
@@ -467,8 +472,8 @@ namespace BrabeRo.Data
         {
 
             // Reads stations. A missing file is created and reported as false, as is an empty
-            // file. A header without digits after "ver:", or with a newer version, moves the file
-            // aside like the point file.
+            // file. A header without digits after "ver:" or a leading "Coord", or with a newer
+            // version, moves the file aside like the point file.
             string staFullPath = Path.ChangeExtension(this.FileFullPath, ".sta");
             if (!File.Exists(staFullPath))
             {
@@ -484,7 +489,7 @@ namespace BrabeRo.Data
                 return false;
             }
             string line = sr.ReadLine();
-            Match m = Regex.Match(line, "(?<=ver:)[0-9]+");
+            Match m = Regex.Match(line, "(?<=ver:|^Coord)[0-9]+");
             int ver = 0;
             if (m.Success)
             {
@@ -511,12 +516,13 @@ namespace BrabeRo.Data
             while (sr.Peek() != -1)
             {
                 line = sr.ReadLine();
-                // Text before the first colon is the ID. strs[1] is the text up to the next colon.
+                // Text before the first colon is the ID. strs[1] is the text up to the next colon,
+                // without the tab that SaveStationFile and AddSta_Bkb write after the colon.
                 string[] strs = line.Split(':');
                 id = int.Parse(strs[0]);
                 if (maxId < id)
                     maxId = id;
-                line = strs[1];
+                line = strs[1].TrimStart('\t');
                 Sta_Bkb sta = null;
                 if (Sta_Bkb.TryParse(ver, line, out sta))
                 {
@@ -530,9 +536,9 @@ namespace BrabeRo.Data
             freeStaId = maxId + 1;
             sr.Close();
 
-            // The station file is rewritten from the parsed entries before the error check, so it
-            // holds only lines that parsed.
-            this.SaveStationFile();
+            // When every line parsed, the station file is rewritten from the parsed entries.
+            if (!errflag)
+                this.SaveStationFile();
 
             GC.Collect();
 
