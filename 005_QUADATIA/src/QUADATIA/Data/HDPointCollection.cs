@@ -196,11 +196,8 @@ namespace QUADATIA.Data
         public override void AddRange(IEnumerable<T> collection)
         {
             base.AddRange(collection);
-            // Walks the whole list, not only the added range. Each call can only widen the extent.
-            foreach (T item in this)
-            {
-                GetBound(item);
-            }
+            // Walks the whole list, not only the added range, seeding the extent from the first point.
+            GetBound();
             if (!Visable) return;
             if (z == null) return;
             listAppendDraw.AddRange(collection);
@@ -220,6 +217,8 @@ namespace QUADATIA.Data
         public override void Remove(T item)
         {
             base.Remove(item);
+            // Forces the next Draw to treat the view as changed and repaint every point.
+            m_dOld_K = double.NaN;
             // Only a point on an edge of the extent can shrink it, so the full rescan is skipped
             // otherwise.
             if (item.Xyh.x == Xmax
@@ -234,6 +233,8 @@ namespace QUADATIA.Data
         {
             T item = this[index];
             base.RemoveAt(index);
+            // Forces the next Draw to treat the view as changed and repaint every point.
+            m_dOld_K = double.NaN;
             // With no points left, the extent collapses to zero instead of keeping the removed
             // point's values.
             if (Count == 0)
@@ -261,8 +262,11 @@ namespace QUADATIA.Data
         public override void RemoveAll(Predicate<T> match)
         {
             base.RemoveAll(match);
-            // The extent reads zero afterwards, even when points remain, until GetBound() runs.
+            // Forces the next Draw to treat the view as changed and repaint every point.
+            m_dOld_K = double.NaN;
+            // The extent is rebuilt from the remaining points, or reads zero when none remain.
             xmax = xmin = ymax = ymin = 0.0;
+            GetBound();
             NeedRedraw = true;
         }
         #endregion
