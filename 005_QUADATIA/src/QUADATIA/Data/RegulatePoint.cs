@@ -135,7 +135,22 @@ namespace QUADATIA.Data
 
         public override int GetHashCode()
         {
-            return base.GetHashCode();
+            unchecked
+            {
+                int hash = 17;
+                hash = hash * 31 + IsUsing.GetHashCode();
+                hash = hash * 31 + (PtName == null ? 0 : PtName.GetHashCode());
+                hash = hash * 31 + Db.GetHashCode();
+                hash = hash * 31 + Dl.GetHashCode();
+                hash = hash * 31 + Dh.GetHashCode();
+                hash = hash * 31 + SB.GetHashCode();
+                hash = hash * 31 + SL.GetHashCode();
+                hash = hash * 31 + SH.GetHashCode();
+                hash = hash * 31 + TB.GetHashCode();
+                hash = hash * 31 + TL.GetHashCode();
+                hash = hash * 31 + TH.GetHashCode();
+                return hash;
+            }
         }
 
         /// <summary>
