@@ -153,6 +153,8 @@ namespace BrabeRo.Data
             // Description below is treated the same way.
             if (PointName.Length > 255)
                 PointName = PointName.Substring(0, 255);
+            while (System.Text.Encoding.Default.GetByteCount(PointName) > 255)
+                PointName = PointName.Substring(0, PointName.Length - 1);
 
             //将字串组织到字节流中
             List<byte[]> bss = new List<byte[]>();
@@ -201,6 +203,8 @@ namespace BrabeRo.Data
             {
                 if (Description.Length > 255)
                     Description = Description.Substring(0, 255);
+                while (System.Text.Encoding.Default.GetByteCount(Description) > 255)
+                    Description = Description.Substring(0, Description.Length - 1);
 
                 //原始点数据
                 byte[] CtlCode = System.Text.Encoding.Default.GetBytes(this.CtlCode);

@@ -539,7 +539,7 @@ namespace QUADATIA.Data
 
                         newHDPoint.Description = strs[14];
 
-                        newHDPoint.Station = (byte)double.Parse(strs[15]);
+                        newHDPoint.Station = double.Parse(strs[15]);
                         newHDPoint.DiffAge = (byte)double.Parse(strs[16]);
                         newHDPoint.Svs = (byte)double.Parse(strs[17]);
                         newHDPoint.Pdop = double.Parse(strs[18]);
@@ -562,7 +562,7 @@ namespace QUADATIA.Data
         public byte[] ToBytes()
         {
             // Each string is preceded by a single length byte, so names and descriptions are cut
-            // to 255 characters. This shortens PointName and Description on this object itself,
+            // to 255 characters and to 255 encoded bytes. This shortens PointName and Description on this object itself,
             // not only in the record.
             if (
                 PointName.Length > 255)
@@ -572,6 +572,14 @@ namespace QUADATIA.Data
             if (Description.Length > 255)
             {
                 Description = Description.Substring(0, 255);
+            }
+            while (Encoding.Default.GetByteCount(PointName) > 255)
+            {
+                PointName = PointName.Substring(0, PointName.Length - 1);
+            }
+            while (Encoding.Default.GetByteCount(Description) > 255)
+            {
+                Description = Description.Substring(0, Description.Length - 1);
             }
 
             List<byte[]> listBytes = new List<byte[]>();
