@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 
 namespace QUADATIA.Data
 {
@@ -81,7 +82,7 @@ namespace QUADATIA.Data
         {
             // Field order must match the indices in TryParse: flag, design B/L/H, solved B/L/H,
             // residual B/L/H, then name last.
-            return string.Format("{0},{1},{2},{3},{4},{5},{6},{7},{8},{9},{10}", IsUsing ? "True" : "False",
+            return string.Format(CultureInfo.InvariantCulture, "{0},{1},{2},{3},{4},{5},{6},{7},{8},{9},{10}", IsUsing ? "True" : "False",
                 Dms.ToString(SB, Dms.StringType.DD_MM_SS, true, true), Dms.ToString(SL, Dms.StringType.DD_MM_SS, true, false), SH,
                 Dms.ToString(TB, Dms.StringType.DD_MM_SS, true, true), Dms.ToString(TL, Dms.StringType.DD_MM_SS, true, false), TH,
                 Dms.ToString(_Db, Dms.StringType.DD_MM_SS, false, false), Dms.ToString(_Dl, Dms.StringType.DD_MM_SS, false, false), _Dh,
@@ -105,9 +106,9 @@ namespace QUADATIA.Data
                 Dms.FromString(subs[5], Dms.StringType.DD_MM_SS, false, out reguPoint.TL) &&
                 Dms.FromString(subs[7], Dms.StringType.DD_MM_SS, false, out reguPoint._Db) &&
                 Dms.FromString(subs[8], Dms.StringType.DD_MM_SS, false, out reguPoint._Dl);
-                reguPoint.SH = double.Parse(subs[3]);
-                reguPoint.TH = double.Parse(subs[6]);
-                reguPoint.Dh = double.Parse(subs[9]);
+                reguPoint.SH = double.Parse(subs[3], CultureInfo.InvariantCulture);
+                reguPoint.TH = double.Parse(subs[6], CultureInfo.InvariantCulture);
+                reguPoint.Dh = double.Parse(subs[9], CultureInfo.InvariantCulture);
                 // Only the exact text "True" counts. Anything else gives false without failing the
                 // parse.
                 reguPoint.IsUsing = subs[0] == "True";

@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 
 namespace QUADATIA.Data
 {
@@ -89,9 +90,9 @@ namespace QUADATIA.Data
             // PtName splits it, and only the eleventh field comes back as the name.
             return string.Format("{0},{1},{2},{3},{4},{5},{6},{7},{8},{9},{10}",
                 IsUsing ? "Y" : "N",
-                Sx.ToString(),Sy.ToString(),Sh.ToString(),
-                Tx.ToString(), Ty.ToString(), Th.ToString(),
-                _Dx.ToString(),_Dy.ToString(), _Dh.ToString(),
+                Sx.ToString(CultureInfo.InvariantCulture),Sy.ToString(CultureInfo.InvariantCulture),Sh.ToString(CultureInfo.InvariantCulture),
+                Tx.ToString(CultureInfo.InvariantCulture), Ty.ToString(CultureInfo.InvariantCulture), Th.ToString(CultureInfo.InvariantCulture),
+                _Dx.ToString(CultureInfo.InvariantCulture),_Dy.ToString(CultureInfo.InvariantCulture), _Dh.ToString(CultureInfo.InvariantCulture),
                 PtName);
         }
         public static bool TryParse(string line, out TruckPoint truckPoint)
@@ -103,16 +104,16 @@ namespace QUADATIA.Data
                 string[] temp = line.Split(new char[] { ',' });
                 // Any first field other than ConstString.YES reads as not in use.
                 truckPoint.IsUsing = temp[0] == ConstString.YES;
-                truckPoint.Sx = double.Parse(temp[1]);
-                truckPoint.Sy = double.Parse(temp[2]);
-                truckPoint.Sh = double.Parse(temp[3]);
-                truckPoint.Tx = double.Parse(temp[4]);
-                truckPoint.Ty = double.Parse(temp[5]);
-                truckPoint.Th = double.Parse(temp[6]);
+                truckPoint.Sx = double.Parse(temp[1], CultureInfo.InvariantCulture);
+                truckPoint.Sy = double.Parse(temp[2], CultureInfo.InvariantCulture);
+                truckPoint.Sh = double.Parse(temp[3], CultureInfo.InvariantCulture);
+                truckPoint.Tx = double.Parse(temp[4], CultureInfo.InvariantCulture);
+                truckPoint.Ty = double.Parse(temp[5], CultureInfo.InvariantCulture);
+                truckPoint.Th = double.Parse(temp[6], CultureInfo.InvariantCulture);
                 // The setters store the value whatever IsUsing is.
-                truckPoint.Dx = double.Parse(temp[7]);
-                truckPoint.Dy = double.Parse(temp[8]);
-                truckPoint.Dh = double.Parse(temp[9]);
+                truckPoint.Dx = double.Parse(temp[7], CultureInfo.InvariantCulture);
+                truckPoint.Dy = double.Parse(temp[8], CultureInfo.InvariantCulture);
+                truckPoint.Dh = double.Parse(temp[9], CultureInfo.InvariantCulture);
                 // A line with exactly ten fields parses and leaves PtName null.
                 if (temp.Length > 10)
                 {
@@ -155,7 +156,21 @@ namespace QUADATIA.Data
 
         public override int GetHashCode()
         {
-            return base.GetHashCode();
+            unchecked
+            {
+                int h = IsUsing.GetHashCode();
+                h = h * 31 + (PtName == null ? 0 : PtName.GetHashCode());
+                h = h * 31 + Dx.GetHashCode();
+                h = h * 31 + Dy.GetHashCode();
+                h = h * 31 + Dh.GetHashCode();
+                h = h * 31 + Sx.GetHashCode();
+                h = h * 31 + Sy.GetHashCode();
+                h = h * 31 + Sh.GetHashCode();
+                h = h * 31 + Tx.GetHashCode();
+                h = h * 31 + Ty.GetHashCode();
+                h = h * 31 + Th.GetHashCode();
+                return h;
+            }
         }
 
         public void UpdateByPosition()
