@@ -108,10 +108,10 @@ namespace QUADATIA.UI.Drawing
             // swaps them.
             Pen topLeftPen = new Pen(drawOuterBorder ? cBright : cDark);
             Pen bottomRightPen = new Pen(drawOuterBorder ? cDark : cBright);
-            g.DrawLine(topLeftPen, point.X + 1, point.Y + 1, size.Width - 2, point.Y + 1);
-            g.DrawLine(topLeftPen, point.X + 1, point.Y + 1, point.X + 1, size.Height - 2);
-            g.DrawLine(bottomRightPen, size.Width - 1, point.Y + 1, size.Width - 1, size.Height - 1);
-            g.DrawLine(bottomRightPen, point.X + 1, size.Height - 1, size.Width - 1, size.Height - 1);
+            g.DrawLine(topLeftPen, point.X + 1, point.Y + 1, point.X + size.Width - 2, point.Y + 1);
+            g.DrawLine(topLeftPen, point.X + 1, point.Y + 1, point.X + 1, point.Y + size.Height - 2);
+            g.DrawLine(bottomRightPen, point.X + size.Width - 1, point.Y + 1, point.X + size.Width - 1, point.Y + size.Height - 1);
+            g.DrawLine(bottomRightPen, point.X + 1, point.Y + size.Height - 1, point.X + size.Width - 1, point.Y + size.Height - 1);
         }
 
         /// <summary>
