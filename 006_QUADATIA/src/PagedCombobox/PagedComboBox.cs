@@ -84,7 +84,7 @@ namespace PagedCombobox
         {
             get
             {
-                return (Page - 1) * PageSize + selectItemIndex;
+                return selectItemIndex < 0 ? -1 : (Page - 1) * PageSize + selectItemIndex;
             }
             set
             {
@@ -134,6 +134,7 @@ namespace PagedCombobox
         {
             GetItems().Clear();
             inited = false;
+            selectItemIndex = -1;
             Text = string.Empty;
         }
 
@@ -151,6 +152,7 @@ namespace PagedCombobox
                 pagedListbox.innerItems = value;
             }
             inited = false;
+            selectItemIndex = -1;
             pagedListbox.TruePage = 0;
         }
 
