@@ -112,6 +112,7 @@ namespace QUADATIA.UI.Controls
 				str = str.Insert(start - 1, "\r\n");
 				strWidth = g.MeasureString(str, this.Font).Width;
 			}
+			base.Text = str;
 			g.Dispose();
 			image.Dispose();
 		}
@@ -201,6 +202,10 @@ namespace QUADATIA.UI.Controls
 			}
 			else if (flatAppearance)
 			{
+				using (SolidBrush fill = new SolidBrush(this.BackColor))
+				{
+					e.Graphics.FillRectangle(fill, this.ClientRectangle);
+				}
 				using (Pen p = new Pen(Color.Gray))
 				{
 					e.Graphics.DrawRectangle(p, 0, 0, this.Width, this.Height);
