@@ -318,9 +318,8 @@ namespace QUADATIA.UI.Controls
             {
                 listLvItems.Clear();
                 listLvItems.AddRange(value);
-                // Only the row list and the thumb length change here. RowStartY, BTContentHeight
-                // and the bitmaps stay as they were until a later change raises
-                // ContentChangedEvent. Example: 20 rows of 18 pixels in a 164-pixel area, with an
+                // The thumb length is set here, then listLvItems_DataChanged rebuilds RowStartY,
+                // BTContentHeight and the bitmaps. Example: 20 rows of 18 pixels in a 164-pixel area, with an
                 // 18-pixel header and 16-pixel bars, give 164 * 150 / 360 = 68.
                 if (value.Length * listItemHeight <= contentAreaHeight || value.Length * listItemHeight <= 0)
                 {
@@ -330,6 +329,8 @@ namespace QUADATIA.UI.Controls
                 {
                     ScrollBarLengthY = contentAreaHeight * (contentAreaHeight + TitleHeight - 2 * ToolBarHeight) / (value.Length * listItemHeight);
                 }
+                listLvItems_DataChanged();
+                this.Invalidate();
             }
         }
 
@@ -581,7 +582,8 @@ namespace QUADATIA.UI.Controls
                     new Rectangle(Math.Abs(offX - startX), Math.Abs(offY - startY), ContentAreaWidth, ContentAreaHeight),
                     GraphicsUnit.Pixel);
             }
-            if (SelectItemsflag == true && SelectRowIndexList.Count != 0 && RowStartY.Count != 0)
+            if (SelectItemsflag == true && SelectRowIndexList.Count != 0 && RowStartY.Count != 0
+                && SelectRowIndexList[SelectRowIndexList.Count - 1] < Math.Min(RowStartY.Count, listLvItems.Count))
             {
                 // BTSelectItems holds the selected rows stacked in order, so it is drawn as one
                 // block starting at the first selected row. This relies on the selection being
@@ -742,7 +744,7 @@ namespace QUADATIA.UI.Controls
                             }
                             else
                             {
-                                if (-offY != BTContentHeight - ContentAreaHeight - startY)
+                                if (offY < startY)
                                 {
                                     offY += listItemHeight;
                                 }
