@@ -333,7 +333,7 @@ namespace QUADATIA.UI.Controls
             PosXY ptCurPosition = new PosXY();
 
             // A release at the press point is not a drag; it only repaints to clear the overlay.
-            if (ptDown.X != e.X || ptDown.Y != e.Y)
+            if (e.Button == MouseButtons.Left && (ptDown.X != e.X || ptDown.Y != e.Y))
             {
                 // A purely horizontal or vertical drag has a zero side. The zoom ratios would
                 // divide by it, so only Move accepts such a drag.
@@ -361,7 +361,7 @@ namespace QUADATIA.UI.Controls
                     case DragMode.ZoomIn:
                         // Integer division. For a 600×400 control and a 200×50 box, min(3, 8) = 3,
                         // so the whole box fits after zooming. A 250-pixel side gives 2, not 2.4.
-                        spc.Scale *= Math.Min(this.Width / Math.Abs(ptDown.X - e.X), this.Height / Math.Abs(ptDown.Y - e.Y));
+                        spc.Scale *= Math.Max(1, Math.Min(this.Width / Math.Abs(ptDown.X - e.X), this.Height / Math.Abs(ptDown.Y - e.Y)));
                         spc.CenterX = (ptCurPosition.X + ptDownPosition.X) / 2;
                         spc.CenterY = (ptCurPosition.Y + ptDownPosition.Y) / 2;
                         SyncRect();
@@ -369,7 +369,7 @@ namespace QUADATIA.UI.Controls
                     case DragMode.ZoomOut:
                         // Zooming out divides by the larger ratio. The same 600×400 control and
                         // 200×50 box divide the scale by 8.
-                        spc.Scale /= Math.Max(this.Width / Math.Abs(ptDown.X - e.X), this.Height / Math.Abs(ptDown.Y - e.Y));
+                        spc.Scale /= Math.Max(1, Math.Max(this.Width / Math.Abs(ptDown.X - e.X), this.Height / Math.Abs(ptDown.Y - e.Y)));
                         spc.CenterX = (ptCurPosition.X + ptDownPosition.X) / 2;
                         spc.CenterY = (ptCurPosition.Y + ptDownPosition.Y) / 2;
                         SyncRect();
@@ -638,8 +638,8 @@ namespace QUADATIA.UI.Controls
             // azi is in radians. At exactly 0 no rotation is applied and cosAzi and sinAzi stay 0.
             if (azi != 0)
             {
-                cosAzi = Math.Cos(azi + Math.PI / 2);
-                sinAzi = Math.Sin(azi + Math.PI / 2);
+                cosAzi = Math.Cos(azi);
+                sinAzi = Math.Sin(azi);
             }
             switch (cs)
             {
