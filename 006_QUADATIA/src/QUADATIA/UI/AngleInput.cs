@@ -40,7 +40,7 @@ namespace QUADATIA.UI
 
         private static double Part(string s)
         {
-            return (s.Length == 0 || s == ".") ? 0.0 : double.Parse(s);
+            return (s.Length == 0 || s == ".") ? 0.0 : double.Parse(s, System.Globalization.CultureInfo.InvariantCulture);
         }
 
         private void _host_KeyPress(object sender, KeyPressEventArgs e)

@@ -60,7 +60,7 @@ namespace QUADATIA.UI
         private static double ParseNumber(string s)
         {
             double number;
-            return double.TryParse(s, out number) ? number : 0.0;
+            return double.TryParse(s, System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out number) ? number : 0.0;
         }
 
         public void Regist(TextBox hostTextbox)

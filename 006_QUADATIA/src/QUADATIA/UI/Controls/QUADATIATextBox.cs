@@ -121,7 +121,7 @@ namespace QUADATIA.UI.Controls
 						// ".5" and "1e3" fall through.
 						if(Regex.Match(this.Text,"^[+-]?[0-9]+[.]?[0-9]*$").Success)
 						{
-							return double.Parse(this.Text);
+							return double.Parse(this.Text, System.Globalization.CultureInfo.InvariantCulture);
 						}
 						break;
 				} 
