@@ -159,11 +159,15 @@ namespace QUADATIA.UI.Controls
         }
 
         /// <summary>
-        /// 使用默认的比较器对整个点集排序
+        /// 按X坐标、再按Y坐标对整个点集排序
         /// </summary>
         public void Sort()
         {
-            innerList.Sort();
+            innerList.Sort((a, b) =>
+            {
+                int c = a.x.CompareTo(b.x);
+                return c != 0 ? c : a.y.CompareTo(b.y);
+            });
         }
 
         /// <summary>
