@@ -232,10 +232,10 @@ namespace QUADATIA.UI.Controls
 			Pen Pen_BLACK = new Pen(Color.Black);
 			
 			// 当前方位角
-			Azimuth = -Azimuth;
+			double curAzimuth = -Azimuth;
 			double Ag;
 			//转为角度
-			Ag = Azimuth * 180 / Math.PI;
+			Ag = curAzimuth * 180 / Math.PI;
 			double Azian, Azibn, Aziay, Azibx, Aziby, Elian, Elibn, Eliby, Elibx;
 			Azian = 0;
 			Azibn = 0;
