@@ -43,6 +43,10 @@ namespace QUADATIA.UI.Controls
         /// </summary>
         public void DrawDiagram()
         {
+            if (this.Width <= 0 || this.Height <= 0)
+            {
+                return;
+            }
             this.EnsureBufferImageInSize();
             using (Graphics g = Graphics.FromImage(bufferImage))
             {
