@@ -234,7 +234,9 @@ namespace QUADATIA.UI.Controls
             font.Dispose();
             brush.Dispose();
             pen.Dispose();
+            g.Dispose();
             g2.DrawImage(bmp, 3, 3);
+            g2.Dispose();
             e.Graphics.DrawImage(bmpAll, 0, 0);
 
         }
@@ -258,9 +260,9 @@ namespace QUADATIA.UI.Controls
             g.DrawLine(pen2, size_x * 8, 9 * size_y, size_x * 9, 9 * size_y);
             g.DrawLine(pen2, size_x * 9, 9 * size_y, size_x * 9, 9 * size_y - 5);
             PointD src = Coord.ScreenToClient(ConvertParam, 0, 0);
-            // The label is the world distance between two screen points 40 px apart on one row. If
-            // they convert 12.34 apart, it reads "12.3m".
-            PointD dest = Coord.ScreenToClient(ConvertParam, 40, 0);
+            // The label is the world distance between two screen points one grid cell apart on one
+            // row. If they convert 12.34 apart, it reads "12.3m".
+            PointD dest = Coord.ScreenToClient(ConvertParam, size_x, 0);
 
             double len = Math.Sqrt(Math.Pow(src.X - dest.X, 2) + Math.Pow(src.Y - dest.Y, 2));
             g.DrawString(len.ToString("0.0") + "m", this.Font, brush1, size_x * 8, 9 * size_y + 2);
@@ -351,9 +353,9 @@ namespace QUADATIA.UI.Controls
             int ptrsecmax = Array.IndexOf(arrValue, arrCopy[arrCopy.Length - 2]);
             int i2 = 0;
             int[] arrPtr = new int[4];
-            // arrPtr[0] and [2] end up one past the first sorted index of their bin; [1] and [3]
-            // are the last index. For counts 2,5,3,1…, the peak bin gives 3 and 6, the second
-            // gives 8 and 9.
+            // arrPtr[0] and [2] end up one past the first sorted index of their bin, or at it when
+            // the bin holds one value; [1] and [3] are the last index. For counts 2,5,3,1…, the
+            // peak bin gives 3 and 6, the second gives 8 and 9.
             for (; i2 < ptrmax; i2++)
             {
                 arrPtr[0] += arrValue[i2];
@@ -368,7 +370,8 @@ namespace QUADATIA.UI.Controls
                 arrPtr[2] += arrValue[i2];
             }
             arrPtr[3] = arrValue[ptrsecmax] + arrPtr[2] - 1;
-            arrPtr[2]++;
+            if (arrPtr[2] < arrPtr[3])
+                arrPtr[2]++;
             // A zero interval puts every value in bin 0; the average is then reported as 0 without
             // indexing.
             double dAverage = interval == 0 ? 0 : ((data[arrPtr[0]] + data[arrPtr[1]] + data[arrPtr[2]] + data[arrPtr[3]]) / 4);
