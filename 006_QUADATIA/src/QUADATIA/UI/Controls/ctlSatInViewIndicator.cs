@@ -80,7 +80,9 @@ namespace QUADATIA.UI.Controls
             string st = this.SatInCommon+"/" + SatInView;
             e.DrawString(st, this.Font, bs, (int)(17 * ratio), 0);
             st = this.PDOP.ToString();
-            e.DrawString(st, new Font("Arial", 8, FontStyle.Regular), bs, (int)(17 * ratio), H / 2);
+            Font f = new Font("Arial", 8, FontStyle.Regular);
+            e.DrawString(st, f, bs, (int)(17 * ratio), H / 2);
+            f.Dispose();
             p.Dispose();
             bs.Dispose();
         }
