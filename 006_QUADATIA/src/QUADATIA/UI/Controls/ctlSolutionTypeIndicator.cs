@@ -176,6 +176,7 @@ namespace QUADATIA.UI.Controls
             // For levels outside 0..7 the label stays empty and the font from the previous paint
             // is reused.
             string mString = "";
+            Font oldFont = font;
             switch (_mSolutionTypeLevel)
             {
                 case 0:
@@ -216,6 +217,10 @@ namespace QUADATIA.UI.Controls
             }
 
 
+            if (oldFont != font)
+            {
+                oldFont.Dispose();
+            }
             e.DrawString(mString, font, b, (int)(17 * scale), 0);
             // The format "0" rounds to a whole number, so 12.6 shows as 13.
             mString = this.DifferentialAge.ToString("0");
