@@ -61,10 +61,10 @@ namespace QUADATIA.UI
                 for (; value < (-Math.PI / 2);  value += Math.PI) ;
 
                 _latRad = value;
-                // The extra 1e-9 degree lifts results such as 29.999999999999996 just above 30, so
-                // the truncation below gives 30:0:... rather than 29:59:59.99.... The getter
-                // returns this nudged value.
-                _latAng = _latRad * 180.0 / Math.PI + 1/Math.Pow(10,9) ;
+                // The extra 1e-9 degree, away from zero, lifts results such as 29.999999999999996
+                // just above 30, so the truncation below gives 30:0:... rather than 29:59:59.99....
+                // The getter returns this nudged value.
+                _latAng = _latRad * 180.0 / Math.PI + (_latRad < 0 ? -1 : 1)/Math.Pow(10,9) ;
 
                 double Lat = _latAng;
                 if (_latAng < 0)
@@ -452,15 +452,9 @@ namespace QUADATIA.UI
             double Dd, Mm, Ss;
             string[] mid = new string[3];
 
-            mid = _text.Substring(0, _text.Length - 1).Split(':');
+            mid = _text.Length > 0 ? _text.Substring(0, _text.Length - 1).Split(':') : new string[0];
 
-            if (mid.Length == 3)
-            {
-                Dd = double.Parse(mid[0]);
-                Mm = double.Parse(mid[1]);
-                Ss = double.Parse(mid[2]);
-            }
-            else
+            if (mid.Length != 3 || !double.TryParse(mid[0], out Dd) || !double.TryParse(mid[1], out Mm) || !double.TryParse(mid[2], out Ss))
             {
                 Ss = Mm = Dd = 0.0;
                 _text = "00:00:00.00000N"; 

@@ -36,7 +36,7 @@ namespace QUADATIA.UI
 
 				// The 1e-9 degree nudge keeps a float result just under a whole minute or second
 				// from truncating one unit low.
-				_longAngle = _longRad * 180 / Math.PI +1e-9;
+				_longAngle = _longRad * 180 / Math.PI + (_longRad < 0 ? -1e-9 : 1e-9);
 
 				double d = _longAngle;
 
@@ -427,17 +427,11 @@ namespace QUADATIA.UI
 
 			double Degre, Mins, Secon;
 			string[] strtmp = new string[3];
-			// Drops the final symbol before splitting. This assumes the text is not empty.
-			strtmp = _text.Substring(0, _text.Length - 1).Split(':');
+			// Drops the final symbol before splitting; empty text gives no fields.
+			strtmp = _text.Length > 0 ? _text.Substring(0, _text.Length - 1).Split(':') : new string[0];
 
-			// Anything other than exactly three fields resets the text and the angle to zero.
-			if (strtmp.Length == 3)
-			{
-				Degre = double.Parse(strtmp[0]);
-				Mins = double.Parse(strtmp[1]);
-				Secon = double.Parse(strtmp[2]);
-			}
-			else
+			// Anything other than exactly three numeric fields resets the text and the angle to zero.
+			if (strtmp.Length != 3 || !double.TryParse(strtmp[0], out Degre) || !double.TryParse(strtmp[1], out Mins) || !double.TryParse(strtmp[2], out Secon))
             {
 				Degre = Mins = Secon = 0;
 				_text = SuE2vCbawhOowkovDA.B4eSPuE92vRcdUdF5N.E9VEmTJ6Q(2572); // 重置
