@@ -1,5 +1,7 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
+using System.Threading;
 using QUADATIA;
 using QUADATIA.CommunicationLibrary;
 using Xunit;
@@ -162,6 +164,25 @@ namespace ElviTor.Tests.Communication
             Assert.Equal(0.011, p.Msg.Position.Data.XRms);
             Assert.Equal(0.012, p.Msg.Position.Data.YRms);
             Assert.Equal(0.027, p.Msg.Position.Data.HRms);
+        }
+
+        [Fact]
+        public void ISuiteGgaOnACommaDecimalSystem()
+        {
+            CultureInfo culture = Thread.CurrentThread.CurrentCulture;
+            Thread.CurrentThread.CurrentCulture = new CultureInfo("de-DE");
+            try
+            {
+                ProtocolISuite p = new ProtocolISuite(new SystemSerialPort());
+                p.SearchOne(Frames.Join(Frames.Nmea("GPGGA,123519,4807.038,N,01131.000,E,1,08,0.9,545.4,M,46.9,M,1.0,0001")));
+                p.Analyze();
+                Assert.Equal(545.4 + 46.9, p.Msg.Position.Data.Blh84.H, 6);
+                Assert.Equal(GpsPositionType.Autonomous, p.Msg.Position.Data.PositionType);
+            }
+            finally
+            {
+                Thread.CurrentThread.CurrentCulture = culture;
+            }
         }
     }
 }
