@@ -66,6 +66,26 @@ namespace ElviTor.Tests.Receiver
         }
 
         [Fact]
+        public void AQueryWhileDisconnectedLeavesPositionsComingAfterReconnecting()
+        {
+            DallaRia gps = receiver.Connect(false);
+            try
+            {
+                gps.Close();
+                gps.DataAnalyzer.GetElevMask();
+                Assert.True(StandIn.Within(() => gps.Open(null, null, receiver.Pty + ",115200", GpsCfg.CommType.Serial)));
+                bool got = false;
+                gps.DataAnalyzer.Msg.Position.GetNewData += delegate(GpsPoint m) { got = true; };
+                gps.DataAnalyzer.LogPos(LogType.interval, 1);
+                Assert.True(StandIn.Within(() => got), "no position after reconnecting");
+            }
+            finally
+            {
+                gps.Close();
+            }
+        }
+
+        [Fact]
         public void RecordsStaticDataAndListsTheFile()
         {
             DallaRia gps = receiver.Connect(true);
