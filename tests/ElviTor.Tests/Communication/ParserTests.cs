@@ -154,6 +154,19 @@ namespace ElviTor.Tests.Communication
         }
 
         [Fact]
+        public void K5KeepsThePositionReadWithTheHeading()
+        {
+            ProtocolK5 p = new ProtocolK5(new SystemSerialPort());
+            p.SearchOne(Frames.Join(
+                Frames.Nmea("GPGGA,123519,4807.038,N,01131.000,E,4,08,0.9,545.4,M,46.9,M,1.0,0001"),
+                Frames.Nmea("GPHDT,123.4,T")));
+            p.Analyze();
+            Assert.True(p.Msg.Position.GetNew);
+            Assert.Equal((48 + 7.038 / 60) * Deg, p.Msg.Position.Data.Blh84.B, 12);
+            Assert.Equal(123.4, p.Msg.AziDegree.Data);
+        }
+
+        [Fact]
         public void TrimbleRoverTakesRmsFromGst()
         {
             ProtocolTrimble p = new ProtocolTrimble(new SystemSerialPort());
