@@ -198,6 +198,36 @@ namespace ElviTor.Tests.Jobs.Wizard
         }
     
         /// <summary>
+        /// The connection page on a first start (no settings file, the default device): Finish
+        /// saves the baud rate chosen there, and the page shows it on the next visit.
+        /// </summary>
+        [Fact]
+        public void ConnectionPageSavesTheChosenBaudRate()
+        {
+            string ini = QUADATIA.QUADATIA_IO.CurrentPath + "connectionset.ini";
+            string old = File.Exists(ini) ? File.ReadAllText(ini) : null;
+            File.Delete(ini);
+            frmFrameWizard wizard = new frmFrameWizard();
+            wizard.Show();
+            try
+            {
+                wizard.SwitchControl(wizard.ctlConnectSet);
+                wizard.CurrentControl = wizard.ctlConnectSet;
+                Get<ComboBox>(wizard.ctlConnectSet, "cbBaudrate").SelectedItem = "9600";
+                Tap(wizard, "buttonFinish");
+                Assert.False(wizard.Visible);
+                Assert.Equal("9600", Get<ComboBox>(new ctlConnectSet(), "cbBaudrate").SelectedItem);
+            }
+            finally
+            {
+                if (old == null)
+                    File.Delete(ini);
+                else
+                    File.WriteAllText(ini, old);
+            }
+        }
+
+        /// <summary>
         /// Step 2: the user has the connected receiver opened anew; the wizard tests it, goes on to
         /// its information and subscribes the registration check, whose notice comes with the
         /// receiver's time (message mode: the main window's data message, dispatched here).
