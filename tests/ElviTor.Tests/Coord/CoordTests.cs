@@ -27,6 +27,24 @@ namespace ElviTor.Tests.Coords
             Assert.InRange(Math.Abs(l - L) * 6.4e6, 0, 0.001);
         }
 
+        /// <summary>
+        /// The four-parameter solve projects the known points with Convertor.Btox; the conversion
+        /// that then applies the parameters projects on the datum's source ellipsoid, so with no
+        /// parameters yet both give the same grid position (here on Beijing 54).
+        /// </summary>
+        [Fact]
+        public void ConvertorBtoxProjectsOnTheSourceEllipsoid()
+        {
+            Convertor c = new Convertor();
+            c.PanDatumPar.SouceEllips = 2;
+            c.PanDatumPar.PPs = Gk117();
+            double H = 20, x = 0, y = 0, gx = 0, gy = 0, gh = 0;
+            c.Btox(31.5 * Deg, 117.6 * Deg, ref H, ref x, ref y);
+            c.BLH2xyh(31.5 * Deg, 117.6 * Deg, 20, ref gx, ref gy, ref gh);
+            Assert.Equal(gx, x, 6);
+            Assert.Equal(gy, y, 6);
+        }
+
         [Fact]
         public void UtmReproducesPublishedExample()
         {
