@@ -228,6 +228,70 @@ namespace ElviTor.Tests.Jobs.Wizard
         }
 
         /// <summary>
+        /// Step 7, the rover's data link: with the first network entry stored, leaving the page
+        /// keeps the stored VPN login.
+        /// </summary>
+        [Fact]
+        public void RoverDataLinkKeepsTheStoredVpnLogin()
+        {
+            using (Use(receiver))
+            using (Form host = new Form())
+            {
+                WirelessSetting saved = (WirelessSetting)Document.EnvironmentSet.QuadatiaRoverSet.WirelessSetting.Clone();
+                WirelessSetting stored = Document.EnvironmentSet.QuadatiaRoverSet.WirelessSetting;
+                stored.Server = WirelessSetting.ServerType.CORS;
+                stored.VPNUserName = "vpnuser";
+                stored.VPNPassword = "vpnpass";
+                try
+                {
+                    RoverDataLinkWizard page = new RoverDataLinkWizard();
+                    host.Controls.Add(page);
+                    Assert.Equal(0, Get<ComboBox>(page, "cbNetWork").SelectedIndex);
+                    Dialogs(() => host.Controls.Remove(page));
+                    Assert.Equal("vpnuser", Document.EnvironmentSet.QuadatiaRoverSet.WirelessSetting.VPNUserName);
+                    Assert.Equal("vpnpass", Document.EnvironmentSet.QuadatiaRoverSet.WirelessSetting.VPNPassword);
+                }
+                finally
+                {
+                    Document.EnvironmentSet.QuadatiaRoverSet.WirelessSetting = saved;
+                }
+            }
+        }
+
+        /// <summary>
+        /// Step 7, the rover's difference page: leaving it with the cutoff box cleared keeps the
+        /// stored cutoff and still saves the rest of the page.
+        /// </summary>
+        [Fact]
+        public void RoverDifferenceLeftWithAnEmptyCutoffSavesTheRest()
+        {
+            using (Use(receiver))
+            using (Form host = new Form())
+            {
+                RoverProperty rover = Document.EnvironmentSet.OemRoverSet;
+                int cutoff = rover.ecutoff;
+                bool gga = rover.GgaNeed;
+                RefType refType = rover.RefType_Out;
+                try
+                {
+                    RoverDifferenceWizard page = new RoverDifferenceWizard();
+                    host.Controls.Add(page);
+                    Get<ComboBox>(page, "cbGPScutoff").Text = "";
+                    Get<CheckBox>(page, "cbIsLogGGA").Checked = !gga;
+                    host.Controls.Remove(page);
+                    Assert.Equal(cutoff, rover.ecutoff);
+                    Assert.Equal(!gga, rover.GgaNeed);
+                }
+                finally
+                {
+                    rover.ecutoff = cutoff;
+                    rover.GgaNeed = gga;
+                    rover.RefType_Out = refType;
+                }
+            }
+        }
+
+        /// <summary>
         /// Step 2: the user has the connected receiver opened anew; the wizard tests it, goes on to
         /// its information and subscribes the registration check, whose notice comes with the
         /// receiver's time (message mode: the main window's data message, dispatched here).
