@@ -43,5 +43,41 @@ namespace ElviTor.Tests.Jobs.Gps
                 Assert.Equal(height, Document.EnvironmentSet.AntBase.PoleVerticalHeight, 0.001);
             }
         }
+
+        /// <summary>
+        /// In slant mode, picking another antenna shows the base antenna's slant height for it,
+        /// and OK keeps the base antenna's vertical height.
+        /// </summary>
+        [Fact]
+        public void AntennaManagerInSlantModeKeepsTheBaseHeight()
+        {
+            using (Form host = new Form())
+            {
+                ctlBaseLocation page = new ctlBaseLocation();
+                host.Controls.Add(page);
+                double height = 1.2 + DateTime.Now.Millisecond / 10000.0;
+                Document.EnvironmentSet.AntBase.AntSet = AntennaSetting.AntennaSettingList[0];
+                Document.EnvironmentSet.AntBase.Isbase = false;
+                Document.EnvironmentSet.AntBase.PoleVerticalHeight = height;
+                try
+                {
+                    Dialogs(() => Click(page, "btnAnt_Click"), answer: f =>
+                    {
+                        ctlAntennaManager antenna = (ctlAntennaManager)((frmFrame)f).InnerControl;
+                        Get<ComboBox>(antenna, "cbTakePosition").SelectedIndex = 0;
+                        Get<RadioButton>(antenna, "rbAntHeight").Checked = true;
+                        Get<ComboBox>(antenna, "cbAntennaName").SelectedIndex = 1;
+                        ((frmFrame)f).btOK.PerformClick(null, EventArgs.Empty);
+                    });
+
+                    Assert.Equal(height, Document.EnvironmentSet.AntBase.PoleVerticalHeight, 0.001);
+                }
+                finally
+                {
+                    Document.EnvironmentSet.AntBase.AntSet = AntennaSetting.AntennaSettingList[0];
+                    Document.EnvironmentSet.SaveConfig();
+                }
+            }
+        }
     }
 }
