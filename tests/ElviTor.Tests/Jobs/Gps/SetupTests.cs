@@ -235,6 +235,44 @@ namespace ElviTor.Tests.Jobs.Gps
         }
 
         /// <summary>
+        /// Set base automatic pressed without opening the antenna dialog takes the base antenna's
+        /// pole height off the base position the receiver reports.
+        /// </summary>
+        [Fact]
+        public void SetBaseAutomaticTakesTheBaseAntennaHeightWithoutItsDialog()
+        {
+            using (Use(receiver))
+            using (Form host = new Form())
+            {
+                Document.ProjectData.Regulate = new RegulatePoint();
+                Document.Analyzer.FixNone();
+                double pole = Document.EnvironmentSet.AntBase.PoleVerticalHeight;
+                Document.EnvironmentSet.AntBase.PoleVerticalHeight = 1.5;
+                ctlSetAutomatic page = new ctlSetAutomatic();
+                host.Controls.Add(page);
+                host.Show();
+                Assert.True(StandIn.Within(() => Math.Abs(Get<BLH>(page, "_blh").B * 180 / Math.PI - StandIn.Lat) < 1e-6), "no base position");
+                BLH base84 = Get<BLH>(page, "_blh");
+                Get<CheckBox>(page, "checkBoxXYH").Checked = false;
+                Box(page, "tbDstX", base84.B);
+                Box(page, "tbDstY", base84.L);
+                Box(page, "tbDstH", base84.H - 1.8);
+
+                try
+                {
+                    Assert.Single(Dialogs(() => Call(page, "btSetBaseAutomatic_Click", page, EventArgs.Empty)));
+                    Assert.Equal(0.3, Document.ProjectData.Regulate.Dh, 6);
+                }
+                finally
+                {
+                    Document.EnvironmentSet.AntBase.PoleVerticalHeight = pole;
+                    Document.ProjectData.Regulate = new RegulatePoint();
+                    Document.ProjectData.SaveProject();
+                }
+            }
+        }
+
+        /// <summary>
         /// The base the receiver reports is stored, through the point editor, in the store
         /// library and its file.
         /// </summary>
