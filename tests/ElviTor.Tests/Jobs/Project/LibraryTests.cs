@@ -161,6 +161,33 @@ namespace ElviTor.Tests.Jobs.Project
                 File.ReadAllLines(dir + "/job.stp"));
         }
 
+        /// <summary>
+        /// With the list narrowed by a name search, the point deleted from the library is the one
+        /// selected on screen.
+        /// </summary>
+        [Fact]
+        public void AStakePointDeletedFromASearchedListIsTheOneSelected()
+        {
+            Document.ProjectData.ListStake.CreateFile(Named("job.stp"));
+            ctl_Project_StakeLib lib = Open<ctl_Project_StakeLib>("menuItemStakePointLibrary", "_ctlStakeLib");
+            Press(lib, "btnAppend_Click", other: StakeEditor("A1", 100, 200, 5, 10));
+            Press(lib, "btnAppend_Click", other: StakeEditor("B1", 110, 210, 6, 20));
+            Press(lib, "btnAppend_Click", other: StakeEditor("A2", 120, 220, 7, 30));
+            Press(lib, "btnSearch_Click", other: f =>
+            {
+                Activate(f);
+                Ui.Get<CheckBox>(f, "checkBoxName").Checked = true;
+                Ui.Get<QUADATIATextBox>(f, "txbName").Text = "A";
+                Ui.Click(f, "btnOK_Click");
+            });
+            // Newest first: row 0 is A2.
+            desktop.Invoke(() => Select(lib, "listviewPoints", 0));
+            Press(lib, "btnRemove_Click");
+
+            Assert.Equal(new[] { "#StakePoints,File Version:1", "A1,100.000000,200.000000,5.000000,0,10", "B1,110.000000,210.000000,6.000000,0,20" },
+                File.ReadAllLines(dir + "/job.stp"));
+        }
+
         /// <summary>The nodes of the file dialog's tree that show: those whose folders are open.</summary>
         static IEnumerable<TreeNode> Shown(TreeNodeCollection nodes)
         {
