@@ -315,6 +315,32 @@ namespace ElviTor.Tests.Jobs.Road
             Assert.Equal(99.91, h, 9);
         }
 
+        /// <summary>
+        /// A template with a left side only, applied before it was saved, is saved with an empty
+        /// right side and becomes the road's template.
+        /// </summary>
+        [Fact]
+        public void AOneSidedTemplateAppliedUnsavedIsSavedAndApplied()
+        {
+            string file = Path.Combine(dir, "left.tpl");
+            desktop.Invoke(() =>
+            {
+                ctlTransect page = new ctlTransect();
+                Answer<frmTransectEditor>(editor =>
+                {
+                    Type(editor, "tbDist", "3.5");
+                    Type(editor, "tbSlope", "-2");
+                    Click(editor, "buttonOK_Click");
+                });
+                Click(page, "buttonAdd_Click");
+                CloseMessage();
+                SaveAs(file);
+                Click(page, "BtLoad_Click");
+            });
+            Assert.Equal(new[] { "Transections:", "3.5,-0.02", "" }, File.ReadAllLines(file));
+            Assert.Equal(file, Document.SurveySet.RoadTransectsFilePath);
+        }
+
         /// <summary>Runs the page's Add with its editor answered by fill, then cancelled; returns the messages shown.</summary>
         List<string> AddRefused(ctlCenterLine page, string tab, Action<Form> fill)
         {
