@@ -200,6 +200,37 @@ namespace ElviTor.Tests.Jobs.Cogo
         }
 
         [Fact]
+        public void IndirectAHeightGoesOnPastB()
+        {
+            frmIndirectA form = new frmIndirectA();
+            // The lines cross 50 m past B, where AB, rising 10 m per 100 m, stands at 25; CD is level at 0.
+            Slots(form, new[] { "0", "0", "10" }, new[] { "100", "0", "20" }, new[] { "150", "-50", "0" }, new[] { "150", "50", "0" });
+            Click(form, "buttonCompute_Click");
+            Assert.Equal(new[] { "150.000", "0.000", "12.500" }, Result(form));
+        }
+
+        /// <summary>B (by distances) and D (by angles) give P the height of the nearer known point more.</summary>
+        [Fact]
+        public void IndirectBAndDWeighTheNearerPointsHeightMore()
+        {
+            // P 3 m from A and 7 m from B, on AB: 3/10 of the way from 10 up to 20.
+            frmIndirectB b = new frmIndirectB();
+            Slots(b, new[] { "0", "0", "10" }, new[] { "10", "0", "20" });
+            Type(b, "textBoxL1", "3");
+            Type(b, "textBoxL2", "7");
+            Click(b, "buttonCompute_Click");
+            Assert.Equal(new[] { "3.000", "0.000", "13.0000" }, Result(b));
+
+            // 60° at A and 30° at B: AP = 5, BP = 5·√3, so hP = 10 + 10·5/(5 + 5·√3).
+            frmIndirectD d = new frmIndirectD();
+            Slots(d, new[] { "0", "0", "10" }, new[] { "10", "0", "20" });
+            Get<QUADATIATextBox>(d, "angleInputA").data = Math.PI / 3;
+            Get<QUADATIATextBox>(d, "angleInputB").data = Math.PI / 6;
+            Click(d, "buttonCompute_Click");
+            Assert.Equal(new[] { "2.5000", "-4.3301", "13.6603" }, Result(d));
+        }
+
+        [Fact]
         public void IndirectBIntersectsTwoDistancesAndRefusesCirclesThatDoNotMeet()
         {
             frmIndirectB form = new frmIndirectB();
