@@ -331,6 +331,25 @@ namespace ElviTor.Tests.Jobs.Road
             Assert.Equal(40, Document.MySet.RoadCrossSectionSurveyStation);
         }
 
+        /// <summary>The station's step buttons pass over an emptied box and step again once it is typed.</summary>
+        [Fact]
+        public void CrossSectionStationStepsPastAnEmptyBox()
+        {
+            string stepped = null;
+            desktop.Invoke(() =>
+            {
+                frmCrossSectionSurveyStation station = frmCrossSectionSurveyStation.Instance;
+                Get<QUADATIATextBox>(station, "tbStationInterval").Text = "20";
+                Get<QUADATIATextBox>(station, "tbStation").Text = "";
+                Click(station, "btStationPlus_Click");
+                Click(station, "btStationMinus_Click");
+                Get<QUADATIATextBox>(station, "tbStation").Text = "30";
+                Click(station, "btStationPlus_Click");
+                stepped = Get<QUADATIATextBox>(station, "tbStation").Text;
+            });
+            Assert.Equal("50", stepped);
+        }
+
         /// <summary>A station's centre point is recorded once: a second one keeps the dialog open.</summary>
         [Fact]
         public void ASecondCentrePointAtTheStationIsRefused()
