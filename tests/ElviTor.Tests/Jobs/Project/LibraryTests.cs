@@ -26,6 +26,7 @@ namespace ElviTor.Tests.Jobs.Project
         readonly string stake = Document.ProjectData.ListStake.FileFullPath;
         readonly string store = Document.ProjectData.ListStore.FileFullPath;
         readonly string cross = Document.ProjectData.ListCrossSection.FileFullPath;
+        readonly string control = Document.ProjectData.ListControl.FileFullPath;
         readonly Form project;
 
         public LibraryTests(Desktop desktop)
@@ -45,6 +46,8 @@ namespace ElviTor.Tests.Jobs.Project
             data.ListStore.LoadFile();
             data.ListCrossSection.FileFullPath = cross;
             data.ListCrossSection.LoadFile();
+            data.ListControl.FileFullPath = control;
+            data.ListControl.LoadFile();
             Directory.Delete(dir, true);
         }
 
@@ -185,6 +188,34 @@ namespace ElviTor.Tests.Jobs.Project
             Press(lib, "btnRemove_Click");
 
             Assert.Equal(new[] { "#StakePoints,File Version:1", "A1,100.000000,200.000000,5.000000,0,10", "B1,110.000000,210.000000,6.000000,0,20" },
+                File.ReadAllLines(dir + "/job.stp"));
+        }
+
+        /// <summary>
+        /// The stake point editor left in latitude/longitude opens again on grid values: a new
+        /// name keeps the point where it is.
+        /// </summary>
+        [Fact]
+        public void TheStakePointEditorLeftInLatitudeOpensAgainOnGridValues()
+        {
+            Document.ProjectData.ListStake.CreateFile(Named("job.stp"));
+            ctl_Project_StakeLib lib = Open<ctl_Project_StakeLib>("menuItemStakePointLibrary", "_ctlStakeLib");
+            Press(lib, "btnAppend_Click", other: StakeEditor("S1", 100, 200, 5, 10));
+            desktop.Invoke(() => Select(lib, "listviewPoints", 0));
+            Press(lib, "btnUpdate_Click", other: f =>
+            {
+                Activate(f);
+                Ui.Get<RadioButton>(f, "rbBLH").Checked = true;
+                Ui.Click(f, "btOK_Click");
+            });
+            Press(lib, "btnUpdate_Click", other: f =>
+            {
+                Activate(f);
+                Ui.Get<QUADATIATextBox>(f, "textBoxName").Text = "S2";
+                Ui.Click(f, "btOK_Click");
+            });
+
+            Assert.Equal(new[] { "#StakePoints,File Version:1", "S2,100.000000,200.000000,5.000000,0,10" },
                 File.ReadAllLines(dir + "/job.stp"));
         }
 
@@ -474,6 +505,7 @@ namespace ElviTor.Tests.Jobs.Project
             StorePoint measured = new StorePoint { PointName = "M1", Blh84 = blh };
             ControlPoint known = new ControlPoint { PointName = "K1", TrueType = 0, Blh = blh };
             data.ListStore.CreateFile(Named("job.zdz"));
+            data.ListControl.CreateFile(Named("job.Pt"));
             data.ListStore.Add(measured);
             data.ListControl.Add(known);
             data.truckpt = new TruckPoint { Dx = 1, Dy = 2, Dh = 3, IsUsing = true };
@@ -490,6 +522,10 @@ namespace ElviTor.Tests.Jobs.Project
                 Assert.Equal(grid.y - 2, saved.Single().Xyh.y, 6);
                 Assert.Equal(grid.h - 3, saved.Single().Xyh.h, 6);
                 Assert.Equal(grid.x, known.Xyh.x, 6);
+                // The worked-out control point is saved, not only kept in memory.
+                ControlPointCollection savedControl = new ControlPointCollection { FileFullPath = Named("job.Pt") };
+                savedControl.LoadFile();
+                Assert.Equal(grid.x, savedControl.Single().Xyh.x, 3);
             }
             finally
             {
