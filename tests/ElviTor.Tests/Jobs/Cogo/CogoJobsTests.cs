@@ -296,5 +296,36 @@ namespace ElviTor.Tests.Jobs.Cogo
             Assert.Equal(210.0, store[store.Count - 2].Xyh.y, 6);
             Assert.Equal(220.0, store[store.Count - 1].Xyh.y, 6);
         }
+
+        /// <summary>The virtual intersection point: a stored point keeps its values when the form works out the next.</summary>
+        [Fact]
+        public void XuJiaoDianStoresEachIntersectionAsAPointOfItsOwn()
+        {
+            frmXuJiaoDian form = new frmXuJiaoDian();
+            Type(form, "tbJD1X", "0");
+            Type(form, "tbJD1Y", "0");
+            Type(form, "tbJD2AX", "10");
+            Type(form, "tbJD2AY", "0");
+            Type(form, "tbJD2BY", "10");
+            Type(form, "tbJD3Y", "20");
+            StorePointCollection store = Document.ProjectData.ListStore;
+            foreach (string x in new[] { "30", "40" })
+            {
+                // The tangent through B and JD3 meets the one through JD1 and A at (x, 0).
+                Type(form, "tbJD2BX", x);
+                Type(form, "tbJD3X", x);
+                Click(form, "btXuJiao_Click");
+                Answer<frmStorePointEditor>(editor =>
+                {
+                    Call(editor, "Initialize");
+                    Get<TextBox>(editor, "tbPointFamilyName").Text = "XJ" + x;
+                    Click(editor, "btnOK_Click");
+                });
+                Click(form, "btSave_Click");
+            }
+            Assert.Equal("XJ30", store[store.Count - 2].PointName);
+            Assert.Equal(30.0, store[store.Count - 2].Xyh.x, 6);
+            Assert.Equal(40.0, store[store.Count - 1].Xyh.x, 6);
+        }
     }
 }
