@@ -357,6 +357,27 @@ namespace ElviTor.Tests.Jobs.Gps
         }
 
         /// <summary>
+        /// A blank line in the server address file: the editor lists the servers after it and
+        /// saves them back.
+        /// </summary>
+        [Fact]
+        public void ServerEditorKeepsTheServersAfterABlankLine()
+        {
+            string list = Document.EnvironmentSet.ApplicationPath + "Servers.dat";
+            File.WriteAllLines(list, new[] { "A:A:CMNET:127.0.0.1:2101", "", "B:B:CMNET:127.0.0.2:2102" }, System.Text.Encoding.Unicode);
+            try
+            {
+                Dialogs(() => Click(new frmServerAddressEditor("CMNET", "127.0.0.1", "2101"), "btSave_Click"));
+                ListView servers = Get<ListView>(new frmServerAddressEditor("", "", ""), "lvServers");
+                Assert.Equal(new[] { "A", "B" }, servers.Items.Cast<ListViewItem>().Select(i => i.Text));
+            }
+            finally
+            {
+                File.Delete(list);
+            }
+        }
+
+        /// <summary>
         /// The CORS page lists the caster's source table through the receiver and keeps the
         /// chosen node and login; while the receiver's network link is down it says so.
         /// </summary>
