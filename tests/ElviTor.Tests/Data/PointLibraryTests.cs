@@ -1,4 +1,5 @@
 using System;
+using System.Drawing;
 using System.IO;
 using QUADATIA.Data;
 using Xunit;
@@ -72,6 +73,50 @@ namespace ElviTor.Tests.Data
             Assert.True(read.LoadFile());
             Assert.Single(read.InnerList);
             Assert.Equal("P1", read[0].PointName);
+        }
+
+        /// <summary>A description longer than a record's 255 bytes is cut to fit, and the point reads back.</summary>
+        [Fact]
+        public void AStorePointWithALongChineseDescriptionComesBackWithItsCoordinates()
+        {
+            StorePointCollection list = new StorePointCollection();
+            list.CreateFile(WinPath("d.zdz"));
+            StorePoint p = new StorePoint();
+            p.PointName = "P1";
+            p.Xyh.x = 50.0;
+            string description = new string('路', 200);
+            p.Description = description;
+            list.AppendFile(p);
+
+            StorePointCollection read = new StorePointCollection();
+            read.FileFullPath = WinPath("d.zdz");
+            Assert.True(read.LoadFile());
+            Assert.Equal(50.0, read[0].Xyh.x);
+            Assert.StartsWith(read[0].Description, description);
+            Assert.Equal(p.Description, read[0].Description);
+        }
+
+        /// <summary>A point taken out of the library goes from the map at its next drawing with the view unchanged.</summary>
+        [Fact]
+        public void ARemovedStorePointLeavesTheMap()
+        {
+            StorePointCollection list = new StorePointCollection();
+            StorePoint p = new StorePoint();
+            p.Xyh.x = 10.0;
+            p.Xyh.y = 20.0;
+            list.Add(p);
+            ScreenPointConvertor view = new ScreenPointConvertor(100, 100) { CenterX = 10.0, CenterY = 20.0, Scale = 1.0 };
+            using (Bitmap map = new Bitmap(100, 100))
+            using (Graphics g = Graphics.FromImage(map))
+            {
+                g.Clear(Color.White);
+                list.Draw(g, (ScreenPointConvertor)view.Clone(), 0, 0, 100, 100);
+                Assert.NotEqual(Color.White.ToArgb(), map.GetPixel(50, 50).ToArgb());
+                list.Remove(p);
+                g.Clear(Color.White);
+                list.Draw(g, (ScreenPointConvertor)view.Clone(), 0, 0, 100, 100);
+                Assert.Equal(Color.White.ToArgb(), map.GetPixel(50, 50).ToArgb());
+            }
         }
 
         [Fact]
