@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -208,6 +209,33 @@ namespace ElviTor.Tests.Jobs.Project
                 env.HistoryPrjList.Remove(name);
                 if (Directory.Exists(env.ProjectRoot + "\\" + name))
                     Directory.Delete(env.ProjectRoot + "\\" + name, true);
+            }
+        }
+
+        /// <summary>Under a culture that writes decimal commas, the project file keeps its truck and correction points.</summary>
+        [Fact]
+        public void UnderACommaCultureTheProjectKeepsItsTruckAndCorrectionPoints()
+        {
+            EnvironmentSetting env = Document.EnvironmentSet;
+            ProjectDocument data = Document.ProjectData;
+            TruckPoint truck = data.truckpt;
+            RegulatePoint regulate = data.Regulate;
+            CultureInfo culture = System.Threading.Thread.CurrentThread.CurrentCulture;
+            data.truckpt = new TruckPoint { Dx = 1.5, IsUsing = true, PtName = "T1" };
+            data.Regulate = new RegulatePoint { SH = 10.25, IsUsing = true, PtName = "R1" };
+            System.Threading.Thread.CurrentThread.CurrentCulture = new CultureInfo("de-DE");
+            try
+            {
+                data.SaveProject();
+                Assert.True(data.Open(env.ProjectName, env.ProjectPath, env.PointLibraryPath));
+                Assert.Equal(new object[] { 1.5, "T1", 10.25, "R1" }, new object[] { data.truckpt.Dx, data.truckpt.PtName, data.Regulate.SH, data.Regulate.PtName });
+            }
+            finally
+            {
+                System.Threading.Thread.CurrentThread.CurrentCulture = culture;
+                data.truckpt = truck;
+                data.Regulate = regulate;
+                data.SaveProject();
             }
         }
 
