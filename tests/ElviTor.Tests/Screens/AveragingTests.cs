@@ -1,6 +1,10 @@
 using System;
+using System.Drawing;
+using System.Windows.Forms;
 using QUADATIA;
+using QUADATIA.UI.Controls;
 using Xunit;
+using static ElviTor.Tests.Jobs.Setting.ScreenDriver;
 
 namespace ElviTor.Tests.Screens
 {
@@ -53,6 +57,30 @@ namespace ElviTor.Tests.Screens
             finally
             {
                 Document.SurveySet.AverageLimit.CurrentMethod = AverageMethod.Average;
+            }
+        }
+
+        [Fact]
+        public void HistogramOfAClusterAndOneOutlierDraws()
+        {
+            using (Form form = new Form())
+            {
+                ctlRmsChart chart = new ctlRmsChart();
+                form.Controls.Add(chart);
+                for (int i = 0; i < 10; i++)
+                {
+                    chart.Points.Add(new RCPoint((i + 1).ToString(), 100 + i * 0.001, 200, 50));
+                }
+                chart.Points.Add(new RCPoint("11", 100.5, 200, 50));
+                chart.GetScale();
+                form.Show();
+                // From the plane view the next button turns to the X histogram.
+                Get<Button>(chart, "btnNext").PerformClick();
+                Assert.Equal(ctlRmsChart.ChartType.Histogram_X, chart.Appearance);
+                using (Bitmap shot = new Bitmap(chart.Width, chart.Height))
+                {
+                    chart.DrawToBitmap(shot, new Rectangle(Point.Empty, chart.Size));
+                }
             }
         }
     }
