@@ -1,4 +1,6 @@
 using System;
+using System.Globalization;
+using System.Threading;
 using System.Windows.Forms;
 using QUADATIA.UI;
 using QUADATIA.UI.Controls;
@@ -89,6 +91,45 @@ namespace ElviTor.Tests.UI
             box.Text = "";
             box.Type("P1");
             Assert.Equal("P1", box.Text);
+        }
+
+        [Fact]
+        public void SouthernLatitudeOnAWholeMinuteShowsThatMinute()
+        {
+            Box box = new Box(InputType.Latitude);
+            box.data = -Rad(30.5);
+            Assert.Equal("30:30:00.00000S", box.Text);
+        }
+
+        [Fact]
+        public void PastedLatitudeThatIsNoAngleReadsZero()
+        {
+            Box box = new Box(InputType.Latitude);
+            box.data = Rad(30);
+            // Ctrl+V passes the filter, so the box holds whatever was pasted when the key is released.
+            ((TextBox)box).Text = "30:ab:00.00000N";
+            box.Type("\x16");
+            Assert.Equal(0.0, box.data);
+        }
+
+        [Fact]
+        public void TypedNumberKeepsItsPointInACommaCulture()
+        {
+            CultureInfo culture = Thread.CurrentThread.CurrentCulture;
+            try
+            {
+                Thread.CurrentThread.CurrentCulture = new CultureInfo("de-DE");
+                Box box = new Box(InputType.Double);
+                box.Type("12.5");
+                Assert.Equal(12.5, box.data);
+                box.InputType = InputType.Text;
+                box.Text = "7.25";
+                Assert.Equal(7.25, box.data);
+            }
+            finally
+            {
+                Thread.CurrentThread.CurrentCulture = culture;
+            }
         }
     }
 }
