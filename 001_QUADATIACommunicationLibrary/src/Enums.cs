@@ -10,8 +10,8 @@ namespace QUADATIA.CommunicationLibrary
         RTCM23,
         RTCM30,
         NovAtel,
-        // 界面按列表下标取值的别名(下标0-4;流动站向导的列表顺序即NovAtel的SupportRefType)
-        None = RTCA, RTCM = RTCM23, RD = RTCM30, QUADATIA = CMR, RTD = NovAtel,
+        // 界面使用的别名
+        RD = RTCM30,
         BJZhong = CMR, CGCS2000 = RTCA, GPS84 = RTCM23, WGS84 = RTCM30, OSGB36 = NovAtel,
         // Magellan板卡的缺省格式
         MgnCMR = CMR, RefType_MGD = CMR
