@@ -222,8 +222,8 @@ namespace ElviTor
 		{
 			base.AddKey(buttonClear, Keys.C, buttonClear_Click, Resources.TxtDescription_Clear);
 			base.AddKey(buttonFileOpen, Keys.F, buttonFileOpen_Click);
-			base.AddKey(buttonZoomIn, Keys.RButton | Keys.MButton | Keys.Control | Keys.Space, buttonZoomIn_Click, Resources.TxtDescription_ZoomIn);
-			base.AddKey(buttonZoomOut, Keys.Back | Keys.Control | Keys.Space, buttonZoomOut_Click, Resources.TxtDescription_ZoomOut);
+			base.AddKey(buttonZoomIn, Keys.Up | Keys.Control, buttonZoomIn_Click, Resources.TxtDescription_ZoomIn);
+			base.AddKey(buttonZoomOut, Keys.Down | Keys.Control, buttonZoomOut_Click, Resources.TxtDescription_ZoomOut);
 			base.AddKey(mapCE, Keys.Left, new EventHandler(mapCE.ViewLeft), Resources.TxtDescription_Left);
 			base.AddKey(mapCE, Keys.Right, new EventHandler(mapCE.ViewRight), Resources.TxtDescription_Right);
 			base.AddKey(mapCE, Keys.Up, new EventHandler(mapCE.ViewUp), Resources.TxtDescription_Up);

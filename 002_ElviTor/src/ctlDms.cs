@@ -87,7 +87,7 @@ namespace ElviTor
 
         protected override void RegistAccelerator()
         {
-            base.AddKey(this.QUADATIAButton1, Keys.LButton | Keys.MButton | Keys.Back | Keys.Shift, new EventHandler(this.QUADATIAButton1_Click));
+            base.AddKey(this.QUADATIAButton1, Keys.Enter | Keys.Shift, new EventHandler(this.QUADATIAButton1_Click));
         }
 
         protected override void Dispose(bool disposing)

@@ -164,10 +164,10 @@ namespace ElviTor
         protected override void RegistAccelerator()
         {
             AddKey(this.btAverage, Keys.A, this.btAverage_Click, Resources.TxtDescription_Average);
-            AddKey(this.btPickPoint, Keys.LButton | Keys.Back | Keys.Control, this.btNext_Click, Resources.TxtDescription_SelectStakePoint);
+            AddKey(this.btPickPoint, Keys.Tab | Keys.Control, this.btNext_Click, Resources.TxtDescription_SelectStakePoint);
             AddKey(this.btRecord, Keys.Space, this.btRecord_Click, Resources.TxtDescription_StorePoint);
-            AddKey(this.btZoomin, Keys.RButton | Keys.MButton | Keys.Space | Keys.Control, this.btZoomin_Click, Resources.TxtDescription_ZoomIn);
-            AddKey(this.btZoomout, Keys.Back | Keys.Space | Keys.Control, this.btZoomout_Click, Resources.TxtDescription_ZoomOut);
+            AddKey(this.btZoomin, Keys.Up | Keys.Control, this.btZoomin_Click, Resources.TxtDescription_ZoomIn);
+            AddKey(this.btZoomout, Keys.Down | Keys.Control, this.btZoomout_Click, Resources.TxtDescription_ZoomOut);
 
             AddKey(btAverage, Keys.D2, this.btAverage_Click, Resources.TxtDescription_Average);
             AddKey(btPickPoint, Keys.D1, this.btNext_Click, Resources.TxtDescription_SelectStakePoint);

@@ -173,16 +173,12 @@ namespace ElviTor
         {
             // 采集/平均/存点
             base.AddKey(btAverage, Keys.A, btAverage_Click, Resources.TxtDescription_Average);
-            // Keys.LButton | Keys.Back is 1 | 8 = 9, which is Keys.Tab, so this key is Ctrl+Tab.
-            base.AddKey(btPickPoint, Keys.LButton | Keys.Back | Keys.Control,
+            base.AddKey(btPickPoint, Keys.Tab | Keys.Control,
                 btPickPoint_Click, Resources.TxtDescription_SelectStakePoint);
             base.AddKey(btRecord, Keys.Space, btRecord_Click, Resources.TxtDescription_StorePoint);
-            // Keys.RButton | Keys.MButton | Keys.Space is 2 | 4 | 32 = 38, which is Keys.Up, so
-            // zoom in is Ctrl+Up.
-            base.AddKey(btZoomin, Keys.RButton | Keys.MButton | Keys.Space | Keys.Control,
+            base.AddKey(btZoomin, Keys.Up | Keys.Control,
                 btZoomin_Click, Resources.TxtDescription_ZoomIn);
-            // Keys.Back | Keys.Space is 8 | 32 = 40, which is Keys.Down, so zoom out is Ctrl+Down.
-            base.AddKey(btZoomout, Keys.Back | Keys.Space | Keys.Control,
+            base.AddKey(btZoomout, Keys.Down | Keys.Control,
                 btZoomout_Click, Resources.TxtDescription_ZoomOut);
 
             base.AddKey(btAverage, Keys.D2, btAverage_Click,

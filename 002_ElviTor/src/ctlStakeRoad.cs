@@ -653,10 +653,10 @@ namespace ElviTor
         protected override void RegistAccelerator()
         {
             base.AddKey(btAverage, Keys.A, new EventHandler(btAverage_Click), ElviTor.Properties.Resources.TxtDescription_Average);
-            base.AddKey(btPickPoint, Keys.Back | Keys.Control | Keys.LButton, new EventHandler(btNext_Click), ElviTor.Properties.Resources.TxtDescription_SelectStakePoint);
+            base.AddKey(btPickPoint, Keys.Tab | Keys.Control, new EventHandler(btNext_Click), ElviTor.Properties.Resources.TxtDescription_SelectStakePoint);
             base.AddKey(btRecord, Keys.Space, new EventHandler(btRecord_Click), ElviTor.Properties.Resources.TxtDescription_StorePoint);
-            base.AddKey(btZoomin, Keys.Space | Keys.Control | Keys.MButton | Keys.RButton, new EventHandler(btZoomin_Click), ElviTor.Properties.Resources.TxtDescription_ZoomIn);
-            base.AddKey(btZoomout, Keys.Back | Keys.Space | Keys.Control, new EventHandler(btZoomout_Click), ElviTor.Properties.Resources.TxtDescription_ZoomOut);
+            base.AddKey(btZoomin, Keys.Up | Keys.Control, new EventHandler(btZoomin_Click), ElviTor.Properties.Resources.TxtDescription_ZoomIn);
+            base.AddKey(btZoomout, Keys.Down | Keys.Control, new EventHandler(btZoomout_Click), ElviTor.Properties.Resources.TxtDescription_ZoomOut);
             base.AddKey(btAverage, Keys.D2, new EventHandler(btAverage_Click), ElviTor.Properties.Resources.TxtDescription_Average);
             base.AddKey(btPickPoint, Keys.D1, new EventHandler(btNext_Click), ElviTor.Properties.Resources.TxtDescription_SelectStakePoint);
             base.AddKey(btRecord, Keys.D3, new EventHandler(btRecord_Click), ElviTor.Properties.Resources.TxtDescription_StorePoint);

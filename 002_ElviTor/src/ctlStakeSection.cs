@@ -173,10 +173,10 @@ namespace ElviTor
             // Several keys share one action: A and 2 average, 1 picks a stake point, and Space, 3,
             // F2 and Enter record.
             base.AddKey(this.btAverage, Keys.A, this.btAverage_Click, Properties.Resources.TxtDescription_Average);
-            base.AddKey(this.btPickPoint, Keys.LButton | Keys.Control | Keys.Back, this.btNext_Click, Properties.Resources.TxtDescription_SelectStakePoint);
+            base.AddKey(this.btPickPoint, Keys.Tab | Keys.Control, this.btNext_Click, Properties.Resources.TxtDescription_SelectStakePoint);
             base.AddKey(this.btRecord, Keys.Space, this.btRecord_Click, Properties.Resources.TxtDescription_StorePoint);
-            base.AddKey(this.btZoomin, Keys.Control | Keys.MButton | Keys.RButton | Keys.Space, this.btZoomin_Click, Properties.Resources.TxtDescription_ZoomIn);
-            base.AddKey(this.btZoomout, Keys.Back | Keys.Control | Keys.Space, this.btZoomout_Click, Properties.Resources.TxtDescription_ZoomOut);
+            base.AddKey(this.btZoomin, Keys.Up | Keys.Control, this.btZoomin_Click, Properties.Resources.TxtDescription_ZoomIn);
+            base.AddKey(this.btZoomout, Keys.Down | Keys.Control, this.btZoomout_Click, Properties.Resources.TxtDescription_ZoomOut);
             base.AddKey(this.btAverage, Keys.D2, this.btAverage_Click, Properties.Resources.TxtDescription_Average);
             base.AddKey(this.btPickPoint, Keys.D1, this.btNext_Click, Properties.Resources.TxtDescription_SelectStakePoint);
             base.AddKey(this.btRecord, Keys.D3, this.btRecord_Click, Properties.Resources.TxtDescription_StorePoint);

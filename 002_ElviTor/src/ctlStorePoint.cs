@@ -582,12 +582,8 @@ namespace ElviTor
 			AddKey(btAverage, System.Windows.Forms.Keys.A, new EventHandler(btAverage_Click), Properties.Resources.TxtDescription_Average);
 			AddKey(btAuto, System.Windows.Forms.Keys.R, new EventHandler(buttonAuto_Click), Properties.Resources.TxtDescription_AutoRecord);
 			AddKey(btRecord, System.Windows.Forms.Keys.Space, new EventHandler(btRecord_Click), Properties.Resources.TxtDescription_StorePoint);
-			// Keys.RButton, MButton and Space OR together to 0x26, which is the value of Keys.Up,
-			// so with Control this binding fires on Ctrl+Up.
-			AddKey(btZoomin, System.Windows.Forms.Keys.RButton | System.Windows.Forms.Keys.MButton | System.Windows.Forms.Keys.Space | System.Windows.Forms.Keys.Control, new EventHandler(btZoomin_Click), Properties.Resources.TxtDescription_ZoomIn);
-			// Keys.Back | Keys.Space is 0x28, the value of Keys.Down, so this binding fires on
-			// Ctrl+Down.
-			AddKey(btZoomout, System.Windows.Forms.Keys.Back | System.Windows.Forms.Keys.Space | System.Windows.Forms.Keys.Control, new EventHandler(btZoomout_Click), Properties.Resources.TxtDescription_ZoomOut);
+			AddKey(btZoomin, System.Windows.Forms.Keys.Up | System.Windows.Forms.Keys.Control, new EventHandler(btZoomin_Click), Properties.Resources.TxtDescription_ZoomIn);
+			AddKey(btZoomout, System.Windows.Forms.Keys.Down | System.Windows.Forms.Keys.Control, new EventHandler(btZoomout_Click), Properties.Resources.TxtDescription_ZoomOut);
 
 			AddKey(mapCE1, System.Windows.Forms.Keys.Left, new EventHandler(mapCE1.ViewLeft), Properties.Resources.TxtDescription_Left);
 			AddKey(mapCE1, System.Windows.Forms.Keys.Right, new EventHandler(mapCE1.ViewRight), Properties.Resources.TxtDescription_Right);

@@ -354,7 +354,7 @@ namespace ElviTor
             this.AddKey(this.buttonList, Keys.L, this.buttonList_Click,Properties.Resources.TxtDescription_Lib);
             this.AddKey(this.buttonStore, Keys.S, this.buttonStore_Click);
             this.AddKey(this.buttonGraph, Keys.T, this.buttonGraph_Click,Properties.Resources.TxtDescription_Graph);
-            this.AddKey(this.buttonCompute, Keys.Shift | Keys.Enter | Keys.Back | Keys.MButton | Keys.LButton, this.buttonCompute_Click);
+            this.AddKey(this.buttonCompute, Keys.Enter | Keys.Shift, this.buttonCompute_Click);
             this.AddKey(this.QUADATIAButton1, Keys.Escape, this.QUADATIAButton1_Click);
         }
 

@@ -219,8 +219,7 @@ namespace ElviTor
 			AddKey(buttonList, Keys.L, buttonList_Click, Properties.Resources.TxtDescription_Lib);
 			AddKey(buttonStore, Keys.S, buttonStore_Click);
 			AddKey(buttonGraph, Keys.T, buttonGraph_Click, Properties.Resources.TxtDescription_Graph);
-			// 1 | 4 | 8 is the Enter key code, so this binds Shift+Enter.
-			AddKey(buttonCompute, Keys.LButton | Keys.MButton | Keys.Back | Keys.Shift, buttonCompute_Click);
+			AddKey(buttonCompute, Keys.Enter | Keys.Shift, buttonCompute_Click);
 			AddKey(QUADATIAButton1, Keys.Escape, QUADATIAButton1_Click);
 		}
 

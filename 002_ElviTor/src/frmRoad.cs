@@ -309,7 +309,7 @@ namespace ElviTor
             AddKey(this, Keys.R, this.menuItemOpenCrossSectionPointLib_Click, Resources.TxtDescription_OpenStorePointsLib);
             // The caption passed here is the menu text at registration time. Later label changes
             // in QuickLaunch_Popup do not affect it.
-            AddKey(this, Keys.ShiftKey | Keys.Control | Keys.Space, this.ConnectGPS, mnGPS.Text);
+            AddKey(this, Keys.D0 | Keys.Control, this.ConnectGPS, mnGPS.Text);
         }
         private void menuItemOpenControlPointsLib_Click(object sender, EventArgs e)
         {

@@ -237,7 +237,7 @@ namespace ElviTor
             AddKey(btViewDetail, Keys.D, new System.EventHandler(btViewDetail_Click));
             AddKey(button4, Keys.Up | Keys.Control,
                 new System.EventHandler(button4_Click), ElviTor.Properties.Resources.TxtDescription_ZoomIn);
-            AddKey(button5, Keys.Back | Keys.Space | Keys.Control,
+            AddKey(button5, Keys.Down | Keys.Control,
                 new System.EventHandler(button5_Click), ElviTor.Properties.Resources.TxtDescription_ZoomOut);
             AddKey(btOK, Keys.Return, new System.EventHandler(buttonOK_Click));
 

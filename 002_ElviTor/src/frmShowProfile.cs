@@ -90,10 +90,8 @@ namespace ElviTor
 		protected override void RegistAccelerator()
 		{
 			base.AddKey(this.btCheckSta, Keys.C, new EventHandler(this.btCheckSta_Click));
-			// These flags OR to 0x37, the key code of 7.
-			base.AddKey(this.button4, Keys.Space | Keys.RButton | Keys.MButton | Keys.ControlKey, new EventHandler(this.button4_Click), Resources.TxtDescription_ZoomIn);
-			// These flags OR to 0x39, the key code of 9.
-			base.AddKey(this.button5, Keys.Back | Keys.Space | Keys.ControlKey, new EventHandler(this.button5_Click), Resources.TxtDescription_ZoomOut);
+			base.AddKey(this.button4, Keys.D7, new EventHandler(this.button4_Click), Resources.TxtDescription_ZoomIn);
+			base.AddKey(this.button5, Keys.D9, new EventHandler(this.button5_Click), Resources.TxtDescription_ZoomOut);
 			base.AddKey(this.btOK, Keys.Return, new EventHandler(this.buttonOK_Click));
 			base.AddKey(this.mapCE1, Keys.Left, new EventHandler(this.mapCE1.ViewLeft), Resources.TxtDescription_Left);
 			base.AddKey(this.mapCE1, Keys.Right, new EventHandler(this.mapCE1.ViewRight), Resources.TxtDescription_Right);

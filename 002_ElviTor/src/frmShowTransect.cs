@@ -231,8 +231,8 @@ namespace ElviTor
         /// </summary>
         protected override void RegistAccelerator()
         {
-            this.AddKey(this.button4, Keys.RButton | Keys.MButton | Keys.Space | Keys.Control, this.button4_Click, Properties.Resources.TxtDescription_ZoomIn);
-            this.AddKey(this.button5, Keys.Back | Keys.Space | Keys.Control, this.button5_Click);
+            this.AddKey(this.button4, Keys.Up | Keys.Control, this.button4_Click, Properties.Resources.TxtDescription_ZoomIn);
+            this.AddKey(this.button5, Keys.Down | Keys.Control, this.button5_Click);
             this.AddKey(this.btOK, Keys.Enter, this.buttonOK_Click, Properties.Resources.TxtDescription_ZoomOut);
 
             // Arrow keys pan the map directly, and Q fits the view through the full-screen

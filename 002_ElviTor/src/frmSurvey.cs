@@ -446,7 +446,7 @@ namespace ElviTor
             AddKey(ctlSatInViewIndicator1, Keys.C, ctlSatInViewIndicator1_Click, Resources.TxtDescription_SatInfo);
             // The description is the menu text at registration time; later changes made by
             // QuickLaunch_Popup do not reach it.
-            AddKey(this, Keys.ShiftKey | Keys.Space | Keys.Control, MenuItemGps_Clicked, mnGPS.Text);
+            AddKey(this, Keys.D0 | Keys.Control, MenuItemGps_Clicked, mnGPS.Text);
         }
         #endregion
 

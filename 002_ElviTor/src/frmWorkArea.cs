@@ -371,9 +371,9 @@ namespace ElviTor
         {
             AddKey(buttonOK, Keys.Return, new EventHandler(buttonOK_Click));
             AddKey(btCancel, Keys.Escape, new EventHandler(buttonCancel_Click));
-            AddKey(mapCE1, Keys.RButton | Keys.MButton | Keys.Space | Keys.Control,
+            AddKey(mapCE1, Keys.Up | Keys.Control,
                 new EventHandler(btZoomin_Click), Properties.Resources.TxtDescription_ZoomIn);
-            AddKey(mapCE1, Keys.Back | Keys.Space | Keys.Control,
+            AddKey(mapCE1, Keys.Down | Keys.Control,
                 new EventHandler(btZoomout_Click), Properties.Resources.TxtDescription_ZoomOut);
             AddKey(mapCE1, Keys.Left,
                 new EventHandler(mapCE1.ViewLeft), Properties.Resources.TxtDescription_Left);
