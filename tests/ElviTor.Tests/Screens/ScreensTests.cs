@@ -15,7 +15,7 @@ using Xunit;
 namespace ElviTor.Tests.Screens
 {
     /// <summary>
-    /// The screens of issue 17, each through the code that opens it or reads what it set.
+    /// Screens, each through the code that opens it or reads what it set.
     /// </summary>
     public class ScreensTests
     {

@@ -39,7 +39,7 @@ namespace ElviTor.Tests.Jobs.Cogo
             return new[] { Get<QUADATIATextBox>(form, "textBoxPointX").Text, Get<QUADATIATextBox>(form, "textBoxPointY").Text, Get<QUADATIATextBox>(form, "textBoxPointH").Text };
         }
 
-        // Issue 15: the area of a polygon, through the area screen.
+        // The area of a polygon, through the area screen.
         [Fact]
         public void AreaScreenGivesAreaAndPerimeterOfThePolygon()
         {
