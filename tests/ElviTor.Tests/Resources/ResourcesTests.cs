@@ -94,7 +94,7 @@ namespace ElviTor.Tests.Resources
         [InlineData("Txt_FileFilter_CL", "*.sec", "*.phi", "*.xy", "*.txt")]
         // ctl_Project_CrossSectionTable: 0 to 3 go to Save2File, 4 to CustomOutPut.
         [InlineData("Txt_FileFiler_DMX", "*.dmx", "*.txt", "*.csv", "*.dat", "*.csv")]
-        // StoreLib.zh_cn.cs btnFileExport_Click, cases 0 to 9.
+        // ctl_Project_StoreLib.cs btnFileExport_Click, cases 0 to 9.
         [InlineData("Txt_FileFilter_Store_Export", "*.txt", "*.shp", "*.csv", "*.csv", "*.txt", "*.txt", "*.dat", "*.csv", "*.dat", "*.txt")]
         public void FileFiltersHaveTheFormMyFileDialogParses(string name, params string[] patterns)
         {
