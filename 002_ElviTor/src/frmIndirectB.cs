@@ -250,30 +250,24 @@ namespace ElviTor
             // Empty or non-numeric text is reported as invalid input.
             int i = comboBoxID.SelectedIndex;
             double dist;
-            double x, y, h;
+            double x = 0, y = 0, h = 0;
+            if ((i == 0 || i == 1)
+                && (!double.TryParse(textBoxX.Text, out x)
+                    || !double.TryParse(textBoxY.Text, out y)
+                    || !double.TryParse(textBoxH.Text, out h)))
+            {
+                MessageBox.Show(Properties.Resources.Msg_InvalidInput, Properties.Resources.Msg_Title_Warning);
+                return;
+            }
             switch (i)
             {
                 case 0:
-                    if (!double.TryParse(textBoxX.Text, out x)
-                        || !double.TryParse(textBoxY.Text, out y)
-                        || !double.TryParse(textBoxH.Text, out h))
-                    {
-                        MessageBox.Show(Properties.Resources.Msg_InvalidInput,Properties.Resources.Msg_Title_Warning);
-                        return;
-                    }
                     _stpA.Xyh.x = x;
                     _stpA.Xyh.y = y;
                     _stpA.Xyh.h = h;
                     _stpA.PointName = "A";
                     break;
                 case 1:
-                    if (!double.TryParse(textBoxX.Text, out x)
-                        || !double.TryParse(textBoxY.Text, out y)
-                        || !double.TryParse(textBoxH.Text, out h))
-                    {
-                        MessageBox.Show(Properties.Resources.Msg_InvalidInput,Properties.Resources.Msg_Title_Warning);
-                        return;
-                    }
                     _stpB.Xyh.x = x;
                     _stpB.Xyh.y = y;
                     _stpB.Xyh.h = h;
