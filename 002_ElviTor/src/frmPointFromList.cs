@@ -359,13 +359,13 @@ namespace ElviTor
                     case 1:
                         // File points are cloned, so the caller gets a copy independent of the
                         // loaded list.
-                        ReturnPt = (HDPoint)_listFileStorePoint[ToListIndex(i => _listFileStorePoint[i].PointName, _listFileStorePoint.Count, index)].Clone();
+                        ReturnPt = (HDPoint)_listFileStorePoint[ToListIndex(_listFileStorePoint, index)].Clone();
                         break;
                     case 2:
-                        ReturnPt = (HDPoint)_listFileControlPoint[ToListIndex(i => _listFileControlPoint[i].PointName, _listFileControlPoint.Count, index)].Clone();
+                        ReturnPt = (HDPoint)_listFileControlPoint[ToListIndex(_listFileControlPoint, index)].Clone();
                         break;
                     case 3:
-                        ReturnPt = (HDPoint)_listFileStakePoint[ToListIndex(i => _listFileStakePoint[i].PointName, _listFileStakePoint.Count, index)].Clone();
+                        ReturnPt = (HDPoint)_listFileStakePoint[ToListIndex(_listFileStakePoint, index)].Clone();
                         break;
                 }
 
@@ -379,16 +379,16 @@ namespace ElviTor
                     case 0:
                         // Project points are handed out as the stored objects themselves, so
                         // changes the caller makes to ReturnPt reach the project data.
-                        ReturnPt = Document.ProjectData.ListStore[ToListIndex(i => Document.ProjectData.ListStore[i].PointName, Document.ProjectData.ListStore.Count, index)];
+                        ReturnPt = Document.ProjectData.ListStore[ToListIndex(Document.ProjectData.ListStore, index)];
                         break;
                     case 1:
-                        ReturnPt = Document.ProjectData.ListControl[ToListIndex(i => Document.ProjectData.ListControl[i].PointName, Document.ProjectData.ListControl.Count, index)];
+                        ReturnPt = Document.ProjectData.ListControl[ToListIndex(Document.ProjectData.ListControl, index)];
                         break;
                     case 2:
-                        ReturnPt = Document.ProjectData.ListStake[ToListIndex(i => Document.ProjectData.ListStake[i].PointName, Document.ProjectData.ListStake.Count, index)];
+                        ReturnPt = Document.ProjectData.ListStake[ToListIndex(Document.ProjectData.ListStake, index)];
                         break;
                     case 3:
-                        ReturnPt = Document.ProjectData.ListCrossSection[ToListIndex(i => Document.ProjectData.ListCrossSection[i].PointName, Document.ProjectData.ListCrossSection.Count, index)];
+                        ReturnPt = Document.ProjectData.ListCrossSection[ToListIndex(Document.ProjectData.ListCrossSection, index)];
                         break;
                 }
 
@@ -404,11 +404,11 @@ namespace ElviTor
         /// <summary>
         /// Maps a position in the name list to the point list position, skipping points without a name.
         /// </summary>
-        private static int ToListIndex(Func<int, string> nameAt, int count, int nameIndex)
+        private static int ToListIndex<T>(HDPointCollection<T> list, int nameIndex) where T : HDPoint
         {
-            for (var i = 0; i < count; i++)
+            for (var i = 0; i < list.Count; i++)
             {
-                if (nameAt(i) != null && nameIndex-- == 0) return i;
+                if (list[i].PointName != null && nameIndex-- == 0) return i;
             }
             return -1;
         }
