@@ -88,11 +88,11 @@ namespace QUADATIA.Data
         {
             // Eleven comma-separated fields in the order TryParse reads them. A comma inside
             // PtName splits it, and only the eleventh field comes back as the name.
-            return string.Format("{0},{1},{2},{3},{4},{5},{6},{7},{8},{9},{10}",
+            return string.Format(CultureInfo.InvariantCulture, "{0},{1},{2},{3},{4},{5},{6},{7},{8},{9},{10}",
                 IsUsing ? "Y" : "N",
-                Sx.ToString(CultureInfo.InvariantCulture),Sy.ToString(CultureInfo.InvariantCulture),Sh.ToString(CultureInfo.InvariantCulture),
-                Tx.ToString(CultureInfo.InvariantCulture), Ty.ToString(CultureInfo.InvariantCulture), Th.ToString(CultureInfo.InvariantCulture),
-                _Dx.ToString(CultureInfo.InvariantCulture),_Dy.ToString(CultureInfo.InvariantCulture), _Dh.ToString(CultureInfo.InvariantCulture),
+                Sx,Sy,Sh,
+                Tx, Ty, Th,
+                _Dx,_Dy, _Dh,
                 PtName);
         }
         public static bool TryParse(string line, out TruckPoint truckPoint)
