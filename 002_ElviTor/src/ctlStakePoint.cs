@@ -1368,15 +1368,11 @@ namespace ElviTor
                 Document.EnvironmentSet.Gps.IsDemo == true)  // 若已连接GPS接收机，初始化完成，且移动坐标已获得，才添加GPS点
             {
                 XYH gpsCoord = new XYH();
-                double gpsB = Document.GpsMsg.Position.Data.Blh84.B - Document.ProjectData.Regulate.Db;
-                double gpsL = Document.GpsMsg.Position.Data.Blh84.L - Document.ProjectData.Regulate.Dl;
-                double gpsH = Document.GpsMsg.Position.Data.Blh84.H - Document.ProjectData.Regulate.Dh;
-                gpsH -= Document.EnvironmentSet.AntCurrent.AntH;
-                double gpsX = 0, gpsY = 0, gpsHeight = 0;
-                Document.BLH2XYh(gpsB, gpsL, gpsH, ref gpsX, ref gpsY, ref gpsHeight);
-                gpsCoord.x = gpsX - Document.ProjectData.truckpt.Dx;
-                gpsCoord.y = gpsY - Document.ProjectData.truckpt.Dy;
-                gpsCoord.h = gpsHeight - Document.ProjectData.truckpt.Dh;
+                Document.BLH2XYh(Document.GpsMsg.Position.Data.Blh84.B - Document.ProjectData.Regulate.Db,
+                    Document.GpsMsg.Position.Data.Blh84.L - Document.ProjectData.Regulate.Dl,
+                    Document.GpsMsg.Position.Data.Blh84.H - Document.ProjectData.Regulate.Dh - Document.EnvironmentSet.AntCurrent.AntH, ref gpsCoord.x, ref gpsCoord.y, ref gpsCoord.h);
+                gpsCoord.x -= Document.ProjectData.truckpt.Dx;
+                gpsCoord.y -= Document.ProjectData.truckpt.Dy;
                 if (initelized == false)
                 {
                     maxX = minX = gpsCoord.x;
