@@ -76,16 +76,12 @@ namespace QUADATIA.UI.Controls
                     {
                         button.AppearanceChanged += new EventHandler(FastButton_AppearanceChanged);
                         button.RectangleChanged += new EventHandler(FastButton_RectangleChanged);
-                        if (this.Parent != null)
-                        {
-                            if (button.HotKey != System.Windows.Forms.Keys.None)
-                            {
-                                this.AddKey(this, button.HotKey, new EventHandler(DispatchHotKey), button.Text == string.Empty ? button.Description : button.Text);
-                            }
-                            button.DescriptionChanged += new EventHandler(btn_HotKeyOrDescriptionChanged);
-                            button.HotKeyChanged += new EventHandler(btn_HotKeyOrDescriptionChanged);
-                        }
                     }
+                }
+                // Placed already: OnParentChanged will not run for these buttons.
+                if (this.Parent != null)
+                {
+                    RegistButtonHotKeys();
                 }
                 Invalidate();
             }
@@ -252,6 +248,14 @@ namespace QUADATIA.UI.Controls
             // Base runs first and re-registers all keys. Button hot keys are added after it, so
             // they are not unregistered again.
             base.OnParentChanged(e);
+            RegistButtonHotKeys();
+        }
+
+        /// <summary>
+        /// Registers each button's hot key and follows changes of its key or description.
+        /// </summary>
+        private void RegistButtonHotKeys()
+        {
             if (buttons != null)
             {
                 foreach (FastButton fb in buttons)
