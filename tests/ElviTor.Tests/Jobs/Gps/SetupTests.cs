@@ -204,11 +204,7 @@ namespace ElviTor.Tests.Jobs.Gps
             {
                 Document.ProjectData.Regulate = new RegulatePoint();
                 Document.Analyzer.FixNone();
-                ctlSetAutomatic page = new ctlSetAutomatic();
-                host.Controls.Add(page);
-                host.Show();
-                // The receiver reports its base in XYZ; the page shows it as BLH.
-                Assert.True(StandIn.Within(() => Math.Abs(Get<BLH>(page, "_blh").B * 180 / Math.PI - StandIn.Lat) < 1e-6), "no base position");
+                ctlSetAutomatic page = SetAutomaticShowingTheBase(host);
                 BLH base84 = Get<BLH>(page, "_blh");
                 Get<CheckBox>(page, "checkBoxXYH").Checked = false;
                 Box(page, "tbDstX", base84.B - 1e-7);
@@ -235,6 +231,19 @@ namespace ElviTor.Tests.Jobs.Gps
         }
 
         /// <summary>
+        /// The set-base-automatic page in the host, once it shows the base the receiver reports
+        /// (in XYZ; the page shows it as BLH).
+        /// </summary>
+        static ctlSetAutomatic SetAutomaticShowingTheBase(Form host)
+        {
+            ctlSetAutomatic page = new ctlSetAutomatic();
+            host.Controls.Add(page);
+            host.Show();
+            Assert.True(StandIn.Within(() => Math.Abs(Get<BLH>(page, "_blh").B * 180 / Math.PI - StandIn.Lat) < 1e-6), "no base position");
+            return page;
+        }
+
+        /// <summary>
         /// Set base automatic pressed without opening the antenna dialog takes the base antenna's
         /// pole height off the base position the receiver reports.
         /// </summary>
@@ -248,10 +257,7 @@ namespace ElviTor.Tests.Jobs.Gps
                 Document.Analyzer.FixNone();
                 double pole = Document.EnvironmentSet.AntBase.PoleVerticalHeight;
                 Document.EnvironmentSet.AntBase.PoleVerticalHeight = 1.5;
-                ctlSetAutomatic page = new ctlSetAutomatic();
-                host.Controls.Add(page);
-                host.Show();
-                Assert.True(StandIn.Within(() => Math.Abs(Get<BLH>(page, "_blh").B * 180 / Math.PI - StandIn.Lat) < 1e-6), "no base position");
+                ctlSetAutomatic page = SetAutomaticShowingTheBase(host);
                 BLH base84 = Get<BLH>(page, "_blh");
                 Get<CheckBox>(page, "checkBoxXYH").Checked = false;
                 Box(page, "tbDstX", base84.B);
