@@ -412,6 +412,32 @@ namespace ElviTor.Tests.Jobs.Project
         }
 
         [Fact]
+        public void AnEditCancelledAfterTakingAListedPointLeavesTheLibrarysPoint()
+        {
+            Page(lib =>
+            {
+                NewLibrary(lib);
+                Press(lib, "btnAppend_Click", Enter("K1", 100, 200, 10));
+                Press(lib, "btnAppend_Click", Enter("K2", 300, 400, 30));
+                Select(lib, 0);
+                // K1 is taken from the control library into K2's editor, which is then cancelled.
+                Press(lib, "btnUpdate_Click", f =>
+                {
+                    if (f is frmPointFromList)
+                    {
+                        Ui.Get<ComboBox>(f, "comboxPointList").SelectedIndex = 1;
+                        Ui.Click(f, "buttonOK_Click");
+                        return;
+                    }
+                    Ui.Click(f, "btnList_Click");
+                    Ui.Click(f, "btnCancel_Click");
+                });
+            });
+            Survey.SurveyTests.Forget(desktop, typeof(frmPointFromList));
+            Assert.Equal(new[] { 300.0, 400.0, 30.0 }, new[] { Document.ProjectData.ListControl[1].Xyh.x, Document.ProjectData.ListControl[1].Xyh.y, Document.ProjectData.ListControl[1].Xyh.h });
+        }
+
+        [Fact]
         public void ANewLibraryIsNotMadeOverAnExistingOne()
         {
             List<string> shown = new List<string>();
