@@ -295,6 +295,7 @@ namespace ElviTor
                             Document.xyh2BLH(editPoint.Xyh, ref editPoint.Blh);
                         }
 
+                        EditPoint.TrueType = rbBLH.Checked ? 0 : 1;
                         this.DialogResult = DialogResult.OK;
                         break;
                     // No discards the box contents.

@@ -438,6 +438,27 @@ namespace ElviTor.Tests.Jobs.Project
         }
 
         [Fact]
+        public void ALatitudeKeptOnCancelIsRecordedAsEnteredByLatitude()
+        {
+            string file = null;
+            Page(lib =>
+            {
+                file = NewLibrary(lib);
+                Press(lib, "btnAppend_Click", Enter("K1", 100, 200, 10));
+                Select(lib, 0);
+                // Switched to B, L, H and edited, then Cancel is answered Yes: the edit is kept.
+                Press(lib, "btnUpdate_Click", f =>
+                {
+                    Ui.Get<RadioButton>(f, "rbBLH").Checked = true;
+                    Ui.Box(f, "textBoxH", 50);
+                    Ui.Click(f, "btnCancel_Click");
+                }, DialogResult.Yes);
+            });
+            string[] fields = File.ReadAllLines(file)[1].Split(',');
+            Assert.Equal(new[] { "K1", "0" }, new[] { fields[0], fields[4] });
+        }
+
+        [Fact]
         public void ANewLibraryIsNotMadeOverAnExistingOne()
         {
             List<string> shown = new List<string>();
