@@ -160,5 +160,23 @@ namespace ElviTor.Tests.Data
             Assert.Equal("K1", read[0].PointName);
             Assert.Equal(0.5, read[0].Blh.B, 9);
         }
+
+        [Fact]
+        public void ExportedControlPointsAreImportedIntoAnotherLibrary()
+        {
+            ControlPointCollection list = new ControlPointCollection();
+            list.CreateFile(WinPath("a.Pt"));
+            ControlPoint p = new ControlPoint();
+            p.PointName = "K1";
+            p.Xyh.x = 100.0;
+            list.Add(p);
+            list.ExportCsvFile(WinPath("k.csv"));
+
+            ControlPointCollection read = new ControlPointCollection();
+            read.CreateFile(WinPath("b.Pt"));
+            Assert.True(read.ImportCsvFile(WinPath("k.csv")));
+            Assert.Equal("K1", read[0].PointName);
+            Assert.Equal(100.0, read[0].Xyh.x);
+        }
     }
 }

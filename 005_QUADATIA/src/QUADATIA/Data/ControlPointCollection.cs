@@ -109,14 +109,14 @@ namespace QUADATIA.Data
                 SaveFile();
                 return false;
             }
-            StreamReader F = File.OpenText(this.FileFullPath);
+            StreamReader F = File.OpenText(filePath);
             if (F.Peek() == -1) return false;
             string strLine = F.ReadLine();
             Match matcher = Regex.Match(strLine, @"" + this.fileIDString + @",File Version:(?<ver>\d*)");
             int ver = 0;
             if (matcher.Success)
             {
-                ver = int.Parse(matcher.Value);
+                ver = int.Parse(matcher.Groups["ver"].Value);
             }
             else
             {
@@ -141,10 +141,10 @@ namespace QUADATIA.Data
 
         public override bool ExportCsvFile(string filePath)
         {
-            // The output has two header lines: the file ID line with no version number, then the
+            // The output has two header lines: the file ID line with the version number, then the
             // column names.
             StreamWriter F = File.CreateText(filePath);
-            F.WriteLine(this.fileIDString + ",File Version:");
+            F.WriteLine(this.fileIDString + ",File Version:" + version.ToString());
             F.WriteLine(@"#GjigId,XmGjigName,GjigType,XmGjigTypeName,DkName,CgDate,XmLat,XmLon,XmHeight,GjigUsingState,XmGjigUsingStateName,Memo");
             foreach (ControlPoint p in this)
             {
