@@ -178,5 +178,28 @@ namespace ElviTor.Tests.Data
             Assert.Equal("K1", read[0].PointName);
             Assert.Equal(100.0, read[0].Xyh.x);
         }
+
+        [Fact]
+        public void TotalStationStakePointsComeBackFromTheirFile()
+        {
+            // The path is given as a folder and a bare name, to which the collection adds its extension.
+            Directory.CreateDirectory(Path.Combine(dir, "ts"));
+            BrabeRo.Data.TSStakePointCollection list = new BrabeRo.Data.TSStakePointCollection();
+            list.FilePath = WinPath("ts\\");
+            list.FileName = "t";
+            BrabeRo.Data.TSStakePoint p = new BrabeRo.Data.TSStakePoint();
+            p.PointName = "T1";
+            p.Xyh.y = 20.5;
+            p.IsStaked = true;
+            list.Add(p);
+            list.SaveFile();
+
+            BrabeRo.Data.TSStakePointCollection read = new BrabeRo.Data.TSStakePointCollection();
+            read.FileFullPath = list.FileFullPath;
+            Assert.True(read.LoadFile());
+            Assert.Equal("T1", read[0].PointName);
+            Assert.Equal(20.5, read[0].Xyh.y);
+            Assert.True(read[0].IsStaked);
+        }
     }
 }
