@@ -162,6 +162,19 @@ namespace ElviTor.Tests.Data
         }
 
         [Fact]
+        public void AnEmptyControlLibraryTakesNewPoints()
+        {
+            File.WriteAllText(Path.Combine(dir, "e.Pt"), "");
+            ControlPointCollection list = new ControlPointCollection();
+            list.FileFullPath = WinPath("e.Pt");
+            Assert.False(list.LoadFile());
+            ControlPoint p = new ControlPoint();
+            p.PointName = "K1";
+            list.AppendFile(p);
+            Assert.StartsWith("K1,", File.ReadAllText(Path.Combine(dir, "e.Pt")));
+        }
+
+        [Fact]
         public void ExportedControlPointsAreImportedIntoAnotherLibrary()
         {
             ControlPointCollection list = new ControlPointCollection();

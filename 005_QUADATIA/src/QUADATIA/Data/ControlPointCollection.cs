@@ -61,7 +61,7 @@ namespace QUADATIA.Data
                 return false;
             }
             StreamReader F = File.OpenText(this.FileFullPath);
-            if (F.Peek() == -1) return false;
+            if (F.Peek() == -1) { F.Close(); return false; }
             string strLine = F.ReadLine();
             Match matcher = Regex.Match(strLine, @"" + this.fileIDString + @",File Version:(?<ver>\d*)");
             int ver;
