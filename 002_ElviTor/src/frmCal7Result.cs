@@ -72,10 +72,10 @@ namespace ElviTor
                     maxHRMS = HRMS[j];
                 }
             }
-            // The PRMS maximum fills the vertical box and the HRMS maximum fills the horizontal
-            // one.
-            this.tbVRMS.data = maxPRMS;
-            this.tbHRMS.data = maxHRMS;
+            // PRMS holds the plane residuals and HRMS the height residuals, so the PRMS maximum
+            // fills the horizontal box and the HRMS maximum the vertical one.
+            this.tbHRMS.data = maxPRMS;
+            this.tbVRMS.data = maxHRMS;
         }
 
         private void buttonApply_Click(object sender, EventArgs e)

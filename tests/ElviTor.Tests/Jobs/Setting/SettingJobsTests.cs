@@ -337,5 +337,34 @@ namespace ElviTor.Tests.Jobs.Setting
                 File.Delete(DatumReader.DatumFile(conv.ProjectPath, "Bad"));
             }
         }
+
+        /// <summary>
+        /// One target height 0.3 m off: the result dialog shows the largest plane residual of the
+        /// list as HRMS and the largest height residual as VRMS.
+        /// </summary>
+        [Fact]
+        public void SevenParameterResultShowsPlaneResidualAsHrmsAndHeightResidualAsVrms()
+        {
+            QUADATIADatumPar truth = (QUADATIADatumPar)conv.PanDatumPar.Clone();
+            truth.ConvertModel = 1;
+            truth.SPs = new QUADATIASevenPar { DX = -12.3, DY = 130.4, DZ = 85.1, sWX = 1.5, sWY = -2.25, sWZ = 3.1, K = 1 + 4.2e-6 };
+            QUADATIACalusSeven[] pts = Pairs(truth, 4);
+            pts[2].h += 0.3;
+            ctl_Setting_CalcSurveyParam page = new ctl_Setting_CalcSurveyParam();
+            Get<ComboBox>(page, "comboBoxCalType").SelectedIndex = 0;
+            Enter(page, pts);
+            double hrms = 0, vrms = 0;
+            Answer<frmCal7Result>(result =>
+            {
+                hrms = Get<QUADATIATextBox>(result, "tbHRMS").data;
+                vrms = Get<QUADATIATextBox>(result, "tbVRMS").data;
+                Click(result, "buttonCancel_Click");
+            });
+            Click(page, "buttonCompute_Click");
+
+            ListViewItem[] rows = Get<ListView>(page, "lvCal7").Items.Cast<ListViewItem>().ToArray();
+            Assert.Equal(rows.Max(r => double.Parse(r.SubItems[7].Text)), hrms, 3);
+            Assert.Equal(rows.Max(r => double.Parse(r.SubItems[8].Text)), vrms, 3);
+        }
     }
 }
