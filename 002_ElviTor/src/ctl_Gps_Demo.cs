@@ -80,7 +80,8 @@ namespace ElviTor
             // Combo item order must match EmDirectionMode values. Setting the index runs
             // comboBoxAzi_SelectedIndexChanged, which lays out the panels and may put the first
             // section's start mileage into tbXorL. The stored values below are assigned after it,
-            // so they replace that default.
+            // so they replace that default. The stored H is the antenna's, so the field shows it
+            // less the current antenna height, as it was entered.
             comboBoxAzi.SelectedIndex = (int)DemoMessage.DirectionMode;
 
             switch (DemoMessage.DirectionMap)
@@ -120,14 +121,14 @@ namespace ElviTor
                 {
                     this.tbXorL.data = DemoMessage.Blh.B;
                     this.tbY.data = DemoMessage.Blh.L;
-                    this.tbH.data = DemoMessage.Blh.H;
+                    this.tbH.data = DemoMessage.Blh.H - Document.EnvironmentSet.AntCurrent.AntH;
                 }
             }
             else
             {
                 this.tbXorL.data = DemoMessage.Blh.B;
                 this.tbY.data = DemoMessage.Blh.L;
-                this.tbH.data = DemoMessage.Blh.H;
+                this.tbH.data = DemoMessage.Blh.H - Document.EnvironmentSet.AntCurrent.AntH;
             }
 
             // The plane-coordinate axis names must be read here. borderedPanelPos_Click uses them
@@ -413,7 +414,7 @@ namespace ElviTor
             {
                 DemoMessage.Xyh.x = tbXorL.data;
                 DemoMessage.Xyh.y = tbY.data;
-                DemoMessage.Xyh.h = tbH.data;
+                DemoMessage.Xyh.h = tbH.data + Document.EnvironmentSet.AntCurrent.AntH;
 
                 Document.xyh2BLH(DemoMessage.Xyh, ref DemoMessage.Blh);
             }
@@ -421,8 +422,9 @@ namespace ElviTor
             {
                 DemoMessage.Blh.B = tbXorL.data;
                 DemoMessage.Blh.L = tbY.data;
-                // The current antenna height is added to the entered H on this path. The xyh path
-                // stores h as entered.
+                // The fields hold the point on the ground. The current antenna height is added on
+                // both paths, so the stored start is the antenna; the panel takes it off again
+                // when it shows the stored start.
                 DemoMessage.Blh.H = tbH.data + Document.EnvironmentSet.AntCurrent.AntH;
 
                 Document.BLH2XYh(DemoMessage.Blh, ref DemoMessage.Xyh);
@@ -469,7 +471,7 @@ namespace ElviTor
 
         /// <summary>
         /// Returns the start point as B/L/H. Plane coordinates in the fields are converted;
-        /// otherwise (a mileage) the stored B/L/H is used.
+        /// otherwise (a mileage) the stored B/L/H is used, less the antenna height.
         /// </summary>
         private BLH StartPosAsBLH()
         {
@@ -487,7 +489,7 @@ namespace ElviTor
             {
                 blh.B = DemoMessage.Blh.B;
                 blh.L = DemoMessage.Blh.L;
-                blh.H = DemoMessage.Blh.H;
+                blh.H = DemoMessage.Blh.H - Document.EnvironmentSet.AntCurrent.AntH;
             }
             return blh;
         }

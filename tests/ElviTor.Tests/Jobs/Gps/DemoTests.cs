@@ -2,6 +2,7 @@ using System;
 using System.Windows.Forms;
 using ElviTor.Tests.Receiver;
 using QUADATIA.CommunicationLibrary;
+using QUADATIA.Data;
 using Xunit;
 using static ElviTor.Tests.Jobs.Ui;
 
@@ -72,6 +73,59 @@ namespace ElviTor.Tests.Jobs.Gps
                     Document.SurveySet.RoadAlignment.Sections = road;
                 }
             }
+        }
+
+        /// <summary>
+        /// Started from a typed B/L/H, then the panel is opened again and started as it shows:
+        /// the simulator starts one antenna height above the typed point, as the first time.
+        /// </summary>
+        [Fact]
+        public void RestartFromTheReopenedPanelStartsAtTheSameHeight()
+        {
+            using (Form host = new Form())
+            {
+                ctl_Gps_Demo demo = new ctl_Gps_Demo();
+                host.Controls.Add(demo);
+                Get<ComboBox>(demo, "comboBoxAzi").SelectedIndex = (int)DemoMessage.EmDirectionMode.User;
+                Box(demo, "tbXorL", 0.5);
+                Box(demo, "tbY", 2.0);
+                Box(demo, "tbH", 40);
+                Dialogs(() => Click(demo, "buttonStart_Click"));
+                DemoMessage.End();
+            }
+            using (Form host = new Form())
+            {
+                ctl_Gps_Demo demo = new ctl_Gps_Demo();
+                host.Controls.Add(demo);
+                Dialogs(() => Click(demo, "buttonStart_Click"));
+                DemoMessage.End();
+            }
+            Assert.Equal(40 + Document.EnvironmentSet.AntCurrent.AntH, DemoMessage.Blh.H, 6);
+        }
+
+        /// <summary>
+        /// Started from a typed x/y/h, the simulator starts one antenna height above the typed
+        /// point, as from a typed B/L/H.
+        /// </summary>
+        [Fact]
+        public void StartFromPlaneCoordinatesIsOneAntennaHeightAboveThePoint()
+        {
+            XYH typed = new XYH { x = 3400000, y = 500000, h = 40 };
+            BLH point = new BLH();
+            Document.xyh2BLH(typed, ref point);
+            using (Form host = new Form())
+            {
+                ctl_Gps_Demo demo = new ctl_Gps_Demo();
+                host.Controls.Add(demo);
+                Get<ComboBox>(demo, "comboBoxAzi").SelectedIndex = (int)DemoMessage.EmDirectionMode.User;
+                Click(demo, "borderedPanelPos_Click");
+                Box(demo, "tbXorL", typed.x);
+                Box(demo, "tbY", typed.y);
+                Box(demo, "tbH", typed.h);
+                Dialogs(() => Click(demo, "buttonStart_Click"));
+                DemoMessage.End();
+            }
+            Assert.Equal(point.H + Document.EnvironmentSet.AntCurrent.AntH, DemoMessage.Blh.H, 3);
         }
     }
 }
