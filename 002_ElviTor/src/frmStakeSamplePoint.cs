@@ -307,8 +307,8 @@ namespace ElviTor
                     catch
                     { }
                 }
-                else if (currentStation + 0.0001 > sectionEnd && currentStation - staInterval <= sectionEnd
-                      || currentStation < 0.0001 + sectionEnd && currentStation - staInterval >= sectionEnd)
+                else if (currentStation > 0.0001 + sectionEnd && currentStation - staInterval <= sectionEnd
+                      || currentStation + 0.0001 < sectionEnd && currentStation - staInterval >= sectionEnd)
                 {
                     currentStation = sectionEnd;
 

@@ -453,5 +453,27 @@ namespace ElviTor.Tests.Jobs.Survey
             });
             Assert.Equal(new[] { true, false, true }, shown);
         }
+
+        /// <summary>Stepping the station back from the end of a line 0 to 100 leaves the end.</summary>
+        [Fact]
+        public void StationStepBackLeavesTheEndOfTheLine()
+        {
+            Document.SurveySet.StakingSection.Sections = new[] { new RoadAlgorithm.RoadSection { XA = 1000, YA = 2000, Length = 100 } };
+            string step = null;
+            Work<ctlStakeSection>("miStakeSection", "_ctlStakeSection", stake => desktop.Invoke(() =>
+            {
+                Answer<frmStakeSamplePoint>(sample =>
+                {
+                    Call(sample, "Initialize");
+                    Type(sample, "tbStation", "100");
+                    Type(sample, "tbStationInterval", "10");
+                    Click(sample, "btSationMinus_Click");
+                    step = Get<QUADATIATextBox>(sample, "tbStation").Text;
+                    Click(sample, "btCancel_Click");
+                });
+                Click(stake, "btNext_Click");
+            }));
+            Assert.Equal("90.000", step);
+        }
     }
 }
