@@ -539,14 +539,15 @@ namespace QUADATIA.UI.Controls
             {
                 case InputType.Angle:
                     // Clear resets the text to the zero template for the current type instead of
-                    // emptying it. Only General ends up empty.
+                    // emptying it. Only General ends up empty. Latitude and longitude take the zero
+                    // layout their input helpers read, which the helpers write themselves.
                     ReturnTextBox.Text = "+00°00′00.00″";
                     break;
                 case InputType.Latitude:
-                    ReturnTextBox.Text = "+000°00′00.0000″";
+                    _latitudeInput.strText = String.Empty;
                     break;
                 case InputType.Longitude:
-                    ReturnTextBox.Text = "+00°00′00.0000″";
+                    _longitudeInput.strText = String.Empty;
                     break;
                 case InputType.Number:
                 case InputType.IntNumber:
