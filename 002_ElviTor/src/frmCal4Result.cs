@@ -232,8 +232,8 @@ namespace ElviTor
             this.textBoxY0.data = FPs.DY;
             this.textBoxProportion.Text = FPs.K.ToString("########0.######");
             this.textBoxWhirl.data = FPs.T;
-            this.tbVRMS.data = PRMS.Max();
-            this.tbHRMS.data = HRMS.Max();
+            this.tbHRMS.data = PRMS.Max();
+            this.tbVRMS.data = HRMS.Max();
         }
 
         private void buttonApply_Click(object sender, EventArgs e)

@@ -366,5 +366,36 @@ namespace ElviTor.Tests.Jobs.Setting
             Assert.Equal(rows.Max(r => double.Parse(r.SubItems[7].Text)), hrms, 3);
             Assert.Equal(rows.Max(r => double.Parse(r.SubItems[8].Text)), vrms, 3);
         }
+
+        [Fact]
+        public void FourParameterResultShowsPlaneResidualAsHrmsAndHeightResidualAsVrms()
+        {
+            QUADATIAFourPar four = new QUADATIAFourPar { DX = 100, DY = -50, K = 1.0001, T = 0.01 };
+            QUADATIACalusSeven[] pts = new QUADATIACalusSeven[4];
+            for (int i = 0; i < pts.Length; i++)
+            {
+                pts[i].B = pts[i].x = 3400000 + 300 * i;
+                pts[i].L = pts[i].y = 500000 + 200 * (i % 2);
+                pts[i].H = 40 + i;
+                pts[i].h = pts[i].H - 5.15;
+                Coord.xtox(four, ref pts[i].x, ref pts[i].y);
+            }
+            pts[2].x += 0.05;
+            pts[1].h += 0.3;
+            ctl_Setting_CalcSurveyParam page = new ctl_Setting_CalcSurveyParam();
+            Enter(page, pts);
+            double hrms = 0, vrms = 0;
+            Answer<frmCal4Result>(result =>
+            {
+                hrms = Get<QUADATIATextBox>(result, "tbHRMS").data;
+                vrms = Get<QUADATIATextBox>(result, "tbVRMS").data;
+                Click(result, "buttonCancel_Click");
+            });
+            Click(page, "buttonCompute_Click");
+
+            ListViewItem[] rows = Get<ListView>(page, "lvCal7").Items.Cast<ListViewItem>().ToArray();
+            Assert.Equal(rows.Max(r => double.Parse(r.SubItems[7].Text)), hrms, 3);
+            Assert.Equal(rows.Max(r => double.Parse(r.SubItems[8].Text)), vrms, 3);
+        }
     }
 }
