@@ -416,8 +416,8 @@ namespace ElviTor
                     ListViewItem lvi = new ListViewItem(_pointNameList[i]);
                     lvi.SubItems.Add(_calHList[i].X.ToString());
                     lvi.SubItems.Add(_calHList[i].Y.ToString());
-                    lvi.SubItems.Add(_calHList[i].H.ToString());
                     lvi.SubItems.Add(_calHList[i].Z.ToString());
+                    lvi.SubItems.Add(_calHList[i].H.ToString());
                     lvi.Checked = bList[i];
                     this.lvHeight.Items.Add(lvi);
 

@@ -205,6 +205,41 @@ namespace ElviTor.Tests.Jobs.Setting
             Assert.Equal(3, File.ReadAllLines(Document.EnvironmentSet.PointLibraryPath + QUADATIAConstant.FileHighPointLibRule).Length);
         }
 
+        /// <summary>A height point of the last session, selected and edited unchanged, keeps its known and satellite heights.</summary>
+        [Fact]
+        public void HeightPointOfTheLastSessionIsEditedWithItsOwnHeights()
+        {
+            string session = Document.EnvironmentSet.ProjectPath + "HeigthPoints.txt";
+            ctlHeightFix page = new ctlHeightFix();
+            Get<QUADATIATextBox>(page, "textBoxName").Text = "H0";
+            Get<QUADATIATextBox>(page, "textBoxx").data = 3400000;
+            Get<QUADATIATextBox>(page, "textBoxy").data = 500000;
+            Get<QUADATIATextBox>(page, "textBoxH").data = 50;
+            Get<QUADATIATextBox>(page, "textBoxH84").data = 52;
+            Click(page, "buttonAdd_Click");
+            try
+            {
+                page.CloseCheck();
+                string[] saved = File.ReadAllLines(session);
+
+                using (Form host = new Form())
+                {
+                    ctlHeightFix reopened = new ctlHeightFix();
+                    host.Controls.Add(reopened);
+                    host.Show();
+                    Get<ListView>(reopened, "lvHeight").Items[0].Selected = true;
+                    Assert.Equal(50, Get<QUADATIATextBox>(reopened, "textBoxH").data);
+                    Click(reopened, "buttonEdit_Click");
+                    reopened.CloseCheck();
+                }
+                Assert.Equal(saved, File.ReadAllLines(session));
+            }
+            finally
+            {
+                File.Delete(session);
+            }
+        }
+
         [Fact]
         public void EditedCoordinateSystemIsSavedAndUsedOnLeaving()
         {
