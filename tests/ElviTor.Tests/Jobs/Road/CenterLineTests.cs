@@ -399,5 +399,27 @@ namespace ElviTor.Tests.Jobs.Road
             Assert.Equal(new[] { Properties.Resources.Msg_ReadFileFailed }, boxes);
             Assert.Equal(new[] { "7" }, rows);
         }
+
+        /// <summary>The save key on the elements tab saves the element list, as the Save button does.</summary>
+        [Fact]
+        public void TheSaveKeySavesTheListOnScreen()
+        {
+            const ulong XK_s = 0x73;
+            string file = Path.Combine(dir, "key.sec");
+            Form host = desktop.Show(() => new Form());
+            ctlCenterLine page = desktop.Invoke(() => new ctlCenterLine());
+            desktop.Invoke(() =>
+            {
+                host.Controls.Add(page);
+                Click(page, "btSection_Click");
+                foreach (string box in new[] { "textBoxX", "textBoxY", "textBoxL0", "textBoxA" })
+                    Type(page, box, "0");
+                AddElement(page, "rbLine", null, "100");
+                SaveAs(file);
+            });
+            desktop.Press(Get<Control>(page, "listViewBlock"), XK_s);
+            Assert.True(desktop.WaitFor(() => File.Exists(file)));
+            desktop.Invoke(() => host.Close());
+        }
     }
 }
