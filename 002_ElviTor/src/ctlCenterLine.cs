@@ -1460,8 +1460,9 @@ public bool CloseCheck()
 }
 
 /// <summary>
-/// The Add, Delete, Edit, Insert, Save and View keys go through the mode dispatchers, so they act on
-/// the visible list. Both D and Delete run the delete dispatcher.
+/// The Add, Delete, Edit, Insert, Import, Save, View and Load keys go through the mode dispatchers,
+/// so they act on the visible list. Both D and Delete run the delete dispatcher. L is registered
+/// for Import and then for Load, and only the later registration answers, so L loads.
 /// </summary>
 protected override void RegistAccelerator()
 {
@@ -1470,7 +1471,7 @@ protected override void RegistAccelerator()
     base.AddKey(buttonDelete, Keys.Delete, new EventHandler(buttonDelete_Click), Resources.TxtDescription_Delete);
     base.AddKey(buttonEdit, Keys.E, new EventHandler(buttonEdit_Click), Resources.TxtDescription_Edit);
     base.AddKey(buttonInsert, Keys.I, new EventHandler(buttonInsert_Click), Resources.TxtDescription_Insert);
-    base.AddKey(btImport, Keys.L, new EventHandler(btImportA_Click), Resources.TxtDescription_Import);
+    base.AddKey(btImport, Keys.L, new EventHandler(btImport_Click), Resources.TxtDescription_Import);
     base.AddKey(btSave, Keys.S, new EventHandler(btSave_Click), Resources.TxtDescription_Save);
     base.AddKey(btView, Keys.V, new EventHandler(btView_Click), Resources.TxtDescription_View);
     base.AddKey(BtLoad, Keys.L, new EventHandler(BtLoad_Click));
