@@ -302,7 +302,17 @@ namespace ElviTor
                 return;
             System.Threading.WaitCallback callback = delegate(object state)
             {
-                UpdateRadio();
+                try
+                {
+                    UpdateRadio();
+                }
+                catch (Exception)
+                {
+                    // Nothing above a pool thread handles an exception, so one from the receiver
+                    // query, or from Invoke on a page disposed meanwhile, would end the program.
+                    // The label keeps its last value and the next tick asks again.
+                    this.IsUpdating = false;
+                }
             };
             System.Threading.ThreadPool.QueueUserWorkItem(callback);
 

@@ -232,6 +232,39 @@ namespace ElviTor.Tests.Jobs.Gps
         }
 
         /// <summary>
+        /// The module page of a rover closed while its refresh waits for the receiver (the link
+        /// busy reading, so the query takes half a second): the refresh ends through its handler.
+        /// An exception escaping it would end the program; this test host swallows it, and the
+        /// refresh's flag, left set, shows it.
+        /// </summary>
+        [Fact]
+        public void ModulePageClosedWhileItAsksTheReceiverEndsItsRefresh()
+        {
+            using (Use(receiver))
+            {
+                Form host = new Form();
+                ctlModuleInfo page = new ctlModuleInfo();
+                host.Controls.Add(page);
+                host.Show();
+                CommTransStatus link = Document.Gps.QuadatiaCmd.CTS;
+                link.Status = CommTransStatus.RunStatus.Reading;
+                try
+                {
+                    Assert.True(StandIn.Within(() => Get<bool>(page, "IsUpdating")));
+                    host.Dispose();
+                    System.Threading.Thread.Sleep(1000);
+                    Assert.False(Get<bool>(page, "IsUpdating"));
+                }
+                finally
+                {
+                    link.Status = CommTransStatus.RunStatus.Idle;
+                    // Disposed with its form, the page was never detached, so its timer still runs.
+                    Get<Timer>(page, "myTimer").Dispose();
+                }
+            }
+        }
+
+        /// <summary>
         /// The 10-second keep-alive (Program.LightTimerProc): an older receiver gets $PZHDDR, one
         /// from hardware version 8 the survey voice packet over a serial link, a closed link
         /// nothing. The link is a file here, so that what went over it can be read.
