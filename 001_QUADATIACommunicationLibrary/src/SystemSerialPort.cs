@@ -113,6 +113,10 @@ namespace QUADATIA.CommunicationLibrary
         }
         public bool Open()
         {
+            // An open port is kept as it is: opening it again would throw and replace it while it
+            // stays open.
+            if (IsOpen)
+                return true;
             // The setting is captured first because a failed open replaces the port object. The
             // new object gets back only its name and baud rate; timeouts, NewLine and buffer size
             // return to their defaults.

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
+using System.Text;
 using System.Threading;
 using QUADATIA;
 using QUADATIA.CommunicationLibrary;
@@ -73,6 +74,71 @@ namespace ElviTor.Tests.Communication
                 gps.Comm.Close();
                 socat.Kill();
                 socat.WaitForExit();
+                Directory.Delete(dir, true);
+            }
+        }
+
+        /// <summary>
+        /// Opening a port that is already open keeps it as it is: every byte sent afterwards
+        /// reaches the one reader.
+        /// </summary>
+        [Fact]
+        public void SerialPortOpenedTwiceGetsEveryByte()
+        {
+            using (PtyPair pty = new PtyPair())
+            {
+                SystemSerialPort comm = new SystemSerialPort();
+                comm.DeviceSetting = pty.Host + ",115200";
+                StringBuilder got = new StringBuilder();
+                comm.DataReceived += delegate(ICommunication c, int n) { lock (got) got.Append(c.ReadExisting()); };
+                try
+                {
+                    Assert.True(comm.Open());
+                    Assert.True(comm.Open());
+                    for (int i = 0; i < 10; i++)
+                    {
+                        pty.Device.WriteByte((byte)('a' + i));
+                        pty.Device.Flush();
+                        Thread.Sleep(50);
+                    }
+                    Thread.Sleep(200);
+                    lock (got)
+                        Assert.Equal("abcdefghij", got.ToString());
+                }
+                finally
+                {
+                    comm.Close();
+                }
+            }
+        }
+
+        /// <summary>
+        /// A socat pseudo-terminal pair: the port under test opens Host, and the test reads and
+        /// writes Device.
+        /// </summary>
+        private sealed class PtyPair : IDisposable
+        {
+            private readonly string dir = Path.Combine(Path.GetTempPath(), "elvitor-pty-" + Guid.NewGuid().ToString("N"));
+            private readonly Process socat;
+            public readonly string Host;
+            public readonly FileStream Device;
+
+            public PtyPair()
+            {
+                Directory.CreateDirectory(dir);
+                Host = Path.Combine(dir, "host");
+                string device = Path.Combine(dir, "device");
+                socat = Process.Start(new ProcessStartInfo("socat",
+                    string.Format("pty,raw,echo=0,link={0} pty,raw,echo=0,link={1}", Host, device)) { UseShellExecute = false });
+                for (int i = 0; i < 50 && !(File.Exists(Host) && File.Exists(device)); i++) Thread.Sleep(100);
+                Device = new FileStream(device, FileMode.Open, FileAccess.ReadWrite, FileShare.ReadWrite, 1);
+            }
+
+            public void Dispose()
+            {
+                socat.Kill();
+                socat.WaitForExit();
+                Device.Dispose();
                 Directory.Delete(dir, true);
             }
         }
