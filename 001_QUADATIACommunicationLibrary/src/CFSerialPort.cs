@@ -116,6 +116,10 @@ namespace QUADATIA.CommunicationLibrary
         }
         public bool Open()
         {
+            // An open port is kept as it is: opening it again would throw and replace it while it
+            // stays open.
+            if (_innerComm.IsOpen)
+                return true;
             // Settings are saved first so a failed open can rebuild the Port and restore them;
             // Open then reports false through IsOpen.
             string bck = DeviceSetting; 

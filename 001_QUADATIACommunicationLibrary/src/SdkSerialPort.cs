@@ -105,6 +105,10 @@ namespace QUADATIA.CommunicationLibrary
         /// <returns>true 打开成功</returns>
         public bool Open()
         {
+            // An open port is kept as it is: opening it again would throw and replace it while it
+            // stays open.
+            if (_innerComm.IsOpen)
+                return true;
             // Captured before opening so that a failed open can rebuild the port under the same
             // name and restore this setting.
             string oldDeviceSetting = this.DeviceSetting;
