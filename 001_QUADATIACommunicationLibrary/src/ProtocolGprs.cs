@@ -153,7 +153,8 @@ namespace QUADATIA.CommunicationLibrary
 
             //第五步
             CallNotify(Properties.Resources.TXT_GPRS_CONNECT_STEP5, false, false);
-            innerResult = SendCommand("AT+CIFSR", "ERROR", "IP", 2, 1000, ref nAuto);
+            // Either reply ends the wait; only the IP reply (the first) counts as success.
+            innerResult = SendCommand("AT+CIFSR", "IP", "ERROR", 2, 1000, ref nAuto) && nAuto == 0;
             if (!Running)
             {
                 CallNotify(Properties.Resources.TXT_GPRS_CANCEL, true, false);

@@ -113,6 +113,61 @@ namespace ElviTor.Tests.Communication
         }
 
         /// <summary>
+        /// A module that answers the IP query with ERROR has no address, so the connection fails.
+        /// </summary>
+        [Fact]
+        public void GprsConnectFailsWhenTheIpQueryAnswersError()
+        {
+            Assert.False(GprsConnect(delegate(string cmd) { return cmd == "AT+CIFSR" ? "ERROR" : null; }));
+        }
+
+        /// <summary>
+        /// Runs ProtocolGprs.Connect against a module on a pseudo-terminal; it answers each command
+        /// as a ready module does unless answer gives another reply.
+        /// </summary>
+        private static bool GprsConnect(Func<string, string> answer)
+        {
+            using (PtyPair pty = new PtyPair())
+            {
+                SystemSerialPort comm = new SystemSerialPort();
+                comm.DeviceSetting = pty.Host + ",115200";
+                Assert.True(comm.Open());
+                Thread module = new Thread(delegate()
+                {
+                    try
+                    {
+                        StreamReader r = new StreamReader(pty.Device, Encoding.ASCII);
+                        string line;
+                        while ((line = r.ReadLine()) != null)
+                        {
+                            string cmd = line.Trim();
+                            string reply = answer(cmd) ?? (cmd == "at+cpin?" ? "+CPIN: READY\r\nOK"
+                                : cmd == "AT+CIFSR" ? "IP 10.0.0.5" : cmd.StartsWith("AT+CIPSTART") ? "CONNECT OK" : "OK");
+                            byte[] b = Encoding.ASCII.GetBytes("\r\n" + reply + "\r\n");
+                            pty.Device.Write(b, 0, b.Length);
+                            pty.Device.Flush();
+                        }
+                    }
+                    catch (Exception)
+                    {
+                    }
+                }) { IsBackground = true };
+                module.Start();
+                try
+                {
+                    ProtocolGprs p = new ProtocolGprs(comm);
+                    p.CTS = new CommTransStatus();
+                    p.Connect(new WirelessSetting { ISP = "cmnet", IPString = "127.0.0.1", Port = 2101 });
+                    return p.Result;
+                }
+                finally
+                {
+                    comm.Close();
+                }
+            }
+        }
+
+        /// <summary>
         /// A socat pseudo-terminal pair: the port under test opens Host, and the test reads and
         /// writes Device.
         /// </summary>
