@@ -106,7 +106,7 @@ namespace QUADATIA.CommunicationLibrary
             //第二步
             CallNotify(Properties.Resources.TXT_GPRS_CONNECT_STEP2, false, false);
             // Continues only when the SIM reports READY.
-            innerResult = SendCommand("at+cpin?", "+CPIN: READY", "ERROR", 2, 2000, ref nAuto);
+            innerResult = SendCommand("at+cpin?", "+CPIN: READY", "ERROR", 2, 2000, ref nAuto) && nAuto == 0;
             if (!Running)
             {
                 CallNotify(Properties.Resources.TXT_GPRS_CANCEL, true, false);

@@ -122,6 +122,15 @@ namespace ElviTor.Tests.Communication
         }
 
         /// <summary>
+        /// A SIM that does not report READY stops the connection at its second step.
+        /// </summary>
+        [Fact]
+        public void GprsConnectFailsWhenTheSimAnswersError()
+        {
+            Assert.False(GprsConnect(delegate(string cmd) { return cmd == "at+cpin?" ? "ERROR" : null; }));
+        }
+
+        /// <summary>
         /// Runs ProtocolGprs.Connect against a module on a pseudo-terminal; it answers each command
         /// as a ready module does unless answer gives another reply.
         /// </summary>
