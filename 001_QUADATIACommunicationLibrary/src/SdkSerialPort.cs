@@ -133,7 +133,10 @@ namespace QUADATIA.CommunicationLibrary
         void _innerComm_DataReceived()
         {
             // Forwards the notification with this wrapper as sender and 0 as the second argument.
-            dataReceiveEvent(this,0);
+            // The handler is read once, so one removed meanwhile or none at all is no error.
+            DataReceiveEventHandler handler = dataReceiveEvent;
+            if (handler != null)
+                handler(this,0);
         }
 
         /// <summary>
