@@ -134,6 +134,10 @@ namespace QUADATIA.CommunicationLibrary
             {
                 _innerComm = new Port("COM2:"); 
                 this.DeviceSetting = bck;
+                // The new Port needs the constructor's settings too, or DataReceived never fires.
+                _innerComm.RTSEnable = true;
+                _innerComm.RThreshold = 1;
+                _innerComm.InputLen = 2048;
             }
             return _innerComm.IsOpen;
         }
