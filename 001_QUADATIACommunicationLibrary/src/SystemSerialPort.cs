@@ -118,8 +118,8 @@ namespace QUADATIA.CommunicationLibrary
             if (IsOpen)
                 return true;
             // The setting is captured first because a failed open replaces the port object. The
-            // new object gets back only its name and baud rate; timeouts, NewLine and buffer size
-            // return to their defaults.
+            // new object gets back only its name, baud rate and RTS as the constructor sets it;
+            // timeouts, NewLine and buffer size return to their defaults.
             string st = this.DeviceSetting;
             try
             {
@@ -135,6 +135,7 @@ namespace QUADATIA.CommunicationLibrary
             {
                 _innerComm = new System.IO.Ports.SerialPort();
                 this.DeviceSetting = st;
+                _innerComm.RtsEnable = true;
                 // Mono's SerialPort cannot open a pseudo-terminal (it sets DTR, which a PTY
                 // refuses), so on Mono such a device, the receiver stand-in's link, is used as a file.
                 if (IsMono && System.IO.File.Exists(_innerComm.PortName))
@@ -144,6 +145,7 @@ namespace QUADATIA.CommunicationLibrary
             {
                 _innerComm = new System.IO.Ports.SerialPort();
                 this.DeviceSetting = st;
+                _innerComm.RtsEnable = true;
             }
             return IsOpen;
         }
