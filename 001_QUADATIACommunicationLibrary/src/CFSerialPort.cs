@@ -153,6 +153,8 @@ namespace QUADATIA.CommunicationLibrary
 
         public bool Close()
         {
+            // Open attaches the handler again, so it is detached here.
+            _innerComm.DataReceived -= new Port.CommEvent(_innerComm_DataReceived);
             return _innerComm.Close();
         }
         public int BytesToRead

@@ -145,6 +145,8 @@ namespace QUADATIA.CommunicationLibrary
         /// <returns>true 关闭成功</returns>
         public bool Close()
         {
+            // Open attaches the handler again, so it is detached here.
+            _innerComm.DataReceived -= new QUADATIA.CommunicationLibrary.Win32Serial.Port.CommEvent(_innerComm_DataReceived);
             _innerComm.Close();
             return !_innerComm.IsOpen; 
         }

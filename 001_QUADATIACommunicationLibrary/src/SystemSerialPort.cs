@@ -188,6 +188,8 @@ namespace QUADATIA.CommunicationLibrary
                 _pty.Close();
                 _pty = null;
             }
+            // Open attaches the receive handler again, so it is detached here.
+            _innerComm.DataReceived -= new System.IO.Ports.SerialDataReceivedEventHandler(_innerComm_DataReceived);
             _innerComm.Close();
             return !_innerComm.IsOpen;
         }
