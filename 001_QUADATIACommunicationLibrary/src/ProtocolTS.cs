@@ -189,11 +189,15 @@ namespace QUADATIA.CommunicationLibrary
             }
             else
             {
-                // Sends the mode command on the distance port; both the single and continuous
-                // branches return true.
+                // Sends the mode command on the distance port. A single measurement is read at once
+                // into the caller's object; the other modes deliver it through GetDistData.
                 distPro.SetObserveMode(myObsmode);
                 if (myObsmode == TSObserveMode.Single)
                 {
+                    if (!distPro.GetLastDistance())
+                        return false;
+                    tsData.SlopeDist = dist.DistValue = distData.DistValue;
+                    dist.ObsType = distData.ObsType;
                     return true;
                 }
                 else
