@@ -116,6 +116,10 @@ namespace QUADATIA.CommunicationLibrary
         }
         public bool Open()
         {
+            // An open port is kept as it is: opening it again would throw and replace it while it
+            // stays open.
+            if (_innerComm.IsOpen)
+                return true;
             // Settings are saved first so a failed open can rebuild the Port and restore them;
             // Open then reports false through IsOpen.
             string bck = DeviceSetting; 
@@ -130,6 +134,10 @@ namespace QUADATIA.CommunicationLibrary
             {
                 _innerComm = new Port("COM2:"); 
                 this.DeviceSetting = bck;
+                // The new Port needs the constructor's settings too, or DataReceived never fires.
+                _innerComm.RTSEnable = true;
+                _innerComm.RThreshold = 1;
+                _innerComm.InputLen = 2048;
             }
             return _innerComm.IsOpen;
         }
@@ -145,6 +153,8 @@ namespace QUADATIA.CommunicationLibrary
 
         public bool Close()
         {
+            // Open attaches the handler again, so it is detached here.
+            _innerComm.DataReceived -= new Port.CommEvent(_innerComm_DataReceived);
             return _innerComm.Close();
         }
         public int BytesToRead

@@ -105,6 +105,10 @@ namespace QUADATIA.CommunicationLibrary
         /// <returns>true 打开成功</returns>
         public bool Open()
         {
+            // An open port is kept as it is: opening it again would throw and replace it while it
+            // stays open.
+            if (_innerComm.IsOpen)
+                return true;
             // Captured before opening so that a failed open can rebuild the port under the same
             // name and restore this setting.
             string oldDeviceSetting = this.DeviceSetting;
@@ -129,7 +133,10 @@ namespace QUADATIA.CommunicationLibrary
         void _innerComm_DataReceived()
         {
             // Forwards the notification with this wrapper as sender and 0 as the second argument.
-            dataReceiveEvent(this,0);
+            // The handler is read once, so one removed meanwhile or none at all is no error.
+            DataReceiveEventHandler handler = dataReceiveEvent;
+            if (handler != null)
+                handler(this,0);
         }
 
         /// <summary>
@@ -138,6 +145,8 @@ namespace QUADATIA.CommunicationLibrary
         /// <returns>true 关闭成功</returns>
         public bool Close()
         {
+            // Open attaches the handler again, so it is detached here.
+            _innerComm.DataReceived -= new QUADATIA.CommunicationLibrary.Win32Serial.Port.CommEvent(_innerComm_DataReceived);
             _innerComm.Close();
             return !_innerComm.IsOpen; 
         }

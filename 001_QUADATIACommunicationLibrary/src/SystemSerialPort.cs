@@ -113,9 +113,13 @@ namespace QUADATIA.CommunicationLibrary
         }
         public bool Open()
         {
+            // An open port is kept as it is: opening it again would throw and replace it while it
+            // stays open.
+            if (IsOpen)
+                return true;
             // The setting is captured first because a failed open replaces the port object. The
-            // new object gets back only its name and baud rate; timeouts, NewLine and buffer size
-            // return to their defaults.
+            // new object gets back only its name, baud rate and RTS as the constructor sets it;
+            // timeouts, NewLine and buffer size return to their defaults.
             string st = this.DeviceSetting;
             try
             {
@@ -131,6 +135,7 @@ namespace QUADATIA.CommunicationLibrary
             {
                 _innerComm = new System.IO.Ports.SerialPort();
                 this.DeviceSetting = st;
+                _innerComm.RtsEnable = true;
                 // Mono's SerialPort cannot open a pseudo-terminal (it sets DTR, which a PTY
                 // refuses), so on Mono such a device, the receiver stand-in's link, is used as a file.
                 if (IsMono && System.IO.File.Exists(_innerComm.PortName))
@@ -140,6 +145,7 @@ namespace QUADATIA.CommunicationLibrary
             {
                 _innerComm = new System.IO.Ports.SerialPort();
                 this.DeviceSetting = st;
+                _innerComm.RtsEnable = true;
             }
             return IsOpen;
         }
@@ -182,6 +188,8 @@ namespace QUADATIA.CommunicationLibrary
                 _pty.Close();
                 _pty = null;
             }
+            // Open attaches the receive handler again, so it is detached here.
+            _innerComm.DataReceived -= new System.IO.Ports.SerialDataReceivedEventHandler(_innerComm_DataReceived);
             _innerComm.Close();
             return !_innerComm.IsOpen;
         }
