@@ -783,7 +783,9 @@ namespace ElviTor
             {
                 if (this.treeFolder.Nodes[0].Text != root)
                 {
+                    cbDrivers.SelectedIndexChanged -= new EventHandler(cbDrivers_SelectedIndexChanged);
                     this.cbDrivers.SelectedIndex = this.cbDrivers.Items.IndexOf(root);
+                    cbDrivers.SelectedIndexChanged += new EventHandler(cbDrivers_SelectedIndexChanged);
                     {
                         this.treeFolder.Nodes.Clear();
                         TreeNode tn = new TreeNode(root);
@@ -810,7 +812,9 @@ namespace ElviTor
             {
                 if (this.treeFolder.Nodes[0].Text != path)
                 {
+                    cbDrivers.SelectedIndexChanged -= new EventHandler(cbDrivers_SelectedIndexChanged);
                     this.cbDrivers.SelectedIndex = this.cbDrivers.Items.IndexOf(path);
+                    cbDrivers.SelectedIndexChanged += new EventHandler(cbDrivers_SelectedIndexChanged);
                     {
                         this.treeFolder.Nodes.Clear();
                         TreeNode tn = new TreeNode(path);

@@ -640,5 +640,36 @@ namespace ElviTor.Tests.Jobs.Project
             Assert.Equal(ElviTor.Properties.Resources.Msg_WriteFileFailed, boxes.Single());
             Assert.False(File.Exists(dir + "/sections.dmx"));
         }
+
+        [Fact]
+        public void ThePointLibraryButtonShowsItsFolderWhileADriveIsPicked()
+        {
+            string bds = Path.GetFullPath(@".\Bds");
+            bool made = !Directory.Exists(bds);
+            Directory.CreateDirectory(bds);
+            ctl_Project_StakeLib lib = Open<ctl_Project_StakeLib>("menuItemStakePointLibrary", "_ctlStakeLib");
+            desktop.Start(() => Ui.Dialogs(() => ControlLibTests.Tap(lib, "btnFileLoad_Click"), DialogResult.Yes, Activate));
+            MyFileDialog dialog = null;
+            Assert.True(desktop.WaitFor(() => (dialog = Application.OpenForms.OfType<MyFileDialog>().FirstOrDefault(f => f.Visible)) != null
+                && Ui.Get<TreeView>(dialog, "treeFolder").SelectedNode != null));
+            TreeView tree = Ui.Get<TreeView>(dialog, "treeFolder");
+            try
+            {
+                desktop.Invoke(() =>
+                {
+                    // The drive of the tree's root, picked in the drive list as Windows fills it.
+                    ComboBox drives = Ui.Get<ComboBox>(dialog, "cbDrivers");
+                    drives.SelectedIndex = drives.Items.Add(tree.Nodes[0].Text);
+                    ControlLibTests.Tap(dialog, "btnPointLib_Click");
+                });
+                Assert.Equal(bds, desktop.Invoke(() => tree.Nodes[0].Text));
+            }
+            finally
+            {
+                desktop.Invoke(() => dialog.DialogResult = DialogResult.Cancel);
+                if (made)
+                    Directory.Delete(bds, true);
+            }
+        }
     }
 }
