@@ -865,9 +865,15 @@ namespace ElviTor
             }
             if (isSave)
             {
-                if (File.Exists(SelectedFilePath))
+                // The file checked is the one Release will give back, with the filter's extension.
+                string path = this.SelectedFilePath;
+                if (this.SelectedFilter != "*.*" && path.EndsWith(this.SelectedFilter.Substring(1), StringComparison.CurrentCultureIgnoreCase) == false)
                 {
-                    if (MessageBox.Show(ElviTor.Properties.Resources.MSG_FILE_EXIST_COVER + Path.GetFileName(SelectedFilePath),
+                    path += this.SelectedFilter.Substring(1);
+                }
+                if (File.Exists(path))
+                {
+                    if (MessageBox.Show(ElviTor.Properties.Resources.MSG_FILE_EXIST_COVER + Path.GetFileName(path),
                         ElviTor.Properties.Resources.Msg_Title_Warning,
                         MessageBoxButtons.YesNo,
                         MessageBoxIcon.Question, MessageBoxDefaultButton.Button2) ==

@@ -125,7 +125,7 @@ namespace ElviTor.Tests.Jobs.Project
                 folder = Ui.Get<TreeView>(f, "treeFolder").SelectedNode.Text;
                 Ui.Get<TextBox>(f, "tbFileName").Text = name;
                 Ui.Click(f, "btnOK_Click");
-            });
+            }, DialogResult.Yes);
             Assert.Equal("PointLibrary.lib", folder);
             if (shown != null)
                 shown.AddRange(boxes);
@@ -422,7 +422,8 @@ namespace ElviTor.Tests.Jobs.Project
                 Press(lib, "btnAppend_Click", Enter("K1", 1, 2, 3));
                 NewLibrary(lib, shown);
             });
-            Assert.Equal(new[] { ElviTor.Properties.Resources.Msg_ControlPoint }, shown);
+            // The dialog asks first (answered Yes), then the page refuses.
+            Assert.Equal(new[] { ElviTor.Properties.Resources.MSG_FILE_EXIST_COVER + Path.GetFileName(file), ElviTor.Properties.Resources.Msg_ControlPoint }, shown);
             Assert.Equal(2, File.ReadAllLines(file).Length);
             Assert.Equal("K1", Document.ProjectData.ListControl.Single().PointName);
         }

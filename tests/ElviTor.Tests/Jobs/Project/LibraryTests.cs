@@ -642,6 +642,18 @@ namespace ElviTor.Tests.Jobs.Project
         }
 
         [Fact]
+        public void AnExportNamedWithoutItsExtensionAsksBeforeReplacingTheFileOfThatName()
+        {
+            Document.ProjectData.ListStake.CreateFile(Named("job.stp"));
+            Document.ProjectData.ListStake.Add(new StakePoint { PointName = "S1" });
+            File.WriteAllText(dir + "/out.dat", "");
+            ctl_Project_StakeLib lib = Open<ctl_Project_StakeLib>("menuItemStakePointLibrary", "_ctlStakeLib");
+            // The user types "out"; the drawing script goes to out.dat, which is there.
+            List<string> boxes = Press(lib, "btnFileExport_Click", dir + "/out", 0);
+            Assert.Equal(ElviTor.Properties.Resources.MSG_FILE_EXIST_COVER + "out.dat", boxes.FirstOrDefault());
+        }
+
+        [Fact]
         public void ThePointLibraryButtonShowsItsFolderWhileADriveIsPicked()
         {
             string bds = Path.GetFullPath(@".\Bds");
