@@ -339,8 +339,8 @@ namespace ElviTor
             foreach (ListFileDialogFilter f in listFilter)
             {
                 // A file is listed when its extension matches any parsed filter, not only the one
-                // selected in comboFilter. The comparison ignores case.
-                if (string.Compare(sfilter, Path.GetExtension(f.Filter), true) == 0)
+                // selected in comboFilter, or when the filter is "*.*". The comparison ignores case.
+                if (f.Filter == "*.*" || string.Compare(sfilter, Path.GetExtension(f.Filter), true) == 0)
                 {
                     return true;
                 }
@@ -411,7 +411,7 @@ namespace ElviTor
         //保存扩展名
         private string GetSafeFullPath(string path, string filename)
         {
-            if (string.Compare(Path.GetExtension(filename), Path.GetExtension(SelectedFilter), true) != 0)
+            if (SelectedFilter != "*.*" && string.Compare(Path.GetExtension(filename), Path.GetExtension(SelectedFilter), true) != 0)
             {
                 filename += SelectedFilter;
             }

@@ -337,5 +337,32 @@ namespace ElviTor.Tests.Jobs.Setting
                 File.Delete(DatumReader.DatumFile(conv.ProjectPath, "Bad"));
             }
         }
+
+        [Fact]
+        public void AFileListWithoutPatternsListsEveryFileAndGivesThePickedOne()
+        {
+            string folder = Path.Combine(Path.GetTempPath(), "list-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(folder);
+            File.WriteAllText(Path.Combine(folder, "Site.dam"), "");
+            ListFileDialogResult picked = new ListFileDialogResult();
+            try
+            {
+                Answer<MyListFileDialog>(dialog =>
+                {
+                    Call(dialog, "Initialize");
+                    Get<ListView>(dialog, "ListViewFile").Items.Cast<ListViewItem>().Single(f => f.Text == "Site.dam").Selected = true;
+                    Click(dialog, "ListViewFile_ItemActivate");
+                    Click(dialog, "btnOK_Click");
+                });
+                Control setting = (Control)Activator.CreateInstance(typeof(frmSetting), true);
+                Assert.Equal(DialogResult.OK, Document.SelectFile(setting, "Files", ElviTor.Properties.Resources.Txt_Title_ImportCoordSys, folder, ref picked));
+
+                Assert.Equal(Document.GetPath(folder) + "Site.dam", picked.SelectedFileFullPath);
+            }
+            finally
+            {
+                Directory.Delete(folder, true);
+            }
+        }
     }
 }
