@@ -241,6 +241,16 @@ namespace ElviTor.Tests.Jobs.Project
             desktop.Click(tree, new Point(at.X + at.Width / 2, at.Y + at.Height / 2));
         }
 
+        /// <summary>Taps the screen's open button and waits for the file dialog with a folder selected in its tree.</summary>
+        MyFileDialog ShowLoadDialog(object screen)
+        {
+            desktop.Start(() => Ui.Dialogs(() => ControlLibTests.Tap(screen, "btnFileLoad_Click"), DialogResult.Yes, Activate));
+            MyFileDialog dialog = null;
+            Assert.True(desktop.WaitFor(() => (dialog = Application.OpenForms.OfType<MyFileDialog>().FirstOrDefault(f => f.Visible)) != null
+                && Ui.Get<TreeView>(dialog, "treeFolder").SelectedNode != null));
+            return dialog;
+        }
+
         /// <summary>
         /// Opens a library as the user does: taps open; in the file dialog's tree, which shows the
         /// point library's folder, taps the folder, opens it with the Right key, taps the file, then OK.
@@ -249,10 +259,7 @@ namespace ElviTor.Tests.Jobs.Project
         {
             // The dialog takes the project screen's place, which the desktop puts in sight.
             desktop.Invoke(() => project.Location = new Point(40, 40));
-            desktop.Start(() => Ui.Dialogs(() => ControlLibTests.Tap(screen, "btnFileLoad_Click"), DialogResult.Yes, Activate));
-            MyFileDialog dialog = null;
-            Assert.True(desktop.WaitFor(() => (dialog = Application.OpenForms.OfType<MyFileDialog>().FirstOrDefault(f => f.Visible)) != null
-                && Ui.Get<TreeView>(dialog, "treeFolder").SelectedNode != null));
+            MyFileDialog dialog = ShowLoadDialog(screen);
             TreeView tree = Ui.Get<TreeView>(dialog, "treeFolder");
             try
             {
@@ -660,10 +667,7 @@ namespace ElviTor.Tests.Jobs.Project
             bool made = !Directory.Exists(bds);
             Directory.CreateDirectory(bds);
             ctl_Project_StakeLib lib = Open<ctl_Project_StakeLib>("menuItemStakePointLibrary", "_ctlStakeLib");
-            desktop.Start(() => Ui.Dialogs(() => ControlLibTests.Tap(lib, "btnFileLoad_Click"), DialogResult.Yes, Activate));
-            MyFileDialog dialog = null;
-            Assert.True(desktop.WaitFor(() => (dialog = Application.OpenForms.OfType<MyFileDialog>().FirstOrDefault(f => f.Visible)) != null
-                && Ui.Get<TreeView>(dialog, "treeFolder").SelectedNode != null));
+            MyFileDialog dialog = ShowLoadDialog(lib);
             TreeView tree = Ui.Get<TreeView>(dialog, "treeFolder");
             try
             {

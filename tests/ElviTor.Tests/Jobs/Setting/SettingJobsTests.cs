@@ -63,6 +63,22 @@ namespace ElviTor.Tests.Jobs.Setting
             return pts;
         }
 
+        /// <summary>Source and target grid x, y and heights 5.15 apart of a few points under the four parameters.</summary>
+        static QUADATIACalusSeven[] GridPairs(QUADATIAFourPar four, int n)
+        {
+            QUADATIACalusSeven[] pts = new QUADATIACalusSeven[n];
+            for (int i = 0; i < n; i++)
+            {
+                // In grid mode the B and L boxes take the source plane coordinates.
+                pts[i].B = pts[i].x = 3400000 + 300 * i;
+                pts[i].L = pts[i].y = 500000 + 200 * (i % 2);
+                pts[i].H = 40 + i;
+                pts[i].h = pts[i].H - 5.15;
+                Coord.xtox(four, ref pts[i].x, ref pts[i].y);
+            }
+            return pts;
+        }
+
         /// <summary>Types each pair into the detail page and saves it to the list.</summary>
         static void Enter(ctl_Setting_CalcSurveyParam page, QUADATIACalusSeven[] pts)
         {
@@ -113,16 +129,7 @@ namespace ElviTor.Tests.Jobs.Setting
         public void FourParametersAndHeightFitFromGridPairsAreApplied()
         {
             QUADATIAFourPar four = new QUADATIAFourPar { DX = 100, DY = -50, K = 1.0001, T = 0.01 };
-            QUADATIACalusSeven[] pts = new QUADATIACalusSeven[3];
-            for (int i = 0; i < pts.Length; i++)
-            {
-                // In grid mode the B and L boxes take the source plane coordinates.
-                pts[i].B = pts[i].x = 3400000 + 300 * i;
-                pts[i].L = pts[i].y = 500000 + 200 * (i % 2);
-                pts[i].H = 40 + i;
-                pts[i].h = pts[i].H - 5.15;
-                Coord.xtox(four, ref pts[i].x, ref pts[i].y);
-            }
+            QUADATIACalusSeven[] pts = GridPairs(four, 3);
             // The page opens on this solve, grid input and a constant height fit.
             ctl_Setting_CalcSurveyParam page = new ctl_Setting_CalcSurveyParam();
             Enter(page, pts);
@@ -374,6 +381,26 @@ namespace ElviTor.Tests.Jobs.Setting
         }
 
         /// <summary>
+        /// Computes, reads the result dialog T's HRMS and VRMS boxes and cancels it; they are the
+        /// largest plane residual and the largest height residual of the list.
+        /// </summary>
+        static void ComputeAndCheckTheShownResiduals<T>(ctl_Setting_CalcSurveyParam page) where T : Form
+        {
+            double hrms = 0, vrms = 0;
+            Answer<T>(result =>
+            {
+                hrms = Get<QUADATIATextBox>(result, "tbHRMS").data;
+                vrms = Get<QUADATIATextBox>(result, "tbVRMS").data;
+                Click(result, "buttonCancel_Click");
+            });
+            Click(page, "buttonCompute_Click");
+
+            ListViewItem[] rows = Get<ListView>(page, "lvCal7").Items.Cast<ListViewItem>().ToArray();
+            Assert.Equal(rows.Max(r => double.Parse(r.SubItems[7].Text)), hrms, 3);
+            Assert.Equal(rows.Max(r => double.Parse(r.SubItems[8].Text)), vrms, 3);
+        }
+
+        /// <summary>
         /// One target height 0.3 m off: the result dialog shows the largest plane residual of the
         /// list as HRMS and the largest height residual as VRMS.
         /// </summary>
@@ -388,49 +415,19 @@ namespace ElviTor.Tests.Jobs.Setting
             ctl_Setting_CalcSurveyParam page = new ctl_Setting_CalcSurveyParam();
             Get<ComboBox>(page, "comboBoxCalType").SelectedIndex = 0;
             Enter(page, pts);
-            double hrms = 0, vrms = 0;
-            Answer<frmCal7Result>(result =>
-            {
-                hrms = Get<QUADATIATextBox>(result, "tbHRMS").data;
-                vrms = Get<QUADATIATextBox>(result, "tbVRMS").data;
-                Click(result, "buttonCancel_Click");
-            });
-            Click(page, "buttonCompute_Click");
-
-            ListViewItem[] rows = Get<ListView>(page, "lvCal7").Items.Cast<ListViewItem>().ToArray();
-            Assert.Equal(rows.Max(r => double.Parse(r.SubItems[7].Text)), hrms, 3);
-            Assert.Equal(rows.Max(r => double.Parse(r.SubItems[8].Text)), vrms, 3);
+            ComputeAndCheckTheShownResiduals<frmCal7Result>(page);
         }
 
         [Fact]
         public void FourParameterResultShowsPlaneResidualAsHrmsAndHeightResidualAsVrms()
         {
             QUADATIAFourPar four = new QUADATIAFourPar { DX = 100, DY = -50, K = 1.0001, T = 0.01 };
-            QUADATIACalusSeven[] pts = new QUADATIACalusSeven[4];
-            for (int i = 0; i < pts.Length; i++)
-            {
-                pts[i].B = pts[i].x = 3400000 + 300 * i;
-                pts[i].L = pts[i].y = 500000 + 200 * (i % 2);
-                pts[i].H = 40 + i;
-                pts[i].h = pts[i].H - 5.15;
-                Coord.xtox(four, ref pts[i].x, ref pts[i].y);
-            }
+            QUADATIACalusSeven[] pts = GridPairs(four, 4);
             pts[2].x += 0.05;
             pts[1].h += 0.3;
             ctl_Setting_CalcSurveyParam page = new ctl_Setting_CalcSurveyParam();
             Enter(page, pts);
-            double hrms = 0, vrms = 0;
-            Answer<frmCal4Result>(result =>
-            {
-                hrms = Get<QUADATIATextBox>(result, "tbHRMS").data;
-                vrms = Get<QUADATIATextBox>(result, "tbVRMS").data;
-                Click(result, "buttonCancel_Click");
-            });
-            Click(page, "buttonCompute_Click");
-
-            ListViewItem[] rows = Get<ListView>(page, "lvCal7").Items.Cast<ListViewItem>().ToArray();
-            Assert.Equal(rows.Max(r => double.Parse(r.SubItems[7].Text)), hrms, 3);
-            Assert.Equal(rows.Max(r => double.Parse(r.SubItems[8].Text)), vrms, 3);
+            ComputeAndCheckTheShownResiduals<frmCal4Result>(page);
         }
 
         [Fact]

@@ -319,24 +319,34 @@ namespace ElviTor.Tests.Jobs.Survey
         [Fact]
         public void StationStepStopsAtTheEndOfTheLine()
         {
+            Assert.Equal(new[] { "100.000", "110.000" }, StationSteps("95", "btSationPlus_Click", "btSationPlus_Click"));
+        }
+
+        /// <summary>
+        /// On a line 0 to 100, types the station and a step of 10 into the stake dialog, presses
+        /// the step buttons one by one and gives the station shown after each.
+        /// </summary>
+        string[] StationSteps(string station, params string[] buttons)
+        {
             Document.SurveySet.StakingSection.Sections = new[] { new RoadAlgorithm.RoadSection { XA = 1000, YA = 2000, Length = 100 } };
-            string[] steps = new string[2];
+            string[] steps = new string[buttons.Length];
             Work<ctlStakeSection>("miStakeSection", "_ctlStakeSection", stake => desktop.Invoke(() =>
             {
                 Answer<frmStakeSamplePoint>(sample =>
                 {
                     Call(sample, "Initialize");
-                    Type(sample, "tbStation", "95");
+                    Type(sample, "tbStation", station);
                     Type(sample, "tbStationInterval", "10");
-                    Click(sample, "btSationPlus_Click");
-                    steps[0] = Get<QUADATIATextBox>(sample, "tbStation").Text;
-                    Click(sample, "btSationPlus_Click");
-                    steps[1] = Get<QUADATIATextBox>(sample, "tbStation").Text;
+                    for (int i = 0; i < buttons.Length; i++)
+                    {
+                        Click(sample, buttons[i]);
+                        steps[i] = Get<QUADATIATextBox>(sample, "tbStation").Text;
+                    }
                     Click(sample, "btCancel_Click");
                 });
                 Click(stake, "btNext_Click");
             }));
-            Assert.Equal(new[] { "100.000", "110.000" }, steps);
+            return steps;
         }
 
         /// <summary>
@@ -458,22 +468,7 @@ namespace ElviTor.Tests.Jobs.Survey
         [Fact]
         public void StationStepBackLeavesTheEndOfTheLine()
         {
-            Document.SurveySet.StakingSection.Sections = new[] { new RoadAlgorithm.RoadSection { XA = 1000, YA = 2000, Length = 100 } };
-            string step = null;
-            Work<ctlStakeSection>("miStakeSection", "_ctlStakeSection", stake => desktop.Invoke(() =>
-            {
-                Answer<frmStakeSamplePoint>(sample =>
-                {
-                    Call(sample, "Initialize");
-                    Type(sample, "tbStation", "100");
-                    Type(sample, "tbStationInterval", "10");
-                    Click(sample, "btSationMinus_Click");
-                    step = Get<QUADATIATextBox>(sample, "tbStation").Text;
-                    Click(sample, "btCancel_Click");
-                });
-                Click(stake, "btNext_Click");
-            }));
-            Assert.Equal("90.000", step);
+            Assert.Equal(new[] { "90.000" }, StationSteps("100", "btSationMinus_Click"));
         }
     }
 }
