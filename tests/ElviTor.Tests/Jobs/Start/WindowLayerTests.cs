@@ -42,7 +42,8 @@ namespace ElviTor.Tests.Jobs.Start
             MainForm main = desktop.Show(() => new MainForm());
             for (int i = 0; i < 4; i++)
             {
-                desktop.Start(() => frmSetting.MyShowDialog(main));
+                bool ended = false;
+                desktop.Start(() => { frmSetting.MyShowDialog(main); ended = true; });
                 frmSetting setting = Shown<frmSetting>(desktop);
                 // Mono shows an error from closing in a dialog of its own: cancelled, the form stays.
                 desktop.Invoke(() =>
@@ -50,7 +51,8 @@ namespace ElviTor.Tests.Jobs.Start
                     Get<MenuItem>(setting, "menuItemCheckPoint").PerformClick();
                     Dialogs(() => Click(setting, "buttonClose_Click"), answer: f => f.DialogResult = DialogResult.Cancel);
                 });
-                Assert.True(desktop.WaitFor(() => main.Visible && !setting.Visible));
+                // The dialog's own loop ends as well: the next show would meet it still modal.
+                Assert.True(desktop.WaitFor(() => ended && main.Visible && !setting.Visible));
             }
             desktop.Invoke(() => main.Dispose());
         }
