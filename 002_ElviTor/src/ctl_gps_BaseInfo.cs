@@ -227,9 +227,10 @@ namespace ElviTor
                                           // The distance is the length of the baseline vector;
                                           // dx=3, dy=4, dz=12 gives "13.000m".
                                           double dist = Math.Sqrt((dx*dx) + (dy*dy) + (dz*dz));
-                                          // In this path the azimuth uses the Cartesian X and Y,
-                                          // not grid coordinates.
-                                          double az = Geometry.GetAzimuth(curXYZ.X, curXYZ.Y, baseXYZ.X, baseXYZ.Y);
+                                          // The azimuth is the grid bearing from the rover to the
+                                          // base, as the base position path shows it.
+                                          Document.BLH2XYh(m.Blh84, ref this.curXYH);
+                                          double az = Geometry.GetAzimuth(this.curXYH.x, this.curXYH.y, this.baseXYH.x, this.baseXYH.y);
                                           if (this.rbBLH.Checked)
                                           {
                                               this.listviewDetials[0, 1] = Dms.ToString(this.baseBLH.B,

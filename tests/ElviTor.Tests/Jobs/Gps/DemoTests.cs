@@ -3,6 +3,7 @@ using System.Windows.Forms;
 using ElviTor.Tests.Receiver;
 using QUADATIA.CommunicationLibrary;
 using QUADATIA.Data;
+using QUADATIA.UI.Controls;
 using Xunit;
 using static ElviTor.Tests.Jobs.Ui;
 
@@ -44,6 +45,46 @@ namespace ElviTor.Tests.Jobs.Gps
                     DemoMessage.End();
                 }
                 Assert.False(gps.IsDemo);
+            }
+        }
+
+        /// <summary>
+        /// The rover's baseline vector points to a base 100 m grid-east of it: the base info page
+        /// shows the azimuth 90°, the grid bearing that the base position path shows.
+        /// </summary>
+        [Fact]
+        public void BaseInfoShowsTheGridAzimuthOfTheBaselineVector()
+        {
+            DallaRia gps = Document.EnvironmentSet.Gps;
+            using (Form host = new Form())
+            {
+                ctl_gps_BaseInfo page = new ctl_gps_BaseInfo();
+                host.Controls.Add(page);
+                host.Show();
+                gps.RunDemo((ref double B, ref double L, ref double H) => { }, 0.5, 2.0, 40);
+                try
+                {
+                    GpsPoint p = Document.GpsMsg.Position.Data;
+                    Assert.True(StandIn.Within(() => p.Blh84.B == 0.5), "no demo position");
+                    XYH east = new XYH();
+                    Document.BLH2XYh(p.Blh84, ref east);
+                    east.y += 100;
+                    BLH base84 = new BLH();
+                    Document.xyh2BLH(east, ref base84);
+                    XYZ rover = new XYZ(), baseXYZ = new XYZ();
+                    Document.ProjectData.PosConvert.BtoX(p.Blh84, ref rover);
+                    Document.ProjectData.PosConvert.BtoX(base84, ref baseXYZ);
+                    Document.GpsMsg.BaseDistance.Data = new XYZ { X = baseXYZ.X - rover.X, Y = baseXYZ.Y - rover.Y, Z = baseXYZ.Z - rover.Z };
+                    Document.GpsMsg.Position.GetNew = true;
+
+                    string az = Get<CustomListView>(page, "listviewDetials")[4, 1];
+                    Assert.Equal(Math.PI / 2, Dms.FromString(az, Dms.StringType.DdmSss), 5);
+                }
+                finally
+                {
+                    Document.GpsMsg.BaseDistance.Data = new XYZ();
+                    gps.StopDemo();
+                }
             }
         }
 
