@@ -887,6 +887,7 @@ namespace ElviTor
             }
 
             writer.Write(logText);
+            writer.Close();
             return true;
         }
 
@@ -903,6 +904,7 @@ namespace ElviTor
             }
 
             writer.WriteLine(logText);
+            writer.Close();
             return true;
         }
 

@@ -1,4 +1,5 @@
 using System.IO;
+using System.Reflection;
 using QUADATIA.UI.Controls;
 using Xunit;
 
@@ -43,6 +44,30 @@ namespace ElviTor.Tests.Core
             finally
             {
                 File.Delete(config);
+            }
+        }
+
+        /// <summary>
+        /// Two log writes in a row: each closes the log file, so the second can open it again and
+        /// both texts are in it.
+        /// </summary>
+        [Fact]
+        public void LogWritesReachTheLogFile()
+        {
+            EnvironmentSetting env = Document.EnvironmentSet;
+            FieldInfo path = typeof(EnvironmentSetting).GetField("_logFilePath", BindingFlags.Instance | BindingFlags.NonPublic);
+            string log = Path.GetTempFileName();
+            path.SetValue(env, log);
+            try
+            {
+                Assert.True(env.LogWrite("a"));
+                Assert.True(env.LogWriteLine("b"));
+                Assert.Equal("ab" + System.Environment.NewLine, File.ReadAllText(log));
+            }
+            finally
+            {
+                path.SetValue(env, string.Empty);
+                File.Delete(log);
             }
         }
     }
