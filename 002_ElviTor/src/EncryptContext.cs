@@ -332,8 +332,8 @@ namespace ElviTor
                     long error=0;                    
                     try
                     {
-                        // Any non-empty message for the returned error code is shown to the user.
-                        // Exceptions are swallowed, leaving the outputs as the call left them.
+                        // Any non-empty message for the returned error code is shown to the user,
+                        // as is the message of an exception from either call.
                         south_blh2xyh(south_limit, B * 180 / System.Math.PI, L * 180 / System.Math.PI, H, ref x, ref y, ref h, ref error);
                         string str = south_ErrorMessage((int)error);
                         if (str != string.Empty)
@@ -343,7 +343,7 @@ namespace ElviTor
                     }
                     catch (Exception E)
                     {
-                        E.ToString();
+                        MessageBox.Show(Res.TXT_SOUTH_ERROR_1 + E.Message);
                     }
                     break;
                 default:
