@@ -194,8 +194,9 @@ namespace ElviTor
             }
             else
             {
-                // On cancel the clone replaces the entry in this screen's list; the list row stays
-                // as it was.
+                // On cancel the clone replaces the entry in the library and in this screen's list;
+                // the list row stays as it was.
+                Document.ProjectData.ListStore[Document.ProjectData.ListStore.IndexOf(listPoints[idx])] = pt;
                 listPoints.RemoveAt(idx);
                 listPoints.Insert(idx, pt);
             }
@@ -762,7 +763,7 @@ namespace ElviTor
             // k*100 to k*100+99.
             page--; //页是从0开始算的
 
-            if (page < 0 || page > page_count || page_count == 0)
+            if (page < 0 || page >= page_count || page_count == 0)
                 return;
 
             listviewPoints.ItemsClear();

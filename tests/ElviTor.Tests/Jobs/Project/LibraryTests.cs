@@ -590,14 +590,21 @@ namespace ElviTor.Tests.Jobs.Project
             }
         }
 
+        /// <summary>The store library page on a new library of P0 to P(count-1).</summary>
+        ctl_Project_StoreLib StoreLib(int count)
+        {
+            StorePointCollection store = Document.ProjectData.ListStore;
+            store.CreateFile(Named("job.zdz"));
+            for (int i = 0; i < count; i++)
+                store.Add(new StorePoint { PointName = "P" + i, Blh84 = new BLH { B = 0.52, L = 2.03, H = 60 } });
+            return Open<ctl_Project_StoreLib>("menuItemStorePointLibrary", "_ctlStoreLib");
+        }
+
         [Fact]
         public void EditingOnAnEarlierPageOfTheStoreLibraryReachesThePointShown()
         {
             StorePointCollection store = Document.ProjectData.ListStore;
-            store.CreateFile(Named("job.zdz"));
-            for (int i = 0; i < 150; i++)
-                store.Add(new StorePoint { PointName = "P" + i, Blh84 = new BLH { B = 0.52, L = 2.03, H = 60 } });
-            ctl_Project_StoreLib lib = Open<ctl_Project_StoreLib>("menuItemStorePointLibrary", "_ctlStoreLib");
+            ctl_Project_StoreLib lib = StoreLib(150);
             // It opens on the last page (P149 to P100); the page before shows P99 to P0, newest first.
             desktop.Invoke(() => Ui.Click(lib, "buttonPrevious_Click"));
             Press(lib, "btnUpdate_Click", other: f =>
@@ -609,6 +616,23 @@ namespace ElviTor.Tests.Jobs.Project
             store.LoadFile();
             Assert.Equal("Q99", store[99].PointName);
             Assert.Equal(149, store.Count(p => p.PointName.StartsWith("P")));
+        }
+
+        [Fact]
+        public void AStorePointDeletedAfterACancelledEditLeavesTheLibrary()
+        {
+            // Row 0 is P1, edited and given up, then deleted.
+            ctl_Project_StoreLib lib = StoreLib(2);
+            Press(lib, "btnUpdate_Click", other: f =>
+            {
+                Activate(f);
+                Ui.Get<QUADATIATextBox>(f, "tbPointFamilyName").Text = "Q1";
+                Ui.Click(f, "btCancel_Click");
+            });
+            Press(lib, "btnRemove_Click");
+            StorePointCollection store = Document.ProjectData.ListStore;
+            store.LoadFile();
+            Assert.Equal(new[] { "P0" }, store.Select(p => p.PointName));
         }
 
         [Fact]
