@@ -193,6 +193,16 @@ namespace ElviTor.Tests.Data
         }
 
         [Fact]
+        public void AnEmptyFileImportedIntoTheControlLibraryCanBeWrittenAfterwards()
+        {
+            ControlPointCollection list = new ControlPointCollection();
+            list.CreateFile(WinPath("a.Pt"));
+            File.WriteAllText(Path.Combine(dir, "k.csv"), "");
+            Assert.False(list.ImportCsvFile(WinPath("k.csv")));
+            File.WriteAllText(Path.Combine(dir, "k.csv"), "K1");
+        }
+
+        [Fact]
         public void TotalStationStakePointsComeBackFromTheirFile()
         {
             // The path is given as a folder and a bare name, to which the collection adds its extension.

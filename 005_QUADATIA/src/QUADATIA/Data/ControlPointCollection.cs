@@ -110,7 +110,7 @@ namespace QUADATIA.Data
                 return false;
             }
             StreamReader F = File.OpenText(filePath);
-            if (F.Peek() == -1) return false;
+            if (F.Peek() == -1) { F.Close(); return false; }
             string strLine = F.ReadLine();
             Match matcher = Regex.Match(strLine, @"" + this.fileIDString + @",File Version:(?<ver>\d*)");
             int ver = 0;
@@ -120,10 +120,11 @@ namespace QUADATIA.Data
             }
             else
             {
+                F.Close();
                 return false;   //不是指定格式的项目管理文件
             }
             this.Clear();
-            if (F.Peek() == -1) return false;
+            if (F.Peek() == -1) { F.Close(); return false; }
             // Skips the second line, the column-name line that ExportCsvFile writes.
             strLine = F.ReadLine();
             while (F.Peek() != -1)
