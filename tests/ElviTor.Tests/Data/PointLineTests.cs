@@ -40,6 +40,16 @@ namespace ElviTor.Tests.Data
             Assert.Equal(0.25, q.OffSet);
         }
 
+        /// <summary>A comma in the name or the description keeps the columns after it in their places.</summary>
+        [Fact]
+        public void StorePointLineWithCommasReadsBack()
+        {
+            StorePoint p = new StorePoint { PointName = "P,1", Description = "桩,左\"侧\"", Station = 12.5 };
+            StorePoint q;
+            Assert.True(StorePoint.TryParse(4, p.ToCsvString(), out q));
+            Assert.Equal(new object[] { "P,1", "桩,左\"侧\"", 12.5 }, new object[] { q.PointName, q.Description, q.Station });
+        }
+
         [Fact]
         public void ControlPointLineReadsBack()
         {

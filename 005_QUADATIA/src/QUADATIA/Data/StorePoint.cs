@@ -341,12 +341,13 @@ namespace QUADATIA.Data
         /// Writes the comma-separated layout that TryParse reads back as version 4. Columns 0 to 21
         /// are, in order: name, grid X, Y, H, latitude, longitude, height, antenna height, the
         /// three RMS values, solution text, both times, description, station, age, satellites,
-        /// PDOP, averaging count, shared satellites and offset. Any change here must be mirrored in
-        /// that parser.
+        /// PDOP, averaging count, shared satellites and offset. A name or description holding a
+        /// comma or a quote is written in quotes, its quotes doubled. Any change here must be
+        /// mirrored in that parser.
         /// </summary>
         public override string ToString()
         {
-            return PointName +","+
+            return CsvText(PointName) +","+
                     Xyh.x.ToString("0.0000") + "," +
                     Xyh.y.ToString("0.0000") + "," +
                     Xyh.h.ToString("0.0000") + "," +
@@ -360,7 +361,7 @@ namespace QUADATIA.Data
                     Info.TypeToExplaination(Solution) + "," +
                     StoreTime[0]+","+
                     StoreTime[1] + "," +
-                    Description + "," +
+                    CsvText(Description) + "," +
                     Station.ToString() + "," +
                     DiffAge.ToString() + "," +
                     Svs.ToString() + "," +
@@ -375,7 +376,7 @@ namespace QUADATIA.Data
         /// </summary>
         public string ToCsvString()
         {
-            return PointName + "," +
+            return CsvText(PointName) + "," +
                     Xyh.x.ToString("0.0000") + "," +
                     Xyh.y.ToString("0.0000") + "," +
                     Xyh.h.ToString("0.0000") + "," +
@@ -389,7 +390,7 @@ namespace QUADATIA.Data
                     Info.TypeToExplaination(Solution) + "," +
                     StoreTime[0] + "," +
                     StoreTime[1] + "," +
-                    Description + "," +
+                    CsvText(Description) + "," +
                     Station.ToString() + "," +
                     DiffAge.ToString() + "," +
                     Svs.ToString() + "," +
@@ -420,6 +421,42 @@ namespace QUADATIA.Data
         }
 
         /// <summary>
+        /// Text written in quotes, its quotes doubled, when it holds a comma or a quote; else as it is.
+        /// </summary>
+        private static string CsvText(string s)
+        {
+            return s.IndexOf(',') < 0 && s.IndexOf('"') < 0 ? s : "\"" + s.Replace("\"", "\"\"") + "\"";
+        }
+
+        /// <summary>
+        /// Splits a line at its commas. A column that starts with a quote runs to the next lone
+        /// quote, commas included, and a doubled quote in it stands for one; other columns are
+        /// taken as they are.
+        /// </summary>
+        private static String[] SplitCsv(string line)
+        {
+            List<string> strs = new List<string>();
+            StringBuilder col = new StringBuilder();
+            bool quoted = false;
+            for (int i = 0; i < line.Length; i++)
+            {
+                if (quoted && line[i] == '"' && i + 1 < line.Length && line[i + 1] == '"')
+                    col.Append(line[i++]);
+                else if (line[i] == '"' && (quoted || col.Length == 0))
+                    quoted = !quoted;
+                else if (line[i] == ',' && !quoted)
+                {
+                    strs.Add(col.ToString());
+                    col.Length = 0;
+                }
+                else
+                    col.Append(line[i]);
+            }
+            strs.Add(col.ToString());
+            return strs.ToArray();
+        }
+
+        /// <summary>
         /// Reads one comma-separated line in text format version 1 to 4. Any parse error or missing
         /// column returns false, and the out point is then partly filled, never null. An unknown
         /// version also returns false.
@@ -427,7 +464,7 @@ namespace QUADATIA.Data
         public static bool TryParse(int version,string line,out StorePoint newHDPoint)
         {
             newHDPoint = new StorePoint();
-            String[] strs=line.Split(',');
+            String[] strs=SplitCsv(line);
             try
             {
                 switch (version)
