@@ -161,6 +161,22 @@ namespace ElviTor.Tests.Data
             Assert.Equal(0.5, read[0].Blh.B, 9);
         }
 
+        /// <summary>A control point whose name holds a comma comes back from the library file with it.</summary>
+        [Fact]
+        public void AControlPointNamedWithACommaComesBackFromTheLibrary()
+        {
+            Directory.CreateDirectory(Path.Combine(dir, "lib"));
+            ControlPointCollection list = new ControlPointCollection();
+            list.CreateFile(WinPath("lib\\"), "c");
+            list.Add(new ControlPoint { PointName = "K,1" });
+            list.SaveFile();
+
+            ControlPointCollection read = new ControlPointCollection();
+            read.FileFullPath = WinPath("lib\\c.Pt");
+            Assert.True(read.LoadFile());
+            Assert.Equal("K,1", Assert.Single(read).PointName);
+        }
+
         [Fact]
         public void AnEmptyControlLibraryTakesNewPoints()
         {

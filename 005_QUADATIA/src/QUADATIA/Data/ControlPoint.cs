@@ -29,8 +29,9 @@ namespace QUADATIA.Data
         public override string ToString()
         {
             // Display form with ConstString.SCREEN_SPACE between groups. ToCsvString gives the
-            // same eight values joined only by ConstString.COMMA.
-            return PointName + ConstString.SCREEN_SPACE +
+            // same eight values joined only by ConstString.COMMA. The library file is written in this
+            // form, so a name holding a comma or a quote is in quotes, as StorePoint writes it.
+            return StorePoint.CsvText(PointName) + ConstString.SCREEN_SPACE +
                    Xyh.x.ToString(ConstString.COORD_REFINE_FORMAT) + ConstString.SCREEN_COMMA +
                    Xyh.y.ToString(ConstString.COORD_REFINE_FORMAT) + ConstString.SCREEN_COMMA +
                    Xyh.h.ToString(ConstString.COORD_REFINE_FORMAT) + ConstString.SCREEN_SPACE +
@@ -42,7 +43,7 @@ namespace QUADATIA.Data
         public string ToCsvString()
         {
             // Same field order as TryParse version 1: name, x, y, h, TrueType, B, L, H.
-            return PointName + ConstString.COMMA +
+            return StorePoint.CsvText(PointName) + ConstString.COMMA +
                    Xyh.x.ToString(ConstString.COORD_REFINE_FORMAT) + ConstString.COMMA +
                    Xyh.y.ToString(ConstString.COORD_REFINE_FORMAT) + ConstString.COMMA +
                    Xyh.h.ToString(ConstString.COORD_REFINE_FORMAT) + ConstString.COMMA +
@@ -58,7 +59,7 @@ namespace QUADATIA.Data
         {
             newHDPoint = new ControlPoint();
             // The split is outside the try, so a null line throws instead of returning false.
-            string[] Data = line.Split(new char[] { ',' });
+            string[] Data = StorePoint.SplitCsv(line);
             try
             {
                 // Only version 1 is understood. Any other version returns false with an empty

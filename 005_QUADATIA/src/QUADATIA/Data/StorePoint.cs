@@ -423,7 +423,7 @@ namespace QUADATIA.Data
         /// <summary>
         /// Text written in quotes, its quotes doubled, when it holds a comma or a quote; else as it is.
         /// </summary>
-        private static string CsvText(string s)
+        internal static string CsvText(string s)
         {
             return s.IndexOf(',') < 0 && s.IndexOf('"') < 0 ? s : "\"" + s.Replace("\"", "\"\"") + "\"";
         }
@@ -433,7 +433,7 @@ namespace QUADATIA.Data
         /// quote, commas included, and a doubled quote in it stands for one; other columns are
         /// taken as they are.
         /// </summary>
-        private static String[] SplitCsv(string line)
+        internal static String[] SplitCsv(string line)
         {
             List<string> strs = new List<string>();
             StringBuilder col = new StringBuilder();
