@@ -18,7 +18,7 @@ namespace ElviTor
     {
         #region 类变量
         private string initPath = EnvironmentSet.PointLibraryPath;
-        private string filter = "XML文件 (*.xml)|*.xml|TXT文件(*.txt)|*.txt|RTF文件(*.rtf)|*.rtf|所有文件 (*.*)|*.*";
+        private string filter = "XML文件 (*.xml)|*.xml|TXT文件 (*.txt)|*.txt|RTF文件 (*.rtf)|*.rtf|所有文件 (*.*)|*.*";
 
         class FileDialogFilter
         {
@@ -445,9 +445,9 @@ namespace ElviTor
         {
             // Each entry is read from text shaped "Caption (*.ext)|": a space before the
             // parenthesis and a bar after it are required, and the pattern after the bar is never
-            // read. For example, "Text (*.txt)|*.txt|" gives caption "Text" and search pattern
-            // "*.txt".
-            MatchCollection mc = Regex.Matches(filter, @"(?<Caption>.+?) \((?<Filter>\*\..+?)\)\|");
+            // read (a caption holds no bar, so it is passed over). For example, "Text (*.txt)|*.txt|"
+            // gives caption "Text" and search pattern "*.txt".
+            MatchCollection mc = Regex.Matches(filter, @"(?<Caption>[^|]+?) \((?<Filter>\*\..+?)\)\|");
             if (mc.Count > 0)
             {
                 FileDialogFilter f;

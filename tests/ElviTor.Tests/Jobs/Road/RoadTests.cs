@@ -120,5 +120,24 @@ namespace ElviTor.Tests.Jobs.Road
             Document.SurveySet.RoadProfile.GetHeightAtL(200, ref h);
             Assert.Equal(102.875, h, 9);
         }
+
+        /// <summary>The centre-line load offers its four formats, each under its own caption.</summary>
+        [Fact]
+        public void CentreLineLoadShowsEachFormatUnderItsOwnCaption()
+        {
+            string[] captions = null;
+            desktop.Invoke(() =>
+            {
+                Answer<MyFileDialog>(dialog =>
+                {
+                    Call(dialog, "Initialize");
+                    captions = Get<ComboBox>(dialog, "comboFilter").Items.Cast<object>().Select(c => c.ToString()).ToArray();
+                    Click(dialog, "btnCancel_Click");
+                });
+                Click(frmRoadData.Instance, "btCenterLine_Click");
+            });
+            Survey.SurveyTests.Forget(desktop, typeof(frmRoadData));
+            Assert.Equal(new[] { "中线元素文件", "交点文件", "线形坐标文件", "逐桩坐标文件" }, captions);
+        }
     }
 }
