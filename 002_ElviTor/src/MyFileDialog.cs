@@ -514,10 +514,24 @@ namespace ElviTor
             // Drops the placeholder child added when the node was created.
             nodeParent.Nodes.Clear();
             DirectoryInfo di = new DirectoryInfo(this.GetSafeFullPath(nodeParent));
-            DirectoryInfo[] subs = di.GetDirectories();
-            // Only files are filtered by the selected pattern; subfolders are always listed unless
-            // they carry the System attribute.
-            FileInfo[] fis = di.GetFiles(this.SelectedFilter);
+            DirectoryInfo[] subs;
+            FileInfo[] fis;
+            try
+            {
+                subs = di.GetDirectories();
+                // Only files are filtered by the selected pattern; subfolders are always listed
+                // unless they carry the System attribute.
+                fis = di.GetFiles(this.SelectedFilter);
+            }
+            catch (Exception)
+            {
+                // A drive with no media or a folder that cannot be read lists nothing and is not
+                // marked filled, so a filter change passes it by and the next fill tries again.
+                nodeParent.Tag = tagDirInit;
+                Cursor.Current = Cursors.Default;
+                this.ResumeLayout();
+                return;
+            }
             Array.Sort(subs, new DirectoryInfoCompare());
             Array.Sort(fis, new FileInfoCompare());
             TreeNode tn;
@@ -530,14 +544,20 @@ namespace ElviTor
                     tn.Tag = tagDirInit;
                     // The placeholder is the first file or folder of any type, ignoring the
                     // filter. It only makes the expand mark appear, so a folder can show the mark
-                    // and then open empty.
-                    if (d.GetFiles().Length > 0)
+                    // and then open empty. A subfolder that cannot be read gets no mark.
+                    try
                     {
-                        tn.Nodes.Add(d.GetFiles()[0].Name);
+                        if (d.GetFiles().Length > 0)
+                        {
+                            tn.Nodes.Add(d.GetFiles()[0].Name);
+                        }
+                        else if (d.GetDirectories().Length > 0)
+                        {
+                            tn.Nodes.Add(d.GetDirectories()[0].Name);
+                        }
                     }
-                    else if (d.GetDirectories().Length > 0)
+                    catch (Exception)
                     {
-                        tn.Nodes.Add(d.GetDirectories()[0].Name);
                     }
                     nodeParent.Nodes.Add(tn);
                 }

@@ -6,6 +6,7 @@ using System.Text;
 using System.Threading;
 using System.Linq;
 using System.Reflection;
+using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using QUADATIA.CommunicationLibrary;
 using QUADATIA.Data;
@@ -250,6 +251,55 @@ namespace ElviTor.Tests.Screens
             fix.XRms = 0.015;
             fix.PositionType = QUADATIA.GpsPositionType.RTKFloat;
             Assert.False(store.IsToleranceChecked());
+        }
+
+        [DllImport("libc")]
+        static extern int setfsuid(int fsuid);
+
+        /// <summary>
+        /// Expanding folders the user may not read, or that hold one. The tests run as root, whom
+        /// no mode denies, so the expands run as user nobody (this thread's file-system id, which
+        /// takes root's file rights with it).
+        /// </summary>
+        [Fact]
+        public void ExpandingFoldersTheUserMayNotReadKeepsTheDialog()
+        {
+            string folder = Path.Combine(Path.GetTempPath(), "tree-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(Path.Combine(folder, "x", "denied"));
+            Directory.CreateDirectory(Path.Combine(folder, "locked"));
+            File.WriteAllText(Path.Combine(folder, "x", "a.xml"), "");
+            File.WriteAllText(Path.Combine(folder, "locked", "b.xml"), "");
+            Process.Start("chmod", "000 " + Path.Combine(folder, "x", "denied") + " " + Path.Combine(folder, "locked")).WaitForExit();
+            string[] listed = null;
+            int inLocked = -1;
+            try
+            {
+                Answer<MyFileDialog>(dialog =>
+                {
+                    TreeNodeCollection shown = Get<TreeView>(dialog, "treeFolder").SelectedNode.Nodes;
+                    TreeNode x = shown.Cast<TreeNode>().Single(n => n.Text == "x");
+                    TreeNode locked = shown.Cast<TreeNode>().Single(n => n.Text == "locked");
+                    setfsuid(65534);
+                    try
+                    {
+                        x.Expand();
+                        locked.Expand();
+                    }
+                    finally { setfsuid(0); }
+                    listed = x.Nodes.Cast<TreeNode>().Select(n => n.Text).ToArray();
+                    inLocked = locked.Nodes.Count;
+                    Click(dialog, "btnCancel_Click");
+                });
+                FileDialogResult result = new FileDialogResult();
+                Document.SelectFile(new Control(), true, "XML (*.xml)|*.xml", "", folder, ref result);
+
+                Assert.Equal(new[] { "denied", "a.xml" }, listed);
+                Assert.Equal(0, inLocked);
+            }
+            finally
+            {
+                Directory.Delete(folder, true);
+            }
         }
 
         [Fact]
