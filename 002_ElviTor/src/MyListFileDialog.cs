@@ -318,9 +318,8 @@ namespace ElviTor
             ListViewFile.Items.Clear();
 
             DirectoryInfo di = new DirectoryInfo(filepath);
-            // DirectoryInfo.GetFiles throws DirectoryNotFoundException when the folder does not
-            // exist.
-            foreach (FileInfo f in di.GetFiles())
+            // A folder not made yet lists nothing (GetFiles would throw DirectoryNotFoundException).
+            foreach (FileInfo f in di.Exists ? di.GetFiles() : new FileInfo[0])
             {
                 if (MyFilterCompare(f.Extension.ToUpper()))
                 {

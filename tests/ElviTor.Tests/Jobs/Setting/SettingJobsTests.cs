@@ -456,5 +456,28 @@ namespace ElviTor.Tests.Jobs.Setting
                 Directory.Delete(folder, true);
             }
         }
+
+        /// <summary>
+        /// The list opens on a folder not made yet, empty and under its caption (the title is the
+        /// last thing its opening sets).
+        /// </summary>
+        [Fact]
+        public void AFileListOnAFolderNotMadeYetOpensEmpty()
+        {
+            string folder = Path.Combine(Path.GetTempPath(), "list-" + Guid.NewGuid().ToString("N"));
+            string title = null;
+            int listed = -1;
+            Answer<MyListFileDialog>(dialog =>
+            {
+                title = dialog.Text;
+                listed = Get<ListView>(dialog, "ListViewFile").Items.Count;
+                Click(dialog, "btnCancel_Click");
+            });
+            ListFileDialogResult picked = new ListFileDialogResult();
+            Control setting = (Control)Activator.CreateInstance(typeof(frmSetting), true);
+            Assert.Equal(DialogResult.Cancel, Document.SelectFile(setting, "Files (*.dam)|*.dam|", "Import", folder, ref picked));
+            Assert.Equal("Import", title);
+            Assert.Equal(0, listed);
+        }
     }
 }
