@@ -18,7 +18,7 @@ namespace ElviTor
     {
         #region 类变量
         private string initPath = EnvironmentSet.PointLibraryPath;
-        private string filter = "XML文件 (*.xml)|*.xml|TXT文件(*.txt)|*.txt|RTF文件(*.rtf)|*.rtf|所有文件 (*.*)|*.*";
+        private string filter = "XML文件 (*.xml)|*.xml|TXT文件 (*.txt)|*.txt|RTF文件 (*.rtf)|*.rtf|所有文件 (*.*)|*.*";
 
         class FileDialogFilter
         {
@@ -445,9 +445,9 @@ namespace ElviTor
         {
             // Each entry is read from text shaped "Caption (*.ext)|": a space before the
             // parenthesis and a bar after it are required, and the pattern after the bar is never
-            // read. For example, "Text (*.txt)|*.txt|" gives caption "Text" and search pattern
-            // "*.txt".
-            MatchCollection mc = Regex.Matches(filter, @"(?<Caption>.+?) \((?<Filter>\*\..+?)\)\|");
+            // read (a caption holds no bar, so it is passed over). For example, "Text (*.txt)|*.txt|"
+            // gives caption "Text" and search pattern "*.txt".
+            MatchCollection mc = Regex.Matches(filter, @"(?<Caption>[^|]+?) \((?<Filter>\*\..+?)\)\|");
             if (mc.Count > 0)
             {
                 FileDialogFilter f;
@@ -514,10 +514,24 @@ namespace ElviTor
             // Drops the placeholder child added when the node was created.
             nodeParent.Nodes.Clear();
             DirectoryInfo di = new DirectoryInfo(this.GetSafeFullPath(nodeParent));
-            DirectoryInfo[] subs = di.GetDirectories();
-            // Only files are filtered by the selected pattern; subfolders are always listed unless
-            // they carry the System attribute.
-            FileInfo[] fis = di.GetFiles(this.SelectedFilter);
+            DirectoryInfo[] subs;
+            FileInfo[] fis;
+            try
+            {
+                subs = di.GetDirectories();
+                // Only files are filtered by the selected pattern; subfolders are always listed
+                // unless they carry the System attribute.
+                fis = di.GetFiles(this.SelectedFilter);
+            }
+            catch (Exception)
+            {
+                // A drive with no media or a folder that cannot be read lists nothing and is not
+                // marked filled, so a filter change passes it by and the next fill tries again.
+                nodeParent.Tag = tagDirInit;
+                Cursor.Current = Cursors.Default;
+                this.ResumeLayout();
+                return;
+            }
             Array.Sort(subs, new DirectoryInfoCompare());
             Array.Sort(fis, new FileInfoCompare());
             TreeNode tn;
@@ -530,14 +544,20 @@ namespace ElviTor
                     tn.Tag = tagDirInit;
                     // The placeholder is the first file or folder of any type, ignoring the
                     // filter. It only makes the expand mark appear, so a folder can show the mark
-                    // and then open empty.
-                    if (d.GetFiles().Length > 0)
+                    // and then open empty. A subfolder that cannot be read gets no mark.
+                    try
                     {
-                        tn.Nodes.Add(d.GetFiles()[0].Name);
+                        if (d.GetFiles().Length > 0)
+                        {
+                            tn.Nodes.Add(d.GetFiles()[0].Name);
+                        }
+                        else if (d.GetDirectories().Length > 0)
+                        {
+                            tn.Nodes.Add(d.GetDirectories()[0].Name);
+                        }
                     }
-                    else if (d.GetDirectories().Length > 0)
+                    catch (Exception)
                     {
-                        tn.Nodes.Add(d.GetDirectories()[0].Name);
                     }
                     nodeParent.Nodes.Add(tn);
                 }
