@@ -256,7 +256,7 @@ namespace QUADATIA.CommunicationLibrary
         /// </summary>
         public void DiscardInBuffer()
         {
-            _innerComm.DiscardOutBuffer();
+            _innerComm.DiscardInBuffer();
         }
 
         private string mConfigPath;
