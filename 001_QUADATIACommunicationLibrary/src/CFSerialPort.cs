@@ -172,16 +172,21 @@ namespace QUADATIA.CommunicationLibrary
         }
         public int Read(byte[] buffer, int startPos, int count)
         {
+            // Input drains what it returns, so it is asked for count bytes at most and the rest
+            // stays in the port for the next read.
+            int inputLen = _innerComm.InputLen;
+            _innerComm.InputLen = count;
             byte[] returnValue = _innerComm.Input;
+            _innerComm.InputLen = inputLen;
             if (returnValue.Length > count)
             {
-                // At most count bytes are copied, always to the start of buffer.
-                Array.Copy(returnValue, 0, buffer, 0, count);
+                // At most count bytes are copied, to buffer from startPos on.
+                Array.Copy(returnValue, 0, buffer, startPos, count);
                 return count; 
             }
             else
             {
-                Array.Copy(returnValue, buffer, returnValue.Length);
+                Array.Copy(returnValue, 0, buffer, startPos, returnValue.Length);
                 return returnValue.Length;
             }
         }
