@@ -216,7 +216,6 @@ namespace QUADATIA.CommunicationLibrary
             // The base decoding runs before the payloads collected by SearchOne are read.
             base.Analyze();
             int idx = 0;
-            int nCount = 0;                           // 卫星个数
 
             // 位置信息 BestPos
             if (novatelData[1] != null && novatelData[1].Length >= 72)
@@ -336,19 +335,12 @@ namespace QUADATIA.CommunicationLibrary
             }
 
             // 可见卫星 Sky
-            if (novatelData[2] != null && novatelData[2].Length >= 12)
+            // The payload opens with two int32 flags, visibility valid and complete almanac used.
+            // Only the pair 1, 1 is decoded; any other pair skips this block alone.
+            if (novatelData[2] != null && novatelData[2].Length >= 12 &&
+                BitConverter.ToInt32(novatelData[2], 0) == 1 && BitConverter.ToInt32(novatelData[2], 4) == 1)
             {
                 idx = 0;
-                // The payload opens with two int32 values, a count and a solution flag. Only the
-                // pair 1, 1 is decoded.
-                nCount = BitConverter.ToInt32(novatelData[2], idx);
-                int solution = BitConverter.ToInt32(novatelData[2], idx + 4);
-                if (nCount != 1 || solution != 1)
-                {
-                    // This return leaves Analyze entirely. The tracking and base-station blocks
-                    // are skipped, and the slots are not cleared on this call.
-                    return;
-                }
                 idx += 8;
 
                 // Satellite records start at offset 12 and are 40 bytes each. Three records need

@@ -102,6 +102,21 @@ namespace ElviTor.Tests.Communication
             Assert.Equal(48.0, msg.TrackSts.Data[0].L1Snr);
         }
 
+        /// <summary>
+        /// A visibility log made without the complete almanac, as after a start, skips the sky
+        /// plot only: the tracking log that comes with it is still read.
+        /// </summary>
+        [Fact]
+        public void SatvisWithoutTheFullAlmanacLeavesTrackstatRead()
+        {
+            ProtocolNovatel p = Novatel();
+            byte[] satvis = new byte[12];
+            BitConverter.GetBytes(1).CopyTo(satvis, 0);
+            p.SearchOne(Frames.Join(Frames.NovAtel(48, satvis, 2000, 345600000), Frames.Trackstat(5, 48f, 12, 44f)));
+            p.Analyze();
+            Assert.Equal(2, ((NovAtelData)p.Msg).TrackSts.Data.Count);
+        }
+
         [Fact]
         public void NmeaGgaGivesPositionAndSolution()
         {
