@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Text.RegularExpressions;
 using QUADATIA.CommunicationLibrary.Time;
 
@@ -1016,9 +1017,9 @@ namespace QUADATIA.CommunicationLibrary
                     WriteLine("LOG BESTPOSB ONCHANGED");
                     break;
                 case LogType.interval:
-                    // The interval is written with ".00" appended, so a whole-second value of 2
-                    // gives "ONTIME 2.00".
-                    WriteLine(String.Format("LOG BESTPOSB ONTIME {0}.00", intervalSecond));
+                    // The interval is written with a point and two decimals, so 2 gives "ONTIME 2.00"
+                    // and 0.2 "ONTIME 0.20".
+                    WriteLine(String.Format(CultureInfo.InvariantCulture, "LOG BESTPOSB ONTIME {0:F2}", intervalSecond));
                     break;
                 case LogType.cancel:
                     WriteLine("UNLOG BESTPOSB");
@@ -1046,8 +1047,8 @@ namespace QUADATIA.CommunicationLibrary
                     WriteLine("LOG RTKPOSRB ONCHANGED");
                     break;
                 case LogType.interval:
-                    WriteLine(String.Format("LOG RANGEB ONTIME {0}.00", intervalSecond));
-                    WriteLine(String.Format("LOG RTKPOSRB ONTIME {0}.00", intervalSecond));
+                    WriteLine(String.Format(CultureInfo.InvariantCulture, "LOG RANGEB ONTIME {0:F2}", intervalSecond));
+                    WriteLine(String.Format(CultureInfo.InvariantCulture, "LOG RTKPOSRB ONTIME {0:F2}", intervalSecond));
                     break;
                 case LogType.cancel:
                     WriteLine("UNLOG DNSRANGEB");
@@ -1074,7 +1075,7 @@ namespace QUADATIA.CommunicationLibrary
                     WriteLine("LOG BESTPOSB ONCHANGED");
                     break;
                 case LogType.interval:
-                    WriteLine(String.Format("LOG BESTPOSB ONTIME {0}.00", intervalSecond));
+                    WriteLine(String.Format(CultureInfo.InvariantCulture, "LOG BESTPOSB ONTIME {0:F2}", intervalSecond));
                     break;
                 case LogType.cancel:
                     WriteLine("UNLOG BESTPOSB");
@@ -1111,11 +1112,11 @@ namespace QUADATIA.CommunicationLibrary
                 case LogType.interval:
                     if (hold)
                     {
-                        WriteLine(String.Format("LOG REFSTATIONB ONTIME {0}.00", intervalSecond));
+                        WriteLine(String.Format(CultureInfo.InvariantCulture, "LOG REFSTATIONB ONTIME {0:F2}", intervalSecond));
                     }
                     else
                     {
-                        WriteLine(String.Format("LOG REFSTATIONB ONTIME {0}.00", intervalSecond));
+                        WriteLine(String.Format(CultureInfo.InvariantCulture, "LOG REFSTATIONB ONTIME {0:F2}", intervalSecond));
                     }
                     break;
                 case LogType.cancel:
@@ -1142,7 +1143,7 @@ namespace QUADATIA.CommunicationLibrary
                     WriteLine("LOG BESTTIMEB ONCHANGED");
                     break;
                 case LogType.interval:
-                    WriteLine(String.Format("LOG BESTTIMEB ONTIME {0}.00", intervalSecond));
+                    WriteLine(String.Format(CultureInfo.InvariantCulture, "LOG BESTTIMEB ONTIME {0:F2}", intervalSecond));
                     break;
                 case LogType.cancel:
                     WriteLine("UNLOG BESTTIMEB");
@@ -1167,7 +1168,7 @@ namespace QUADATIA.CommunicationLibrary
                     WriteLine("LOG RANGEB ONCHANGED");
                     break;
                 case LogType.interval:
-                    WriteLine(String.Format("LOG RANGEB ONTIME {0}.00", intervalSecond));
+                    WriteLine(String.Format(CultureInfo.InvariantCulture, "LOG RANGEB ONTIME {0:F2}", intervalSecond));
                     break;
                 case LogType.cancel:
                     WriteLine("UNLOG RANGEB");

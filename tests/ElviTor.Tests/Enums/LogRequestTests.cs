@@ -17,6 +17,30 @@ namespace ElviTor.Tests.Enums
         [Fact]
         public void ScreenLogRequestsBecomeNovatelCommands()
         {
+            string sent = Sent(p => p.MixLog(new RequestLog(LogData.Satellite, LogType.Auto, 5),
+                new RequestLog(LogData.BasePos, LogType.Onchanged, 1, true),
+                new RequestLog(LogData.GpsPosition, LogType.OneTime),
+                new RequestLog(LogData.Battery, LogType.OnTime)));
+            Assert.Contains("LOG RANGEB ONTIME 5.00", sent);
+            Assert.Contains("LOG REFSTATIONB ONCHANGED", sent);
+            Assert.Contains("LOG BESTPOSB ONCE", sent);
+        }
+
+        /// <summary>
+        /// A period of a fifth of a second is sent as one number, 0.20.
+        /// </summary>
+        [Fact]
+        public void FractionalIntervalIsSentAsOneNumber()
+        {
+            string sent = Sent(p => { p.LogPos(LogType.interval, 0.2f); p.LogPos(LogType.once, 0); });
+            Assert.Contains("LOG BESTPOSB ONTIME 0.20", sent);
+        }
+
+        /// <summary>
+        /// What a NovAtel board on the other end of a pseudo-terminal receives from send.
+        /// </summary>
+        private static string Sent(Action<ProtocolNovatel> send)
+        {
             string dir = Path.Combine(Path.GetTempPath(), "elvitor-log-" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(dir);
             string host = Path.Combine(dir, "host"), device = Path.Combine(dir, "device");
@@ -28,14 +52,8 @@ namespace ElviTor.Tests.Enums
                 for (int i = 0; i < 50 && !(File.Exists(host) && File.Exists(device)); i++) Thread.Sleep(100);
                 comm.DeviceSetting = host + ",115200";
                 Assert.True(comm.Open());
-                new ProtocolNovatel(comm).MixLog(new RequestLog(LogData.Satellite, LogType.Auto, 5),
-                    new RequestLog(LogData.BasePos, LogType.Onchanged, 1, true),
-                    new RequestLog(LogData.GpsPosition, LogType.OneTime),
-                    new RequestLog(LogData.Battery, LogType.OnTime));
-                string sent = ReadAll(device);
-                Assert.Contains("LOG RANGEB ONTIME 5.00", sent);
-                Assert.Contains("LOG REFSTATIONB ONCHANGED", sent);
-                Assert.Contains("LOG BESTPOSB ONCE", sent);
+                send(new ProtocolNovatel(comm));
+                return ReadAll(device);
             }
             finally
             {
