@@ -69,8 +69,8 @@ namespace QUADATIA.CommunicationLibrary
             // unselected.
             this.cbBaudrate.SelectedIndex = this.cbBaudrate.Items.IndexOf(this.usingBaudRate.ToString());
             // This uses the port captured before the selection cascade cleared and refilled
-            // cbPort.
-            this.cbPort.SelectedIndex = this.cbPort.Items.IndexOf(_port.ToString());
+            // cbPort; a saved Bluetooth link shows the Bluetooth entry.
+            this.cbPort.SelectedIndex = this.cbPort.Items.IndexOf(this.usingCT == GpsCfg.CommType.BlueTooth ? "Bluetooth" : _port.ToString());
         }
 
         #region 成员
@@ -364,7 +364,16 @@ namespace QUADATIA.CommunicationLibrary
                 // Any parse failure, such as empty or non-numeric text, replaces board, baud rate,
                 // device, link and port with defaults.
                 usingBaudRate = int.Parse(this.cbBaudrate.Text);
-                usingPort = int.Parse(this.cbPort.Text);
+                // The Bluetooth entry that ends the port list picks the Bluetooth link and keeps
+                // the port; a port number picks the serial link again.
+                if (this.cbPort.Text == "Bluetooth")
+                    usingCT = GpsCfg.CommType.BlueTooth;
+                else
+                {
+                    usingPort = int.Parse(this.cbPort.Text);
+                    if (usingCT == GpsCfg.CommType.BlueTooth)
+                        usingCT = GpsCfg.CommType.Serial;
+                }
                 if (this.cbOEM.SelectedIndex > GpsCfg.QUADATIA_Type_String.Length)
                 {
                     isQuadatiaType = false;
@@ -520,7 +529,14 @@ namespace QUADATIA.CommunicationLibrary
             try
             {
                 usingBaudRate = int.Parse(this.cbBaudrate.Text);
-                usingPort = int.Parse(this.cbPort.Text);
+                if (this.cbPort.Text == "Bluetooth")
+                    usingCT = GpsCfg.CommType.BlueTooth;
+                else
+                {
+                    usingPort = int.Parse(this.cbPort.Text);
+                    if (usingCT == GpsCfg.CommType.BlueTooth)
+                        usingCT = GpsCfg.CommType.Serial;
+                }
                 if (this.cbOEM.SelectedIndex > GpsCfg.QUADATIA_Type_String.Length)
                 {
                     isQuadatiaType = false;

@@ -204,6 +204,27 @@ namespace ElviTor.Tests.Jobs.Wizard
         [Fact]
         public void ConnectionPageSavesTheChosenBaudRate()
         {
+            Assert.Equal("9600", Get<ComboBox>(SavedConnectionPage("9600", null), "cbBaudrate").SelectedItem);
+        }
+
+        /// <summary>
+        /// The Bluetooth entry that ends the connection page's port list is saved with the baud
+        /// rate chosen beside it, and the page shows both on the next visit.
+        /// </summary>
+        [Fact]
+        public void ConnectionPageSavesTheBluetoothPort()
+        {
+            ctlConnectSet page = SavedConnectionPage("9600", "Bluetooth");
+            Assert.Equal("9600", Get<ComboBox>(page, "cbBaudrate").SelectedItem);
+            Assert.Equal("Bluetooth", Get<ComboBox>(page, "cbPort").SelectedItem);
+        }
+
+        /// <summary>
+        /// The connection page on a first start, with baud and, unless null, port chosen and
+        /// Finish pressed; then the page as it comes up again.
+        /// </summary>
+        private static ctlConnectSet SavedConnectionPage(string baud, string port)
+        {
             string ini = QUADATIA.QUADATIA_IO.CurrentPath + "connectionset.ini";
             string old = File.Exists(ini) ? File.ReadAllText(ini) : null;
             File.Delete(ini);
@@ -213,10 +234,12 @@ namespace ElviTor.Tests.Jobs.Wizard
             {
                 wizard.SwitchControl(wizard.ctlConnectSet);
                 wizard.CurrentControl = wizard.ctlConnectSet;
-                Get<ComboBox>(wizard.ctlConnectSet, "cbBaudrate").SelectedItem = "9600";
+                Get<ComboBox>(wizard.ctlConnectSet, "cbBaudrate").SelectedItem = baud;
+                if (port != null)
+                    Get<ComboBox>(wizard.ctlConnectSet, "cbPort").SelectedItem = port;
                 Tap(wizard, "buttonFinish");
                 Assert.False(wizard.Visible);
-                Assert.Equal("9600", Get<ComboBox>(new ctlConnectSet(), "cbBaudrate").SelectedItem);
+                return new ctlConnectSet();
             }
             finally
             {
