@@ -167,8 +167,8 @@ namespace QUADATIA.CommunicationLibrary
         public string ReadExisting()
         {
             byte[] returnValue = _innerComm.Input;
-            // Returns hex pairs, not text: bytes 0x41 0x0D give "41-0D".
-            return BitConverter.ToString(returnValue, 0);
+            // Returns the bytes as ASCII text, as Read(ref string) does.
+            return ASCIIEncoding.ASCII.GetString(returnValue, 0, returnValue.Length);
         }
         public int Read(byte[] buffer, int startPos, int count)
         {
@@ -206,12 +206,11 @@ namespace QUADATIA.CommunicationLibrary
         }
         public void Write(string strSend)
         {
-            // Write(string) adds NewLine itself. Each char goes through
-            // BitConverter.GetBytes(char), so it is sent as two bytes: 'A' becomes 0x41 0x00.
+            // Write(string) adds NewLine itself. Each char is sent as one byte: 'A' is 0x41.
             strSend = strSend + NewLine;
             for (int ii = 0; ii < strSend.Length; ii++)
             {
-                byte[] bytSend = BitConverter.GetBytes(strSend[ii]); 
+                byte[] bytSend = new byte[] { (byte)strSend[ii] }; 
                 Write(bytSend,0,bytSend.Length);
             }
         }
