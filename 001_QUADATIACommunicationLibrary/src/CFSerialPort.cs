@@ -167,21 +167,26 @@ namespace QUADATIA.CommunicationLibrary
         public string ReadExisting()
         {
             byte[] returnValue = _innerComm.Input;
-            // Returns hex pairs, not text: bytes 0x41 0x0D give "41-0D".
-            return BitConverter.ToString(returnValue, 0);
+            // Returns the bytes as ASCII text, as Read(ref string) does.
+            return ASCIIEncoding.ASCII.GetString(returnValue, 0, returnValue.Length);
         }
         public int Read(byte[] buffer, int startPos, int count)
         {
+            // Input drains what it returns, so it is asked for count bytes at most and the rest
+            // stays in the port for the next read.
+            int inputLen = _innerComm.InputLen;
+            _innerComm.InputLen = count;
             byte[] returnValue = _innerComm.Input;
+            _innerComm.InputLen = inputLen;
             if (returnValue.Length > count)
             {
-                // At most count bytes are copied, always to the start of buffer.
-                Array.Copy(returnValue, 0, buffer, 0, count);
+                // At most count bytes are copied, to buffer from startPos on.
+                Array.Copy(returnValue, 0, buffer, startPos, count);
                 return count; 
             }
             else
             {
-                Array.Copy(returnValue, buffer, returnValue.Length);
+                Array.Copy(returnValue, 0, buffer, startPos, returnValue.Length);
                 return returnValue.Length;
             }
         }
@@ -201,12 +206,11 @@ namespace QUADATIA.CommunicationLibrary
         }
         public void Write(string strSend)
         {
-            // Write(string) adds NewLine itself. Each char goes through
-            // BitConverter.GetBytes(char), so it is sent as two bytes: 'A' becomes 0x41 0x00.
+            // Write(string) adds NewLine itself. Each char is sent as one byte: 'A' is 0x41.
             strSend = strSend + NewLine;
             for (int ii = 0; ii < strSend.Length; ii++)
             {
-                byte[] bytSend = BitConverter.GetBytes(strSend[ii]); 
+                byte[] bytSend = new byte[] { (byte)strSend[ii] }; 
                 Write(bytSend,0,bytSend.Length);
             }
         }

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Text.RegularExpressions;
 using QUADATIA.CommunicationLibrary.Time;
 
@@ -216,7 +217,6 @@ namespace QUADATIA.CommunicationLibrary
             // The base decoding runs before the payloads collected by SearchOne are read.
             base.Analyze();
             int idx = 0;
-            int nCount = 0;                           // 卫星个数
 
             // 位置信息 BestPos
             if (novatelData[1] != null && novatelData[1].Length >= 72)
@@ -336,19 +336,12 @@ namespace QUADATIA.CommunicationLibrary
             }
 
             // 可见卫星 Sky
-            if (novatelData[2] != null && novatelData[2].Length >= 12)
+            // The payload opens with two int32 flags, visibility valid and complete almanac used.
+            // Only the pair 1, 1 is decoded; any other pair skips this block alone.
+            if (novatelData[2] != null && novatelData[2].Length >= 12 &&
+                BitConverter.ToInt32(novatelData[2], 0) == 1 && BitConverter.ToInt32(novatelData[2], 4) == 1)
             {
                 idx = 0;
-                // The payload opens with two int32 values, a count and a solution flag. Only the
-                // pair 1, 1 is decoded.
-                nCount = BitConverter.ToInt32(novatelData[2], idx);
-                int solution = BitConverter.ToInt32(novatelData[2], idx + 4);
-                if (nCount != 1 || solution != 1)
-                {
-                    // This return leaves Analyze entirely. The tracking and base-station blocks
-                    // are skipped, and the slots are not cleared on this call.
-                    return;
-                }
                 idx += 8;
 
                 // Satellite records start at offset 12 and are 40 bytes each. Three records need
@@ -1024,9 +1017,9 @@ namespace QUADATIA.CommunicationLibrary
                     WriteLine("LOG BESTPOSB ONCHANGED");
                     break;
                 case LogType.interval:
-                    // The interval is written with ".00" appended, so a whole-second value of 2
-                    // gives "ONTIME 2.00".
-                    WriteLine(String.Format("LOG BESTPOSB ONTIME {0}.00", intervalSecond));
+                    // The interval is written with a point and two decimals, so 2 gives "ONTIME 2.00"
+                    // and 0.2 "ONTIME 0.20".
+                    WriteLine(String.Format(CultureInfo.InvariantCulture, "LOG BESTPOSB ONTIME {0:F2}", intervalSecond));
                     break;
                 case LogType.cancel:
                     WriteLine("UNLOG BESTPOSB");
@@ -1054,8 +1047,8 @@ namespace QUADATIA.CommunicationLibrary
                     WriteLine("LOG RTKPOSRB ONCHANGED");
                     break;
                 case LogType.interval:
-                    WriteLine(String.Format("LOG RANGEB ONTIME {0}.00", intervalSecond));
-                    WriteLine(String.Format("LOG RTKPOSRB ONTIME {0}.00", intervalSecond));
+                    WriteLine(String.Format(CultureInfo.InvariantCulture, "LOG RANGEB ONTIME {0:F2}", intervalSecond));
+                    WriteLine(String.Format(CultureInfo.InvariantCulture, "LOG RTKPOSRB ONTIME {0:F2}", intervalSecond));
                     break;
                 case LogType.cancel:
                     WriteLine("UNLOG DNSRANGEB");
@@ -1082,7 +1075,7 @@ namespace QUADATIA.CommunicationLibrary
                     WriteLine("LOG BESTPOSB ONCHANGED");
                     break;
                 case LogType.interval:
-                    WriteLine(String.Format("LOG BESTPOSB ONTIME {0}.00", intervalSecond));
+                    WriteLine(String.Format(CultureInfo.InvariantCulture, "LOG BESTPOSB ONTIME {0:F2}", intervalSecond));
                     break;
                 case LogType.cancel:
                     WriteLine("UNLOG BESTPOSB");
@@ -1119,11 +1112,11 @@ namespace QUADATIA.CommunicationLibrary
                 case LogType.interval:
                     if (hold)
                     {
-                        WriteLine(String.Format("LOG REFSTATIONB ONTIME {0}.00", intervalSecond));
+                        WriteLine(String.Format(CultureInfo.InvariantCulture, "LOG REFSTATIONB ONTIME {0:F2}", intervalSecond));
                     }
                     else
                     {
-                        WriteLine(String.Format("LOG REFSTATIONB ONTIME {0}.00", intervalSecond));
+                        WriteLine(String.Format(CultureInfo.InvariantCulture, "LOG REFSTATIONB ONTIME {0:F2}", intervalSecond));
                     }
                     break;
                 case LogType.cancel:
@@ -1150,7 +1143,7 @@ namespace QUADATIA.CommunicationLibrary
                     WriteLine("LOG BESTTIMEB ONCHANGED");
                     break;
                 case LogType.interval:
-                    WriteLine(String.Format("LOG BESTTIMEB ONTIME {0}.00", intervalSecond));
+                    WriteLine(String.Format(CultureInfo.InvariantCulture, "LOG BESTTIMEB ONTIME {0:F2}", intervalSecond));
                     break;
                 case LogType.cancel:
                     WriteLine("UNLOG BESTTIMEB");
@@ -1175,7 +1168,7 @@ namespace QUADATIA.CommunicationLibrary
                     WriteLine("LOG RANGEB ONCHANGED");
                     break;
                 case LogType.interval:
-                    WriteLine(String.Format("LOG RANGEB ONTIME {0}.00", intervalSecond));
+                    WriteLine(String.Format(CultureInfo.InvariantCulture, "LOG RANGEB ONTIME {0:F2}", intervalSecond));
                     break;
                 case LogType.cancel:
                     WriteLine("UNLOG RANGEB");
