@@ -923,6 +923,12 @@ private void buttonAddC_Click(object sender, EventArgs e)
 {
     double startX;
     double startY = 0.0;
+    // An empty start field the section needs is refused as the view refuses it.
+    if (textBoxCL0.Text == "" || (listViewClock.Items.Count == 0 && (textBoxCX.Text == "" || textBoxCY.Text == "")))
+    {
+        MessageBox.Show(Resources.Msg_NoDataInputed, Resources.Msg_Title_Warning, MessageBoxButtons.OK, MessageBoxIcon.Exclamation, MessageBoxDefaultButton.Button1);
+        return;
+    }
     if (listViewClock.Items.Count == 0)
     {
         startX = double.Parse(textBoxCX.Text);
@@ -978,6 +984,11 @@ private void buttonInsertC_Click(object sender, EventArgs e)
         int index = listViewClock.SelectedIndices[0];
         double startX;
         double startY = 0.0;
+        if (textBoxCL0.Text == "" || (index == 0 && (textBoxCX.Text == "" || textBoxCY.Text == "")))
+        {
+            MessageBox.Show(Resources.Msg_NoDataInputed, Resources.Msg_Title_Warning, MessageBoxButtons.OK, MessageBoxIcon.Exclamation, MessageBoxDefaultButton.Button1);
+            return;
+        }
         if (index == 0)
         {
             startX = double.Parse(textBoxCX.Text);

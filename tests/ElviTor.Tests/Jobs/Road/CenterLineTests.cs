@@ -379,6 +379,33 @@ namespace ElviTor.Tests.Jobs.Road
             Assert.Equal(0, desktop.Invoke(() => Get<ListView>(page, "listViewBlock").Items.Count + Get<ListView>(page, "listViewClock").Items.Count));
         }
 
+        /// <summary>
+        /// Add on the coordinates page, and Insert before its first element, with an empty start
+        /// field are refused with a message instead of failing.
+        /// </summary>
+        [Fact]
+        public void CoordinateElementsWithAnEmptyStartFieldAreRefused()
+        {
+            List<string> add = null, insert = null;
+            Form host = desktop.Show(() => new Form());
+            desktop.Invoke(() =>
+            {
+                ctlCenterLine page = new ctlCenterLine();
+                host.Controls.Add(page);
+                Click(page, "btCoordinate_Click");
+                add = Ui.Dialogs(() => Click(page, "buttonAdd_Click"));
+                foreach (string box in new[] { "textBoxCX", "textBoxCY", "textBoxCL0" })
+                    Type(page, box, "0");
+                AddByCoordinates(page, "100", "0", null);
+                Type(page, "textBoxCX", "");
+                Get<ListView>(page, "listViewClock").Items[0].Selected = true;
+                insert = Ui.Dialogs(() => Click(page, "buttonInsert_Click"));
+                host.Close();
+            });
+            Assert.Equal(new[] { Properties.Resources.Msg_NoDataInputed }, add);
+            Assert.Equal(add, insert);
+        }
+
         /// <summary>A template file that does not parse is refused and the rows on the page stay.</summary>
         [Fact]
         public void ATemplateThatDoesNotParseLeavesTheRows()
