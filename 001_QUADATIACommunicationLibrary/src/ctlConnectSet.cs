@@ -364,16 +364,7 @@ namespace QUADATIA.CommunicationLibrary
                 // Any parse failure, such as empty or non-numeric text, replaces board, baud rate,
                 // device, link and port with defaults.
                 usingBaudRate = int.Parse(this.cbBaudrate.Text);
-                // The Bluetooth entry that ends the port list picks the Bluetooth link and keeps
-                // the port; a port number picks the serial link again.
-                if (this.cbPort.Text == "Bluetooth")
-                    usingCT = GpsCfg.CommType.BlueTooth;
-                else
-                {
-                    usingPort = int.Parse(this.cbPort.Text);
-                    if (usingCT == GpsCfg.CommType.BlueTooth)
-                        usingCT = GpsCfg.CommType.Serial;
-                }
+                ReadPort();
                 if (this.cbOEM.SelectedIndex > GpsCfg.QUADATIA_Type_String.Length)
                 {
                     isQuadatiaType = false;
@@ -518,6 +509,22 @@ namespace QUADATIA.CommunicationLibrary
         }
 
         /// <summary>
+        /// The Bluetooth entry that ends the port list picks the Bluetooth link and keeps the port;
+        /// a port number picks the serial link again. Other text throws, as int.Parse does.
+        /// </summary>
+        private void ReadPort()
+        {
+            if (this.cbPort.Text == "Bluetooth")
+                usingCT = GpsCfg.CommType.BlueTooth;
+            else
+            {
+                usingPort = int.Parse(this.cbPort.Text);
+                if (usingCT == GpsCfg.CommType.BlueTooth)
+                    usingCT = GpsCfg.CommType.Serial;
+            }
+        }
+
+        /// <summary>
         /// Same steps as SaveData, but this also sets _commType and does not hand the receiver out.
         /// </summary>
         private void btnOK_Click(object sender, EventArgs e)
@@ -529,14 +536,7 @@ namespace QUADATIA.CommunicationLibrary
             try
             {
                 usingBaudRate = int.Parse(this.cbBaudrate.Text);
-                if (this.cbPort.Text == "Bluetooth")
-                    usingCT = GpsCfg.CommType.BlueTooth;
-                else
-                {
-                    usingPort = int.Parse(this.cbPort.Text);
-                    if (usingCT == GpsCfg.CommType.BlueTooth)
-                        usingCT = GpsCfg.CommType.Serial;
-                }
+                ReadPort();
                 if (this.cbOEM.SelectedIndex > GpsCfg.QUADATIA_Type_String.Length)
                 {
                     isQuadatiaType = false;
