@@ -216,11 +216,11 @@ namespace QUADATIA.CommunicationLibrary
         }
         public void WriteLine(string strSend)
         {
-            // NewLine must be set first; it starts null. The string passed to Write ends in
-            // NewLine, and Write adds another, so "abc" goes out as "abc" plus NewLine twice.
-            if (strSend.EndsWith(NewLine) == false)
+            // NewLine must be set first; it starts null. Write adds NewLine itself, so one already
+            // at the end is taken off here: "abc" goes out as "abc" plus NewLine once.
+            if (strSend.EndsWith(NewLine))
             {
-                strSend += NewLine;
+                strSend = strSend.Substring(0, strSend.Length - NewLine.Length);
             }
             Write(strSend);
         }

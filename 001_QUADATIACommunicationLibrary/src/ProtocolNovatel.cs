@@ -1051,7 +1051,7 @@ namespace QUADATIA.CommunicationLibrary
                     WriteLine(String.Format(CultureInfo.InvariantCulture, "LOG RTKPOSRB ONTIME {0:F2}", intervalSecond));
                     break;
                 case LogType.cancel:
-                    WriteLine("UNLOG DNSRANGEB");
+                    WriteLine("UNLOG RANGEB");
                     WriteLine("UNLOG RTKPOSRB");
                     break;
             }
@@ -1303,7 +1303,7 @@ namespace QUADATIA.CommunicationLibrary
                 {
                     case LogDataType.Clear:
                         // Clear stops every log on that port, not just the types listed here.
-                        WriteLine(string.Format("UNLOG COM{0}", comPort));
+                        WriteLine(string.Format("UNLOGALL COM{0}", comPort));
                         break;
                     case LogDataType.GGA:
                         // The interval is written with two decimals, for example 0.2 becomes

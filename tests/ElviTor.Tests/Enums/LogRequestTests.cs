@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
 using System.Text;
@@ -34,6 +35,26 @@ namespace ElviTor.Tests.Enums
         {
             string sent = Sent(p => { p.LogPos(LogType.interval, 0.2f); p.LogPos(LogType.once, 0); });
             Assert.Contains("LOG BESTPOSB ONTIME 0.20", sent);
+        }
+
+        /// <summary>
+        /// Cancelling the ephemeris output stops the RANGEB log that enabling it started.
+        /// </summary>
+        [Fact]
+        public void EphemerisCancelUnlogsTheRangeLog()
+        {
+            string sent = Sent(p => { p.LogEphemeris(LogType.cancel, 0); p.LogPos(LogType.once, 0); });
+            Assert.Contains("UNLOG RANGEB", sent);
+        }
+
+        /// <summary>
+        /// A Clear request stops every log on the port with UNLOGALL, which needs no log name.
+        /// </summary>
+        [Fact]
+        public void ClearRequestUnlogsAllOnThePort()
+        {
+            string sent = Sent(p => { p.LogMixData(2, 1, new List<LogDataType> { LogDataType.Clear }); p.LogPos(LogType.once, 0); });
+            Assert.Contains("UNLOGALL COM2", sent);
         }
 
         /// <summary>
