@@ -1,4 +1,4 @@
-// The stand-in receiver's NovAtel OEM board: the text commands ProtocolNovatel sends (LOG, UNLOG,
+// The stand-in receiver's NovAtel OEM board: the text commands ProtocolNovatel sends (LOG, UNLOG, UNLOGALL,
 // FIX, INTERFACEMODE, ELEVATIONSECUTOFF, COMn, FRESET and the queries) and the binary logs
 // BESTPOS (42), SATVIS (48), TRACKSTAT (83) and REFSTATION (175), each with a 28-byte header, the
 // GPS week and milliseconds of its clock, and NovAtel's CRC-32.
@@ -58,6 +58,7 @@ namespace Receiver
                         Log(w, session);
                         break;
                     case "UNLOG":
+                    case "UNLOGALL":
                         {
                             int i = 1;
                             string port = ThisPort;
