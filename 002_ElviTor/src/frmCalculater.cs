@@ -342,13 +342,21 @@ namespace ElviTor
                 }
                 else if (sender == this.btPlusAndMinus)
                 {
-                    if (double.Parse(_in) > 0)
+                    // _in is empty straight after an operator (the display shows 0) and a lone
+                    // "-" after backspace; these, like 0, have no sign to change.
+                    double shown;
+                    double.TryParse(_in, out shown);
+                    if (shown > 0)
                     {
                         keyRecord = numKeyCollection[11].ToString();
                     }
-                    else if (double.Parse(_in) < 0)
+                    else if (shown < 0)
                     {
                         keyRecord = "+";
+                    }
+                    else
+                    {
+                        keyRecord = string.Empty;
                     }
                 }
 
@@ -403,8 +411,8 @@ namespace ElviTor
                     else
                         _in = "0" + keyRecord;
                 }
-                // _in is empty only when 0 is pressed straight after an operator. It goes back to
-                // "0" without touching the display.
+                // _in is empty only when 0 or the sign key is pressed straight after an operator. It
+                // goes back to "0" without touching the display.
                 if (_in != "")
                     this.tbResult.Text = _in;//输出到结果框中
                 else _in = "0";
@@ -541,6 +549,11 @@ namespace ElviTor
             {
                 return;
             }
+            // With no operator since the last clear or finished result, the number shown is the result.
+            if (this.keyFuncPressdownNums == 0)
+            {
+                this.functionRecord = string.Empty;
+            }
             this.GetResult();
             // The reset stops the next operator from recomputing, and isHaveCal blocks repeated
             // equals and backspace until a digit or CE.
@@ -654,6 +667,7 @@ namespace ElviTor
                         this.isHaveCal = true;
                         break;
                     default:
+                        result = resultRecord;
                         break;
                 }
             }

@@ -169,6 +169,11 @@ namespace ElviTor.Tests.Jobs.Cogo
             Assert.Equal("144", keys("bt1 bt2 btSquare"));
             Assert.Equal("0", keys("bt8 btMultiply bt0 btEqual"));
             Assert.Equal("Not for 0", keys("bt7 btDivide bt0 btEqual"));
+            // Equals with no operator since the last clear or finished result keeps the number shown.
+            Assert.Equal("12", keys("bt1 bt2 btEqual"));
+            Assert.Equal("-3", keys("bt1 btAdd bt2 btEqual btPlusAndMinus btEqual"));
+            // The sign key straight after an operator meets the 0 shown and leaves it.
+            Assert.Equal("8", keys("bt5 btAdd btPlusAndMinus bt3 btEqual"));
         }
 
         [Fact]
