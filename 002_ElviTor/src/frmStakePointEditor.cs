@@ -304,12 +304,13 @@ namespace ElviTor
 			// The BLH copy is refreshed from the point on every opening. BLH display and the BLH
 			// branch of Modified both read it.
 			Document.xyh2BLH(editPoint.Xyh, ref editPointBLH);
+			// Grid mode comes before the point's values: switching converts what the boxes hold.
+			rbXYH.Checked = true;
 			textBoxName.Text = EditPoint.PointName;
 			textBoxX.data = editPoint.Xyh.x;
 			textBoxY.data = editPoint.Xyh.y;
 			textBoxH.data = editPoint.Xyh.h;
 			textBoxMilestone.data = EditPoint.Milestone;
-			rbXYH.Checked = true;
 			btnGps.Enabled = Document.EnvironmentSet.Gps.IsConnected || Document.EnvironmentSet.Gps.IsDemo;
 			InitiaNEZ();
 		}
@@ -467,7 +468,7 @@ namespace ElviTor
 
 		/// <summary>
 		/// Both radio buttons share this handler, so it runs twice per switch. The branch depends
-		/// only on rbBLH, so repeated runs give the same result.
+		/// only on rbBLH, and the second run finds the boxes converted already.
 		/// </summary>
 		private void rbXYH_CheckedChanged(object sender, EventArgs e)
 		{
@@ -478,13 +479,17 @@ namespace ElviTor
 				labelX.Text = "纬度";
 				labelY.Text = "经度";
 				labelH.Text = "高程";
+				if (textBoxX.InputType == InputType.Lat)
+					return;
+				// The grid values in the boxes, typed or picked, are shown converted, so they are
+				// kept on switching.
+				BLH pB = default(BLH);
+				Document.xyh2BLH(textBoxX.data, textBoxY.data, textBoxH.data, ref pB.B, ref pB.L, ref pB.H);
 				textBoxX.InputType = InputType.Lat;
 				textBoxY.InputType = InputType.Lng;
-				// Reloads from the stored point, so values typed but not yet saved are replaced on
-				// switching.
-				textBoxX.data = editPointBLH.B;
-				textBoxY.data = editPointBLH.L;
-				textBoxH.data = editPointBLH.H;
+				textBoxX.data = pB.B;
+				textBoxY.data = pB.L;
+				textBoxH.data = pB.H;
 			}
 			else
 			{
@@ -493,11 +498,18 @@ namespace ElviTor
 				labelX.Text = NorX;
 				labelY.Text = EorY;
 				labelH.Text = ZorH;
+				if (textBoxX.InputType != InputType.Lat)
+					return;
+				// The BLH values in the boxes are shown converted; unchanged ones give back the
+				// point's own grid values.
+				XYH xyh = editPoint.Xyh;
+				if (textBoxX.data != editPointBLH.B || textBoxY.data != editPointBLH.L || textBoxH.data != editPointBLH.H)
+					Document.BLH2XYh(textBoxX.data, textBoxY.data, textBoxH.data, ref xyh.x, ref xyh.y, ref xyh.h);
 				textBoxX.InputType = InputType.Double;
 				textBoxY.InputType = InputType.Double;
-				textBoxX.data = editPoint.Xyh.x;
-				textBoxY.data = editPoint.Xyh.y;
-				textBoxH.data = editPoint.Xyh.h;
+				textBoxX.data = xyh.x;
+				textBoxY.data = xyh.y;
+				textBoxH.data = xyh.h;
 			}
 		}
 

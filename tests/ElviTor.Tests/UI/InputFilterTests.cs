@@ -110,6 +110,7 @@ namespace ElviTor.Tests.UI
             ((TextBox)box).Text = "30:ab:00.00000N";
             box.Type("\x16");
             Assert.Equal(0.0, box.data);
+            Assert.Equal("00:00:00.00000N", box.Text);
         }
 
         [Fact]

@@ -446,7 +446,7 @@ namespace QUADATIA.UI
         private void _host_KeyUp(object sender, KeyEventArgs e)
         {
             // Re-reads the box after every key. The text needs three colon-separated numeric parts
-            // and a trailing letter. Otherwise only _text resets and the box keeps what was typed.
+            // and a trailing letter. Otherwise _text and the box reset to zero north.
             _text = _host.Text;
 
             double Dd, Mm, Ss;
@@ -458,6 +458,7 @@ namespace QUADATIA.UI
             {
                 Ss = Mm = Dd = 0.0;
                 _text = "00:00:00.00000N"; 
+                _host.Text = _text;
             }
 
             // Example: "45:30:45.0N" gives 45.5125 degrees.

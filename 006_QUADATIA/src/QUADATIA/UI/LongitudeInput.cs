@@ -430,11 +430,12 @@ namespace QUADATIA.UI
 			// Drops the final symbol before splitting; empty text gives no fields.
 			strtmp = _text.Length > 0 ? _text.Substring(0, _text.Length - 1).Split(':') : new string[0];
 
-			// Anything other than exactly three numeric fields resets the text and the angle to zero.
+			// Anything other than exactly three numeric fields resets the text, the box and the angle to zero.
 			if (strtmp.Length != 3 || !double.TryParse(strtmp[0], out Degre) || !double.TryParse(strtmp[1], out Mins) || !double.TryParse(strtmp[2], out Secon))
             {
 				Degre = Mins = Secon = 0;
 				_text = SuE2vCbawhOowkovDA.B4eSPuE92vRcdUdF5N.E9VEmTJ6Q(2572); // 重置
+				_host.Text = _text;
             }
 
 			_longAngle = Degre + Mins / 60 + Secon / 3600;

@@ -135,6 +135,41 @@ namespace ElviTor.Tests.Jobs.Survey
             });
         }
     
+        /// <summary>
+        /// A stake point taken from the receiver in grid mode keeps that place when the editor is
+        /// switched to latitude/longitude before it is saved.
+        /// </summary>
+        [Fact]
+        public void AStakePointTakenFromTheReceiverKeepsItsPlaceInLatitudeMode()
+        {
+            Document.ProjectData.Regulate = new RegulatePoint();
+            Document.ProjectData.truckpt = new TruckPoint();
+            StakePoint point = new StakePoint { PointName = "S1" };
+            HoldDemo();
+            try
+            {
+                desktop.Invoke(() =>
+                {
+                    Answer<frmStakePointEditor>(editor =>
+                    {
+                        Call(editor, "Initialize");
+                        Click(editor, "btnGps_Click");
+                        Get<RadioButton>(editor, "rbBLH").Checked = true;
+                        Click(editor, "btOK_Click");
+                    });
+                    frmStakePointEditor.Instance.ShowDialog(point, "", null);
+                });
+            }
+            finally
+            {
+                Document.Gps.StopDemo();
+            }
+
+            Assert.Equal(Here().x, point.Xyh.x, 6);
+            Assert.Equal(Here().y, point.Xyh.y, 6);
+            Assert.Equal(Here().h, point.Xyh.h, 6);
+        }
+    
         [Fact]
         public void AutoRecordByTimeStoresNumberedPointsUntilStopped()
         {
