@@ -608,15 +608,17 @@ namespace ElviTor
                 }
 
                 // The match is the file name without folder or extension, and only for a .Pt, .pt
-                // or .PT ending; for "D:\Data\Site1.Pt" it is "Site1". Any other ending throws
-                // before a file is copied or loaded.
+                // or .PT ending; for "D:\Data\Site1.Pt" it is "Site1". Any other ending, or a file
+                // that is not there, is refused with a message before a file is copied or loaded.
                 Match userM = Regex.Match(fr.SelectedFileFullPath, @"([^.\\]*)(?=(\.Pt$|\.pt$|\.PT$))");
-                if (!userM.Success)
+                if (!userM.Success || !File.Exists(fr.SelectedFileFullPath))
                 {
-                    throw (new Exception("文件路径不合法！"));
+                    MessageBox.Show(Properties.Resources.Msg_ReadFileFailed);
                 }
                 else
                 {
+                    // Put back if the chosen file cannot be read as a control point library.
+                    string oldPath = Document.ProjectData.ListControl.FileFullPath;
                     // A file not named after the current project is copied into the point library
                     // folder and the copy is loaded. The selected file itself is not written.
                     if (Document.EnvironmentSet.ProjectName != userM.Value)
@@ -637,7 +639,12 @@ namespace ElviTor
                         Document.ProjectData.ListControl.FileName = fr.SelectedFileName;
                     }
 
-                    Document.ProjectData.ListControl.LoadFile();
+                    if (!Document.ProjectData.ListControl.LoadFile())
+                    {
+                        // A rejected file leaves the points in place, so the old library is listed again.
+                        MessageBox.Show(Properties.Resources.Msg_ReadFileFailed);
+                        Document.ProjectData.ListControl.FileFullPath = oldPath;
+                    }
                     listPoints = new List<QUADATIA.Data.ControlPoint>();
                     listPoints.AddRange(Document.ProjectData.ListControl);
                     PtLibPath.Text = Document.ProjectData.ListControl.FileName;
@@ -702,8 +709,8 @@ namespace ElviTor
             {
                 Cursor.Current = Cursors.WaitCursor;
                 string fileName = fr.SelectedFileFullPath;
-                // Filter index 0 writes a drawing script and index 1 writes a coordinate table.
-                // Any other index writes nothing and shows no message.
+                // Filter index 0 writes a drawing script, index 1 writes a coordinate table and
+                // index 2 writes the CSV file that the library's CSV import reads.
                 switch (fr.SelectedFilterIndex)
                 {
                     case 0:
@@ -770,6 +777,13 @@ namespace ElviTor
                         sw1.Flush();
                         sw1.Close();
                         fs1.Close();
+                        MessageBox.Show(Properties.Resources.Msg_WriteFileSucceed);
+                        break;
+                    case 2:
+                        // Like the other formats, only the listed points are written.
+                        QUADATIA.Data.ControlPointCollection csv = new QUADATIA.Data.ControlPointCollection();
+                        csv.AddRange(listPoints);
+                        csv.ExportCsvFile(fileName);
                         MessageBox.Show(Properties.Resources.Msg_WriteFileSucceed);
                         break;
                 }

@@ -285,6 +285,46 @@ namespace ElviTor.Tests.Jobs.Project
         }
 
         [Fact]
+        public void AFileWithAnotherExtensionIsRefusedAndTheOpenLibraryStays()
+        {
+            string name = tmp.Substring(5), file = null;
+            List<string> shown = new List<string>();
+            File.WriteAllText(tmp + ".txt", "");
+            File.WriteAllText(tmp + ".pT", "");
+            Page(page =>
+            {
+                file = NewLibrary(page);
+                Press(page, "btnAppend_Click", Enter("K1", 1, 2, 3));
+                // The dialog gives "x.txt" back as "x.txt.Pt", which is not there; "x.pT" keeps its ending.
+                shown.AddRange(Press(page, "btnFileLoad_Click", Pick("/tmp\\" + name + ".txt")));
+                shown.AddRange(Press(page, "btnFileLoad_Click", Pick("/tmp\\" + name + ".pT")));
+                Assert.Equal("K1", Ui.Get<List<ControlPoint>>(page, "listPoints").Single().PointName);
+            });
+            Assert.Equal(new[] { ElviTor.Properties.Resources.Msg_ReadFileFailed, ElviTor.Properties.Resources.Msg_ReadFileFailed }, shown);
+            Assert.Equal(file, Document.ProjectData.ListControl.FileFullPath);
+        }
+
+        [Fact]
+        public void AnOpenedFileThatIsNoLibraryIsReportedAndTheOpenLibraryStays()
+        {
+            string name = tmp.Substring(5), file = null;
+            List<string> shown = null;
+            // Points without the library's first line.
+            File.WriteAllLines(tmp + "x.Pt", new[] { "G1,10.0000,20.0000,3.0000" });
+            Page(page =>
+            {
+                file = NewLibrary(page);
+                Press(page, "btnAppend_Click", Enter("K1", 1, 2, 3));
+                shown = Press(page, "btnFileLoad_Click", Pick("/tmp\\" + name + "x.Pt"));
+                made.Add(Document.EnvironmentSet.PointLibraryPath + "\\" + name + "x.Pt");
+                Press(page, "btnAppend_Click", Enter("K2", 4, 5, 6));
+            });
+            Assert.Equal(new[] { ElviTor.Properties.Resources.Msg_ReadFileFailed }, shown);
+            Assert.Equal(file, Document.ProjectData.ListControl.FileFullPath);
+            Assert.Equal(3, File.ReadAllLines(file).Length);
+        }
+
+        [Fact]
         public void ImportedTextFillsTheMissingSideOfEachPoint()
         {
             // Name, x, y, h, true type, B, L, H: the first point is given on the grid, the second by latitude and longitude.
