@@ -117,9 +117,21 @@ private Label label7;
 private Label label8;
 
 /// <summary>
-/// One flag for all three lists, so a save or import in any mode marks everything as saved.
+/// One flag per list: a save or import in one mode marks only that mode's list as saved.
 /// </summary>
-public bool IsSaved = true;
+private bool IsSavedJD = true;
+
+private bool IsSavedSec = true;
+
+private bool IsSavedCoord = true;
+
+/// <summary>
+/// True when every list that has rows is saved.
+/// </summary>
+public bool IsSaved
+{
+    get { return (listViewNode.Items.Count == 0 || IsSavedJD) && (listViewBlock.Items.Count == 0 || IsSavedSec) && (listViewClock.Items.Count == 0 || IsSavedCoord); }
+}
 
 /// <summary>
 /// Path of the last saved or imported intersection-point file. Load reads the alignment from this
@@ -128,10 +140,12 @@ public bool IsSaved = true;
 private string JDFileFullPath = string.Empty;
 
 /// <summary>
-/// Shared by section mode and coordinate mode. The last save or import in either mode decides which
-/// file both Load handlers read.
+/// Path of the last saved or imported section file in section mode; CoordFileFullPath is the same
+/// for coordinate mode. Each Load handler reads its own mode's file.
 /// </summary>
 private string SecFileFullPath = string.Empty;
+
+private string CoordFileFullPath = string.Empty;
 
 /// <summary>
 /// Holds one section per row of listViewClock, in the same order. Every add, insert, edit and
@@ -228,7 +242,7 @@ private void buttonAddA_Click(object sender, EventArgs e)
         item.SubItems.Add(editor.L1);
         item.SubItems.Add(editor.L2);
         listViewNode.Items.Add(item);
-        IsSaved = false;
+        IsSavedJD = false;
     }
 }
 
@@ -254,7 +268,7 @@ private void buttonEditA_Click(object sender, EventArgs e)
             item.SubItems.Add(editor.L1);
             item.SubItems.Add(editor.L2);
             listViewNode.Items.Insert(index, item);
-            IsSaved = false;
+            IsSavedJD = false;
         }
     }
     else
@@ -281,7 +295,7 @@ private void buttonInsertA_Click(object sender, EventArgs e)
             item.SubItems.Add(editor.L2);
             // The new row goes before the selected one, which moves down.
             listViewNode.Items.Insert(index, item);
-            IsSaved = false;
+            IsSavedJD = false;
         }
     }
     else
@@ -298,7 +312,7 @@ private void buttonDeleteA_Click(object sender, EventArgs e)
         {
             int index = listViewNode.SelectedIndices[0];
             listViewNode.Items.RemoveAt(index);
-            IsSaved = false;
+            IsSavedJD = false;
         }
     }
     else
@@ -389,7 +403,7 @@ private void btSaveA_Click(object sender, EventArgs e)
             }
             writer.Close();
             MessageBox.Show(Resources.Msg_WriteFileSucceed);
-            IsSaved = true;
+            IsSavedJD = true;
         }
     }
     else
@@ -405,7 +419,7 @@ private void btSaveA_Click(object sender, EventArgs e)
 /// </summary>
 private void btLoadA_Click(object sender, EventArgs e)
 {
-    if (listViewNode.Items.Count > 2 && !IsSaved)
+    if (listViewNode.Items.Count > 2 && !IsSavedJD)
     {
         // The prompt offers only OK, so the save dialog always follows. Cancelling that dialog
         // still goes on to load the previously saved file.
@@ -437,7 +451,7 @@ private void btLoadA_Click(object sender, EventArgs e)
                     writer.WriteLine(string.Concat(new string[] { jdData[i].Name, ",", jdData[i].X.ToString(), ",", jdData[i].Y.ToString(), ",", jdData[i].S.ToString(), ",", jdData[i].R.ToString(), ",", jdData[i].L1.ToString(), ",", jdData[i].L2.ToString() }));
                 }
                 writer.Close();
-                IsSaved = true;
+                IsSavedJD = true;
             }
         }
     }
@@ -507,7 +521,6 @@ private void btImportA_Click(object sender, EventArgs e)
             string line;
             string[] fields;
             StreamReader reader = new StreamReader(fileResult.SelectedFileFullPath);
-            JDFileFullPath = fileResult.SelectedFileFullPath;
             while (!reader.EndOfStream)
             {
                 line = reader.ReadLine();
@@ -531,8 +544,9 @@ private void btImportA_Click(object sender, EventArgs e)
                 jdData[i].L2 = double.Parse(fields[6]);
             }
             reader.Close();
-            // The list is cleared only after every line has parsed, so a bad line leaves the
-            // current rows and shows the read-failure message.
+            // The list is cleared and the file taken only after every line has parsed, so a bad
+            // line leaves the current rows and file and shows the read-failure message.
+            JDFileFullPath = fileResult.SelectedFileFullPath;
             listViewNode.Items.Clear();
             for (int i = 0; i < jdData.Length; i++)
             {
@@ -546,7 +560,7 @@ private void btImportA_Click(object sender, EventArgs e)
                 listViewNode.Items.Add(item);
             }
             // The rows now match the file on disk.
-            IsSaved = true;
+            IsSavedJD = true;
         }
     }
     catch
@@ -567,7 +581,7 @@ private void buttonAddB_Click(object sender, EventArgs e)
         item.SubItems.Add(editor.LS);
         item.SubItems.Add(editor.Direct);
         listViewBlock.Items.Add(item);
-        IsSaved = false;
+        IsSavedSec = false;
     }
 }
 
@@ -586,7 +600,7 @@ private void buttonInsertB_Click(object sender, EventArgs e)
             item.SubItems.Add(editor.LS);
             item.SubItems.Add(editor.Direct);
             listViewBlock.Items.Insert(index, item);
-            IsSaved = false;
+            IsSavedSec = false;
         }
     }
     else
@@ -612,7 +626,7 @@ private void buttonEditB_Click(object sender, EventArgs e)
             item.SubItems.Add(editor.LS);
             item.SubItems.Add(editor.Direct);
             listViewBlock.Items.Insert(index, item);
-            IsSaved = false;
+            IsSavedSec = false;
         }
     }
     else
@@ -629,7 +643,7 @@ private void buttonDeleteB_Click(object sender, EventArgs e)
         {
             int index = listViewBlock.SelectedIndices[0];
             listViewBlock.Items.RemoveAt(index);
-            IsSaved = false;
+            IsSavedSec = false;
         }
     }
     else
@@ -761,7 +775,7 @@ private void btSaveB_Click(object sender, EventArgs e)
             }
             writer.Close();
             MessageBox.Show(Resources.Msg_WriteFileSucceed);
-            IsSaved = true;
+            IsSavedSec = true;
         }
     }
     else
@@ -772,11 +786,11 @@ private void btSaveB_Click(object sender, EventArgs e)
 
 /// <summary>
 /// Same activation sequence as btLoadA, but it reads SecFileFullPath with LoadFileSec and needs
-/// only one row. The file last saved or imported in either section-based mode is the one loaded.
+/// only one row. The file last saved or imported in section mode is the one loaded.
 /// </summary>
 private void btLoadB_Click(object sender, EventArgs e)
 {
-    if (listViewBlock.Items.Count > 0 && !IsSaved)
+    if (listViewBlock.Items.Count > 0 && !IsSavedSec)
     {
         DialogResult answer = MessageBox.Show(Resources.Msg_FileNoSave_FirstSave, Resources.Msg_Title_Warning, MessageBoxButtons.OK, MessageBoxIcon.Exclamation, MessageBoxDefaultButton.Button1);
         if (DialogResult.OK == answer)
@@ -815,7 +829,7 @@ private void btLoadB_Click(object sender, EventArgs e)
                     writer.WriteLine(string.Concat(new string[] { item.SubItems[0].Text, ",", radiusStart, ",", radiusEnd, ",", item.SubItems[3].Text, ",", item.SubItems[4].Text }));
                 }
                 writer.Close();
-                IsSaved = true;
+                IsSavedSec = true;
             }
         }
     }
@@ -836,6 +850,10 @@ private void btLoadB_Click(object sender, EventArgs e)
             Document.SurveySet.RoadAlignment.IsDrawJDs = Document.SurveySet.IsDrawJDs;
             Document.SurveySet.IsStakeRoadDefined = true;
             MessageBox.Show(Resources.TxT_Loadsuccess);
+        }
+        else
+        {
+            MessageBox.Show(Resources.Txt_LoadFailure);
         }
     }
     else
@@ -860,7 +878,6 @@ private void btImportB_Click(object sender, EventArgs e)
             string line;
             string[] fields;
             StreamReader reader = new StreamReader(fileResult.SelectedFileFullPath);
-            SecFileFullPath = fileResult.SelectedFileFullPath;
             while (!reader.EndOfStream)
             {
                 line = reader.ReadLine();
@@ -870,14 +887,9 @@ private void btImportB_Click(object sender, EventArgs e)
             reader = new StreamReader(fileResult.SelectedFileFullPath);
             line = reader.ReadLine();
             line = reader.ReadLine();
-            fields = line.Split(new char[] { ',' });
-            textBoxX.Text = fields[0];
-            textBoxY.Text = fields[1];
-            textBoxL0.Text = fields[2];
-            double azimuth = double.Parse(fields[3]);
-            // The stored azimuth number is turned back into DMS text for the box.
-            textBoxA.Text = Dms.ToString(azimuth, Dms.StringType.DMS, false, false);
-            listViewBlock.Items.Clear();
+            string[] start = line.Split(new char[] { ',' });
+            double azimuth = double.Parse(start[3]);
+            List<ListViewItem> items = new List<ListViewItem>();
             line = reader.ReadLine();
             for (int i = 0; i < lineCount - 3; i++)
             {
@@ -902,14 +914,25 @@ private void btImportB_Click(object sender, EventArgs e)
                 }
                 item.SubItems.Add(fields[3]);
                 item.SubItems.Add(fields[4]);
-                listViewBlock.Items.Add(item);
+                items.Add(item);
             }
             reader.Close();
-            IsSaved = true;
+            // The start fields, rows and file change only after every line has parsed, so a bad
+            // line leaves them and shows the read-failure message.
+            SecFileFullPath = fileResult.SelectedFileFullPath;
+            textBoxX.Text = start[0];
+            textBoxY.Text = start[1];
+            textBoxL0.Text = start[2];
+            // The stored azimuth number is turned back into DMS text for the box.
+            textBoxA.Text = Dms.ToString(azimuth, Dms.StringType.DMS, false, false);
+            listViewBlock.Items.Clear();
+            listViewBlock.Items.AddRange(items.ToArray());
+            IsSavedSec = true;
         }
     }
     catch
     {
+        MessageBox.Show(Resources.Msg_ReadFileFailed);
     }
 }
 
@@ -949,7 +972,7 @@ private void buttonAddC_Click(object sender, EventArgs e)
         item.SubItems.Add(editor.LS);
         item.SubItems.Add(editor.Direct);
         listViewClock.Items.Add(item);
-        IsSaved = false;
+        IsSavedCoord = false;
         RoadAlgorithm.RoadSection section = new RoadAlgorithm.RoadSection();
         section.XA = double.Parse(editor.Xstart);
         section.YA = double.Parse(editor.Ystart);
@@ -1009,7 +1032,7 @@ private void buttonInsertC_Click(object sender, EventArgs e)
             item.SubItems.Add(editor.LS);
             item.SubItems.Add(editor.Direct);
             listViewClock.Items.Insert(index, item);
-            IsSaved = false;
+            IsSavedCoord = false;
             RoadAlgorithm.RoadSection section = new RoadAlgorithm.RoadSection();
             section.XA = double.Parse(editor.Xstart);
             section.YA = double.Parse(editor.Ystart);
@@ -1057,7 +1080,7 @@ private void buttonEditC_Click(object sender, EventArgs e)
             item.SubItems.Add(editor.LS);
             item.SubItems.Add(editor.Direct);
             listViewClock.Items.Insert(index, item);
-            IsSaved = false;
+            IsSavedCoord = false;
             RoadAlgorithm.RoadSection section = new RoadAlgorithm.RoadSection();
             // The old section is removed before the rebuilt one is inserted at the same index,
             // keeping the list aligned with the rows.
@@ -1097,7 +1120,7 @@ private void buttonDeleteC_Click(object sender, EventArgs e)
         {
             int index = listViewClock.SelectedIndices[0];
             listViewClock.Items.RemoveAt(index);
-            IsSaved = false;
+            IsSavedCoord = false;
             // Removed from the rows and the sections at the same index.
             sectionCoordinate.RemoveAt(index);
             // SetCoordinate is skipped when no sections remain, since it needs at least one.
@@ -1206,7 +1229,7 @@ private void btSaveC_Click(object sender, EventArgs e)
         if (result == DialogResult.OK)
         {
             StreamWriter writer = new StreamWriter(fileResult.SelectedFileFullPath);
-            SecFileFullPath = fileResult.SelectedFileFullPath;
+            CoordFileFullPath = fileResult.SelectedFileFullPath;
             double azimuth = 0.0;
             azimuth = sectionCoordinate[0].aA;
             writer.WriteLine("");
@@ -1236,7 +1259,7 @@ private void btSaveC_Click(object sender, EventArgs e)
             }
             writer.Close();
             MessageBox.Show(Resources.Msg_WriteFileSucceed);
-            IsSaved = true;
+            IsSavedCoord = true;
         }
     }
     else
@@ -1247,7 +1270,7 @@ private void btSaveC_Click(object sender, EventArgs e)
 
 private void btLoadC_Click(object sender, EventArgs e)
 {
-    if (listViewClock.Items.Count > 0 && !IsSaved)
+    if (listViewClock.Items.Count > 0 && !IsSavedCoord)
     {
         DialogResult answer = MessageBox.Show(Resources.Msg_FileNoSave_FirstSave, Resources.Msg_Title_Warning, MessageBoxButtons.OK, MessageBoxIcon.Exclamation, MessageBoxDefaultButton.Button1);
         if (DialogResult.OK == answer)
@@ -1257,7 +1280,7 @@ private void btLoadC_Click(object sender, EventArgs e)
             if (result == DialogResult.OK)
             {
                 StreamWriter writer = new StreamWriter(fileResult.SelectedFileFullPath);
-                SecFileFullPath = fileResult.SelectedFileFullPath;
+                CoordFileFullPath = fileResult.SelectedFileFullPath;
                 double azimuth = 0.0;
                 azimuth = sectionCoordinate[0].aA;
                 writer.WriteLine("");
@@ -1286,13 +1309,13 @@ private void btLoadC_Click(object sender, EventArgs e)
                     writer.WriteLine(string.Concat(new string[] { item.SubItems[0].Text, ",", radiusStart, ",", radiusEnd, ",", item.SubItems[3].Text, ",", item.SubItems[4].Text }));
                 }
                 writer.Close();
-                IsSaved = true;
+                IsSavedCoord = true;
             }
         }
     }
     if (listViewClock.Items.Count > 0)
     {
-        if (Document.SurveySet.RoadAlignment.LoadFileSec(SecFileFullPath))
+        if (Document.SurveySet.RoadAlignment.LoadFileSec(CoordFileFullPath))
         {
             Document.SurveySet.RoadAlignment.JDdata = new RoadAlgorithm.JDData[0];
             Document.SurveySet.RoadAlignment.MakeSectionData();
@@ -1301,10 +1324,14 @@ private void btLoadC_Click(object sender, EventArgs e)
             frmStakeSamplePoint.Instance.oldStation = Document.SurveySet.RoadStakePtSamplingStation;
             Document.MySet.RoadCrossSectionSurveyStation = Document.SurveySet.RoadAlignment.Sections[0].L0;
             Document.SurveySet.RoadAlignment.GetPosAtL(Document.SurveySet.RoadAlignment.Sections[0].L0, ref Document.SurveySet.StakingPointRoad.Xyh.x, ref Document.SurveySet.StakingPointRoad.Xyh.y);
-            Document.SurveySet.RoadAlignmentFilePath = SecFileFullPath;
+            Document.SurveySet.RoadAlignmentFilePath = CoordFileFullPath;
             Document.SurveySet.RoadAlignment.IsDrawJDs = Document.SurveySet.IsDrawJDs;
             Document.SurveySet.IsStakeRoadDefined = true;
             MessageBox.Show(Resources.TxT_Loadsuccess);
+        }
+        else
+        {
+            MessageBox.Show(Resources.Txt_LoadFailure);
         }
     }
     else
@@ -1334,7 +1361,6 @@ private void btImportC_Click(object sender, EventArgs e)
             string line;
             string[] fields;
             StreamReader reader = new StreamReader(fileResult.SelectedFileFullPath);
-            SecFileFullPath = fileResult.SelectedFileFullPath;
             while (!reader.EndOfStream)
             {
                 line = reader.ReadLine();
@@ -1344,14 +1370,11 @@ private void btImportC_Click(object sender, EventArgs e)
             reader = new StreamReader(fileResult.SelectedFileFullPath);
             line = reader.ReadLine();
             line = reader.ReadLine();
-            fields = line.Split(new char[] { ',' });
-            textBoxCX.Text = fields[0];
-            textBoxCY.Text = fields[1];
-            textBoxCL0.Text = fields[2];
+            string[] start = line.Split(new char[] { ',' });
             // The header azimuth is not shown in this panel, but it must still parse as a number
             // or the import stops.
-            double.Parse(fields[3]);
-            listViewClock.Items.Clear();
+            double.Parse(start[3]);
+            List<ListViewItem> items = new List<ListViewItem>();
             line = reader.ReadLine();
             for (int i = 0; i < lineCount - 3; i++)
             {
@@ -1376,11 +1399,24 @@ private void btImportC_Click(object sender, EventArgs e)
                 }
                 item.SubItems.Add(fields[3]);
                 item.SubItems.Add(fields[4]);
-                listViewClock.Items.Add(item);
+                items.Add(item);
             }
             reader.Close();
-            IsSaved = true;
-            _roadAlignmentCoord.LoadFileSec(fileResult.SelectedFileFullPath);
+            // The start fields, rows, sections and file change only once every line has parsed
+            // and the file loads as sections, so a bad file, or one without sections, leaves them
+            // and shows the read-failure message.
+            if (!_roadAlignmentCoord.LoadFileSec(fileResult.SelectedFileFullPath))
+            {
+                MessageBox.Show(Resources.Msg_ReadFileFailed);
+                return;
+            }
+            CoordFileFullPath = fileResult.SelectedFileFullPath;
+            textBoxCX.Text = start[0];
+            textBoxCY.Text = start[1];
+            textBoxCL0.Text = start[2];
+            listViewClock.Items.Clear();
+            listViewClock.Items.AddRange(items.ToArray());
+            IsSavedCoord = true;
             _roadAlignmentCoord.MakeSectionData();
             // Same end-point chaining as SetCoordinate: each end except the last takes the next
             // section's start, and the last end is computed at its full Length.
@@ -1404,6 +1440,7 @@ private void btImportC_Click(object sender, EventArgs e)
     }
     catch
     {
+        MessageBox.Show(Resources.Msg_ReadFileFailed);
     }
 }
 

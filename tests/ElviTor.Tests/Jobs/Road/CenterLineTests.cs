@@ -427,6 +427,183 @@ namespace ElviTor.Tests.Jobs.Road
             Assert.Equal(new[] { "7" }, rows);
         }
 
+        /// <summary>
+        /// An element file with a line that does not parse is refused: the start field, the rows
+        /// and the file that Load reads stay those of the file imported before.
+        /// </summary>
+        [Fact]
+        public void AnElementFileThatDoesNotParseLeavesTheRowsAndTheFileToLoad()
+        {
+            string good = Path.Combine(dir, "good.sec"), bad = Path.Combine(dir, "bad.sec");
+            File.WriteAllLines(good, new[] { "", "0,0,0,0", "", "Line,,,100,Right" });
+            File.WriteAllLines(bad, new[] { "", "5,5,0,0", "", "Line,,,100,Right", "", "Curve,50,50,78.5398,Right" });
+            List<string> boxes = null;
+            string[] rows = null;
+            desktop.Invoke(() =>
+            {
+                ctlCenterLine page = new ctlCenterLine();
+                Click(page, "btSection_Click");
+                Pick(good);
+                Click(page, "btImport_Click");
+                Pick(bad);
+                boxes = Ui.Dialogs(() => Click(page, "btImport_Click"));
+                rows = new[] { Get<Control>(page, "textBoxX").Text }.Concat(Get<ListView>(page, "listViewBlock").Items.Cast<ListViewItem>().Select(i => i.Text)).ToArray();
+                CloseMessage();
+                Click(page, "BtLoad_Click");
+            });
+            Assert.Equal(new[] { Properties.Resources.Msg_ReadFileFailed }, boxes);
+            Assert.Equal(new[] { "0", "Line" }, rows);
+            Assert.Equal(good, Document.SurveySet.RoadAlignmentFilePath);
+        }
+
+        /// <summary>
+        /// A coordinate file without elements, or with a line that does not parse, is refused and
+        /// the element on the page stays, with the next one going on from its end.
+        /// </summary>
+        [Fact]
+        public void ACoordinateFileWithoutElementsOrThatDoesNotParseLeavesTheElements()
+        {
+            string empty = Path.Combine(dir, "empty.sec"), bad = Path.Combine(dir, "bad.sec");
+            File.WriteAllLines(empty, new[] { "", "0,0,0,0", "" });
+            File.WriteAllLines(bad, new[] { "", "0,0,0,0", "", "Line,,,100" });
+            List<string> boxes = new List<string>();
+            string next = null;
+            desktop.Invoke(() =>
+            {
+                ctlCenterLine page = new ctlCenterLine();
+                Click(page, "btCoordinate_Click");
+                foreach (string box in new[] { "textBoxCX", "textBoxCY", "textBoxCL0" })
+                    Type(page, box, "0");
+                AddByCoordinates(page, "100", "0", null);
+                foreach (string file in new[] { empty, bad })
+                {
+                    Pick(file);
+                    boxes.AddRange(Ui.Dialogs(() => Click(page, "btImport_Click"), DialogResult.No));
+                }
+                next = AddByCoordinates(page, "200", "0", null);
+            });
+            string[] refused = { Properties.Resources.Msg_ClearListViewConfirm, Properties.Resources.Msg_ReadFileFailed };
+            Assert.Equal(refused.Concat(refused), boxes);
+            Assert.Equal("100.000,0.000", next);
+        }
+
+        /// <summary>A PI file that does not parse leaves the PI file imported before as the one Load reads.</summary>
+        [Fact]
+        public void APIFileThatDoesNotParseLeavesTheFileToLoad()
+        {
+            string good = Path.Combine(dir, "good.phi"), bad = Path.Combine(dir, "bad.phi");
+            File.WriteAllLines(good, new[] { "", "JD0,0,0,0,0,0,0", "JD1,100,0,0,50,0,0", "JD2,100,100,0,0,0,0" });
+            File.WriteAllLines(bad, new[] { "", "JD0,0,0,0,0,0,0", "", "JD1,100,0,0,50,0,0", "JD2,100,100,0,0,0,0" });
+            List<string> boxes = null;
+            desktop.Invoke(() =>
+            {
+                ctlCenterLine page = new ctlCenterLine();
+                Pick(good);
+                Click(page, "btImport_Click");
+                Pick(bad);
+                boxes = Ui.Dialogs(() => Click(page, "btImport_Click"));
+                CloseMessage();
+                Click(page, "BtLoad_Click");
+            });
+            Assert.Equal(new[] { Properties.Resources.Msg_ReadFileFailed }, boxes);
+            Assert.Equal(good, Document.SurveySet.RoadAlignmentFilePath);
+        }
+
+        /// <summary>
+        /// PIs edited and then left unsaved while the element list is saved are still asked to be
+        /// saved on Load, and the saved PIs become the road.
+        /// </summary>
+        [Fact]
+        public void EditedPIsAreSavedOnLoadAfterTheElementListWasSaved()
+        {
+            string file = Path.Combine(dir, "line.phi");
+            Form host = desktop.Show(() => new Form());
+            desktop.Invoke(() =>
+            {
+                ctlCenterLine page = new ctlCenterLine();
+                host.Controls.Add(page);
+                ListView rows = Get<ListView>(page, "listViewNode");
+                foreach (string pi in new[] { "JD0,0,0,0,0", "JD1,0,100,0,40", "JD2,0,100,100,0" })
+                    rows.Items.Add(new ListViewItem((pi + ",0,0").Split(',')));
+                rows.Items[1].Selected = true;
+                Answer<frmCenterLineEditor>(editor =>
+                {
+                    Type(editor, "textBoxR", "50");
+                    Click(editor, "buttonOK_Click");
+                });
+                Click(page, "buttonEdit_Click");
+                Click(page, "btSection_Click");
+                foreach (string box in new[] { "textBoxX", "textBoxY", "textBoxL0", "textBoxA" })
+                    Type(page, box, "0");
+                AddElement(page, "rbLine", null, "100");
+                SaveAs(Path.Combine(dir, "line.sec"));
+                Click(page, "btSave_Click");
+                Click(page, "btJD_Click");
+                CloseMessage();
+                SaveAs(file);
+                Click(page, "BtLoad_Click");
+                host.Close();
+            });
+            Assert.Equal("JD1,100,0,0,50,0,0", File.ReadAllLines(file)[2]);
+            Assert.Equal(file, Document.SurveySet.RoadAlignmentFilePath);
+        }
+
+        /// <summary>The element list loads its own file after a coordinate list was saved to another.</summary>
+        [Fact]
+        public void ElementsLoadTheirOwnFileAfterTheCoordinatesWereSavedToAnother()
+        {
+            string file = Path.Combine(dir, "line.sec");
+            desktop.Invoke(() =>
+            {
+                ctlCenterLine page = new ctlCenterLine();
+                Click(page, "btSection_Click");
+                foreach (string box in new[] { "textBoxX", "textBoxY", "textBoxL0", "textBoxA" })
+                    Type(page, box, "0");
+                AddElement(page, "rbLine", null, "100");
+                SaveAs(file);
+                Click(page, "btSave_Click");
+                Click(page, "btCoordinate_Click");
+                foreach (string box in new[] { "textBoxCX", "textBoxCY", "textBoxCL0" })
+                    Type(page, box, "0");
+                AddByCoordinates(page, "0", "100", null);
+                SaveAs(Path.Combine(dir, "xy.sec"));
+                Click(page, "btSave_Click");
+                Click(page, "btSection_Click");
+                CloseMessage();
+                Click(page, "BtLoad_Click");
+            });
+            Assert.Equal(file, Document.SurveySet.RoadAlignmentFilePath);
+        }
+
+        /// <summary>
+        /// Elements or coordinates saved with an empty start field do not load as the road, and
+        /// Load says so.
+        /// </summary>
+        [Fact]
+        public void ALoadOfAListSavedWithAnEmptyStartFieldSaysItFailed()
+        {
+            List<string> elements = null, coordinates = null;
+            desktop.Invoke(() =>
+            {
+                ctlCenterLine page = new ctlCenterLine();
+                Click(page, "btSection_Click");
+                AddElement(page, "rbLine", null, "100");
+                SaveAs(Path.Combine(dir, "line.sec"));
+                Click(page, "btSave_Click");
+                elements = Ui.Dialogs(() => Click(page, "BtLoad_Click"));
+                Click(page, "btCoordinate_Click");
+                foreach (string box in new[] { "textBoxCX", "textBoxCY", "textBoxCL0" })
+                    Type(page, box, "0");
+                AddByCoordinates(page, "100", "0", null);
+                Type(page, "textBoxCX", "");
+                SaveAs(Path.Combine(dir, "xy.sec"));
+                Click(page, "btSave_Click");
+                coordinates = Ui.Dialogs(() => Click(page, "BtLoad_Click"));
+            });
+            Assert.Equal(new[] { Properties.Resources.Txt_LoadFailure }, elements);
+            Assert.Equal(elements, coordinates);
+        }
+
         /// <summary>The save key on the elements tab saves the element list, as the Save button does.</summary>
         [Fact]
         public void TheSaveKeySavesTheListOnScreen()
