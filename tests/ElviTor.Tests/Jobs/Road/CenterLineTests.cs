@@ -36,6 +36,13 @@ namespace ElviTor.Tests.Jobs.Road
             Directory.Delete(dir, true);
         }
 
+        /// <summary>Types 0 into the start fields of the elements page, or of the coordinates page.</summary>
+        static void StartAtZero(ctlCenterLine page, bool coordinates)
+        {
+            foreach (string box in coordinates ? new[] { "textBoxCX", "textBoxCY", "textBoxCL0" } : new[] { "textBoxX", "textBoxY", "textBoxL0", "textBoxA" })
+                Type(page, box, "0");
+        }
+
         /// <summary>Adds one element on the elements page: its type, radius, length; direction right.</summary>
         static void AddElement(ctlCenterLine page, string type, string radius, string length)
         {
@@ -80,8 +87,7 @@ namespace ElviTor.Tests.Jobs.Road
             {
                 ctlCenterLine page = new ctlCenterLine();
                 Click(page, "btSection_Click");
-                foreach (string box in new[] { "textBoxX", "textBoxY", "textBoxL0", "textBoxA" })
-                    Type(page, box, "0");
+                StartAtZero(page, false);
                 AddElement(page, "rbLine", null, "100");
                 AddElement(page, "rbCurve", "50", "78.5398");
                 SaveAs(file);
@@ -197,8 +203,7 @@ namespace ElviTor.Tests.Jobs.Road
             {
                 ctlCenterLine page = new ctlCenterLine();
                 Click(page, "btCoordinate_Click");
-                foreach (string box in new[] { "textBoxCX", "textBoxCY", "textBoxCL0" })
-                    Type(page, box, "0");
+                StartAtZero(page, true);
                 AddByCoordinates(page, "100", "0", null);
                 AddByCoordinates(page, "150", "50", "50");
                 CloseMessage();
@@ -360,8 +365,7 @@ namespace ElviTor.Tests.Jobs.Road
         public void ACurveWithoutARadiusOrAnArcShorterThanItsChordIsRefused()
         {
             ctlCenterLine page = desktop.Invoke(() => new ctlCenterLine());
-            foreach (string box in new[] { "textBoxCX", "textBoxCY", "textBoxCL0" })
-                desktop.Invoke(() => Type(page, box, "0"));
+            desktop.Invoke(() => StartAtZero(page, true));
             List<string> curve = AddRefused(page, "btSection_Click", editor =>
             {
                 Get<RadioButton>(editor, "rbCurve").Checked = true;
@@ -394,8 +398,7 @@ namespace ElviTor.Tests.Jobs.Road
                 host.Controls.Add(page);
                 Click(page, "btCoordinate_Click");
                 add = Ui.Dialogs(() => Click(page, "buttonAdd_Click"));
-                foreach (string box in new[] { "textBoxCX", "textBoxCY", "textBoxCL0" })
-                    Type(page, box, "0");
+                StartAtZero(page, true);
                 AddByCoordinates(page, "100", "0", null);
                 Type(page, "textBoxCX", "");
                 Get<ListView>(page, "listViewClock").Items[0].Selected = true;
@@ -472,8 +475,7 @@ namespace ElviTor.Tests.Jobs.Road
             {
                 ctlCenterLine page = new ctlCenterLine();
                 Click(page, "btCoordinate_Click");
-                foreach (string box in new[] { "textBoxCX", "textBoxCY", "textBoxCL0" })
-                    Type(page, box, "0");
+                StartAtZero(page, true);
                 AddByCoordinates(page, "100", "0", null);
                 foreach (string file in new[] { empty, bad })
                 {
@@ -533,8 +535,7 @@ namespace ElviTor.Tests.Jobs.Road
                 });
                 Click(page, "buttonEdit_Click");
                 Click(page, "btSection_Click");
-                foreach (string box in new[] { "textBoxX", "textBoxY", "textBoxL0", "textBoxA" })
-                    Type(page, box, "0");
+                StartAtZero(page, false);
                 AddElement(page, "rbLine", null, "100");
                 SaveAs(Path.Combine(dir, "line.sec"));
                 Click(page, "btSave_Click");
@@ -557,14 +558,12 @@ namespace ElviTor.Tests.Jobs.Road
             {
                 ctlCenterLine page = new ctlCenterLine();
                 Click(page, "btSection_Click");
-                foreach (string box in new[] { "textBoxX", "textBoxY", "textBoxL0", "textBoxA" })
-                    Type(page, box, "0");
+                StartAtZero(page, false);
                 AddElement(page, "rbLine", null, "100");
                 SaveAs(file);
                 Click(page, "btSave_Click");
                 Click(page, "btCoordinate_Click");
-                foreach (string box in new[] { "textBoxCX", "textBoxCY", "textBoxCL0" })
-                    Type(page, box, "0");
+                StartAtZero(page, true);
                 AddByCoordinates(page, "0", "100", null);
                 SaveAs(Path.Combine(dir, "xy.sec"));
                 Click(page, "btSave_Click");
@@ -592,8 +591,7 @@ namespace ElviTor.Tests.Jobs.Road
                 Click(page, "btSave_Click");
                 elements = Ui.Dialogs(() => Click(page, "BtLoad_Click"));
                 Click(page, "btCoordinate_Click");
-                foreach (string box in new[] { "textBoxCX", "textBoxCY", "textBoxCL0" })
-                    Type(page, box, "0");
+                StartAtZero(page, true);
                 AddByCoordinates(page, "100", "0", null);
                 Type(page, "textBoxCX", "");
                 SaveAs(Path.Combine(dir, "xy.sec"));
@@ -616,8 +614,7 @@ namespace ElviTor.Tests.Jobs.Road
             {
                 host.Controls.Add(page);
                 Click(page, "btSection_Click");
-                foreach (string box in new[] { "textBoxX", "textBoxY", "textBoxL0", "textBoxA" })
-                    Type(page, box, "0");
+                StartAtZero(page, false);
                 AddElement(page, "rbLine", null, "100");
                 SaveAs(file);
             });
