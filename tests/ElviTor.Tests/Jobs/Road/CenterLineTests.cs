@@ -619,7 +619,8 @@ namespace ElviTor.Tests.Jobs.Road
                 SaveAs(file);
             });
             desktop.Press(Get<Control>(page, "listViewBlock"), XK_s);
-            Assert.True(desktop.WaitFor(() => File.Exists(file)));
+            // The file is written before the save's message shows: wait for that to be answered too.
+            Assert.True(desktop.WaitFor(() => File.Exists(file) && !Application.OpenForms.Cast<Form>().Any(f => f.Modal)));
             desktop.Invoke(() => host.Close());
         }
     }
